@@ -1,0 +1,220 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.ComponentModel.Design;
+namespace eShop5POS
+{
+    public class SmartButton_OK : System.Windows.Forms.UserControl, IButtonControl
+    {
+        private bool isDefault;
+        private DialogResult m_DialogResult;
+
+        private System.ComponentModel.IContainer components;
+
+
+        [Category("Others")]
+        [Description("是否支持tab键")]
+        [DefaultValue(false)]
+        [EditorBrowsable(EditorBrowsableState.Always)]
+        [Browsable(true)]
+        public new bool TabStop
+        {
+            get
+            {
+                return base.TabStop;
+            }
+            set
+            {
+                base.TabStop = value;
+            }
+        }
+
+        /// <summary>
+        /// Hidden from the designer; visible colours come from the inner button.
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [DefaultValue(typeof(Color), "0,0,0")]
+        [Browsable(false)]
+        public override Color ForeColor
+        {
+            get
+            {
+                return base.ForeColor;
+            }
+            set
+            {
+                base.ForeColor = value;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [Browsable(false)]
+        public override Font Font
+        {
+            get
+            {
+                return base.Font;
+            }
+            set
+            {
+                base.Font = value;
+            }
+        }
+
+        public SmartButton_OK()
+        {
+            // 该调用是设计器所必需的。
+            InitializeComponent();
+            // Set after InitializeComponent, so it overrides anything the designer code sets.
+            TabStop = true;
+
+        }
+
+
+        /// <summary>
+        /// Repaint so OnPaint can add the focus frame, and remove it again on leave.
+        /// </summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            this.Invalidate();
+            base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            this.Invalidate();
+            base.OnLeave(e);
+        }
+
+        /// <summary>
+        /// Focused is true only while this control itself holds focus, not its inner button. The
+        /// frame is inset 2 px on each side, so 100x41 gives a 96x37 frame at (2,2).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (this.Focused)
+            {
+                Rectangle rect = this.DisplayRectangle;
+                rect.Inflate(-2, -2);
+                ControlPaint.DrawFocusRectangle(e.Graphics, rect);
+            }
+
+            base.OnPaint(e);
+
+        }
+
+        /// <summary>
+        /// Re-raise the inner button's click as this control's Click, so handlers attached to the
+        /// wrapper run.
+        /// </summary>
+        private void smartButton1_Click(object sender, EventArgs e)
+        {
+            OnClick(EventArgs.Empty);
+        }
+
+        [Category("Others")]
+        public DialogResult DialogResult
+        {
+            get
+            {
+                return m_DialogResult;
+            }
+            set
+            {
+                m_DialogResult = value;
+            }
+
+        }
+
+        // 定义 IButtonControl 的函数
+        public void NotifyDefault(bool value)
+        {
+            // The form reports whether this is now its default button.
+            isDefault = value;
+        }
+
+        /// <summary>
+        /// A form calls this when Enter maps to this as its accept button. Only Click is raised;
+        /// the inner button does not click.
+        /// </summary>
+        public void PerformClick()
+        {
+            OnClick(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Caption lives on the inner button; the base Text of this wrapper stays unchanged.
+        /// </summary>
+        public new string Text
+        {
+            get
+            {
+                return smartButton1.Text;
+            }
+            set
+            {
+                smartButton1.Text = value;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+        private SmartButton smartButton1;
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.smartButton1 = new SmartButton();
+            this.SuspendLayout();
+            //
+            // smartButton1
+            //
+            this.smartButton1.BackColor = System.Drawing.Color.Transparent;
+            this.smartButton1.BaseColor = System.Drawing.Color.FromArgb(174, 180, 116);
+            this.smartButton1.BorderColor = System.Drawing.Color.FromArgb(174, 180, 116);
+            this.smartButton1.BottomRightFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
+            this.smartButton1.CornerFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
+            this.smartButton1.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.smartButton1.DisableBackgroundColor = System.Drawing.Color.Transparent;
+            this.smartButton1.DisableBorderColor = System.Drawing.Color.FromArgb(176, 176, 176);
+            this.smartButton1.DisableForeColor = System.Drawing.Color.FromArgb(176, 176, 176);
+            this.smartButton1.DisableStyle = true;
+            this.smartButton1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.smartButton1.ForeColor = System.Drawing.Color.White;
+            this.smartButton1.Hover = false;
+            this.smartButton1.HoverColor = System.Drawing.Color.FromArgb(254, 245, 230);
+            this.smartButton1.ImageWidth = 30;
+            this.smartButton1.Location = new System.Drawing.Point(0, 0);
+            this.smartButton1.Name = "smartButton1";
+            this.smartButton1.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
+            this.smartButton1.NextLineTxt = "";
+            this.smartButton1.SelectedColor = System.Drawing.Color.FromArgb(254, 245, 230);
+            this.smartButton1.Size = new System.Drawing.Size(100, 41);
+            this.smartButton1.TabIndex = 0;
+            this.smartButton1.TabStop = true;
+            this.smartButton1.Text = "确定(Enter)";
+            this.smartButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.smartButton1.Click += new System.EventHandler(this.smartButton1_Click);
+            //
+            // SmartButton_OK
+            //
+            this.Controls.Add(this.smartButton1);
+            this.Name = "SmartButton_OK";
+            this.Size = new System.Drawing.Size(100, 41);
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}
