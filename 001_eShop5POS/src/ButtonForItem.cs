@@ -7,20 +7,6 @@ using ICSharpCode.SharpZipLib.Zip;
 
 namespace eShop5POS
 {
-    /// <summary>
-    /// Callback with no arguments that a button can carry in its MakeMethod property.
-    /// </summary>
-    public delegate void MakeMethod();
-    /// <summary>
-    /// Layout kinds for the tile. Func changes fonts and the up text band in OnPaint.
-    /// </summary>
-    public enum DisplayStyle
-    {
-        ItemSin,
-        ItemDou,
-        Func,
-        Station
-    }
 
     [DefaultEvent("Click")]
     public partial class ButtonForItem : PictureBox
@@ -32,7 +18,7 @@ namespace eShop5POS
 
         private Image _myBottomImage = null;
         private bool _showButtomText = false;
-        private DisplayStyle _displayStyle = DisplayStyle.ItemSin;
+        private DisplayStyle _displayStyle = DisplayStyle.Item;
         private bool _isGrass = false;
         private bool _isItem = false;
         private bool _isCls = false;

@@ -598,7 +598,7 @@ namespace eShop5POS
             }
 
 
-            if (_displayStyle == DisplayStyle.BasePrice)
+            if (_displayStyle == DisplayStyle.None)
             {
                 // The promotion label goes on before the key text, so the text is drawn over it
                 // wherever the two meet.

@@ -748,9 +748,9 @@ namespace eShop5POS
             }
             else
             {
-                if (_displayStyle == DisplayStyle.Normal)
+                if (_displayStyle == DisplayStyle.None)
                 {
-                    // In Normal mode an empty upper text skips all drawing, so MyText alone is
+                    // In None mode an empty upper text skips all drawing, so MyText alone is
                     // never shown in this mode.
                     if (_myUpText == string.Empty)
                     {

@@ -95,11 +95,11 @@ namespace eShop5POS
     }
 
     /// <summary>
-    /// Sale is 0, so a default-initialised field reads as Sale.
+    /// SALE is 0, so a default-initialised field reads as SALE.
     /// </summary>
     public enum PosStatus
     {
-        Sale,
+        SALE,
         PD
     }
     public enum PromoteState

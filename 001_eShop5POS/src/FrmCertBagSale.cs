@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

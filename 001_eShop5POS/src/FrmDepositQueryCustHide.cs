@@ -315,7 +315,7 @@ namespace eShop5POS
             this.buttonEx3 = new SIOpenLib.ButtonEx(this.components);
             this.label1 = new System.Windows.Forms.Label();
             this.buttonEx2 = new SIOpenLib.ButtonEx(this.components);
-            this.dgItem = new SIOpenLib.MyDataGridView();
+            this.dgItem = new eShop5POS.MyDataGridView();
             this.buttonEx1 = new SIOpenLib.ButtonEx(this.components);
             this.flow_no = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pay_amt = new System.Windows.Forms.DataGridViewTextBoxColumn();

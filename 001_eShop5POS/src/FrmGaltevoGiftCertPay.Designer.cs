@@ -198,8 +198,7 @@ namespace eShop5POS
             this.tBxNeedPay.TabIndex = 19;
             this.tBxNeedPay.Text = "139";
             this.tBxNeedPay.TextMargin = new System.Windows.Forms.Padding(0);
-            this.tBxNeedPay.TextType = ((EVMETOR.RetailControl.TextBoxType)(((EVMETOR.RetailControl.TextBoxType.DigitOnly | EVMETOR.RetailControl.TextBoxType.IntOnly)
-                        | EVMETOR.RetailControl.TextBoxType.Plus)));
+            this.tBxNeedPay.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
             // 
             // lbMoney
             // 
@@ -233,8 +232,7 @@ namespace eShop5POS
             this.tbxMoney.TabIndex = 2;
             this.tbxMoney.Text = "0.00";
             this.tbxMoney.TextMargin = new System.Windows.Forms.Padding(0);
-            this.tbxMoney.TextType = ((EVMETOR.RetailControl.TextBoxType)(((EVMETOR.RetailControl.TextBoxType.DigitOnly | EVMETOR.RetailControl.TextBoxType.IntOnly)
-                        | EVMETOR.RetailControl.TextBoxType.Plus)));
+            this.tbxMoney.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
             // 
             // tbxMemo
             // 

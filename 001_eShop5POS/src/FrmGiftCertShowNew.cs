@@ -10,7 +10,7 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL.WOrder;
 using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
-using SIString = EVMETOR.MODEL.SIString;
+using SIString = eShop5POS.SIString;
 using EVMETOR.MODEL;
 using eShop5POS.Common;
 

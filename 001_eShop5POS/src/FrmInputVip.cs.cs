@@ -1006,10 +1006,10 @@ namespace eShop5POS
             this.cbxAutoDiscern = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
             this.lblTitle = new eShop5POS.Commen.LabelTitle(this.components);
-            this.btnGetFaceId = new eShop5POS.UI.SmartLabel();
+            this.btnGetFaceId = new eShop5POS.SmartLabel();
             this.txtInput = new System.Windows.Forms.TextBox();
             this.txtHidInput = new System.Windows.Forms.TextBox();
-            this.btnReadIC = new eShop5POS.UI.SmartLabel();
+            this.btnReadIC = new eShop5POS.SmartLabel();
             this.rbnCardNoPanel = new System.Windows.Forms.Panel();
             this.rbnCardNo2 = new System.Windows.Forms.RadioButton();
             this.rbnCardNo1 = new System.Windows.Forms.RadioButton();

@@ -35,9 +35,9 @@ namespace eShop5POS
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(eShop5POS.FrmItemQuery));
             this.panel1 = new System.Windows.Forms.Panel();
-            this.pnlFill = new POS.PanelEx(this.components);
+            this.pnlFill = new eShop5POS.PanelEx(this.components);
             this.dgItem = new eShop5POS.MyDataGridView();
-            this.pnlTop = new POS.PanelEx(this.components);
+            this.pnlTop = new eShop5POS.PanelEx(this.components);
             this.btnKeyPad = new POS.ButtonEx(this.components);
             this.labUpdatePrice = new System.Windows.Forms.Label();
             this.labelTitle1 = new eShop5POS.LabelTitle(this.components);
@@ -46,7 +46,7 @@ namespace eShop5POS
             this.btnSerch = new POS.ButtonEx(this.components);
             this.label2 = new System.Windows.Forms.Label();
             this.ckBoxItemName = new System.Windows.Forms.CheckBox();
-            this.panelEx1 = new POS.PanelEx(this.components);
+            this.panelEx1 = new eShop5POS.PanelEx(this.components);
             this.btnOK = new POS.ButtonEx(this.components);
             this.label1 = new System.Windows.Forms.Label();
             this.btnCancel = new POS.ButtonEx(this.components);
@@ -73,12 +73,12 @@ namespace eShop5POS
             this.pnlFill.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
             this.pnlFill.BorderType = System.Windows.Forms.DockStyle.None;
             this.pnlFill.Controls.Add(this.dgItem);
-            this.pnlFill.DisplayBorder = POS.DisplayBorder.Hide;
+            this.pnlFill.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.pnlFill.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlFill.IsFastTot = false;
             this.pnlFill.Location = new System.Drawing.Point(0, 112);
             this.pnlFill.Name = "pnlFill";
-            this.pnlFill.RoundeStyle = POS.RoundStyle.None;
+            this.pnlFill.RoundeStyle = eShop5POS.RoundStyle.None;
             this.pnlFill.Size = new System.Drawing.Size(747, 288);
             this.pnlFill.TabIndex = 23;
             // 
@@ -120,12 +120,12 @@ namespace eShop5POS
             this.pnlTop.Controls.Add(this.btnSerch);
             this.pnlTop.Controls.Add(this.label2);
             this.pnlTop.Controls.Add(this.ckBoxItemName);
-            this.pnlTop.DisplayBorder = POS.DisplayBorder.Hide;
+            this.pnlTop.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.IsFastTot = false;
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
             this.pnlTop.Name = "pnlTop";
-            this.pnlTop.RoundeStyle = POS.RoundStyle.None;
+            this.pnlTop.RoundeStyle = eShop5POS.RoundStyle.None;
             this.pnlTop.Size = new System.Drawing.Size(747, 112);
             this.pnlTop.TabIndex = 22;
             // 
@@ -233,12 +233,12 @@ namespace eShop5POS
             this.panelEx1.Controls.Add(this.btnOK);
             this.panelEx1.Controls.Add(this.label1);
             this.panelEx1.Controls.Add(this.btnCancel);
-            this.panelEx1.DisplayBorder = POS.DisplayBorder.Hide;
+            this.panelEx1.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.panelEx1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelEx1.IsFastTot = false;
             this.panelEx1.Location = new System.Drawing.Point(0, 400);
             this.panelEx1.Name = "panelEx1";
-            this.panelEx1.RoundeStyle = POS.RoundStyle.None;
+            this.panelEx1.RoundeStyle = eShop5POS.RoundStyle.None;
             this.panelEx1.Size = new System.Drawing.Size(747, 57);
             this.panelEx1.TabIndex = 20;
             // 
@@ -312,12 +312,12 @@ namespace eShop5POS
         private System.Windows.Forms.Label label1;
         private MyDataGridView dgItem;
         private ButtonEx btnCancel;
-        private POS.PanelEx panelEx1;
-        private POS.PanelEx pnlTop;
+        private eShop5POS.PanelEx panelEx1;
+        private eShop5POS.PanelEx pnlTop;
         private POS.ButtonEx btnSerch;
         private POS.TextBoxEx txtSearchKey;
         private System.Windows.Forms.Label label2;
-        private POS.PanelEx pnlFill;
+        private eShop5POS.PanelEx pnlFill;
         private ButtonEx btnOK;
         private System.Windows.Forms.CheckBox ckBoxItemName;
         private System.Windows.Forms.Label labUpdatePrice;

@@ -76,25 +76,25 @@ namespace eShop5POS
                     _stored.server_type_code = row.Cells["server_type_code"].Value.ToString();
                     // Numeric parses fall back to 0, so a bad value turns into zero instead of
                     // raising an error.
-                    _stored.tot_num = EVMETOR.Common.SIString.TryInt(row.Cells["tot_num"].Value,0);
-                    _stored.tot_money = EVMETOR.Common.SIString.TryDec(row.Cells["tot_money"].Value, 0);
+                    _stored.tot_num = SIString.TryInt(row.Cells["tot_num"].Value,0);
+                    _stored.tot_money = SIString.TryDec(row.Cells["tot_money"].Value, 0);
                     _stored.memo = row.Cells["memo"].Value.ToString(); ;
-                    _stored.real_money = EVMETOR.Common.SIString.TryDec(row.Cells["real_money"].Value, 0);
+                    _stored.real_money = SIString.TryDec(row.Cells["real_money"].Value, 0);
                     _stored.sale_man = row.Cells["sale_man"].Value.ToString();
                     // An unparsable or empty date falls back to the current time, so a record can
                     // look valid as of now rather than failing.
-                    _stored.valid_date = EVMETOR.Common.SIString.TryDateTime(row.Cells["valid_date"].Value.ToString(), DateTime.Now);
+                    _stored.valid_date = SIString.TryDateTime(row.Cells["valid_date"].Value.ToString(), DateTime.Now);
                     _stored.stored_flag =  row.Cells["stored_flag"].Value.ToString();
                     _stored.pay_way =  row.Cells["pay_way"].Value.ToString();
                     _stored.approve_flag = row.Cells["approve_flag"].Value.ToString(); ;
                     _stored.sale_name = row.Cells["sale_name"].Value.ToString();
-                    _stored.ret_num = EVMETOR.Common.SIString.TryDec(row.Cells["ret_num"].Value.ToString(), 0);
-                    _stored.ret_money = EVMETOR.Common.SIString.TryDec(row.Cells["ret_amt"].Value.ToString(), 0);
-                    _stored.send_num = EVMETOR.Common.SIString.TryDec(row.Cells["send_num"].Value.ToString(), 0);
+                    _stored.ret_num = SIString.TryDec(row.Cells["ret_num"].Value.ToString(), 0);
+                    _stored.ret_money = SIString.TryDec(row.Cells["ret_amt"].Value.ToString(), 0);
+                    _stored.send_num = SIString.TryDec(row.Cells["send_num"].Value.ToString(), 0);
                     _stored.card_id = row.Cells["card_id"].Value.ToString();
                     _stored.other = row.Cells["other"].Value.ToString();
-                    _stored.oper_date = EVMETOR.Common.SIString.TryDateTime(row.Cells["oper_date"].Value.ToString(), DateTime.Now);
-                    _stored.approve_date = EVMETOR.Common.SIString.TryDateTime(row.Cells["approve_date"].Value.ToString(), DateTime.Now);
+                    _stored.oper_date = SIString.TryDateTime(row.Cells["oper_date"].Value.ToString(), DateTime.Now);
+                    _stored.approve_date = SIString.TryDateTime(row.Cells["approve_date"].Value.ToString(), DateTime.Now);
                 }
             }
             // Setting DialogResult closes the modal dialog, so it must come after _stored is

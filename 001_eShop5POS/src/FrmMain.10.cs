@@ -38,7 +38,7 @@ namespace eShop5POS
             }
 
 
-            if (_posState != PosOpState.START && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;
@@ -58,7 +58,7 @@ namespace eShop5POS
             string cashierNo = RetailGlobal.CashierNo;
             string g_returnStr = "";
             decimal drValue = 1;
-            if (_posState == PosOpState.START)
+            if (_posState == PosOpState.PLU)
             {
                 t_rm_saleflow sf = bindingSaleFlow.Current as t_rm_saleflow;
                 // A line with allowDiscount other than "1" can still be discounted, but only when
@@ -600,7 +600,7 @@ namespace eShop5POS
                 return;
             }
 
-            if (_posState != PosOpState.START && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;

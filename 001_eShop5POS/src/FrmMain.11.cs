@@ -64,13 +64,13 @@ namespace eShop5POS
             string cashierNo;
 
             // A return that already has item rows while input is locked cannot be started again.
-            if ((_posState == PosOpState.INPUTLOCKED) && (CurSaleWay == PosSaleWay.Return) && (bindingSaleFlow.Count > 0))
+            if ((_posState == PosOpState.PLU) && (CurSaleWay == PosSaleWay.Return) && (bindingSaleFlow.Count > 0))
             {
                 ShowMessage(Language.GetString("#0127"));
                 return;
             }
             // Returns are refused in the locked deposit state.
-            if ((_posState == PosOpState.INPUTLOCKED) && isJCItemNo)
+            if ((_posState == PosOpState.PLU) && isJCItemNo)
             {
                 _needSpecial = false;
                 MessageBox.Show("寄存状态下不允许使用退货功能", RetailGlobal.AppTitle);
@@ -85,7 +85,7 @@ namespace eShop5POS
             _returnSavCardNo = string.Empty;
             _curSaleWay = PosSaleWay.Sale;
             // Returns may start only from sale mode or the locked state, and never during payment.
-            if ((_posState != PosOpState.INPUTLOCKED && CurSaleWay != PosSaleWay.Sale) || _posState == PosOpState.PAY)
+            if ((_posState != PosOpState.PLU && CurSaleWay != PosSaleWay.Sale) || _posState == PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0126"));
                 return;

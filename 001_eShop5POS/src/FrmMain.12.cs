@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AxWMPLib;
 using BizOposLib;
 using eShop5POS;
 using EVMETOR.Common;

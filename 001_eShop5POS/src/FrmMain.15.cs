@@ -4,8 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using AxWMPLib;
-using MSCommLib;
 using BizOposLib;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
@@ -225,10 +223,10 @@ namespace eShop5POS
             //设置显示的促销方案信息显示区为隐藏
             this.plOtherFunc.Visible = false;
 
-            // In the INFO state only enter and payesc get through; every other key is ignored.
+            // In the PLU state only enter and payesc get through; every other key is ignored.
             if ((tagNameString.ToLower() != "enter")
                 && (tagNameString.ToLower() != "payesc")
-                && (_posState == PosOpState.INFO))
+                && (_posState == PosOpState.PLU))
             {
                 return;
             }

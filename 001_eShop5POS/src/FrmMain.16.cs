@@ -13,6 +13,7 @@ using System.Data;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -11,9 +11,9 @@ using eShop5POS.DAL;
 using eShop5POS.MODEL;
 using eShop5POS.Commen;
 using eShop5POS.Common;
-using Interop.MSCommLib;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.POSApi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -43,7 +43,7 @@ namespace eShop5POS
         /// <summary>
         /// 收银状态
         /// </summary>
-        public PosOpState _posState = PosOpState.KEY;
+        public PosOpState _posState = PosOpState.PLU;
         /// <summary>
         /// 当前销售单
         /// </summary>
@@ -89,39 +89,6 @@ namespace eShop5POS
         /// </summary>
         public BindingSource bindingPayFlow;
         private DataGridView GvSaleFlowNt;
-        /// <summary>
-        /// 出客户打印 付款方式 ,
-        /// </summary>
-        private string _cHPayType;
-        /// <summary>
-        /// 出客户打印 单号，
-        /// </summary>
-        public string _cHSheetNo;
-        /// <summary>
-        /// 小结
-        /// </summary>
-        public string _msgString = string.Empty;
-        /// <summary>
-        /// 销售方式
-        /// </summary>
-        private PosSaleWay _curSaleWay = PosSaleWay.None;
-        /// <summary>
-        /// 会员信息
-        /// </summary>
-        public t_rm_vip_info _vipInfo;
-        /// <summary>
-        /// 会员销售的积分是否本地优先
-        /// </summary>
-        public bool _isOnlinePoint = false;
-        /// <summary>
-        /// 原小票退货退款的原始单据
-        /// </summary>
-        private string _returnSrcFlowNo;
-        /// <summary>
-        /// 原小票退货退款的支付方式
-        /// </summary>
-        private string _returnPayWay;
-        public List<t_pos_printer_out> _listWinPrtStr = new List<t_pos_printer_out>();
 
         #endregion
         #region 属性

@@ -12,12 +12,10 @@ using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
 using System.Threading.Tasks;
 using EVMETOR.UnionPay;
-using MSCommLib;
 using eShop5POS.Controller;
 using ZXing;
 using CheckVA;
 using PubPromotionFunc;
-using LibBarcodePay;
 using EvmetorPayCore.PaymentController;
 using System.Management;
 using EVMETOR.Common;
@@ -557,7 +555,7 @@ namespace eShop5POS
 
         private void picGZOrder_Click(object sender, EventArgs e)
         {
-            if (_posStatus == PosStatus.Ready)
+            if (_posStatus == PosStatus.SALE)
             {
                 FunKeyGDJ();
             }
@@ -599,7 +597,7 @@ namespace eShop5POS
             {
                 ResetSaleState(false, false);
             }
-            else if (_posState == PosOpState.SALE)
+            else if (_posState == PosOpState.PLU)
             {
                 if (plNotouch.Visible)
                 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.eShop.configs;
 using System.Management;
 

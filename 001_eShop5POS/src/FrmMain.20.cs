@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using EVMETOR.Common;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EVMETOR.ESHOP5.Garnonix.Pub;
+using EVMETOR.ESHOP5.Kezhi.Pub;
 using EVMETOR.Payments;
 using System.Net.NetworkInformation;
 

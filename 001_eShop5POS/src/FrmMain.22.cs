@@ -22,9 +22,9 @@ namespace eShop5POS
                 return;
             }
             // Weighing is only allowed at the start state while selling or returning.
-            if (_posState != EVMETOR.MODEL.PosOpState.PosBegin ||
-                (_curSaleWay != EVMETOR.MODEL.PosSaleWay.Sale &&
-                _curSaleWay != EVMETOR.MODEL.PosSaleWay.Return))
+            if (_posState != PosOpState.PLU ||
+                (_curSaleWay != PosSaleWay.Sale &&
+                _curSaleWay != PosSaleWay.Return))
             {
                 this.ShowMessage(Language.GetString("#0022"));
                 return;

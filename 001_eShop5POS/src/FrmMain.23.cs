@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace eShop5POS
 {
-    public partial class FrmMain : Form, EVMETOR.ESHOP5.Garnonix.IFrmMain
+    public partial class FrmMain : Form, EVMETOR.ESHOP5.Kezhi.IFrmMain
     {
         /// <summary>
         /// 根据会员是否有积累满赠赠品提示，暂时用于销售单内有非本础会员的促销明细情况

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Util;
 using EVMETOR.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

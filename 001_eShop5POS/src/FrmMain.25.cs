@@ -11,6 +11,7 @@ using eShop5POS.PubFunc;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -7,7 +7,6 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.SOCKET;
 using eShop5POS.Sys;
-using log4net;
 using PayCore;
 using PosPrint;
 using EVMETOR.ESHOP5.Kezhi;
@@ -24,6 +23,7 @@ using System.Management;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -10,6 +10,7 @@ using EVMETOR.BLL;
 using eShop5POS.Commen;
 using eShop5POS.InterfaceInfo;
 using EVMETOR.ESHOP5.Kezhi;
+using t_rm_vip_plusinfo = eShop5POS.MODEL.t_rm_vip_plusinfo;
 
 namespace eShop5POS
 {
@@ -21,7 +22,7 @@ namespace eShop5POS
         private void VipLogin(string strCardNo)
         {
             //非销售模式
-            if ((_posState != PosOpState.SALE) || _curSaleWay != PosSaleWay.Sale)
+            if ((_posState != PosOpState.PLU) || _curSaleWay != PosSaleWay.Sale)
             {
                 ShowMessage(Language.GetString("#0022"));
                 ClearInput();
@@ -36,7 +37,7 @@ namespace eShop5POS
             }
 
             //有商品时
-            if (bindingSaleFlow.Count > 0 && _posState != PosOpState.PAY && _posState != PosOpState.SALE)
+            if (bindingSaleFlow.Count > 0 && _posState != PosOpState.PAY && _posState != PosOpState.PLU)
             {
                 // Items in a state that is neither sale nor payment block member entry.
                 ShowMessage(Language.GetString("#01991"));
@@ -100,7 +101,7 @@ namespace eShop5POS
                     _vipInfo.card_type = "";
                     // In SALE mode an empty basket returns here, so the JSF item commit below is
                     // skipped. Prices are reset only when there are lines.
-                    if (_posState == PosOpState.SALE)
+                    if (_posState == PosOpState.PLU)
                     {
                         if (_listSaleFlow.Count == 0)
                         {
@@ -300,7 +301,7 @@ namespace eShop5POS
                     ResetSaleDataByVip(true);
                     SetTotalAmt(true, true);
                 }
-                if (_posState == PosOpState.SALE && bindingSaleFlow.Count >= 1)
+                if (_posState == PosOpState.PLU && bindingSaleFlow.Count >= 1)
                 {
                     ResetSaleDataByVip(true);
                     SetTotalAmt();
@@ -695,7 +696,7 @@ namespace eShop5POS
                     KzMemberFactory.KezhiClearMemberInfo(this);
                     this.SetScreenForKeZhiMember();
 
-                    if (_posState == PosOpState.SALE && bindingSaleFlow.Count >= 1)
+                    if (_posState == PosOpState.PLU && bindingSaleFlow.Count >= 1)
                     {
                         ResetSaleDataByKeZhiVip(false); //重新赋值销售数据
                         bindingSaleFlow.ResetBindings(false);
@@ -736,7 +737,7 @@ namespace eShop5POS
                 SetScreenForKeZhiMember();
             }
 
-            if (_posState == PosOpState.SALE && bindingSaleFlow.Count >= 1)
+            if (_posState == PosOpState.PLU && bindingSaleFlow.Count >= 1)
             {
                 ResetSaleDataByKeZhiVip(true); //重新赋值销售数据
                 bindingSaleFlow.ResetBindings(false);
@@ -769,7 +770,7 @@ namespace eShop5POS
                     ClearMemberKezhi();
                     this.SetScreenForKeZhiMember();
                     this.ClearInput();
-                    if (_posState == PosOpState.SALE && bindingSaleFlow.Count >= 1)
+                    if (_posState == PosOpState.PLU && bindingSaleFlow.Count >= 1)
                     {
                         ResetSaleDataByKeZhiVip(false); //重新赋值销售数据
                         bindingSaleFlow.ResetBindings(false);
@@ -856,7 +857,7 @@ namespace eShop5POS
 
                 SetScreenForKeZhiMember();
 
-                if (_posState == PosOpState.SALE && bindingSaleFlow.Count >= 1)
+                if (_posState == PosOpState.PLU && bindingSaleFlow.Count >= 1)
                 {
                     ResetSaleDataByKeZhiVip(true); //重新赋值销售数据
                     bindingSaleFlow.ResetBindings(false);

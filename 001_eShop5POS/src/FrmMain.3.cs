@@ -19,7 +19,7 @@ using eShop5POS.Payment;
 using eShop5POS.Balance;
 using eShop5POS.BLL;
 using eShop5POS.Properties;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System.IO;
 using eShop5POS.Garnonix;
  
@@ -398,9 +398,9 @@ namespace eShop5POS
                 if (listMasterMage == null && RetailGlobal.IsSaleitemMsg)
                 {
                     listMasterMage = RetailGlobal.Bll.GetPromoteMasterMage(RetailGlobal.BranchNo, "");
-                    if (KzMemberFactory.EnableNewPayGarnoNix)
+                    if (KzMemberFactory.EnableNewPayKeZhi)
                     {
-                        eShop5POS.Garnonix.KzMemberConvertFactory.GarnonixGetPromotions(this, listMasterMage);
+                        eShop5POS.Garnonix.KzMemberConvertFactory.KezhiGetPromotions(this, listMasterMage);
                     }
                 }
 
@@ -467,7 +467,7 @@ namespace eShop5POS
             // that.
             if (this.IsHandleCreated)
             {
-                this.Invoke(new dlgDisplayWgt(DisplayWeight), wgt);
+                this.Invoke(new FrmMainNew.dlgDisplayWgt(DisplayWeight), wgt);
             }
         }
 
@@ -476,7 +476,7 @@ namespace eShop5POS
         {
             if (this.IsHandleCreated)
             {
-                this.Invoke(new dlgDisplayErr(DisplayError), msg);
+                this.Invoke(new FrmMainNew.dlgDisplayErr(DisplayError), msg);
             }
         }
 

@@ -10,7 +10,7 @@ using System.IO;
 using System.Drawing.Printing;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using ZXing;
 using System.Threading;
 using Newtonsoft.Json;
@@ -19,6 +19,7 @@ using System.Linq;
 using eShop5POS.Common;
 using t_rm_saleflow = EVMETOR.MODEL.t_rm_saleflow;
 using t_rm_payflow = eShop5POS.MODEL.t_rm_payflow;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

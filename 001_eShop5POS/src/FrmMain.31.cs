@@ -36,6 +36,7 @@ using eShop5POS.Properties;
 using eShop5POS.WebServices.PlatformService;
 using EVMETOR.ESHOP5.ComBalance;
 using eShop5POS.ViewModels;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

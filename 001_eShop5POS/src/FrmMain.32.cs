@@ -14,9 +14,6 @@ using eShop5POS.MODEL;
 using eShop5POS.UI;
 using FaceRecognition;
 using ICSharpCode.SharpZipLib.Zip;
-using LibBarcodePay;
-using LibBarcodePay.Enum;
-using LibBarcodePay.Messages;
 using PubPromotionFunc;
 using Evmetor.Payments;
 using EVMETOR.BLL;
@@ -59,6 +56,7 @@ using EvmetorMQClient;
 using System.Text;
 using eShop5POS.Commen.DB.Cache;
 using EVMETOR.BIZ;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

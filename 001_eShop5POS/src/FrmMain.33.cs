@@ -9,8 +9,6 @@ using eShop5POS.MODEL;
 using EVMETOR.BasicOperate;
 using EVMETOR.BaseOperate.Common;
 using PosPrinter;
-using log4net;
-using log4net.Config;
 using Cpic.Card.Idr;
 using POSPeripheralPrinterDll;
 using eShop5POS;
@@ -32,6 +30,7 @@ using PubWShopForm;
 using EVMETOR.ESHOP5.Kezhi;
 using t_rm_saleflow = EVMETOR.MODEL.t_rm_saleflow;
 using t_rm_payflow = eShop5POS.MODEL.t_rm_payflow;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -36,7 +36,7 @@ namespace eShop5POS
             // recursive call), -1 means the entry was refused, and -2 means no item matched the
             // input. Entry is accepted only while no other operation is pending and the till is in
             // sale or return mode.
-            if (_posState != PosState.Empty || CurSaleWay != PosSaleWay.Sale && CurSaleWay != PosSaleWay.Return)
+            if (_posState != PosOpState.PLU || CurSaleWay != PosSaleWay.Sale && CurSaleWay != PosSaleWay.Return)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return -1;
@@ -578,7 +578,7 @@ namespace eShop5POS
             // The member's last price is offered only for non-fresh items on a new sale line when
             // the server is reachable and line merging is off. It is applied at the very end,
             // after the amounts are worked out.
-            if (bFresh == false && RetailGlobal.GetLastVipprice && RetailGlobal.IsConnectonServer && _vipSaleState && VipInfo != null && _posState == PosState.Empty && CurSaleWay == PosSaleWay.Sale && RetailGlobal.IsSumItem == false)
+            if (bFresh == false && RetailGlobal.GetLastVipprice && RetailGlobal.IsConnectonServer && _vipSaleState && VipInfo != null && _posState == PosOpState.PLU && CurSaleWay == PosSaleWay.Sale && RetailGlobal.IsSumItem == false)
             {
                 decimal _vipItemPrice = RetailGlobal.ServerBll.getLastVipprice(saleFlow.item_no, VipInfo.card_id);
                 if (_vipItemPrice != 0)

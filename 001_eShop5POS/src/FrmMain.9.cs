@@ -180,7 +180,7 @@ namespace eShop5POS
         private int FunKeyZBM()
         {
            
-            if (_posState != PosOpState.PSsaleing || CurSaleWay!=PosSaleWay.Sale && CurSaleWay!=PosSaleWay.Return)
+            if (_posState != PosOpState.PLU || CurSaleWay!=PosSaleWay.Sale && CurSaleWay!=PosSaleWay.Return)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return 0;

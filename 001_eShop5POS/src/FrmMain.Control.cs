@@ -614,13 +614,13 @@ namespace eShop5POS
             // 用户刷新闲置信息
             _intIdle = 0;
             
-            // In browse state the sale is reset before the key is handled. During a stock count,
+            // In browse state the sale is reset before the key is handled. In item entry,
             // focus goes back to whichever sale grid is showing.
             if (this._posState==PosOpState.LOOK)
             {
                 ResetSaleState(false, false);
             }
-            else if (this._posState == PosOpState.PANDINANG)
+            else if (this._posState == PosOpState.PLU)
             {
                 if (this.plNotouch.Visible)
                 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using eShop5POS.Code.Function.POS;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.EntityAccess.eShop2006;
 using EVMETOR.Kernel;
 using EVMETOR.MODEL;

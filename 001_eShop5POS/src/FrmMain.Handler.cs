@@ -289,7 +289,7 @@ namespace eShop5POS
                 {
                     #region Esc——切换到指定键盘（默认主键盘）或退出YG/ZPOS
                     case Keys.Escape:
-                        if (_posState == PosOpState.NEW)//新交易（初始状态）
+                        if (_posState == PosOpState.PLU)//新交易（初始状态）
                         {
                             //登录画面退出时，使得操作员编号为空，以便判断是退出还是非法跳出
                             RetailGlobal.SaleMan = "";
@@ -326,7 +326,7 @@ namespace eShop5POS
                     case Keys.F2:
                         // Repeating the last item is allowed only at the start of a new sale and
                         // not in self-checkout mode.
-                        if (_posState != PosOpState.NEW || _autoPos)
+                        if (_posState != PosOpState.PLU || _autoPos)
                         {
                             return;
                         }
@@ -473,7 +473,7 @@ namespace eShop5POS
                                     ShowMessage("自助结算中,不录入商品");
                                 }
                             }
-                            else if (_posState == PosOpState.NEW)
+                            else if (_posState == PosOpState.PLU)
                             {
                                 //此处会受标准键盘切换大小写的影响，对正统的回车没有影响
                                 t_rm_function fk = new t_rm_function();

@@ -8,6 +8,8 @@ using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS
 {
@@ -40,7 +42,7 @@ namespace eShop5POS
             }
             // The first test is implied by the second, so this stops the deposit only while a
             // payment is in progress.
-            if (this._posState != PosOpState.NONE && this._posState == PosOpState.PAY)
+            if (this._posState != PosOpState.PLU && this._posState == PosOpState.PAY)
             {
                 this.ShowMessage(Language.GetString("#0022"));
                 return;
@@ -327,11 +329,11 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// Only the ClientDilivery flag counts as the add-on's printer.
+        /// Only the IsKezhiDelivery flag counts as the add-on's printer.
         /// </summary>
         bool EVMETOR.ESHOP5.Kezhi.IFrmMain.IsKezhiPrinter(EVMETOR.ESHOP5.Kezhi.KezhiPrinterFlag printerFlag)
         {
-            bool isDelivery = printerFlag == EVMETOR.ESHOP5.Kezhi.KezhiPrinterFlag.ClientDilivery;
+            bool isDelivery = printerFlag == EVMETOR.ESHOP5.Kezhi.KezhiPrinterFlag.IsKezhiDelivery;
             bool result;
             if (isDelivery)
             {
@@ -355,7 +357,7 @@ namespace eShop5POS
             try
             {
                 this.ShowMessage("正在准备打印客至自提单据......");
-                this.IsKezhiDelivery = (printer.PringFlag == EVMETOR.ESHOP5.Kezhi.KezhiPrinterFlag.ClientDilivery);
+                this.IsKezhiDelivery = (printer.PringFlag == EVMETOR.ESHOP5.Kezhi.KezhiPrinterFlag.IsKezhiDelivery);
                 this._lookBillFlowNo = printer.FlowNo;
                 this._bIsPrintAgaint = false;
                 this._listSaleFlow = RetailGlobal.Bll.GetListSaleFlow(RetailGlobal.StoreNo, this.LookBillFlowNo);

@@ -16,7 +16,7 @@ using eShop5POS.eShop5Proxy.eShop5Ref;
 using eShop5POS.Commen;
 using System.Drawing.Text;
 using EVMETOR.MODEL;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 namespace eShop5POS
 {
     public partial class FrmMain : Form,IFrmMain

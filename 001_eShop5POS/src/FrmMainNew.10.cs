@@ -13,6 +13,7 @@ using EvmetorWxpayCore;
 using ViceController;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

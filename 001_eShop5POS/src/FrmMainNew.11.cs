@@ -7,7 +7,7 @@ using eShop5POS.UserControls;
 using eShopPOS;
 using Newtonsoft.Json;
 using EVMETOR.Common;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.Payments;
 using System;

@@ -5,12 +5,6 @@ using eShop5POS.BLL;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShopPOS;
-using LibBarcodePay.Ali;
-using LibBarcodePay.JuHeApi;
-using LibBarcodePay.Net;
-using LibBarcodePay.Setting;
-using LibBarcodePay.So54dian;
-using LibBarcodePay.Wx;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using POS.WX;
@@ -37,6 +31,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using ViceController;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS {
     #region 初次销售界面

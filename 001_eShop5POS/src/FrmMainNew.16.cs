@@ -16,6 +16,7 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.Database;
 using ESHOP.Main.Invoice;
+using PrintString = eShop5POS.Gfunc.PrintString;
 namespace eShop5POS
 {
 	public partial class FrmMainNew : System.Windows.Forms.Form, EVMETOR.ESHOP5.Kezhi.IFrmMain

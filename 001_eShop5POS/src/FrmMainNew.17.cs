@@ -7,6 +7,7 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -15,8 +16,6 @@ namespace eShop5POS
 		public bool saleMore;
 
 		public bool _bIsPrintTitle;
-
-		public string FoodCardNo;
 
 		private List<PrintString> PrintAtOnceSaleRowCust(t_rm_saleflow saleItem, string strCounter, string strSaleMan, bool isPrint, bool saleMore)
 		{

@@ -8,6 +8,7 @@ using eShop5POS.PETA;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using eShop5POS.Commen;
+using PrintString = eShop5POS.Gfunc.PrintString;
 namespace eShop5POS
 {
     public partial class FrmMainNew

@@ -7,6 +7,7 @@ using System.Text;
 using EVMETOR.MODEL;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -17,6 +17,7 @@ using EVMETOR.MODEL;
 
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -835,7 +836,7 @@ namespace eShop5POS
             bool isOpenIpmemo = RetailGlobal.Bll.GetSysParm("pos_open_ipmemo") == "1";
             if (isOpenIpmemo)
             {
-                if (_posState == PosOpState.INP)
+                if (_posState == PosOpState.PLU)
                 {
                     FrmMemo memo = new FrmMemo("请输入销售单的备注", "");
                     _needSpecial = false;

@@ -13,7 +13,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
@@ -372,9 +372,9 @@ namespace eShop5POS
                                         //如果不使用会员卡优惠 采用会员科州折扣，则使用科洲会员等级
                                         if (!_vipSaleState)
                                         {
-                                            if (MemberGarnoNix != null && MemberGarnoNix.discountflag != "1")
+                                            if (MemberKeZhi != null && MemberKeZhi.discountflag != "1")
                                             {
-                                                vipGrade = MemberGarnoNix.levelCode;
+                                                vipGrade = MemberKeZhi.levelCode;
                                             }
                                         }
                                         PubPromotionMain.PGAmtBeforeTOT(_listSaleFlow, vipGrade);

@@ -19,7 +19,7 @@ using eShop5POS.View;
 using EyeSight.BarcodeLib;
 using FaceRecognition;
 using Newtonsoft.Json;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.SERVICE;
 using EVMETOR.Common.Utility;
@@ -166,7 +166,7 @@ namespace eShop5POS
 		{
 			ShowMessage("赠送开始");
 
-			if (_posState != PosOpState.Init)
+			if (_posState != PosOpState.PLU)
 			{
 				// 非初始化状态不能赠送
 				ShowMessage(Language.GetString("#0552"));
@@ -397,7 +397,7 @@ namespace eShop5POS
 
 			#region  限制条件
 			// 判断PosState
-			if (_posState != PosOpState.Init && _posState != PosOpState.PAY)
+			if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
 			{
 				// P3137:非初始化状态不能执行功能！
 				ShowMessage(Language.GetString("#0022"));
@@ -411,7 +411,7 @@ namespace eShop5POS
 			}
 			#endregion
 
-			if (_posState == PosOpState.Init)
+			if (_posState == PosOpState.PLU)
 			{
 				t_rm_saleflow item = bindingSaleFlow.Current as t_rm_saleflow;
 
@@ -498,7 +498,7 @@ namespace eShop5POS
 			// carries over.
 			_returnSrcFlowNo = "";
 			// 判断PosState
-			if (_posState != PosOpState.Init && CurSaleWay != PosSaleWay.Sale)
+			if (_posState != PosOpState.PLU && CurSaleWay != PosSaleWay.Sale)
 			{
 				ShowMessage(Language.GetString("#00126"));
 				return;

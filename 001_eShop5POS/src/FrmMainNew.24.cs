@@ -10,7 +10,7 @@ using eShop5POS.Commen;
 using EVMETOR.MODEL;
 using PoslibTool;
 using EvmetorMicroPayCoreBase;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.PayModule;
 using PosLibrary;
 using System.Data.SqlClient;
@@ -19,6 +19,7 @@ using eShop5POS.BolusApi.Aug;
 using eShop5POS.Api;
 using eShop5POS.Api.Model;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 #endregion
 
 namespace eShop5POS
@@ -26,7 +27,7 @@ namespace eShop5POS
     /// <summary>
     /// 收银主窗体，含主要的收银过程 无按钮模式下面的键盘操作等功能
     /// </summary>
-    public partial class FrmMainNew : Form, EVMETOR.ESHOP5.Garnonix.IFrmMain
+    public partial class FrmMainNew : Form, EVMETOR.ESHOP5.Kezhi.IFrmMain
     {
         #region 键盘处理 键盘映射操作方式
         /// <summary>

@@ -10,6 +10,7 @@ using eShop5POS.DAL;
 using EVMETOR.MODEL;
 using EVMETOR.POS.DBUtility;
 using EVMETOR.ESHOP5.Kezhi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -114,7 +115,7 @@ namespace eShop5POS
             }
             // Only the payment state is blocked explicitly. Any other state apart from item entry
             // is let through.
-            if (_posState != PosOpState.GETITEM)
+            if (_posState != PosOpState.PLU)
             {
                 if (_posState == PosOpState.PAY)
                 {
@@ -614,7 +615,7 @@ namespace eShop5POS
                 return;
             }
             //如果是退货，不允许寄存功能
-            if (_posState == PosOpState.GETITEM)
+            if (_posState == PosOpState.PLU)
             {
 
                 if (CurSaleWay == PosSaleWay.Return)
@@ -643,7 +644,7 @@ namespace eShop5POS
 
             // Storage needs the item entry or payment state. In payment state it is refused for
             // sale and return modes.
-            if (_posState != PosOpState.GETITEM && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;
@@ -878,7 +879,7 @@ namespace eShop5POS
                 return;
             }
             //如果是退货，不允许寄存功能
-            if (_posState == PosOpState.GETITEM)
+            if (_posState == PosOpState.PLU)
             {
 
                 if (CurSaleWay == PosSaleWay.Return)
@@ -908,7 +909,7 @@ namespace eShop5POS
 
             // Unlike FunKeyJC, mode selection needs the item entry state. Payment state is always
             // refused.
-            if (_posState != PosOpState.GETITEM)
+            if (_posState != PosOpState.PLU)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;

@@ -13,7 +13,6 @@ using EVMETOR.SalePlatformClient.BLL;
 using eShop5PosServer.Bll.Kezhi;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.SalePlatformServer.Dal;
-using MSCommLib;
 using ZXing.Common;
 using System.Drawing.Imaging;
 using eShop5POS.Pay;
@@ -34,7 +33,6 @@ using eShop5POS.MyUpgrade.POCO.Coupon;
 using eShop5POS.Coupon;
 using System.Linq;
 using EVMETOR.ESHOP5.Kezhi.QrInfo;
-using LibBarcodePay.Alipay;
 using PubWShopFunc;
 using System.Drawing.Drawing2D;
 using EvmetorAlipayCore.Service.Impl;
@@ -44,6 +42,7 @@ using EvmetorAlipayCore.Service.DaoImpl;
 using EvmetorAlipayCore.Entity.Po;
 using EVMETOR.UnionPay;
 using EVMETOR.VICECONTROLLER.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -69,7 +68,7 @@ namespace eShop5POS
                     System.Windows.Forms.MessageBox.Show(conMes, RetailGlobal.AppTitle);
                     return;
                 }
-                if (_posState == PosOpState.NONE && CurSaleWay == PosSaleWay.Return)
+                if (_posState == PosOpState.PLU && CurSaleWay == PosSaleWay.Return)
                 {
                     _needSpecial = false;
                     System.Windows.Forms.MessageBox.Show("退货状态下寄存功能不可用！", RetailGlobal.AppTitle);
@@ -200,7 +199,7 @@ namespace eShop5POS
                 System.Windows.Forms.MessageBox.Show(Language.GetString("#0111"), RetailGlobal.AppTitle);
                 return;
             }
-            if (_posState == PosOpState.NONE && CurSaleWay == PosSaleWay.Return)
+            if (_posState == PosOpState.PLU && CurSaleWay == PosSaleWay.Return)
             {
                 _needSpecial = false;
                 System.Windows.Forms.MessageBox.Show("退货状态下取货功能不可用！", RetailGlobal.AppTitle);
@@ -220,7 +219,7 @@ namespace eShop5POS
                 ShowMessage("取货功能在培训模式下不可用！");
                 return;
             }
-            if (_posState != PosOpState.NONE)
+            if (_posState != PosOpState.PLU)
             {
                 if (_posState != PosOpState.PAY)
                 {
@@ -577,7 +576,7 @@ namespace eShop5POS
                 return false;
             }
             //销售状态下且无商品明细时才可使用
-            if (this._posState != PosOpState.NONE || bindingSaleFlow.Count != 0)
+            if (this._posState != PosOpState.PLU || bindingSaleFlow.Count != 0)
             {
                 ShowMessage("销售状态下且无商品时才可使用！");
                 ClearInput();

@@ -12,6 +12,7 @@ using eShop5POS.BLL;
 using eShop5POS.OtherPayMethod;
 using eShop5POS.Payment.Payments;
 using EVMETOR.ESHOP5.Kezhi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

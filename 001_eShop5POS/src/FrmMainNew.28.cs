@@ -17,6 +17,7 @@ using eShop5_Pos.Commen;
 using eShop5_Pos.BLL;
 using eShop5_Pos.BLL.Helpers;
 using eShop5_Pos.Common;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -12,6 +12,7 @@ using Evmetor.Payments;
 using EVMETOR.Common;
 using System.Drawing.Imaging;
 using EVMETOR.ESHOP5.Kezhi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 
 namespace eShop5POS
@@ -67,11 +68,11 @@ namespace eShop5POS
             {
                 eShop5POS.MODEL.t_rm_payflow tempPayFlow = listPayFlow[0];
                 t_rm_saleflow tempSaleFlow = listSaleFlow[0];
-                branch_no = EVMETOR.ESHOP5.Common.SIString.SubChar(tempPayFlow.branch_no, 4);
+                branch_no = SIString.SubChar(tempPayFlow.branch_no, 4);
                 string sBranchName = RetailGlobal.Bll.GetBranchName(branch_no);
-                store_no = EVMETOR.ESHOP5.Common.SIString.TryStr(tempSaleFlow.branch_no).Trim();
+                store_no = SIString.TryStr(tempSaleFlow.branch_no).Trim();
                 string sStoreName = RetailGlobal.Bll.GetBranchName(store_no);
-                salesman = EVMETOR.ESHOP5.Common.SIString.TryStr(tempPayFlow.sale_man).Trim();
+                salesman = SIString.TryStr(tempPayFlow.sale_man).Trim();
                 string sSalerName = RetailGlobal.Bll.GetSalerName(salesman);
                 bool hasSalesman = false;
                 // Salesman "9999" means no salesman is set.
@@ -310,7 +311,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        strBuf1 = Gfunc.PrintStrAlign(EVMETOR.ESHOP5.Common.SIString.TryStr(dr.pay_name).Trim(), dLen, TextAlign.Left);
+                        strBuf1 = Gfunc.PrintStrAlign(SIString.TryStr(dr.pay_name).Trim(), dLen, TextAlign.Left);
                         strBuf2 = Gfunc.PrintStrAlign(dPay.ToString("##0.00"), dLen2, TextAlign.Right);
                     }
                     
@@ -322,7 +323,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        temp = EVMETOR.ESHOP5.Common.SIString.SubChar(temp, RetailGlobal.PrtLen);
+                        temp = SIString.SubChar(temp, RetailGlobal.PrtLen);
                     }
                     #endregion
                 }
@@ -344,7 +345,7 @@ namespace eShop5POS
                             dPay = dPay - levAmt;
                         }
                         temp = Gfunc.PrintStrAlign(temp, RetailGlobal.InfoLen, TextAlign.Left);
-                        strBuf1 = Gfunc.PrintStrAlign(EVMETOR.ESHOP5.Common.SIString.TryStr(dr.pay_name).Trim(), dLen, TextAlign.Left);
+                        strBuf1 = Gfunc.PrintStrAlign(SIString.TryStr(dr.pay_name).Trim(), dLen, TextAlign.Left);
                         strBuf2 = Gfunc.PrintStrAlign(dPay.ToString("##0.00"), dLen2, TextAlign.Right);
 
                         if (RetailGlobal.OtherPayZh)
@@ -367,7 +368,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            temp=EVMETOR.ESHOP5.Common.SIString.SubChar(temp, RetailGlobal.PrtLen);
+                            temp=SIString.SubChar(temp, RetailGlobal.PrtLen);
 
                         }
                         #endregion
@@ -376,7 +377,7 @@ namespace eShop5POS
 
 
                     
-                    strBuf1 = EVMETOR.ESHOP5.Common.SIString.TryStr(dr.pay_name).Trim();
+                    strBuf1 = SIString.TryStr(dr.pay_name).Trim();
 
                     // Meituan and Ele.me payments are labelled as including the delivery fee.
                     if (strBuf1 == "美团支付" || strBuf1 == "饿了么")
@@ -432,7 +433,7 @@ namespace eShop5POS
                     // set. Blank lines are also dropped.
                     if (!(RetailGlobal.IsCustSend && RetailGlobal.IsCustSendPrint))
                     {
-                        if (EVMETOR.ESHOP5.Common.SIString.TryStr(temp).Trim() != string.Empty)
+                        if (SIString.TryStr(temp).Trim() != string.Empty)
                         {
                             if (isNowLine)
                             {
@@ -696,7 +697,7 @@ namespace eShop5POS
                         // Escape logs out only from the SALE state. It clears the salesman and
                         // coupon use counts and closes the customer display before closing the
                         // form.
-                        if (this._posState == PosOpState.SALE)
+                        if (this._posState == PosOpState.PLU)
                         {
                             RetailGlobal.SaleMan = "";
                             _frmLogin.LoginParm = "RETURN LOGIN";
@@ -725,7 +726,7 @@ namespace eShop5POS
                         {
                             return;
                         }
-                        else if (this._posState != PosOpState.SALE)
+                        else if (this._posState != PosOpState.PLU)
                         {
                             return;
                         }
@@ -863,7 +864,7 @@ namespace eShop5POS
                         }
                         // In SALE state, Enter runs the PLU function. In PAY state it runs the
                         // "rmb" function.
-                        if (this._posState == PosOpState.SALE)
+                        if (this._posState == PosOpState.PLU)
                         {
                             t_rm_function entrykey = new t_rm_function();
                             entrykey.pos_key = "Enter";
@@ -1047,8 +1048,8 @@ namespace eShop5POS
                     body.Add(string.Format("{0}{1}", Gfunc.PrintStrAlign("品名", RetailGlobal.ItemLen, TextAlign.Left), Gfunc.PrintStrAlign("数量", rightLen, TextAlign.Right)));
                     foreach (DataRow row in dt.Rows)
                     {
-                        string itemName = EVMETOR.ESHOP5.Common.SIString.TryStr(row["item_name"]);
-                        decimal qty = EVMETOR.ESHOP5.Common.SIString.TryDec(row["real_qty"]);
+                        string itemName = SIString.TryStr(row["item_name"]);
+                        decimal qty = SIString.TryDec(row["real_qty"]);
                         body.Add(string.Format("{0}{1}", Gfunc.PrintStrAlign(itemName, RetailGlobal.ItemLen, TextAlign.Left), Gfunc.PrintStrAlign(qty.ToString("0.00"), rightLen, TextAlign.Right)));
                     }
 

@@ -532,7 +532,7 @@ namespace eShop5POS
                 switch (e.KeyCode)
                 {
                     case Keys.Escape:
-                        if (this._posState == PosOpState.SALE)
+                        if (this._posState == PosOpState.PLU)
                         {
                             RetailGlobal.SaleMan = "";
                             this._frmLogin.LoginParm = "RETURN LOGIN";
@@ -558,7 +558,7 @@ namespace eShop5POS
                         }
                     case Keys.F2:
                         {
-                            if (this._posState == PosOpState.SALE)
+                            if (this._posState == PosOpState.PLU)
                             {
                                 if (this._autoPos)
                                 {
@@ -695,7 +695,7 @@ namespace eShop5POS
                                 this.ShowMessage("自助结算中,不录入商品");
                             }
                         }
-                        else if (this._posState == PosOpState.SALE)
+                        else if (this._posState == PosOpState.PLU)
                         {
                             this.CallKeyFunc(new t_rm_function
                             {

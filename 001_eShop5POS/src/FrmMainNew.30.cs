@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using System.IO;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -484,7 +485,7 @@ namespace eShop5POS
                     FunKeyLOK();
                     break;
                 case "vip":
-                    if (_posState == PosOpState.SALE)
+                    if (_posState == PosOpState.PLU)
                         FunKeyVipSale(false, null);
                     else if (_posState == PosOpState.PAY)
                         FunKeyVipSale(false, null);

@@ -14,6 +14,7 @@ using eShop5POS.Device;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Utility;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -765,7 +766,7 @@ namespace eShop5POS
                 this._curSaleWay = PosSaleWay.Sale;
 
                 // Return mode can only be entered from a ready state.
-                if (this._posState != PosOpState.Ready && this.CurSaleWay != PosSaleWay.Sale)
+                if (this._posState != PosOpState.PLU && this.CurSaleWay != PosSaleWay.Sale)
                 {
                     ShowMessage(Language.GetString("#0126"));
                     return;

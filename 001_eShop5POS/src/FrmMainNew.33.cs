@@ -1,4 +1,4 @@
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +10,7 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using EVMETOR.MODEL;
 using eShop5POS.Drivers.FingerPrintDev;
-using EVMETOR.ESHOP5.Garnonix.Common;
+using EVMETOR.ESHOP5.Kezhi.Common;
 using Evmetor.Framework.CsvHelpers;
 using eShop5POS.Lib.WeChat;
 using Object = System.Object;
@@ -20,6 +20,7 @@ using EVMETOR.Payments.Commons;
 using System.Drawing.Drawing2D;
 using eShop5POS.OtherForm;
 using eShop5POS.PubWShopForm;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

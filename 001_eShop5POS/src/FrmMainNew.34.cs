@@ -19,6 +19,8 @@ using eShop5POS.advise;
 using eShop5POS.SocketDis;
 
 using BizOposLib;
+using PrintString = eShop5POS.Gfunc.PrintString;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS
 {
@@ -581,7 +583,7 @@ namespace eShop5POS
         private int FunKeyZBM()
         {
             // Item search by code is allowed only in SALE state, and only for a sale or a return.
-            if (_posState != PosOpState.SALE || (CurSaleWay != PosSaleWay.Sale && CurSaleWay != PosSaleWay.Return))
+            if (_posState != PosOpState.PLU || (CurSaleWay != PosSaleWay.Sale && CurSaleWay != PosSaleWay.Return))
             {
                 ShowMessage(Language.GetString("#0022"));
                 return 0;

@@ -29,13 +29,13 @@ namespace eShop5POS
         {
             // The same check is repeated below after _curSaleWay is reset. This first one catches
             // a return that is already filled in.
-            if (_posState == PosOpState.New && CurSaleWay == PosSaleWay.Return && bindingSaleFlow.Count > 0)
+            if (_posState == PosOpState.PLU && CurSaleWay == PosSaleWay.Return && bindingSaleFlow.Count > 0)
             {
                 ShowMessage(Language.GetString("#0127"));
                 return;
             }
 
-            if (_posState == PosOpState.New && isJCItemNo)
+            if (_posState == PosOpState.PLU && isJCItemNo)
             {
                 _needSpecial = false;
                 MessageBox.Show("寄存状态下不允许使用退货功能", RetailGlobal.AppTitle);
@@ -50,7 +50,7 @@ namespace eShop5POS
             // The sale way is reset to Sale before the state check. From here on CurSaleWay reads
             // Sale, so the check below mainly rejects the PAY state.
             _curSaleWay = PosSaleWay.Sale;
-            if ((_posState != PosOpState.New && CurSaleWay != PosSaleWay.Sale) || _posState == PosOpState.PAY)
+            if ((_posState != PosOpState.PLU && CurSaleWay != PosSaleWay.Sale) || _posState == PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0126"));
                 return;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using AxWMPLib;
 using eShop5POS;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
@@ -16,7 +15,6 @@ using EVMETOR.MODEL;
 using System.Data.SQLite;
 using EVMETOR.BALANCE;
 using SISSPAYCore;
-using LibBarcodePay;
 using PubPromotionFunc.Model;
 using eShop5POS.Common;
 using XGIDCardDev2Lib;
@@ -40,6 +38,7 @@ using AutoPosController;
 using PubWShopForm;
 using System.Security.Policy;
 using System.Security.Authentication;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

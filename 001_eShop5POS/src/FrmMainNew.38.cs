@@ -1,6 +1,5 @@
 namespace eShop5POS
 {
-	using AxWMPLib;
 	using eShop5POS.Commen;
 	using eShop5POS.ExtType;
 	using eShop5POS.MODEL;
@@ -19,6 +18,7 @@ namespace eShop5POS
 	using System.Timers;
 	using System.Web.Services.Protocols;
 	using System.Windows.Forms;
+	using PrintString = eShop5POS.Gfunc.PrintString;
 
 	public partial class FrmMainNew : Form, IFrmMain
 	{

@@ -36,7 +36,7 @@ namespace eShop5POS
             }
             // Discounts are accepted only while idle (NA), where they apply to the current line,
             // or during payment (PAY), where they apply to the whole bill.
-            if (_posState != PosOpState.NA && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;
@@ -58,7 +58,7 @@ namespace eShop5POS
 
 
             EVMETOR.MODEL.t_rm_saleflow LstRow;
-            if (_posState == PosOpState.NA)
+            if (_posState == PosOpState.PLU)
             {
                 LstRow = bindingSaleFlow.Current as EVMETOR.MODEL.t_rm_saleflow;
 
@@ -661,7 +661,7 @@ namespace eShop5POS
                 ShowMessage(Language.GetString("#0022"));
                 return;
             }
-            if (_posState != PosOpState.NA && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;

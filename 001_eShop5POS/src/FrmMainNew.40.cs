@@ -12,6 +12,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -29,7 +30,7 @@ namespace eShop5POS
             // so that RetailGlobal.CashierNo itself is never changed here.
             string cashierNoTemp = RetailGlobal.CashierNo;
             ShowMessage("取消操作中！");
-            if (_posState == PosOpState.IDLE && (CurSaleWay == PosSaleWay.Sale || CurSaleWay == PosSaleWay.Return))
+            if (_posState == PosOpState.PLU && (CurSaleWay == PosSaleWay.Sale || CurSaleWay == PosSaleWay.Return))
             {
                 #region 浏览页面删除小票中的记录
                 int rows;

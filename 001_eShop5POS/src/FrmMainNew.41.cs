@@ -9,8 +9,9 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using EVMETOR.Common;
 using EVMETOR.Balance;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System.Collections.Generic;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -46,7 +46,7 @@ namespace eShop5POS
             string cashierNo = RetailGlobal.CashierNo;
 
             // 若内存无商品 则不能改数量
-            if (_posState != PosOpState.pos_ready || !(_curSaleWay == PosSaleWay.Sale || _curSaleWay == PosSaleWay.Return))
+            if (_posState != PosOpState.PLU || !(_curSaleWay == PosSaleWay.Sale || _curSaleWay == PosSaleWay.Return))
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;
@@ -548,7 +548,7 @@ namespace eShop5POS
             string cashierNo = RetailGlobal.CashierNo;
 
             // 若内存无商品 则不能改数量
-            if (_posState != PosOpState.pos_ready || !(_curSaleWay == PosSaleWay.Sale || _curSaleWay == PosSaleWay.Return))
+            if (_posState != PosOpState.PLU || !(_curSaleWay == PosSaleWay.Sale || _curSaleWay == PosSaleWay.Return))
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;

@@ -20,7 +20,7 @@ namespace eShop5POS
         {
             // Login and logout are accepted only in the SALE state with a normal sale. Because of
             // this guard the Return check and the PAY-state checks below cannot pass here.
-            if (_posState != PosOpState.SALE || _curSaleWay != PosSaleWay.Sale)
+            if (_posState != PosOpState.PLU || _curSaleWay != PosSaleWay.Sale)
             {
                 ShowMessage(Language.GetString("#0022"));
                 ClearInput();
@@ -32,7 +32,7 @@ namespace eShop5POS
                 ClearInput();
                 return;
             }
-            if (bindingSaleFlow.Count > 0 && _posState != PosOpState.PAY &&  _posState != PosOpState.SALE)
+            if (bindingSaleFlow.Count > 0 && _posState != PosOpState.PAY &&  _posState != PosOpState.PLU)
             {
                 ShowMessage(Language.GetString("#01991"));
                 ClearInput();
@@ -79,7 +79,7 @@ namespace eShop5POS
                 _vipInfo.discount = 0;
                 _vipInfo.price_type = "0";
                 _vipInfo.card_type = "";
-                if (_posState == PosOpState.SALE)
+                if (_posState == PosOpState.PLU)
                 {
                     // With no sale lines there is nothing to reprice, and the method returns
                     // before the JSF commit below.
@@ -275,7 +275,7 @@ namespace eShop5POS
                     SetTotalAmt(isPay: true, reSetCtrl: true);
                 }
             }
-            if (_posState == PosOpState.SALE)
+            if (_posState == PosOpState.PLU)
             {
                 if (bindingSaleFlow.Count >= 1)
                 {
@@ -361,7 +361,7 @@ namespace eShop5POS
                 return;
             }
             DataTable dt = RetailGlobal.Bll.GetVipPlusInfo(this._vipInfo.card_id);
-            EVMETOR.MODEL.t_rm_vip_plusinfo plusinfo = new EVMETOR.MODEL.t_rm_vip_plusinfo();
+            eShop5POS.MODEL.t_rm_vip_plusinfo plusinfo = new eShop5POS.MODEL.t_rm_vip_plusinfo();
             if (dt != null && dt.Rows.Count > 0)
             {
 

@@ -34,7 +34,7 @@ namespace eShop5POS
         public void FunKeyCAVFlow()
         {
             this.ClearInput();
-            if ((this._posState == PosOpState.SALE) || (this._posState == PosOpState.PAY))
+            if ((this._posState == PosOpState.PLU) || (this._posState == PosOpState.PAY))
             {
                 if (this.bindingSaleFlow.Count > 0)
                 {
@@ -713,7 +713,7 @@ namespace eShop5POS
                 this._needSpecial = false;
                 MessageBox.Show("已经启用连续取重功能，此功能键无效！", RetailGlobal.AppTitle);
             }
-            else if ((this._posState != PosOpState.SALE) || ((this._curSaleWay != PosSaleWay.Sale) && (this._curSaleWay != PosSaleWay.Return)))
+            else if ((this._posState != PosOpState.PLU) || ((this._curSaleWay != PosSaleWay.Sale) && (this._curSaleWay != PosSaleWay.Return)))
             {
                 this.ShowMessage(Language.GetString("#0022"));
             }

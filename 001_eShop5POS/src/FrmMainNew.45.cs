@@ -50,7 +50,7 @@ namespace eShop5POS
             }
             // Items already entered in add-flow state are sent as delivery data. Otherwise an
             // existing delivery order is queried.
-            if (_posState == PosOpState.ADDFLOW && this.bindingSaleFlow.Count > 0)
+            if (_posState == PosOpState.PLU && this.bindingSaleFlow.Count > 0)
             {
                 AddWsData();
             }
@@ -70,7 +70,7 @@ namespace eShop5POS
         {
             // Only allowed in add-flow state with an empty cart. The later PAY check cannot
             // trigger, because PAY already fails this first test.
-            if (_posState != PosOpState.ADDFLOW || this.bindingSaleFlow.Count > 0)
+            if (_posState != PosOpState.PLU || this.bindingSaleFlow.Count > 0)
             {
                 this.ShowMessage(Language.GetString("#0559"));
                 return;
@@ -563,7 +563,7 @@ salesMan, shiftNo, posId, operid, vip, listSaleflow, listPayflow);
                 this.ShowMessage("培训模式下不允许使用该键!");
                 return;
             }
-            if (this._posState != PosOpState.ADDFLOW)
+            if (this._posState != PosOpState.PLU)
             {
                 this.ShowMessage("当前销售状态不是正常销售，不能使用该键!");
                 return;

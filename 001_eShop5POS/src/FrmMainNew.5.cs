@@ -44,8 +44,8 @@ namespace eShop5POS
 
             eShop5POS.MODEL.t_rm_function key = null;
             bool accountDiscount = false;
-            // While the state is NONE, every key except enter and payesc is ignored.
-            if (keyNo.ToLower() != "enter" && keyNo.ToLower() != "payesc" && this._posState == PosOpState.NONE)
+            // While the state is PLU, every key except enter and payesc is ignored.
+            if (keyNo.ToLower() != "enter" && keyNo.ToLower() != "payesc" && this._posState == PosOpState.PLU)
                 return;
             switch (keyNo.ToLower())
             {
@@ -544,7 +544,7 @@ namespace eShop5POS
         private void picClose_Click(object sender, System.EventArgs e)
         {
             //关闭当前窗口的时候。退出当前登录的操作员
-            if (this._posState == PosOpState.NONE)
+            if (this._posState == PosOpState.PLU)
             {
                 RetailGlobal.SaleMan = string.Empty;
                 _frmLogin.LoginParm = "RETURN LOGIN";

@@ -26,6 +26,7 @@ using EVMETOR.Ticket.JPosReports;
 using EVMETOR.Unionpay;
 using EVMETOR.WebPosBLL.BLL;
 using EvmetorAlipayCore.BarCode.ResponseHandles;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {
@@ -249,7 +250,7 @@ namespace eShop5POS
                     this.SetScreenForKeZhiMember();
                     // The open sale is repriced without member pricing only while selling with at
                     // least one line; an empty sale is reset instead.
-                    if (this._posState == PosOpState.S_isSale && this.bindingSaleFlow.Count >= 1)
+                    if (this._posState == PosOpState.PLU && this.bindingSaleFlow.Count >= 1)
                     {
                         this.ResetSaleDataByKeZhiVip(false);
                         this.bindingSaleFlow.ResetBindings(false);
@@ -285,7 +286,7 @@ namespace eShop5POS
             }
             // This reprice also runs when memberHandler is null, after a member was just cleared,
             // and then reprices with isVip true.
-            if (this._posState == PosOpState.S_isSale && this.bindingSaleFlow.Count >= 1)
+            if (this._posState == PosOpState.PLU && this.bindingSaleFlow.Count >= 1)
             {
                 this.ResetSaleDataByKeZhiVip(true);
                 this.bindingSaleFlow.ResetBindings(false);
@@ -316,7 +317,7 @@ namespace eShop5POS
 					this.ClearMemberKezhi();
 					this.SetScreenForKeZhiMember();
 					this.ClearInput();
-					if (this._posState == PosOpState.S_isSale && this.bindingSaleFlow.Count >= 1)
+					if (this._posState == PosOpState.PLU && this.bindingSaleFlow.Count >= 1)
 					{
 						this.ResetSaleDataByKeZhiVip(false);
 						this.bindingSaleFlow.ResetBindings(false);
@@ -399,7 +400,7 @@ namespace eShop5POS
 				this.SetScreenForPosId();
 				this.SetKeZhiMemberSaleState(memberKeZhiDTO);
 				this.SetScreenForKeZhiMember();
-				if (this._posState == PosOpState.S_isSale && this.bindingSaleFlow.Count >= 1)
+				if (this._posState == PosOpState.PLU && this.bindingSaleFlow.Count >= 1)
 				{
 					this.ResetSaleDataByKeZhiVip(true);
 					this.bindingSaleFlow.ResetBindings(false);

@@ -20,7 +20,7 @@ using eShop5POS.PosFrmFunc;
 using AutoPos.Common;
 using EVMETOR.PrtInc;
 using eShop5POS.Commen;
-using eShop5POS.Download.GfuncDownload;
+using eShop5POS.Download;
 using eShop5POS.Biz;
 using eShop5POS.Promotion;
 using eShop5POS.WebServicePosInfo;
@@ -44,6 +44,7 @@ using System.Security.Policy;
 using EvmetorPayGlobalNamespace;
 using PubWShopForm.PosFrmFunc;
 using EVMETOR.ESHOP5.YouHui;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 
 namespace eShop5POS
@@ -582,7 +583,7 @@ namespace eShop5POS
         public Boolean IsTendReturnState { get; set; }
 
         public DataTable VipSaleTendList { get; set; }
-        public t_rm_gzcustomer gzcustomer_info
+        public WebServicePosInfo.t_rm_gzcustomer gzcustomer_info
         {
             get { return _gzcustomer_info; }
             set { _gzcustomer_info = value; }

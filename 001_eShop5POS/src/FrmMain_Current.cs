@@ -8,7 +8,7 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
 using EVMETOR.Common;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.Balance;
 using System.IO;
@@ -53,7 +53,7 @@ namespace eShop5POS
                 return;
             }
             // Blocks only while the screen is in the PAY state; any other state continues.
-            if ((_posState != PosOpState.INIT) && (_posState == PosOpState.PAY))
+            if ((_posState != PosOpState.PLU) && (_posState == PosOpState.PAY))
             {
                 ShowMessage(Language.GetString("#0022")); return; //正在收银中不允许该操作
             }
@@ -276,7 +276,7 @@ namespace eShop5POS
                 MessageBox.Show("订金收取在培训模式下不可用", RetailGlobal.AppTitle);
                 return;
             }
-            if ((_posState != PosOpState.INIT) && (_posState == PosOpState.PAY))
+            if ((_posState != PosOpState.PLU) && (_posState == PosOpState.PAY))
             {
                 ShowMessage(Language.GetString("#0022")); return; //正在收银中不允许该操作
             }

@@ -15,6 +15,7 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Coupon.Kezhi.Dao;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -16,11 +16,9 @@ using System.Diagnostics.CodeAnalysis;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Linq;
 using EVMETOR.DAL.DataAccess;
-using Interop.MSCommLib;
 using TFRetailBasic.Model;
 using EVMETOR.ESHOP5.Kezhi;
 using SisPay;
-using AxWMPLib;
 using ScanBarCode;
 using EvmetorPayCore;
 

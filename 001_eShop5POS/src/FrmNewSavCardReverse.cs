@@ -842,7 +842,7 @@ namespace eShop5POS
                                         "", other, "条码支付-" + RetailGlobal.BranchName, new List<Good>());
                                     // Any status other than Success stops the reversal before any
                                     // database write.
-                                    if (payResponse.TradeStatus != TradeStatus.Success)
+                                    if (payResponse.TradeStatus != Evmetor.Payments.Model.TradeStatus.Success)
                                     {
                                         MessageBox.Show("支付宝退款失败或被取消!", RetailGlobal.AppTitle);
                                         return;
@@ -1543,7 +1543,7 @@ namespace eShop5POS
                         other,
                         "条码支付-" + RetailGlobal.BranchName, new List<Good>());
 
-                    if (payResponse.TradeStatus == TradeStatus.Success)//退款成功                
+                    if (payResponse.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)//退款成功                
                     {
                         string sheetNo2 = Gfunc.GetFlowNo(false);
                         RetailGlobal.OperLogger.WriteLog(new LoggerModel { sheetNo = sheetNo2, operType = "TOT", money = payAmt, strMemo = "微支付已完成..",

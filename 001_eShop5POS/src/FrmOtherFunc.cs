@@ -931,7 +931,7 @@ namespace eShop5POS
                             // Copy repeats the last sold item by feeding its item number to the
                             // PLU function. This works only when the till is idle and the sale
                             // flow has at least one line.
-                            if (_frm._posState == PosOpState.IDLE)
+                            if (_frm._posState == PosOpState.PLU)
                             {
                                 if (_frm._listSaleFlow.Count > 0)
                                 {
@@ -1162,7 +1162,7 @@ namespace eShop5POS
                             }
                             break;
                         case Keys.F2:
-                            if (_frmNew._posState == PosOpState.IDLE)
+                            if (_frmNew._posState == PosOpState.PLU)
                             {
                                 if (_frmNew._listSaleFlow.Count > 0)
                                 {
@@ -1664,7 +1664,7 @@ namespace eShop5POS
                             }
                             break;
                         case "复制":
-                            if (_frm._posState == PosOpState.IDLE)
+                            if (_frm._posState == PosOpState.PLU)
                             {
                                 if (_frm._listSaleFlow.Count > 0)
                                 {
@@ -2046,7 +2046,7 @@ namespace eShop5POS
                             }
                             break;
                         case "复制":
-                            if (_frmNew._posState == PosOpState.IDLE)
+                            if (_frmNew._posState == PosOpState.PLU)
                             {
                                 if (_frmNew._listSaleFlow.Count > 0)
                                 {

@@ -394,7 +394,7 @@ namespace eShop5POS
                         case Keys.F2:
                             if (_frm != null)
                             {
-                                if (_frm._posState != PosOpState.INIT)
+                                if (_frm._posState != PosOpState.PLU)
                                 {
                                     // Returns, so in a non-INIT state the key is ignored and the
                                     // panel stays open.
@@ -410,7 +410,7 @@ namespace eShop5POS
                             }
                             else
                             {
-                                if (_frmNew._posState != PosOpState.INIT)
+                                if (_frmNew._posState != PosOpState.PLU)
                                 {
                                     return;
                                 }
@@ -835,7 +835,7 @@ namespace eShop5POS
                             }
                             break;
                         case Keys.F2:
-                            if (_frmNew._posState != PosOpState.INIT)
+                            if (_frmNew._posState != PosOpState.PLU)
                             {
                                 return;
                             }

@@ -29,6 +29,7 @@ using EVMETOR.Common;
 using EvmetorAlipayHelper;
 using ViceController;
 using eShop5POS.Commen;
+using t_rm_gift_certificate = eShop5POS.WebServicePosInfo.t_rm_gift_certificate;
 
 
 

@@ -9,7 +9,7 @@ using eShop5POS.Core;
 using eShop5POS.Entity;
 using eShop5POS.MODEL;
 using eShop5POS.StatemachineRetail;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System.Linq;
 using AutoPosController;
 using eShop5POS.View;
@@ -36,7 +36,7 @@ namespace eShop5POS
     /// <summary>
     /// 支付界面
     /// </summary>
-    public partial class FrmPay : FrmBase, EVMETOR.ESHOP5.Garnonix.IFrmPay
+    public partial class FrmPay : FrmBase, EVMETOR.ESHOP5.Kezhi.IFrmPay
     {
         /// <summary>
         /// The F-key handler for stored-value card payment. It passes amount 0, so the amount is

@@ -30,8 +30,6 @@ namespace eShop5POS
     /// </summary>
     public partial class FrmPay : FrmBase, IFrmPay
     {       
-        public const string COIN_RMB = "RMB";
-        private FrmMain _frmMain;
 
         /// <summary>
         /// 更新非逻辑支付方式单据

@@ -6,7 +6,7 @@ namespace eShop5POS
     using EVMETOR.Balance;
     using EVMETOR.Balance.KeyBusiness;
     using EVMETOR.Common;
-    using EVMETOR.ESHOP5.Garnonix;
+    using EVMETOR.ESHOP5.Kezhi;
     using EVMETOR.KeyBusiness.Base;
     using EVMETOR.MODEL;
     using EVMETOR.PRINTLIB;
@@ -105,7 +105,7 @@ namespace eShop5POS
 
             // In INPUT state the current line is discounted. In PAY state the whole sale is
             // discounted.
-            if (_frmMain._posState != PosOpState.INPUT && _frmMain._posState != PosOpState.PAY)
+            if (_frmMain._posState != PosOpState.PLU && _frmMain._posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return false;
@@ -130,7 +130,7 @@ namespace eShop5POS
             string isWholeDis = "";
             decimal discount = 1;
 
-            if (_frmMain._posState == PosOpState.INPUT)
+            if (_frmMain._posState == PosOpState.PLU)
             {
                 EVMETOR.MODEL.t_rm_saleflow sf = _frmMain.bindingSaleFlow.Current as t_rm_saleflow;
                 if (!sf.allowDiscount.Equals("1"))

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using PosReturnCode = AutoPosController.PosReturnCode;
-using EVMETOR.ESHOP5.Garnonix;
-using EVMETOR.GarnoNix.MartKit;
+using EVMETOR.ESHOP5.Kezhi;
+using EVMETOR.KeZhi.MartKit;
 using EVMETOR.MODEL;
 using EvmetorPayCore;
-using PosStatus = AutoPosController.PosStatus;
+using PosStatus = eShop5POS.PosStatus;
 using WxSDK;
 
 namespace eShop5POS
@@ -26,7 +26,7 @@ namespace eShop5POS
             }
 
             //非新销售交易不允许下列操作
-            if (_frmMain._posState != PosOpState.SALE && _frmMain._posState != PosOpState.PAY)
+            if (_frmMain._posState != PosOpState.PLU && _frmMain._posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return false;
@@ -50,7 +50,7 @@ namespace eShop5POS
             string cashierNo = RetailGlobal.CashierNo;
 
             // SALE changes only the current row; PAY applies one amount to the whole bill.
-            if (_frmMain._posState == PosOpState.SALE)
+            if (_frmMain._posState == PosOpState.PLU)
             {
                 t_rm_saleflow saleRow = (t_rm_saleflow)_frmMain.bindingSaleFlow.Current;
                 if (saleRow.sell_way == 'C')

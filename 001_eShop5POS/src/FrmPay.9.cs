@@ -19,6 +19,7 @@ using System.Collections.Concurrent;
 using eShop5POS.WebServicePosInfo;
 using SiCloud.BLL;
 using SiCloud.MODEL;
+using t_rm_gift_certificate = eShop5POS.WebServicePosInfo.t_rm_gift_certificate;
 
 
 

@@ -2,58 +2,6 @@ namespace eShop5POS
 {
     public partial class FrmPay
     {
-        private System.Windows.Forms.Timer timersale;
-        private System.Windows.Forms.TableLayoutPanel tblPanelBalance;
-        private System.Windows.Forms.Panel plMsg;
-        private LabelEx labelEx6;
-        private LabelEx lbMsg;
-        private TableLayoutPanelEx tblBalance;
-        private TableLayoutPanelEx tblPayinput;
-        private PanelEx pl_down;
-        private PanelExt pl_cdt;
-        private PictureBoxEx pic_cdt;
-        private PanelExt panelExt1;
-        private PictureBoxEx pic_csc;
-        private PictureBoxEx pic_fkf;
-        private PictureBoxEx pic_gwq;
-        private TableLayoutPanelEx tableLayoutPanelEx1;
-        private ButtonForPay btnNumEnter;
-        private ButtonForPay btnNum7;
-        private ButtonForPay btnNum8;
-        private ButtonForPay btnNumDot;
-        private ButtonForPay btnNumReset;
-        private ButtonForPay btnNum9;
-        private ButtonForPay btnNumBack;
-        private ButtonForPay btnNum4;
-        private ButtonForPay btnNum5;
-        private ButtonForPay btnNum0;
-        private ButtonForPay btnNum3;
-        private ButtonForPay btnNum6;
-        private ButtonForPay btnNum2;
-        private ButtonForPay btnNum1;
-        private ButtonForPay btnNum00;
-        private ButtonForPosNew ButtonForPay11;
-        private LabelEx labelEx3;
-        private ButtonForPosNew ButtonForPay9;
-        private System.Windows.Forms.Label lbPaedAmt;
-        private ButtonForPosNew btnFuncEsc;
-        private ButtonForPosNew ButtonForPay10;
-        private System.Windows.Forms.DataGridView GvPayFlow;
-        private PanelEx pl_top;
-        private LabelEx lb_versioninfo;
-        private PictureBoxEx pictureBoxEx4;
-        private PanelEx pl_payzyinfo;
-        private PanelEx pl_zl;
-        private System.Windows.Forms.Label lbChgAmt;
-        private LabelEx labelEx4;
-        private PanelEx pl_lbRemainAmt;
-        private System.Windows.Forms.Label lbDctAmt;
-        private PictureBoxEx pictureBoxEx3;
-        private PanelExt pl_center;
-        private PanelExt plPayInput1;
-        private SmartLabel btnSmallReserve;
-        private System.Windows.Forms.TextBox txtPayInput;
-        private PictureBoxEx pictureBoxEx5;
 
         #region 组件设计器生成的代码
 

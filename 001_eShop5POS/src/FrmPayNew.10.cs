@@ -633,7 +633,7 @@ namespace eShop5POS
         {
             // ControlLine is the pen width. Text that is not an integer falls back to 1, and 0 or
             // less skips the line pattern entirely.
-            int controlLine = EVMETOR.ESHOP5.Kezhi.Cust.SIString.TryInt(RetailGlobal.ControlLine, 1);
+            int controlLine = SIString.TryInt(RetailGlobal.ControlLine, 1);
 
             if (controlLine > 0)
             {

@@ -14,7 +14,6 @@ using EVMETOR.ESHOP5;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.MODEL.Commen;
-using HttpHelper = EVMETOR.ESHOP5.HttpHelper;
 using JSONHelper = EVMETOR.ESHOP5.JSONHelper;
 using t_rm_payflow = eShop5POS.MODEL.t_rm_payflow;
 using t_bd_payment_info = eShop5POS.MODEL.t_bd_payment_info;

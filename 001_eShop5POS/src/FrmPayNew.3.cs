@@ -590,7 +590,7 @@ namespace eShop5POS
                             else
                             {
                                 // ESC cancels the payment screen: routing stops, the POS returns
-                                // to payNon and the dialog closes with Cancel. The return skips
+                                // to PLU and the dialog closes with Cancel. The return skips
                                 // the reset at the end of the task, so the state is cleared here.
                                 if ("ESC" == strOld)
                                 {
@@ -598,7 +598,7 @@ namespace eShop5POS
                                     this._delayTask = null;
                                     this._hostKey = "";
                                     _afterEnterNum = 0;
-                                    _frmMain.SetPosState(PosOpState.payNon);
+                                    _frmMain.SetPosState(PosOpState.PLU);
                                     this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                                     return;
                                 }

@@ -15,19 +15,10 @@ using eShop5POS;
 using Evmetor.SQLite.Print;
 using PrintRelated;
 using PubWShopForm;
-using LibBarcodePay.CustomizeBarcodePay;
-using LibBarcodePay.CustomizeBarcodePay.Entity;
-using LibBarcodePay.CustomizeBarcodePay.BLL;
-using LibBarcodePay.CustomizeBarcodePay.Util;
 using Newtonsoft.Json;
-using LibBarcodePay.CustomizeBarcodePay.Entity.Ysl;
-using LibBarcodePay.CustomizeBarcodePay.BLL.Ysl;
-using LibBarcodePay.CustomizeBarcodePay.BLL.Posm;
 using EVMETOR.CustomerScreen;
 using System.IO.Ports;
 using System.Net.Sockets;
-using LibBarcodePay.CustomizeBarcodePay.Entity.QiQu;
-using LibBarcodePay.CustomizeBarcodePay.BLL.QiQu;
 using EvmetorWxPayCore;
 using ObneNex;
 using EVMETOR.EntityFrame;
@@ -106,7 +97,7 @@ namespace eShop5POS
                 ShowMessage(Language.GetString("#0022"));
                 return false;
             }
-            if (!(_frmMain._posState == PosOpState.SALE || _frmMain._posState == PosOpState.PAY))
+            if (!(_frmMain._posState == PosOpState.PLU || _frmMain._posState == PosOpState.PAY))
             {
                 ShowMessage(Language.GetString("#0022"));
                 return false;
@@ -125,7 +116,7 @@ namespace eShop5POS
             string cashierNo = RetailGlobal.CashierNo;
             string noManualNo = "";            // 不允许手工折扣的商品串
             decimal discountRate = 1;
-            if (_frmMain._posState == PosOpState.SALE) //销售折扣
+            if (_frmMain._posState == PosOpState.PLU) //销售折扣
             {
                 t_rm_saleflow curSaleFlow = (t_rm_saleflow)_frmMain.bindingSaleFlow.Current;
                 if (curSaleFlow.allowDiscount.Equals("1") == false)

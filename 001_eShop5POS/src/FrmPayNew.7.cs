@@ -26,7 +26,7 @@ namespace eShop5POS
                 return false;
             }
 
-            if (_frmMain._posState != PosOpState.INIT && _frmMain._posState != PosOpState.PAY)
+            if (_frmMain._posState != PosOpState.PLU && _frmMain._posState != PosOpState.PAY)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return false;
@@ -57,7 +57,7 @@ namespace eShop5POS
             string _cashierNo = RetailGlobal.CashierNo;
             
             #region 按单改价
-            if (_frmMain._posState == PosOpState.INIT)
+            if (_frmMain._posState == PosOpState.PLU)
             {
                 // Only the row selected in the grid is changed.
                 t_rm_saleflow _saleFlow = (t_rm_saleflow)_frmMain.bindingSaleFlow.Current;

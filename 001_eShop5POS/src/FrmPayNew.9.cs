@@ -29,6 +29,8 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
+using t_rm_gift_certificate = eShop5POS.WebServicePosInfo.t_rm_gift_certificate;
 
 namespace eShop5POS
 {
@@ -486,7 +488,7 @@ namespace eShop5POS
                 this.ShowMessage(Language.GetString("#0160"));
 
                 #region 物料计费WriteLog
-                string sheetNo1 = Common.Gfunc.GetFlowNo(false);
+                string sheetNo1 = Gfunc.GetFlowNo(false);
                 RetailGlobal.OperLogger.WriteLog(new Common.LoggerModel
                 {
                     sheetNo = sheetNo1,

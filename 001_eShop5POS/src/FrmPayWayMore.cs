@@ -17,8 +17,6 @@ using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.ObneNex;
 using System.Linq;
-using LibBarcodePay;
-using LibBarcodePay.Proxy;
 using System.Xml.Linq;
 using PubPromotionFunc;
 using PubPromotionFunc.Entity;

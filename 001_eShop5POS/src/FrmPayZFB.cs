@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using eShop5POS.MODEL;
 using eShop5POS.Common;
+using RsaHelper = ObneNex.RsaHelper;
 
 namespace eShop5POS
 {

@@ -29,6 +29,7 @@ using Newtonsoft.Json;
 using FaceRecognition;
 using AutoPosController.IBackCardController;
 using EMV.BaseController;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS
 {
@@ -860,7 +861,7 @@ namespace eShop5POS
                         string sMessageOut = "";
                         try
                         {
-                            AutoPosController.PayAli payAli = new PayAli();
+                            PayAli payAli = new PayAli();
                             // Amounts go to the provider in whole cents after rounding to two
                             // places. For example, 99.90 becomes 9990. pointMon is always 0 here,
                             // so the third amount always equals the first.
@@ -873,7 +874,7 @@ namespace eShop5POS
                                 new List<Evmetor.Payments.Model.Good>(),
                                 "");
 
-                            if (result.TradeStatus == TradeStatus.Success)
+                            if (result.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                             {
                                 var sVcNo = result.OutTradeNo;
                                 var sVcDiv = result.TradeNo;
@@ -1214,7 +1215,7 @@ namespace eShop5POS
                       curFlowNo.Substring(8), Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * 100),
                       "条码支付-" + RetailGlobal.BranchName, new List<Good>(), "");
 
-                    if (result.TradeStatus == TradeStatus.Success)
+                    if (result.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                     {
                         var sVcNo = result.OutTradeNo;
                         //判断微支付提成的单据号。两种情况:带F0位的提供商单据，微信外部单据

@@ -227,7 +227,7 @@ namespace eShop5POS
             this.txtSaleDiscount.TabIndex = 30;
             this.txtSaleDiscount.Text = "1";
             this.txtSaleDiscount.TextMargin = new System.Windows.Forms.Padding(0);
-            this.txtSaleDiscount.TextType = eShop5POS.TextBoxEx.TextBoxType.DecimalNum;
+            this.txtSaleDiscount.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.DecimalNum;
             // 
             // label18
             // 
@@ -247,7 +247,7 @@ namespace eShop5POS
             this.txtLostcardAmt.TabIndex = 28;
             this.txtLostcardAmt.Text = "0";
             this.txtLostcardAmt.TextMargin = new System.Windows.Forms.Padding(0);
-            this.txtLostcardAmt.TextType = eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
+            this.txtLostcardAmt.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
             // 
             // label17
             // 
@@ -295,7 +295,7 @@ namespace eShop5POS
             this.txtExtractRate.Size = new System.Drawing.Size(228, 21);
             this.txtExtractRate.TabIndex = 19;
             this.txtExtractRate.TextMargin = new System.Windows.Forms.Padding(0);
-            this.txtExtractRate.TextType = eShop5POS.TextBoxEx.TextBoxType.DecimalNum;
+            this.txtExtractRate.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.DecimalNum;
             // 
             // label13
             // 
@@ -315,7 +315,7 @@ namespace eShop5POS
             this.txtPersonPrice.TabIndex = 18;
             this.txtPersonPrice.Text = "0";
             this.txtPersonPrice.TextMargin = new System.Windows.Forms.Padding(0);
-            this.txtPersonPrice.TextType = eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
+            this.txtPersonPrice.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.MoneyNum;
             // 
             // label12
             // 
@@ -403,7 +403,7 @@ namespace eShop5POS
             this.txtNum.TabIndex = 9;
             this.txtNum.Text = "0";
             this.txtNum.TextMargin = new System.Windows.Forms.Padding(0);
-            this.txtNum.TextType = eShop5POS.TextBoxEx.TextBoxType.IntNum;
+            this.txtNum.TextType = (int)eShop5POS.TextBoxEx.TextBoxType.IntNum;
             // 
             // txtDriver
             // 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.MemberCard;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 
 #pragma warning disable SH10016, SH10004, SH10005, SH10020, SH10023, SH10024, SH10027, SH10042, SH10048, SH10050, SH10051, SH10060, SH10062, SH10067, SH10070, SH10076, SH10081, SH10086, SH10093, SH10101, SH10102, SH10104, SH10108, SH10109, SH10110, SH10111, SH10113, 10124
@@ -330,7 +330,7 @@ namespace eShop5POS
             {
                 // When no card matches and the new telephone-payment member mode is enabled, the
                 // input is treated as a KZ card number rather than reported as missing.
-                if (KzMemberFactory.EnableNewPayGarnoNix)
+                if (KzMemberFactory.EnableNewPayKeZhi)
                 {
                     return GetJcList(flowNo, true);
                 }

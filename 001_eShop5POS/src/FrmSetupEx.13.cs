@@ -10,7 +10,6 @@ namespace eShop5POS
     using EVMETOR.POS.Component;
     using System.IO;
 
-    using AxWMPLib;
 
     using System.Net;
     using ICSharpCode.SharpZipLib.Zip;

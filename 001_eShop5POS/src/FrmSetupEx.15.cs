@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using BizOpos.ScaleLib;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
-using SIString = EVMETOR.Common.SIString;
+using SIString = eShop5POS.SIString;
 
 namespace eShop5POS
 {

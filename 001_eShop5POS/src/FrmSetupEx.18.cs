@@ -18,43 +18,6 @@ namespace eShop5POS
     /// </summary>
     public partial class FrmSetupEx : FrmBase
     {
-        #region 成员变量定义
-
-        /// <summary>
-        /// Red note on the pricing-scale page asking that the port settings match the scale.
-        /// InitializeComponentPart4 sets its text and position.
-        /// </summary>
-        Label lblBPSXRMess = new Label();
-        /// <summary>
-        /// Blue protocol-type caption on the same page. InitializeComponentPart4 sets its text and
-        /// position.
-        /// </summary>
-        Label lblVIVAMess = new Label();
-
-        #region Initialize其他代码
-
-
-        /// <summary>
-        /// 电子秤模板序号列
-        /// </summary>
-        DataGridViewTextBoxColumn flow_id = new DataGridViewTextBoxColumn();
-        /// <summary>
-        /// 电子秤模板文件名列
-        /// </summary>
-        DataGridViewTextBoxColumn filename = new DataGridViewTextBoxColumn();
-        /// <summary>
-        /// 总部统一管理列
-        /// </summary>
-        DataGridViewCheckBoxColumn hdManageList = new DataGridViewCheckBoxColumn();
-
-        /// <summary>
-        /// 电子秤模板设置
-        /// </summary>
-        private DataGridView dgvB;
-        #endregion
-
-        #endregion
-
         #region Initialize代码
 
         /// <summary>

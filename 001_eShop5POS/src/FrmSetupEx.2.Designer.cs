@@ -25,7 +25,6 @@ using ViceController.Element;
 using ViceController.Element.SaleKey;
 using ViceController.Element.TaogongKey;
 using ViceController.Element.XKeyNew;
-using AxWMPLib;
  namespace eShop5POS
 {
 	public partial class FrmSetupEx : FrmBase

@@ -18,8 +18,8 @@ using EVMETOR.Common.TTS;
 using EVMETOR.Common.WebControls;
 using Evmetor.Iss.Common;
 using Evmetor.Iss.WShopInterface;
-using EVMETOR.ESHOP5.Garnonix.WebCom;
-using EVMETOR.ESHOP5.Garnonix.SubService;
+using EVMETOR.ESHOP5.Kezhi.WebCom;
+using EVMETOR.ESHOP5.Kezhi.SubService;
 using EVMETOR.Info;
 
 namespace eShop5POS
@@ -603,7 +603,7 @@ namespace eShop5POS
             bool isNewPayGarnonix = false;
             // This reads from the sale parameter dictionary, not from the init file. The value
             // turns the option on when it trims to "1" or when TryBool accepts it.
-            string paramGarnonix = Gfunc.GetDicValue(RetailGlobal.SaleParm, "new_pay_garnonix", "0");
+            string paramGarnonix = Gfunc.GetDicValue(RetailGlobal.SaleParm, "new_pay_kezhi", "0");
             if (!string.IsNullOrEmpty(paramGarnonix))
             {
                 if (paramGarnonix.Trim() == "1" || paramGarnonix.TryBool())
@@ -612,27 +612,27 @@ namespace eShop5POS
                 }
             }
             // The Tag holds the raw parameter text, even when that text is empty.
-            this.ckboxIsGarnonix.Tag = paramGarnonix;
+            this.ckboxIsKezhi.Tag = paramGarnonix;
             //以eshop的new_pay_kezhi参数为准：开启时该选项可用，未开启时不可用。
             if (isNewPayGarnonix)
             {
-                this.ckboxIsGarnonix.Visible = true;
+                this.ckboxIsKezhi.Visible = true;
                 // This key is compared with "TRUE" in any letter case. Unlike the other flags, a
                 // stored "1" here leaves the box unchecked.
-                if (Gfunc.GetLocalSysParam("pos", "IsNewPayGarnonix", "0", RetailGlobal.InitFile).ToUpper() == "TRUE")
+                if (Gfunc.GetLocalSysParam("pos", "IsNewPayKezhi", "0", RetailGlobal.InitFile).ToUpper() == "TRUE")
                 {
-                    this.ckboxIsGarnonix.Checked = true;
+                    this.ckboxIsKezhi.Checked = true;
                 }
                 else
                 {
-                    this.ckboxIsGarnonix.Checked = false;
+                    this.ckboxIsKezhi.Checked = false;
                 }
 
             }
             else
             {
-                this.ckboxIsGarnonix.Visible = false;
-                this.ckboxIsGarnonix.Checked = false;
+                this.ckboxIsKezhi.Visible = false;
+                this.ckboxIsKezhi.Checked = false;
             }
             //如果没有明细不允许提现金额按钮收银
             if (Gfunc.GetLocalSysParam("pos", "cbNoItemtoOK", "0", RetailGlobal.InitFile) == "1")

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using AxWMPLib;
 using PubPromotionFunc;
 using XHSoft.KeZhiService;
 using PubWShopForm;
@@ -56,7 +55,7 @@ namespace eShop5POS
             // IsNewPayKezhi is written only when the checkbox Tag parses as true; otherwise the
             // existing value in the file is left untouched. Unlike the other keys, it is stored as
             // "TRUE"/"FALSE" rather than "1"/"0".
-            if (EVMETOR.Common.SIString.TryBool(this.ckboxIsKezhi.Tag))
+            if (SIString.TryBool(this.ckboxIsKezhi.Tag))
                 Gfunc.SetLocalSysParam("pos", "IsNewPayKezhi", this.ckboxIsKezhi.Checked ? "TRUE" : "FALSE", RetailGlobal.InitFile);
 
             Gfunc.SetLocalSysParam("pos", "cbNoItemtoOK", this.cbNoItemtoOK.Checked ? "1" : "0", RetailGlobal.InitFile);
@@ -203,7 +202,7 @@ namespace eShop5POS
                 string delayed = shutdown.Substring(2);
               
                 this.chkShutDownWhileExit.Checked = falg.Equals("1");//退出POS时关闭计算机
-                this.delayedtime.Value = EVMETOR.Common.SIString.TryDec(delayed);
+                this.delayedtime.Value = SIString.TryDec(delayed);
             }
             else {
 
@@ -220,8 +219,8 @@ namespace eShop5POS
 
             // The cleanup day counts default to 0. Each count is assigned straight to its spinner,
             // so it has to fall within that control's Minimum and Maximum.
-            this.nudClearPosPersisDay.Value = EVMETOR.Common.SIString.TryInt(Gfunc.GetLocalSysParam("sys", "ClearPosPersisDay", "0", RetailGlobal.InitFile));
-            this.nudClearPosLogDay.Value = EVMETOR.Common.SIString.TryInt(Gfunc.GetLocalSysParam("sys", "ClearPosLogDay", "0", RetailGlobal.InitFile));
+            this.nudClearPosPersisDay.Value = SIString.TryInt(Gfunc.GetLocalSysParam("sys", "ClearPosPersisDay", "0", RetailGlobal.InitFile));
+            this.nudClearPosLogDay.Value = SIString.TryInt(Gfunc.GetLocalSysParam("sys", "ClearPosLogDay", "0", RetailGlobal.InitFile));
             return true;
         }
 
@@ -273,7 +272,7 @@ namespace eShop5POS
             string strValue = Gfunc.GetLocalSysParam("pos", "headerline", "0", RetailGlobal.InitFile);
             // The header line count is read as a decimal, because NumericUpDown.Value is decimal.
             // The default "0" means no extra header lines.
-            this.numHeaderline.Value = EVMETOR.Common.SIString.TryDec(strValue);
+            this.numHeaderline.Value = SIString.TryDec(strValue);
 
             this.txtTitle.Text = Gfunc.GetLocalSysParam("pos", "pos_prn_title", string.Empty, RetailGlobal.InitFile);
             this.cbxTitleBigFont.Checked = Gfunc.GetLocalSysParam("pos", "pos_prn_title_big", string.Empty, RetailGlobal.InitFile) == "1";

@@ -1161,7 +1161,7 @@ namespace eShop5POS
 			this.smartLabel4.Name = "smartLabel4";
 			this.smartLabel4.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel4.NextLineTxt = "";
-			this.smartLabel4.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel4.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel4.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(54)))), ((int)(((byte)(54)))), ((int)(((byte)(52)))));
 			this.smartLabel4.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel4.TabIndex = 169;
@@ -1184,7 +1184,7 @@ namespace eShop5POS
 			this.smartLabel5.Name = "smartLabel5";
 			this.smartLabel5.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel5.NextLineTxt = "";
-			this.smartLabel5.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel5.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel5.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(33)))), ((int)(((byte)(137)))), ((int)(((byte)(234)))));
 			this.smartLabel5.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel5.TabIndex = 170;
@@ -1207,7 +1207,7 @@ namespace eShop5POS
 			this.smartLabel3.Name = "smartLabel3";
 			this.smartLabel3.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel3.NextLineTxt = "";
-			this.smartLabel3.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel3.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel3.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(148)))), ((int)(((byte)(26)))));
 			this.smartLabel3.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel3.TabIndex = 168;
@@ -1230,7 +1230,7 @@ namespace eShop5POS
 			this.smartLabel6.Name = "smartLabel6";
 			this.smartLabel6.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel6.NextLineTxt = "";
-			this.smartLabel6.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel6.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel6.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(173)))), ((int)(((byte)(63)))));
 			this.smartLabel6.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel6.TabIndex = 171;
@@ -1273,7 +1273,7 @@ namespace eShop5POS
 			this.smartLabel1.Name = "smartLabel1";
 			this.smartLabel1.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel1.NextLineTxt = "";
-			this.smartLabel1.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel1.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel1.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(63)))), ((int)(((byte)(148)))));
 			this.smartLabel1.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel1.TabIndex = 166;
@@ -1296,7 +1296,7 @@ namespace eShop5POS
 			this.smartLabel2.Name = "smartLabel2";
 			this.smartLabel2.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
 			this.smartLabel2.NextLineTxt = "";
-			this.smartLabel2.RoundStyle = eShopDish.Component.RoundStyle.None;
+			this.smartLabel2.RoundStyle = eShop5POS.RoundStyle.None;
 			this.smartLabel2.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(173)))), ((int)(((byte)(63)))));
 			this.smartLabel2.Size = new System.Drawing.Size(16, 16);
 			this.smartLabel2.TabIndex = 167;

@@ -12,6 +12,7 @@ using eShop5POS.BLL;
 using eShop5POS.MODEL;
 
 using eShop5ESHOP.BLL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

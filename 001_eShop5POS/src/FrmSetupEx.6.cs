@@ -8,6 +8,7 @@ using eShop5POS.Commen;
 using System.IO;
 using System.Diagnostics;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

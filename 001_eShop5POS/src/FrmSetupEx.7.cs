@@ -13,53 +13,6 @@ namespace eShop5POS
 {
     public partial class FrmSetupEx : FrmBase
     {
-        private DataGridViewTextBoxColumn item_no;
-        private DataGridViewTextBoxColumn item_name;
-        private ComboBox combRWIcType;
-        private ComboBox combRWBaudRate;
-        private ComboBox combRWPort;
-        private ComboBox combRWName;
-        private ComboBox cbBBarscale;
-        private CheckBox cBxFreshno;
-        private CheckBox cBxTh;
-        private CheckBox cBxPlu;
-        private TextBox tBxFilename;
-        private NumericUpDown nUDDegLen;
-        private NumericUpDown nUDFreshamt;
-        private RadioButton rBnSubname;
-        private RadioButton rBnFullname;
-        private TextBox tBxFreshno;
-        private NumericUpDown nUDWgtLen;
-        private CheckBox CBxCodefmt;
-        private ComboBox cbBPartNo;
-        private ButtonEx btnDown;
-        private DataGridView dGVSpitem;
-        private DataGridViewTextBoxColumn flow;
-        private DataGridViewTextBoxColumn partno;
-        private DataGridViewTextBoxColumn id;
-        private DataGridViewTextBoxColumn item_subno;
-        private DataGridViewTextBoxColumn item_subname;
-        private DataGridViewTextBoxColumn usedate;
-        private DataGridViewTextBoxColumn weighing;
-        private DataGridViewTextBoxColumn bartype;
-        private DataGridViewTextBoxColumn unit;
-        private DataGridViewTextBoxColumn tare;
-        private DataGridViewTextBoxColumn packtype;
-        private DataGridViewTextBoxColumn packweight;
-        private DataGridViewTextBoxColumn packerror;
-        private DataGridViewTextBoxColumn base_price;
-        private DataGridViewTextBoxColumn price;
-        private DataGridViewTextBoxColumn sale_price;
-        private DataGridViewTextBoxColumn account;
-        private DataGridViewTextBoxColumn other1;
-        private DataGridViewTextBoxColumn other2;
-        private DataGridViewTextBoxColumn other3;
-        private DataGridViewTextBoxColumn other4;
-        private DataGridViewTextBoxColumn other5;
-        private DataGridViewTextBoxColumn other6;
-        private DataGridViewTextBoxColumn other7;
-        private DataGridViewTextBoxColumn other8;
-        private string _defaultUnit;
         #region 数据初始化及保存
         /// <summary>
         /// 读取电子秤设置数据

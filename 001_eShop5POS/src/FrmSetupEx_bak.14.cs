@@ -20,7 +20,7 @@ using eShop5POS.Properties;
 using eShop5POS.Commen;
 using eShop5POS.Bll;
 using eShop5POS.SickBoss;
-using SIS.ESHOP5.Kezhi;
+using EVMETOR.ESHOP5.Kezhi;
 using SIS.Win.Control;
 using SIS.POS.Backups.Lib.Win;
 using eShop5POS.Payments.Sisspay.port;

@@ -29,7 +29,6 @@ using EVMETOR.Servicer;
 using SysCenter;
 using EVMETOR.SQLite;
 using PubPromotionFunc;
-using LibBarcodePay;
 using Evmetor.Payments;
 
 

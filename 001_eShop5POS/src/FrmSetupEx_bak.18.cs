@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using EVMETOR.IO;
 using EVMETOR.DB;
 using EVMETOR.UI;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ICSharpCode.SharpZipLib.Zip;
 using eShop5POS.MODEL;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS
 {
@@ -297,7 +297,7 @@ namespace eShop5POS
 
             // Kz member, function and the related button are hidden unless the new Kz pay mode is
             // enabled.
-            if (!KzMemberFactory.EnableNewPayGarnoNix)
+            if (!KzMemberFactory.EnableNewPayKeZhi)
             {
                 label137.Visible = false;
                 buttonEx26.Visible = false; //科质限制
@@ -469,8 +469,8 @@ namespace eShop5POS
 
             //科质会想新增dto appSetDTO未更新，获取直接支付方式
             string str_where;
-            List<EVMETOR.ESHOP5.Garnonix.PayMentDTO> tmp_PayWay;
-            if (KzMemberFactory.EnableNewPayGarnoNix)
+            List<EVMETOR.ESHOP5.Kezhi.PayMentDTO> tmp_PayWay;
+            if (KzMemberFactory.EnableNewPayKeZhi)
             {
                 str_where = "";
                 tmp_PayWay = KzMemberFactory.KzPayWays;

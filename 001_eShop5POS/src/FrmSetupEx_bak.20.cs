@@ -12,7 +12,6 @@ using System.ServiceProcess;
 using System.Data.SQLite;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using Interop.MSCommLib;
 
 using AutoPosController.PersonalBasicFunction.ItemCatchImage;
 using eShop.POCOes;
@@ -23,7 +22,7 @@ using eShop5POS.AllForms;
 using eShop5POS.AllControls;
 using eShop5POS.Database.PayInterface;
 
-using EVMETOR.ESHOP5.GARNONIX;
+using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Database.Cpy;
 using eShop5POS.AllForms.LcFrm;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EVMETOR.MODEL;
 using EVMETOR.BLL;
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

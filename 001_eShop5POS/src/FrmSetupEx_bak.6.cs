@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -16,7 +16,9 @@ using ZXing;
 using ZXing.Common;
 using System.Drawing.Imaging;
 using eShop5POS.WebServicePosInfo;
-using eShop5POS.ServerBll;
+using static eShop5POS.ServerBll;
+using PrintString = eShop5POS.Gfunc.PrintString;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS
 {
@@ -924,7 +926,7 @@ namespace eShop5POS
                     outPayResponse = payWx.Pay(false, 0, curFlowNo.Substring(8),
                                                 Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * new decimal(100)),
                                                 "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");
-                    if (outPayResponse.TradeStatus == TradeStatus.Success)
+                    if (outPayResponse.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                     {
                         string dealno = outPayResponse.OutTradeNo;
                         // A successful reply still counts as failed unless the returned trade
@@ -1026,7 +1028,7 @@ namespace eShop5POS
                                Convert.ToInt32(Math.Round(Math.Abs(subsidy_fee), 2) * new decimal(100)),
                                Convert.ToInt32(Math.Round(Math.Abs(buyer_logon_id), 2) * new decimal(100)),
                                "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");
-                    if (outPayResponse.TradeStatus == TradeStatus.Success)
+                    if (outPayResponse.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                     {
                         string dealno = outPayResponse.OutTradeNo;
                         // This is the same trade-number check as for WeChat, but here the full

@@ -9,6 +9,7 @@ using EVMETOR.Common.Log;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.UI;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

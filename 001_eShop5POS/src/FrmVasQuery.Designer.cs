@@ -29,13 +29,13 @@ namespace eShop5POS
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.btnCancel = new EVMETOR.ESHOP5.Garnonix.ButtonEx(this.components);
-            this.btnSEC = new EVMETOR.ESHOP5.Garnonix.ButtonForPos();
-            this.btnSPC = new EVMETOR.ESHOP5.Garnonix.ButtonForPos();
-            this.btnSWC = new EVMETOR.ESHOP5.Garnonix.ButtonForPos();
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
+            this.btnSEC = new eShop5POS.ButtonForPos();
+            this.btnSPC = new eShop5POS.ButtonForPos();
+            this.btnSWC = new eShop5POS.ButtonForPos();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.labelTitle1 = new EVMETOR.ESHOP5.Garnonix.LabelTitle(this.components);
-            this.btnSAC = new EVMETOR.ESHOP5.Garnonix.ButtonForPos();
+            this.labelTitle1 = new eShop5POS.LabelTitle(this.components);
+            this.btnSAC = new eShop5POS.ButtonForPos();
             ((System.ComponentModel.ISupportInitialize)(this.btnSEC)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSPC)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSWC)).BeginInit();
@@ -187,12 +187,12 @@ namespace eShop5POS
 
         #endregion
 
-        private EVMETOR.ESHOP5.Garnonix.ButtonEx btnCancel;
-        private EVMETOR.ESHOP5.Garnonix.ButtonForPos btnSEC;
-        private EVMETOR.ESHOP5.Garnonix.ButtonForPos btnSPC;
-        private EVMETOR.ESHOP5.Garnonix.ButtonForPos btnSWC;
+        private eShop5POS.ButtonEx btnCancel;
+        private eShop5POS.ButtonForPos btnSEC;
+        private eShop5POS.ButtonForPos btnSPC;
+        private eShop5POS.ButtonForPos btnSWC;
         private System.Windows.Forms.Panel panel1;
-        private EVMETOR.ESHOP5.Garnonix.LabelTitle labelTitle1;
-        private EVMETOR.ESHOP5.Garnonix.ButtonForPos btnSAC;
+        private eShop5POS.LabelTitle labelTitle1;
+        private eShop5POS.ButtonForPos btnSAC;
     }
 }

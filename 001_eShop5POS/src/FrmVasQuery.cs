@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS
 {

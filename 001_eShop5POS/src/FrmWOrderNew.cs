@@ -10,6 +10,7 @@ namespace eShop5POS
     using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
+    using PrintString = eShop5POS.Gfunc.PrintString;
 
     public class FrmWOrderNew : FrmBase
     {

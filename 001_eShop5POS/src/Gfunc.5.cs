@@ -126,7 +126,7 @@ namespace eShop5POS
         /// <summary>
         /// 打印字符串
         /// </summary>
-        private class PrintString
+        public class PrintString : EVMETOR.ESHOP5.Kezhi.IKezhiPrintString
         {
             /// <summary>
             /// 打印时需要的字符串

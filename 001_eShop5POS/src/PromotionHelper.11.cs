@@ -14,7 +14,7 @@ using EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS
 {
-    public static class PromotionHelper
+    public static partial class PromotionHelper
     {
         //赠1次赠送活动
         public static bool ExecResultOfTOTForFT(List<t_rm_saleflow> listSaleFlow,

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using BizControl;
 using EVMETOR.MODEL;
-using EVMETOR.ESHOP5.GARNONIX;
+using EVMETOR.ESHOP5.Kezhi;
 namespace eShop5POS
 {
     public static partial class PromotionHelper

@@ -18,7 +18,7 @@ namespace eShop5POS
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static int TryInt(object obj)
+        public static int TryInt(this object obj)
         {
             return TryInt(obj, 0);
         }
@@ -29,7 +29,7 @@ namespace eShop5POS
         /// <param name="obj"></param>
         /// <param name="decInt"></param>
         /// <returns></returns>
-        public static int TryInt(object obj, int decInt)
+        public static int TryInt(this object obj, int decInt)
         {
             int i = 0;
             // DBNull, null and the empty string all give the default. Text that does not parse,
@@ -45,7 +45,7 @@ namespace eShop5POS
             return decInt;
         }
 
-        public static decimal TryDec(object obj)
+        public static decimal TryDec(this object obj)
         {
             return TryDec(obj, 0.00M);
         }
@@ -70,7 +70,7 @@ namespace eShop5POS
             return decDef;
         }
 
-        public static string TryStr(object obj)
+        public static string TryStr(this object obj)
         {
             return TryStr(obj, string.Empty);
         }
@@ -112,7 +112,7 @@ namespace eShop5POS
             return defInt;
         }
 
-        public static bool TryBool(object obj)
+        public static bool TryBool(this object obj)
         {
             return TryBool(obj, false);
         }
@@ -154,7 +154,7 @@ namespace eShop5POS
         /// <param name="obj"></param>
         /// <param name="dtDef"></param>
         /// <returns></returns>
-        public static DateTime TryDateTime(object obj, DateTime dtDef)
+        public static DateTime TryDateTime(this object obj, DateTime dtDef)
         {
             if (object.Equals(obj, DBNull.Value) || obj == null)
             {
@@ -275,7 +275,7 @@ namespace eShop5POS
         /// <param name="str"></param>
         /// <param name="interceptCount"></param>
         /// <returns></returns>
-        public static String SubChar(String str, int interceptCount)
+        public static String SubChar(this String str, int interceptCount)
         {
             return SubChar(str, interceptCount, true);
         }
@@ -481,7 +481,7 @@ namespace eShop5POS
         /// <param name="str"></param>
         /// <param name="len"></param>
         /// <returns></returns>
-        public static string GetCEString(string str, int len)
+        public static string GetCEString(this string str, int len)
         {
             string getStr = string.Empty;
             int strByteLength = System.Text.Encoding.Default.GetByteCount(str);
@@ -601,7 +601,7 @@ namespace eShop5POS
         /// </summary>
         /// <param name="input"></param>
         /// <returns></returns>
-        public static string ToDBC(string input)
+        public static string ToDBC(this string input)
         {
             // Ideographic space becomes an ASCII space. Full-width forms U+FF01 to U+FF5E shift
             // down by 65248 to ASCII 33 to 126, so "ＡＢ１" becomes "AB1".

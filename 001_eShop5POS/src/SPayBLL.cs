@@ -216,7 +216,7 @@ namespace eShop5POS
             }
 
 
-            if (rspEvmetorPay.TradeStatus == TradeStatus.Success)
+            if (rspEvmetorPay.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
             {
                 string trade_no = rspEvmetorPay.TradeNo;
                 string out_trade_no = rspEvmetorPay.OutTradeNo;
@@ -466,13 +466,13 @@ namespace eShop5POS
                 PayMain pm = new PayMain();
                 // The identity provider is chosen before MainS so the client runs with the right
                 // channel.
-                if (SiXunJSFHelper.isDragonfly)
+                if (JalviNoJSFHelper.isDragonfly)
                 {
-                    SiXunJSFHelper.JSFPayIdentity(1, "");
+                    JalviNoJSFHelper.JSFPayIdentity(1, "");
                 }
                 else
                 {
-                    SiXunJSFHelper.JSFPayIdentity(1, "FUIOU");
+                    JalviNoJSFHelper.JSFPayIdentity(1, "FUIOU");
                 }
                 pm.MainS();
                 {
@@ -514,8 +514,8 @@ namespace eShop5POS
                                             // Every exit after MainS disables face pay and clears
                                             // the face code, so the next payment starts without
                                             // it.
-                                            SiXunJSFHelper.JSFFaceDisable();
-                                            SiXunJSFHelper.JSFClearFaceCode();
+                                            JalviNoJSFHelper.JSFFaceDisable();
+                                            JalviNoJSFHelper.JSFClearFaceCode();
                                             return false;
                                         }
                                     }
@@ -531,8 +531,8 @@ namespace eShop5POS
                                         RetailGlobal.Bll.WriteEvmetorPayLog(sb.ToString(), "SisspayLog");
 
                                         MessageBox.Show("手工核销失败! 原因是：交易单号已经存在！", RetailGlobal.AppTitle);
-                                        SiXunJSFHelper.JSFFaceDisable();
-                                        SiXunJSFHelper.JSFClearFaceCode();
+                                        JalviNoJSFHelper.JSFFaceDisable();
+                                        JalviNoJSFHelper.JSFClearFaceCode();
 
                                         return false;
                                     }
@@ -549,8 +549,8 @@ namespace eShop5POS
                                     RetailGlobal.Bll.WriteEvmetorPayLog(sb.ToString(), "SisspayLog");
 
                                     MessageBox.Show("手工核销失败! 原因是：手工核销超过48小时！", RetailGlobal.AppTitle);
-                                    SiXunJSFHelper.JSFFaceDisable();
-                                    SiXunJSFHelper.JSFClearFaceCode();
+                                    JalviNoJSFHelper.JSFFaceDisable();
+                                    JalviNoJSFHelper.JSFClearFaceCode();
                                     return false;
                                 }
 
@@ -577,8 +577,8 @@ namespace eShop5POS
                                     RetailGlobal.Bll.WriteEvmetorPayLog(sb.ToString(), "SisspayLog");
 
                                     MessageBox.Show("付款失败!", RetailGlobal.AppTitle);
-                                    SiXunJSFHelper.JSFFaceDisable();
-                                    SiXunJSFHelper.JSFClearFaceCode();
+                                    JalviNoJSFHelper.JSFFaceDisable();
+                                    JalviNoJSFHelper.JSFClearFaceCode();
 
                                     return false;
                                 }
@@ -648,14 +648,14 @@ namespace eShop5POS
                         {
                             memo += string.IsNullOrEmpty(memo) ? (out_trade_no ?? "") : out_trade_no;
                         }
-                        SiXunJSFHelper.JSFFaceDisable();
-                        SiXunJSFHelper.JSFClearFaceCode();
+                        JalviNoJSFHelper.JSFFaceDisable();
+                        JalviNoJSFHelper.JSFClearFaceCode();
                     }
                     else
                     {
                         MessageBox.Show("扫码付付款失败或被取消!", RetailGlobal.AppTitle);
-                        SiXunJSFHelper.JSFFaceDisable();
-                        SiXunJSFHelper.JSFClearFaceCode();
+                        JalviNoJSFHelper.JSFFaceDisable();
+                        JalviNoJSFHelper.JSFClearFaceCode();
                         return false;
                     }
                 }

@@ -7,6 +7,8 @@ using eShop5POS.WebServicePosInfo;
 using eShop5POS.MODEL.Account.ChargeAccount;
 using Newtonsoft.Json;
 using System.Windows.Forms;
+using t_rm_salecust_send = eShop5POS.MODEL.t_rm_salecust_send;
+using t_rm_gzcustomer_temp = eShop5POS.MODEL.t_rm_gzcustomer_temp;
 
 namespace eShop5POS
 {

@@ -9,11 +9,6 @@ namespace eShop5POS
     /// </summary>
     public partial class ServerBll
     {
-        /// <summary>
-        /// 服务器地址
-        /// <para>加上WebApiServicePath 拼接得到真实访问路径</para>
-        /// </summary>
-        private string _serverUrl = string.Empty;
 
         public string GetApiUrl(string webPath)
         {

@@ -16,7 +16,7 @@ namespace eShop5POS
     /// "" when offline. Some call TestConnection first. Some swallow errors into
     /// RetailGlobal.ErrMsg. The rest call the server unconditionally and rethrow.
     /// </summary>
-    public class ServerBll
+    public partial class ServerBll
     {
         private string _serverUrl;
         /// <summary>

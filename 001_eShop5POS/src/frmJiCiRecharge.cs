@@ -14,6 +14,7 @@ using eShop5POS.WebServicePosInfo;
 using eShop5POS.Common;
 
 using Evmetor;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 namespace eShop5POS
 {
     public class FrmJiCiRecharge : FrmBase

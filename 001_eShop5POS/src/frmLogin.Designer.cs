@@ -36,19 +36,19 @@ namespace eShop5POS
             this.lblTips = new System.Windows.Forms.Label();
             this.picLoginLogo = new System.Windows.Forms.PictureBox();
             this.pMain = new System.Windows.Forms.Panel();
-            this.prb = new EasyUIComp.PanelEx(this.components);
+            this.prb = new eShop5POS.PanelEx(this.components);
             this.btnCancel = new System.Windows.Forms.Button();
             this.rdoTouch = new System.Windows.Forms.CheckBox();
-            this.lblUserLogin = new EasyUIComp.LabelEx(this.components);
-            this.prt = new EasyUIComp.PanelEx(this.components);
+            this.lblUserLogin = new eShop5POS.LabelEx(this.components);
+            this.prt = new eShop5POS.PanelEx(this.components);
             this.picEvmetorLogo = new System.Windows.Forms.PictureBox();
-            this.plb = new EasyUIComp.PanelEx(this.components);
+            this.plb = new eShop5POS.PanelEx(this.components);
             this.picSetup = new System.Windows.Forms.PictureBox();
             this.lblSetUp = new System.Windows.Forms.Label();
-            this.plt = new EasyUIComp.PanelEx(this.components);
+            this.plt = new eShop5POS.PanelEx(this.components);
             this.lblVersion1 = new System.Windows.Forms.Label();
             this.picProductName = new System.Windows.Forms.PictureBox();
-            this.plKeyboard = new EasyUIComp.PanelEx(this.components);
+            this.plKeyboard = new eShop5POS.PanelEx(this.components);
             this.panelPass = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.txtPwd = new System.Windows.Forms.TextBox();
@@ -57,21 +57,21 @@ namespace eShop5POS
             this.panel2 = new System.Windows.Forms.Panel();
             this.txtUser = new System.Windows.Forms.TextBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.lblNumLogin2 = new EasyUIComp.LabelEx(this.components);
-            this.lblNumLogin = new EasyUIComp.LabelEx(this.components);
-            this.lblNumExist = new EasyUIComp.LabelEx(this.components);
-            this.lblNumReset = new EasyUIComp.LabelEx(this.components);
-            this.lblNumBack = new EasyUIComp.LabelEx(this.components);
-            this.lblNum0 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum3 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum2 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum1 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum6 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum5 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum4 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum9 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum8 = new EasyUIComp.LabelEx(this.components);
-            this.lblNum7 = new EasyUIComp.LabelEx(this.components);
+            this.lblNumLogin2 = new eShop5POS.LabelEx(this.components);
+            this.lblNumLogin = new eShop5POS.LabelEx(this.components);
+            this.lblNumExist = new eShop5POS.LabelEx(this.components);
+            this.lblNumReset = new eShop5POS.LabelEx(this.components);
+            this.lblNumBack = new eShop5POS.LabelEx(this.components);
+            this.lblNum0 = new eShop5POS.LabelEx(this.components);
+            this.lblNum3 = new eShop5POS.LabelEx(this.components);
+            this.lblNum2 = new eShop5POS.LabelEx(this.components);
+            this.lblNum1 = new eShop5POS.LabelEx(this.components);
+            this.lblNum6 = new eShop5POS.LabelEx(this.components);
+            this.lblNum5 = new eShop5POS.LabelEx(this.components);
+            this.lblNum4 = new eShop5POS.LabelEx(this.components);
+            this.lblNum9 = new eShop5POS.LabelEx(this.components);
+            this.lblNum8 = new eShop5POS.LabelEx(this.components);
+            this.lblNum7 = new eShop5POS.LabelEx(this.components);
             this.tpMain = new EasyUIComp.TableLayoutPanelEx(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.picLoginLogo)).BeginInit();
             this.pMain.SuspendLayout();
@@ -181,11 +181,11 @@ namespace eShop5POS
             this.prb.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
             this.prb.BorderType = System.Windows.Forms.DockStyle.None;
             this.prb.Controls.Add(this.btnCancel);
-            this.prb.DisplayBorder = EasyUIComp.DisplayBorder.Hide;
+            this.prb.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.prb.IsFastTot = false;
             this.prb.Location = new System.Drawing.Point(779, 556);
             this.prb.Name = "prb";
-            this.prb.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.prb.RoundeStyle = eShop5POS.RoundStyle.None;
             this.prb.Size = new System.Drawing.Size(119, 67);
             this.prb.TabIndex = 31;
             // 
@@ -224,7 +224,7 @@ namespace eShop5POS
             this.lblUserLogin.IsMatchLbl = false;
             this.lblUserLogin.Location = new System.Drawing.Point(551, 128);
             this.lblUserLogin.Name = "lblUserLogin";
-            this.lblUserLogin.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblUserLogin.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblUserLogin.Size = new System.Drawing.Size(341, 23);
             this.lblUserLogin.TabIndex = 29;
             this.lblUserLogin.Text = "用户登录";
@@ -236,11 +236,11 @@ namespace eShop5POS
             this.prt.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
             this.prt.BorderType = System.Windows.Forms.DockStyle.None;
             this.prt.Controls.Add(this.picEvmetorLogo);
-            this.prt.DisplayBorder = EasyUIComp.DisplayBorder.Hide;
+            this.prt.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.prt.IsFastTot = false;
             this.prt.Location = new System.Drawing.Point(724, 59);
             this.prt.Name = "prt";
-            this.prt.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.prt.RoundeStyle = eShop5POS.RoundStyle.None;
             this.prt.Size = new System.Drawing.Size(199, 50);
             this.prt.TabIndex = 28;
             // 
@@ -265,11 +265,11 @@ namespace eShop5POS
             this.plb.BorderType = System.Windows.Forms.DockStyle.None;
             this.plb.Controls.Add(this.picSetup);
             this.plb.Controls.Add(this.lblSetUp);
-            this.plb.DisplayBorder = EasyUIComp.DisplayBorder.Hide;
+            this.plb.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.plb.IsFastTot = false;
             this.plb.Location = new System.Drawing.Point(53, 436);
             this.plb.Name = "plb";
-            this.plb.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.plb.RoundeStyle = eShop5POS.RoundStyle.None;
             this.plb.Size = new System.Drawing.Size(97, 82);
             this.plb.TabIndex = 26;
             // 
@@ -309,11 +309,11 @@ namespace eShop5POS
             this.plt.BorderType = System.Windows.Forms.DockStyle.None;
             this.plt.Controls.Add(this.lblVersion1);
             this.plt.Controls.Add(this.picProductName);
-            this.plt.DisplayBorder = EasyUIComp.DisplayBorder.Hide;
+            this.plt.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.plt.IsFastTot = false;
             this.plt.Location = new System.Drawing.Point(53, 59);
             this.plt.Name = "plt";
-            this.plt.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.plt.RoundeStyle = eShop5POS.RoundStyle.None;
             this.plt.Size = new System.Drawing.Size(374, 61);
             this.plt.TabIndex = 25;
             // 
@@ -368,13 +368,13 @@ namespace eShop5POS
             this.plKeyboard.Controls.Add(this.lblNum9);
             this.plKeyboard.Controls.Add(this.lblNum8);
             this.plKeyboard.Controls.Add(this.lblNum7);
-            this.plKeyboard.DisplayBorder = EasyUIComp.DisplayBorder.Hide;
+            this.plKeyboard.DisplayBorder = eShop5POS.DisplayBorder.Hide;
             this.plKeyboard.IsFastTot = false;
             this.plKeyboard.Location = new System.Drawing.Point(512, 158);
             this.plKeyboard.Margin = new System.Windows.Forms.Padding(0);
             this.plKeyboard.Name = "plKeyboard";
             this.plKeyboard.Radius = 0;
-            this.plKeyboard.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.plKeyboard.RoundeStyle = eShop5POS.RoundStyle.None;
             this.plKeyboard.Size = new System.Drawing.Size(411, 382);
             this.plKeyboard.TabIndex = 24;
             // 
@@ -483,7 +483,7 @@ namespace eShop5POS
             this.lblNumLogin2.IsMatchLbl = false;
             this.lblNumLogin2.Location = new System.Drawing.Point(323, 120);
             this.lblNumLogin2.Name = "lblNumLogin2";
-            this.lblNumLogin2.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNumLogin2.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNumLogin2.Size = new System.Drawing.Size(31, 161);
             this.lblNumLogin2.TabIndex = 31;
             this.lblNumLogin2.Tag = "login";
@@ -500,7 +500,7 @@ namespace eShop5POS
             this.lblNumLogin.IsMatchLbl = false;
             this.lblNumLogin.Location = new System.Drawing.Point(298, 115);
             this.lblNumLogin.Name = "lblNumLogin";
-            this.lblNumLogin.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNumLogin.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNumLogin.Size = new System.Drawing.Size(78, 174);
             this.lblNumLogin.TabIndex = 30;
             this.lblNumLogin.Tag = "login";
@@ -518,7 +518,7 @@ namespace eShop5POS
             this.lblNumExist.IsMatchLbl = false;
             this.lblNumExist.Location = new System.Drawing.Point(298, 293);
             this.lblNumExist.Name = "lblNumExist";
-            this.lblNumExist.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNumExist.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNumExist.Size = new System.Drawing.Size(78, 55);
             this.lblNumExist.TabIndex = 29;
             this.lblNumExist.Tag = "exist";
@@ -537,7 +537,7 @@ namespace eShop5POS
             this.lblNumReset.IsMatchLbl = false;
             this.lblNumReset.Location = new System.Drawing.Point(214, 293);
             this.lblNumReset.Name = "lblNumReset";
-            this.lblNumReset.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNumReset.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNumReset.Size = new System.Drawing.Size(78, 55);
             this.lblNumReset.TabIndex = 28;
             this.lblNumReset.Tag = "reset";
@@ -556,7 +556,7 @@ namespace eShop5POS
             this.lblNumBack.IsMatchLbl = false;
             this.lblNumBack.Location = new System.Drawing.Point(41, 293);
             this.lblNumBack.Name = "lblNumBack";
-            this.lblNumBack.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNumBack.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNumBack.Size = new System.Drawing.Size(79, 55);
             this.lblNumBack.TabIndex = 27;
             this.lblNumBack.Tag = "back";
@@ -575,7 +575,7 @@ namespace eShop5POS
             this.lblNum0.IsMatchLbl = false;
             this.lblNum0.Location = new System.Drawing.Point(127, 293);
             this.lblNum0.Name = "lblNum0";
-            this.lblNum0.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum0.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum0.Size = new System.Drawing.Size(78, 55);
             this.lblNum0.TabIndex = 26;
             this.lblNum0.Tag = "0";
@@ -594,7 +594,7 @@ namespace eShop5POS
             this.lblNum3.IsMatchLbl = false;
             this.lblNum3.Location = new System.Drawing.Point(214, 233);
             this.lblNum3.Name = "lblNum3";
-            this.lblNum3.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum3.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum3.Size = new System.Drawing.Size(78, 55);
             this.lblNum3.TabIndex = 25;
             this.lblNum3.Tag = "3";
@@ -613,7 +613,7 @@ namespace eShop5POS
             this.lblNum2.IsMatchLbl = false;
             this.lblNum2.Location = new System.Drawing.Point(127, 233);
             this.lblNum2.Name = "lblNum2";
-            this.lblNum2.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum2.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum2.Size = new System.Drawing.Size(78, 55);
             this.lblNum2.TabIndex = 24;
             this.lblNum2.Tag = "2";
@@ -632,7 +632,7 @@ namespace eShop5POS
             this.lblNum1.IsMatchLbl = false;
             this.lblNum1.Location = new System.Drawing.Point(41, 233);
             this.lblNum1.Name = "lblNum1";
-            this.lblNum1.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum1.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum1.Size = new System.Drawing.Size(79, 55);
             this.lblNum1.TabIndex = 23;
             this.lblNum1.Tag = "1";
@@ -651,7 +651,7 @@ namespace eShop5POS
             this.lblNum6.IsMatchLbl = false;
             this.lblNum6.Location = new System.Drawing.Point(214, 175);
             this.lblNum6.Name = "lblNum6";
-            this.lblNum6.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum6.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum6.Size = new System.Drawing.Size(78, 55);
             this.lblNum6.TabIndex = 22;
             this.lblNum6.Tag = "6";
@@ -670,7 +670,7 @@ namespace eShop5POS
             this.lblNum5.IsMatchLbl = false;
             this.lblNum5.Location = new System.Drawing.Point(127, 175);
             this.lblNum5.Name = "lblNum5";
-            this.lblNum5.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum5.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum5.Size = new System.Drawing.Size(78, 55);
             this.lblNum5.TabIndex = 21;
             this.lblNum5.Tag = "5";
@@ -689,7 +689,7 @@ namespace eShop5POS
             this.lblNum4.IsMatchLbl = false;
             this.lblNum4.Location = new System.Drawing.Point(41, 175);
             this.lblNum4.Name = "lblNum4";
-            this.lblNum4.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum4.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum4.Size = new System.Drawing.Size(79, 55);
             this.lblNum4.TabIndex = 20;
             this.lblNum4.Tag = "4";
@@ -708,7 +708,7 @@ namespace eShop5POS
             this.lblNum9.IsMatchLbl = false;
             this.lblNum9.Location = new System.Drawing.Point(214, 114);
             this.lblNum9.Name = "lblNum9";
-            this.lblNum9.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum9.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum9.Size = new System.Drawing.Size(78, 55);
             this.lblNum9.TabIndex = 19;
             this.lblNum9.Tag = "9";
@@ -727,7 +727,7 @@ namespace eShop5POS
             this.lblNum8.IsMatchLbl = false;
             this.lblNum8.Location = new System.Drawing.Point(127, 114);
             this.lblNum8.Name = "lblNum8";
-            this.lblNum8.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum8.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum8.Size = new System.Drawing.Size(78, 55);
             this.lblNum8.TabIndex = 18;
             this.lblNum8.Tag = "8";
@@ -746,7 +746,7 @@ namespace eShop5POS
             this.lblNum7.IsMatchLbl = false;
             this.lblNum7.Location = new System.Drawing.Point(40, 114);
             this.lblNum7.Name = "lblNum7";
-            this.lblNum7.RoundeStyle = EasyUIComp.RoundStyle.None;
+            this.lblNum7.RoundeStyle = eShop5POS.RoundStyle.None;
             this.lblNum7.Size = new System.Drawing.Size(79, 55);
             this.lblNum7.TabIndex = 17;
             this.lblNum7.Tag = "7";
@@ -831,7 +831,7 @@ namespace eShop5POS
         private System.Windows.Forms.PictureBox picLoginLogo;
         private System.Windows.Forms.Label lblTips;
 
-        private EasyUIComp.PanelEx plKeyboard;
+        private eShop5POS.PanelEx plKeyboard;
         private System.Windows.Forms.Label lblSetUp;
         private System.Windows.Forms.Panel pMain;
         private System.Windows.Forms.PictureBox pictureBox2;
@@ -845,26 +845,26 @@ namespace eShop5POS
 
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern void SetForegroundWindow(System.IntPtr hwnd);
-        private EasyUIComp.PanelEx plt;
-        private EasyUIComp.PanelEx plb;
-        private EasyUIComp.PanelEx prt;
+        private eShop5POS.PanelEx plt;
+        private eShop5POS.PanelEx plb;
+        private eShop5POS.PanelEx prt;
         private System.Windows.Forms.PictureBox picProductName;
-        private EasyUIComp.LabelEx lblUserLogin;
-        private EasyUIComp.LabelEx lblNum7;
-        private EasyUIComp.LabelEx lblNum8;
-        private EasyUIComp.LabelEx lblNum9;
-        private EasyUIComp.LabelEx lblNum0;
-        private EasyUIComp.LabelEx lblNum3;
-        private EasyUIComp.LabelEx lblNum2;
-        private EasyUIComp.LabelEx lblNum1;
-        private EasyUIComp.LabelEx lblNum6;
-        private EasyUIComp.LabelEx lblNum5;
-        private EasyUIComp.LabelEx lblNum4;
-        private EasyUIComp.LabelEx lblNumLogin;
-        private EasyUIComp.LabelEx lblNumExist;
-        private EasyUIComp.LabelEx lblNumReset;
-        private EasyUIComp.LabelEx lblNumBack;
-        private EasyUIComp.LabelEx lblNumLogin2;
+        private eShop5POS.LabelEx lblUserLogin;
+        private eShop5POS.LabelEx lblNum7;
+        private eShop5POS.LabelEx lblNum8;
+        private eShop5POS.LabelEx lblNum9;
+        private eShop5POS.LabelEx lblNum0;
+        private eShop5POS.LabelEx lblNum3;
+        private eShop5POS.LabelEx lblNum2;
+        private eShop5POS.LabelEx lblNum1;
+        private eShop5POS.LabelEx lblNum6;
+        private eShop5POS.LabelEx lblNum5;
+        private eShop5POS.LabelEx lblNum4;
+        private eShop5POS.LabelEx lblNumLogin;
+        private eShop5POS.LabelEx lblNumExist;
+        private eShop5POS.LabelEx lblNumReset;
+        private eShop5POS.LabelEx lblNumBack;
+        private eShop5POS.LabelEx lblNumLogin2;
         private System.Windows.Forms.CheckBox rdoTouch;
         private System.Windows.Forms.Label lblVersion1;
         private System.Windows.Forms.Panel panelUser;
@@ -872,7 +872,7 @@ namespace eShop5POS
         private System.Windows.Forms.Panel panelPass;
         private System.Windows.Forms.Panel panel3;
         private EasyUIComp.TableLayoutPanelEx tpMain;
-        private EasyUIComp.PanelEx prb;
+        private eShop5POS.PanelEx prb;
         private System.Windows.Forms.Button btnCancel;
     }
 }

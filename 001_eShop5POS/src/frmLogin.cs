@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using EasyUIComp;
-using PayConst = eShop5POS.Commen.PayConst;
 
 namespace eShop5POS
 {
@@ -804,7 +803,7 @@ namespace eShop5POS
                 }
                 if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi)
                 {
-                    Kezhi.KzMemberConvertFactory.Init();
+                    Garnonix.KzMemberConvertFactory.Init();
                 }
             }
             catch { }

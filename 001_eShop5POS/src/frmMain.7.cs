@@ -5,7 +5,6 @@ using System.Data;
 using eShop5POS.Entity.DBService;
 using eShop5POS.MODEL;
 
-using AxWMPLib;
 
 using eShop5POS.Print;
 using eShop5POS.BLL;
@@ -122,7 +121,7 @@ namespace eShop5POS
         public void SetTotalAmt(bool isRefreshSaleAmt, bool showDiplay = true)
         {
             LogChen("进入SetTotalAmt");
-            if (_posState == PosOpState.ADD || _posState == PosOpState.LOOK || isRefreshSaleAmt || RetailGlobal.SavEnjoyVipPrice)
+            if (_posState == PosOpState.PLU || _posState == PosOpState.LOOK || isRefreshSaleAmt || RetailGlobal.SavEnjoyVipPrice)
             {
                 LogChen("进入 销售扫入商品");
                 this.lbAmtTip.Text = ("金额:");

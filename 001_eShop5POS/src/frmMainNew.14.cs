@@ -12,6 +12,7 @@ using ObneNex;
 using System.Threading;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 
 namespace eShop5POS

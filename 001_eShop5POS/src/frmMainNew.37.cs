@@ -6,6 +6,7 @@ using eShop5POS.Commen;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using System.Text;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GalviVik.Na400M;
 namespace EVMETOR.ESHOP5.Kezhi
 {
     public static class ExtensionMethod

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SIXUN.APP.KeZhi;
-using EVMETOR.ESHOP5.Kezhi.Interface;
-using SIXUN.IoT.MachKezhi.Intf;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

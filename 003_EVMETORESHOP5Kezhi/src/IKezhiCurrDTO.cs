@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using SIXUN.KeZhi.Model.BO.Retail;
-using SIXUN.KeZhi.Model.DTO.Retail.Online.Promotion;
-using SIXUN.KeZhi.Model.DTO.Offline;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

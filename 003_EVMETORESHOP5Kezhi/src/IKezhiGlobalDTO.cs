@@ -1,5 +1,3 @@
-using SIXUN.KeZhi.Model;
-using SIXUN.KeZhi.Model.BO;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

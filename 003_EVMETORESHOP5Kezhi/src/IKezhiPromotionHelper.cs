@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SIXUN.KeZhi.Model.BO.Retail;
-using SIXUN.KeZhi.Model.DTO.Retail.Online.Promotion;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

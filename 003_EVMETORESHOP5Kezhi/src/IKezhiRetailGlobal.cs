@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using SIXUN.KeZhi.Model.BO.Retail;
-using SIXUN.KeZhi.Model.DTO.Offline;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

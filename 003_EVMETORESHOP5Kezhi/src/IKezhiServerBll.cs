@@ -1,5 +1,4 @@
 using System.Data;
-using SIXUN.KeZhi.Model.BO.Retail;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

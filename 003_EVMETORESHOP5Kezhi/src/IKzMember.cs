@@ -61,6 +61,8 @@ namespace EVMETOR.ESHOP5.Kezhi
 
         KezhiPosSelfDeliveryResultDTO KZPosSelfDelivery(KezhiPosSelfDeliveryDTO kz);
 
+        KezhiPosSelfDeliveryResultDTO KZPosSelfDeliveryReturn(KezhiPosSelfDeliveryDTO kz);
+
 		KezhiVipInfoResultDTO KezhiVipInfo(KezhiVipInfoDTO kz);
 
 		KezhiGetMemberInfoResultDTO GetMemberInfo(KezhiGetMemberInfoDTO kz);

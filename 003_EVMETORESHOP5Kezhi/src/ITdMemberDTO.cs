@@ -1,4 +1,3 @@
-using EVMETOR.ESHOP5.MarketingTools.MsmEntity;
 using System.Collections.Generic;
 
 namespace EVMETOR.ESHOP5.Kezhi

@@ -1,13 +1,5 @@
 using System.Collections.Generic;
-using SIXUN.KeZhi;
-using SIXUN.KeZhi.Model;
-using SIXUN.KeZhi.Model.BO;
-using SIXUN.KeZhi.Model.BO.Retail;
 using System.Windows.Forms;
-using SIXUN.KeZhi.Model.DTO.Retail;
-using SIXUN.KeZhi.Model.DTO.Retail.Member;
-using SIXUN.KeZhi.Model.DTO.Retail.Online.Promotion;
-using SIXUN.KeZhi.Model.DTO.Offline;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SIXUN.KeZhi;
-using SIXUN.KeZhi.Model;
 using SIXUN.KeZhi.Model.BO;
-using SIXUN.KeZhi.Model.BO.Retail;
-using SIXUN.KeZhi.Model.DTO.Offline;
-using SIXUN.KeZhi.Model.DTO.Retail.Online.Promotion;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

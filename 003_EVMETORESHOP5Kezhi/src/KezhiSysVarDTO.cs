@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SIXUN.KeZhi.Model;
-using SIXUN.KeZhi.Model.BO;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

@@ -7,7 +7,6 @@ using KzMemberPay.Model;
 using KzMemberPay.Command;
 using SIXUN.KeZhi.Model.BO;
 using SIXUN.KeZhi;
-using SIXUN.RetailCommon.BaseFactory;
 using System.Threading;
 
 namespace EVMETOR.ESHOP5.Kezhi
@@ -34,6 +33,8 @@ namespace EVMETOR.ESHOP5.Kezhi
         private bool isBeginSubmit = false;
         private KezhiPosSelfDeliveryDTO PosSelfDeliveryKz;
         private bool isKezhiPaying = false;
+        //自提流水的销售方式：A 自提，B 自提退货
+        private char deliverySellWay = 'A';
 
 
         /// <summary>
@@ -763,7 +764,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                         saleItem.source_price = SIString.TryDec(item.OriPrice);
                         saleItem.sale_price = SIString.TryDec(item.SalePrice);
                         saleItem.sale_qnty = SIString.TryDec(item.Qty);
-                        saleItem.sell_way = 'A';//销售,默认A；销售方式  0 未知  A 正常销售  B 客至退货原单  C 挂零销售  Y 批发
+                        saleItem.sell_way = deliverySellWay;//销售,默认A；销售方式  0 未知  A 正常销售  B 客至退货原单  C 挂零销售  Y 批发
 
                         #region 数值金额修正
                         saleItem.sale_money = saleItem.sale_price * saleItem.sale_qnty;
@@ -837,7 +838,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                         // Every payment line carries the whole order total as the amount due, not
                         // its own share.
                         payflow.sale_amount = SIString.TryDec(payAmountTmp);//应收金额 实际应付金额
-                        payflow.sell_way = 'A';//销售营业原 A 退货退货原 B 挂零单 C 兑券  D 批发单 E'
+                        payflow.sell_way = deliverySellWay;//销售营业原 A 退货退货原 B 挂零单 C 兑券  D 批发单 E'
                         payflow.coin_rate = 1;//汇率
                         payflow.coin_no = "RMB";//币种
                         payflow.flow_id = flow_id_count;//序号
@@ -848,7 +849,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                         payflow.oper_id = RetailGlobal.CashierNo;//收银员
                         payflow.card_id = "";//扣额券卡号
                         payflow.vip_no = "";//会员卡代码需要写入
-                        payflow.memo = "客至订单自提";//备注
+                        payflow.memo = deliverySellWay == 'B' ? "客至自提退货" : "客至订单自提";//备注
                         payflow.other1 = kzNo;//客至流水号
                         payflow.kz_no = kzNo;//客至单号
 
@@ -941,6 +942,69 @@ namespace EVMETOR.ESHOP5.Kezhi
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// 客至自提退货：退回本机已自提的商城订单，按自提流程记一张退货流水(sell_way B)
+        /// </summary>
+        public override KezhiPosSelfDeliveryResultDTO KZPosSelfDeliveryReturn(KezhiPosSelfDeliveryDTO kz)
+        {
+            KezhiPosSelfDeliveryResultDTO ret = KezhiValidate<KezhiPosSelfDeliveryDTO, KezhiPosSelfDeliveryResultDTO>(kz, "客至自提退货");
+            if (!ret.success)
+            {
+                return ret;
+            }
+            PosSelfDeliveryKz = kz;
+            try
+            {
+                KResult mallReturnResult = SXKeZhi.ReturnDeliveryGoods(new SXKeZhi.DeliveryHandler(ReturnDeliveryHandlerGoods));
+                WriteLog(mallReturnResult, "KZPosSelfDeliveryReturn");
+                ret.success = mallReturnResult != null && mallReturnResult.Success;
+                ret.message = mallReturnResult == null ? "自提退货失败！" : mallReturnResult.Message;
+                if (!ret.success && !string.IsNullOrEmpty(ret.message))
+                {
+                    kz.SetNeedSpecial(false);
+                    kz.ShowMessage(ret.message);
+                    MessageBox.Show(ret.message, RetailGlobal.AppTitle);
+                }
+            }
+            catch (Exception ex)
+            {
+                KeZhiErrorDTO errex = new KeZhiErrorDTO();
+                errex.ErrorType = KeZhiErrorType.Kezhi;
+                errex.Error = ex;
+                errex.MethodName = "KZPosSelfDeliveryReturn";
+                KezhiThrowEx(errex);
+                ret.success = false;
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 自提退货回调：原单须是本机按客至单号记下的自提流水
+        /// </summary>
+        private bool ReturnDeliveryHandlerGoods(KDeliveryResult ret)
+        {
+            string srcFlowNo = RetailGlobal.Bll.GetReturnSrcFlowNoByKezhiCode(ret.KzNo);
+            string srcFlowNoNew = string.Empty;
+            List<It_rm_payflow> srcPay = string.IsNullOrWhiteSpace(srcFlowNo) ? null : RetailGlobal.Bll.GetReturnPay(RetailGlobal.BranchNo, srcFlowNo, ref srcFlowNoNew);
+            if (srcPay == null || srcPay.Count == 0)
+            {
+                string result = string.Format("本机没有客至订单【{0}】的自提流水，不能退货！", ret.KzNo);
+                WriteLog(result, "ReturnDeliveryHandlerGoods");
+                PosSelfDeliveryKz.SetNeedSpecial(false);
+                MessageBox.Show(result, RetailGlobal.AppTitle);
+                return false;
+            }
+            deliverySellWay = 'B';
+            try
+            {
+                return DeliveryHandlerGoods(ret);
+            }
+            finally
+            {
+                deliverySellWay = 'A';
+            }
         }
 
         #endregion
@@ -2175,7 +2239,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                 string kzNo = _main.RetInfo.KzNo;
                 if (!string.IsNullOrWhiteSpace(kzNo) && !string.IsNullOrWhiteSpace(flowNo))
                 {
-                    KzMemberFactory.WriteLog(string.Format("{0},{1} 客至原单已补全 ", flowNo, kzNo), "InvokeComplement");
+                    KzMemberFactory.WriteLog<string>(string.Format("{0},{1} 客至原单已补全 ", flowNo, kzNo), "InvokeComplement");
                     foreach (It_rm_payflow pay in listPayflow)
                     {
                         pay.kz_no = kzNo;
@@ -2202,7 +2266,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                 string kzFlag = "1";
                 if (listPayflow != null)
                 {
-                    KzMemberFactory.WriteLog(listPayflow, "InvokeComplementByBefore");
+                    KzMemberFactory.WriteLog<List<It_rm_payflow>>(listPayflow, "InvokeComplementByBefore");
                     listPayflow.ForEach(r =>
                     {
                         flowNo = r.flow_no;
@@ -2212,13 +2276,13 @@ namespace EVMETOR.ESHOP5.Kezhi
                 {
                     flowNo = Gfunc.GetFlowNo();
                 }
-                KzMemberFactory.WriteLog(string.Format("当前单据【{0}】", flowNo), "InvokeComplementByBefore");
+                KzMemberFactory.WriteLog<string>(string.Format("当前单据【{0}】", flowNo), "InvokeComplementByBefore");
                 // Looks up what SXKeZhi_SubmitCompleted or OnTdMemberCallback recorded for this
                 // flow. The entry is removed after use so it is applied only once.
                 if (KezhiVar.UpdateKzFlagList != null && KezhiVar.UpdateKzFlagList.ContainsKey(flowNo))
                 {
                     UpdateKzFlagDTO item = KezhiVar.UpdateKzFlagList[flowNo];
-                    KzMemberFactory.WriteLog(item, "InvokeComplementByBefore");
+                    KzMemberFactory.WriteLog<UpdateKzFlagDTO>(item, "InvokeComplementByBefore");
                     if (item != null)
                     {
                         kzNo = item.kz_no;
@@ -2240,7 +2304,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                             sale.kz_flag = kzFlag;
                         }
                     }
-                    KzMemberFactory.WriteLog(string.Format("{0},{1},{2} 已补全 ", flowNo, kzNo, kzFlag), "InvokeComplementByBefore");
+                    KzMemberFactory.WriteLog<string>(string.Format("{0},{1},{2} 已补全 ", flowNo, kzNo, kzFlag), "InvokeComplementByBefore");
                     if (KezhiVar.UpdateKzFlagList.ContainsKey(flowNo))
                     {
                         //重新赋值当前流水号
@@ -2252,7 +2316,7 @@ namespace EVMETOR.ESHOP5.Kezhi
             }
             catch (Exception ex)
             {
-                KzMemberFactory.WriteLog(ex, "InvokeComplementByBefore");
+                KzMemberFactory.WriteLog<Exception>(ex, "InvokeComplementByBefore");
             }
             // Always returns true, even after an exception, so a failure here never blocks the
             // sale from being saved.
@@ -2316,16 +2380,16 @@ namespace EVMETOR.ESHOP5.Kezhi
                     if (!KzMemberFactory.UpdateKzFlag.ContainsKey(flow_no))
                     {
                         KzMemberFactory.UpdateKzFlag.Add(ret.FlowNo, new UpdateKzFlagDTO() { flow_no = flow_no, kz_no = kz_no, kz_flag = "0" });
-                        KzMemberFactory.WriteLog(string.Format("BeginSubmit回调返回参数，优先记录到变量 {0},{1},{2} 已记录到变量", flow_no, kz_no, "0"), "SXKeZhi_SubmitCompleted");
+                        KzMemberFactory.WriteLog<string>(string.Format("BeginSubmit回调返回参数，优先记录到变量 {0},{1},{2} 已记录到变量", flow_no, kz_no, "0"), "SXKeZhi_SubmitCompleted");
                     }
                     else
                     {
                         string kzNo = KzMemberFactory.UpdateKzFlag[flow_no].kz_no;
                         string kzFlag = KzMemberFactory.UpdateKzFlag[flow_no].kz_flag;
-                        KzMemberFactory.WriteLog(string.Format("变量中已存在 FlowNo:{0}， KzNo:{1}, KzFlag:{2} ", flow_no, kzNo, kzFlag), "SXKeZhi_SubmitCompleted");
+                        KzMemberFactory.WriteLog<string>(string.Format("变量中已存在 FlowNo:{0}， KzNo:{1}, KzFlag:{2} ", flow_no, kzNo, kzFlag), "SXKeZhi_SubmitCompleted");
                         KzMemberFactory.UpdateKzFlag[flow_no].kz_no = kz_no;
                         KzMemberFactory.UpdateKzFlag[flow_no].kz_flag = "0";
-                        KzMemberFactory.WriteLog(string.Format("变量中已更新 FlowNo:{0}， KzNo:{1}, KzFlag:{2} ", flow_no, kz_no, "0"), "SXKeZhi_SubmitCompleted");
+                        KzMemberFactory.WriteLog<string>(string.Format("变量中已更新 FlowNo:{0}， KzNo:{1}, KzFlag:{2} ", flow_no, kz_no, "0"), "SXKeZhi_SubmitCompleted");
                     }
                     #endregion
                     // The database is updated even when kz_no is still blank after the fallback,
@@ -2406,7 +2470,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                             }
                             if (paylist != null)
                             {
-                                KzMemberFactory.WriteLog(paylist, "OnTdMemberCallback");
+                                KzMemberFactory.WriteLog<List<It_rm_payflow>>(paylist, "OnTdMemberCallback");
                             }
                             // When there are no payment lines yet, the next local flow number from
                             // Gfunc is used as the key.
@@ -2425,7 +2489,7 @@ namespace EVMETOR.ESHOP5.Kezhi
                                     kzFlag = "1";
                                 }
                                 KzMemberFactory.UpdateKzFlag.Add(flowNo, new UpdateKzFlagDTO() { flow_no = flowNo, kz_no = kz_no, kz_flag = kzFlag });
-                                KzMemberFactory.WriteLog(string.Format("{0},{1},{2} 已记录到变量", flowNo, kz_no, kzFlag), "OnTdMemberCallback");
+                                KzMemberFactory.WriteLog<string>(string.Format("{0},{1},{2} 已记录到变量", flowNo, kz_no, kzFlag), "OnTdMemberCallback");
                             }
                         }
                     }

@@ -2,19 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using EVMETOR.ESHOP5.Kezhi.BLL;
 
-using GalviVik.Na400M;
 using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Kezhi.Data;
 using System.IO;
 using System.Diagnostics;
 using Newtonsoft.Json;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {
-    using EVMETOR.ESHOP5.Kezhi.DAO;
     /// <summary>
     /// Base for the membership adapter. It holds host services set through the Set methods, reads
     /// settings, validates access and logs. Subclasses implement the service calls. SetRetailGlobal
@@ -530,6 +526,8 @@ namespace EVMETOR.ESHOP5.Kezhi
 
 
         public abstract KezhiPosSelfDeliveryResultDTO KZPosSelfDelivery(KezhiPosSelfDeliveryDTO kz);
+        //客至自提退货
+        public abstract KezhiPosSelfDeliveryResultDTO KZPosSelfDeliveryReturn(KezhiPosSelfDeliveryDTO kz);
         //客至会员信息查询
         public abstract KezhiVipInfoResultDTO KezhiVipInfo(KezhiVipInfoDTO kz);
 

@@ -1,5 +1,3 @@
-using KzMemberPay;
-using KzMemberPay.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -436,6 +434,13 @@ namespace EVMETOR.ESHOP5.Kezhi
                             dtoPosSelfDelivery.DeliveryGoodsAsMember = new DeliveryGoodsAsMember(DeliveryGoodsAsMember);
                             var resultPosSelfDelivery = Instace.KZPosSelfDelivery(dtoPosSelfDelivery);
                             Instace.WriteLogByResult(dtoPosSelfDelivery, resultPosSelfDelivery, "KZPosSelfDelivery");
+                            break;
+                        case "客至自提退货":
+                            var dtoPosSelfDeliveryReturn = new KezhiPosSelfDeliveryDTO(Gfunc, RetailGlobal);
+                            dtoPosSelfDeliveryReturn.SetFrm(_main);
+                            dtoPosSelfDeliveryReturn.DeliveryGoodsAsMember = new DeliveryGoodsAsMember(DeliveryGoodsAsMember);
+                            var resultPosSelfDeliveryReturn = Instace.KZPosSelfDeliveryReturn(dtoPosSelfDeliveryReturn);
+                            Instace.WriteLogByResult(dtoPosSelfDeliveryReturn, resultPosSelfDeliveryReturn, "KZPosSelfDeliveryReturn");
                             break;
                         case "客至测试":
                             {

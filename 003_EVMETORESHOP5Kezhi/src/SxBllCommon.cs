@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using SIXUN.KeZhi.Model.BO.Retail;
 
 namespace EVMETOR.ESHOP5.Kezhi
 {

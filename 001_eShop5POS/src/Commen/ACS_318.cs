@@ -19,7 +19,7 @@ namespace eShop5POS.Commen
             _portCom.DtrEnable = true;
             // The reply is read only after this fixed wait, so ReadExisting returns whatever
             // arrived in that time; an empty read is treated as a timeout.
-            System.Threading.Thread.Sleep(SIS.Balance.BalanceFatory.Sleep_Time);
+            System.Threading.Thread.Sleep(BalanceFatory.Sleep_Time);
             strTmp = _portCom.ReadExisting();
             if (!string.IsNullOrEmpty(strTmp))
             {

@@ -11,6 +11,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Web;
 using System.Security.Cryptography;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 
 namespace eShop5POS.Commen

@@ -37,7 +37,7 @@ namespace eShop5POS.Commen
         {
             //1.联网检测，完成相关设置
 
-            string posno = "思迅烘焙e家_" + eShop5POS.Commen.Gfunc.GetVersion();
+            string posno = "思迅烘焙e家_" + Gfunc.GetVersion();
             string ret = SiXunOnlineCheck.DisplayerOnlinCheck(RetailGlobal.LockNo, RetailGlobal.BranchName, posno, RetailGlobal.PosId, RetailGlobal.Http_evretia_proxy);
             // Any exception from here on, such as a null or malformed reply, ends the background
             // thread unhandled; the catch in StartDSF only covers starting it.

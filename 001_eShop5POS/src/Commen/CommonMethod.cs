@@ -6,6 +6,7 @@ using EVMETOR.MODEL;
 using EVMETOR.Common;
 using System.Data;
 using System.Reflection;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS.Commen
 {

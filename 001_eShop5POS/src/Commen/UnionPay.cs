@@ -8,6 +8,7 @@ using EVMETOR.Balance;
 using EVMETOR.UnionPay;
 
 using eShop5POS.MODEL;
+using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS.Commen
 {

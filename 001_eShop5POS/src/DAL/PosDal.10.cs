@@ -15,7 +15,7 @@ using eShop5POS.BLL;
 
 namespace eShop5POS.DAL
 {
-public class PosDal: DalBase
+public partial class PosDal: DalBase
 {
 public  void ImportBranchItemInfo_Ts(string sqliteFile, bool isGetAll)
         {

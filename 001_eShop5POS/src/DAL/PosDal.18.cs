@@ -9,7 +9,7 @@ namespace eShop5POS.DAL
     /// <summary>
     /// 业务处理类-POS
     /// </summary>
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
         #region 会员
 

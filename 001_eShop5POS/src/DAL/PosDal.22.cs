@@ -15,7 +15,7 @@ namespace eShop5POS.DAL
     /// Return-side data access: bill payments and sold lines come from the local sale database or
     /// head office, group-purchase orders from head office only.
     /// </summary>
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
         /// <summary>
         /// 取得退货的单据支付方式

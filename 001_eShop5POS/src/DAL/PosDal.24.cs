@@ -24,17 +24,8 @@ namespace eShop5POS.DAL
     /// <summary>
     /// 前台收银数据操作层
     /// </summary>
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 检验小票打印标志
         /// </summary>

@@ -7,7 +7,7 @@ using Evmetor.Lib.BASE;
 using Evmetor.Lib.DbTran;
 using Evmetor.Lib.IService;
 using Evmetor.Lib.UiDataProvider;
-using EVMETOR.ESHOP5.Garnonix.POS.Presentation.Attributes;
+using EVMETOR.ESHOP5.Kezhi.POS.Presentation.Attributes;
 using EVMETOR.MODEL;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using System.Data;
 using System.Data.SQLite;
 
 namespace eShop5POS.DAL {
-    public class PosDal : DalBase {
+    public partial class PosDal : DalBase {
 
         /// <summary>
         /// Refunds close an existing period, and renewals extend or insert one. Returns true only

@@ -14,7 +14,7 @@ namespace eShop5POS.DAL
     /// <summary>
     /// 收银机公共数据部分常规处理
     /// </summary>
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
         #region 流水功能
 

@@ -21,7 +21,7 @@ namespace eShop5POS.DAL
     /// branch prices. Each import reads the downloaded file through its own SqlLiteHelper
     /// connection and writes locally inside one transaction on dbPosItem.
     /// </summary>
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
 
         /// <summary>

@@ -729,8 +729,8 @@ namespace eShop5POS.Device
                         }
                     }
 
-                    // Item mode shows line1 only in NONE state. PAY and CHG still use line2.
-                    if (RetailGlobal.MoneyDispWay.Equals("1") && state == PosOpState.NONE) //依品项
+                    // Item mode shows line1 only in PLU state. PAY and CHG still use line2.
+                    if (RetailGlobal.MoneyDispWay.Equals("1") && state == PosOpState.PLU) //依品项
                     {
                         // When the label plus the amount already fill the width, the two are
                         // joined with no padding and the result may run past disp_length.
@@ -779,22 +779,22 @@ namespace eShop5POS.Device
                 {
                     if (_displayer.disp_lang.Equals("cn"))
                     {
-                        if (state == PosOpState.NONE)
+                        if (state == PosOpState.PLU)
                         {
                             szTmp2 = "小计:";
                         }
                     }
                     else //英文
                     {
-                        if (state == PosOpState.NONE)
+                        if (state == PosOpState.PLU)
                         {
                             szTmp2 = "SUB:";
                         }
                     }
 
-                    // Line 1 carries the subtotal only in NONE state and is blanked otherwise.
+                    // Line 1 carries the subtotal only in PLU state and is blanked otherwise.
                     // line1 must not be null here.
-                    if (state == PosOpState.NONE)
+                    if (state == PosOpState.PLU)
                     {
                         if ((szTmp2.Length + line1.Length) >= _displayer.disp_length)
                         {

@@ -14,15 +14,15 @@ namespace eShop5POS.Device
         /// <summary>
         /// Read once per process. Changing the center address or port needs a restart.
         /// </summary>
-        private static string centerAdr = Credit.Gfunc.GetLocalSysParam("MB102", "centerAdr", "", RetailGlobal.InitFile).Trim();
-        private static string centerPort = Credit.Gfunc.GetLocalSysParam("MB102", "centerPort", "", RetailGlobal.InitFile).Trim() ;
+        private static string centerAdr = Gfunc.GetLocalSysParam("MB102", "centerAdr", "", RetailGlobal.InitFile).Trim();
+        private static string centerPort = Gfunc.GetLocalSysParam("MB102", "centerPort", "", RetailGlobal.InitFile).Trim() ;
 
         /// <summary>
         /// The branch is left-padded to 16 characters and the operator to 8, giving the
         /// 24-character terminal-info request.
         /// </summary>
-        string branchNo = Credit.Gfunc.GetLocalSysParam("MB102", "branchNo", "", RetailGlobal.InitFile).PadLeft(16, ' ');
-        string Operator = Credit.Gfunc.GetLocalSysParam("MB102", "operator", "", RetailGlobal.InitFile).PadLeft(8, ' ');
+        string branchNo = Gfunc.GetLocalSysParam("MB102", "branchNo", "", RetailGlobal.InitFile).PadLeft(16, ' ');
+        string Operator = Gfunc.GetLocalSysParam("MB102", "operator", "", RetailGlobal.InitFile).PadLeft(8, ' ');
         /// <summary>
         /// The log name is fixed when the object is created. An instance kept past midnight keeps
         /// writing to the previous day's file.

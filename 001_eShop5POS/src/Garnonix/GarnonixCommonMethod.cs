@@ -1,4 +1,4 @@
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System.Collections.Generic;
 using eShop5POS.Commen;
 
@@ -7,7 +7,7 @@ namespace eShop5POS.Garnonix
     /// <summary>
     /// Adapts the POS discount lookup to the component interface.
     /// </summary>
-    public class GarnonixCommonMethod : IGarnonixCommonMethod
+    public class KezhiCommonMethod : IKezhiCommonMethod
     {
         public List<It_rm_vip_cls_discount> GetVipTypeClsDiscount(string levelCode)
         {

@@ -1,12 +1,12 @@
 using System;
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS.Garnonix
 {
     /// <summary>
     /// POS组件
     /// </summary>
-    public class GarnonixGFunc : IGarnonixGfunc
+    public class KezhiGFunc : IKezhiGfunc
     {
         /// <summary>
         /// KzUse must be the numeric value of a PosGrant member; Enum.Parse throws when the text

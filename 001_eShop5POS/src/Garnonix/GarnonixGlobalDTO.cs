@@ -1,4 +1,4 @@
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using System;
 
@@ -21,17 +21,17 @@ namespace eShop5POS.Garnonix
     /** 组件对象 
      * 全局
      * */
-    public class GarnonixGlobalDTO : IGarnonixGlobalDTO
+    public class KezhiGlobalDTO : IKezhiGlobalDTO
     {
-        public IGarnonixGfunc GarnonixGFunc { get; private set; }
+        public IKezhiGfunc KezhiGFunc { get; private set; }
 
-        public IGarnonixRetailGlobal GarnonixGlobal { get; private set; }
+        public IKezhiRetailGlobal KezhiGlobal { get; private set; }
 
-        public IGarnonixPromotionHelper GarnonixPromHelper { get; private set; }
+        public IKezhiPromotionHelper KezhiPromHelper { get; private set; }
 
-        public IGarnonixCommonMethod GarnonixCommon { get; private set; }
+        public IKezhiCommonMethod KezhiCommon { get; private set; }
 
-        public IGarnonixSIString GarnonixSIStr { get; private set; }
+        public IKezhiSIString KezhiSIStr { get; private set; }
 
         public WriteLogHandler WriteLog { get; private set; }
 
@@ -42,15 +42,15 @@ namespace eShop5POS.Garnonix
         /// Builds all adapters the membership component calls into; isInitMandatory is only stored
         /// here.
         /// </summary>
-        public GarnonixGlobalDTO(bool isInitMandatory)
+        public KezhiGlobalDTO(bool isInitMandatory)
         {
-            GarnonixGFunc = new GarnonixGFunc();
-            GarnonixGlobal = new GarnonixRetailGlobal();
-            GarnonixCommon = new GarnonixCommonMethod();
-            GarnonixPromHelper = new GarnonixPromotionHelper();
-            GarnonixSIStr = new GarnonixSIString();
+            KezhiGFunc = new KezhiGFunc();
+            KezhiGlobal = new KezhiRetailGlobal();
+            KezhiCommon = new KezhiCommonMethod();
+            KezhiPromHelper = new KezhiPromotionHelper();
+            KezhiSIStr = new KezhiSIString();
             WriteLog = new WriteLogHandler(WriteLogHandler);
-            GarnonixSettCallback = new GarnonixSettHandler(GarnonixCallBackByInit);
+            KezhiSettCallback = new KezhiSettHandler(KezhiCallBackByInit);
             this.IsInitMandatory = isInitMandatory;
         }
 
@@ -79,31 +79,31 @@ namespace eShop5POS.Garnonix
             {
                 str = $"序列化出错 {ex.Message}";
             }
-            RetailGlobal.Bll.WriteEvmetorPayLog(str, "SxGarnonixLog");
+            RetailGlobal.Bll.WriteEvmetorPayLog(str, "SxKezhiLog");
         }
 
-        public KzMemberLevel Lv => KzMemberLevel.kzmlvPlus;
+        public KzMemberLevel Lv => KzMemberLevel.NewKzMember;
 
-        public SysVersions Version => SysVersions.stdVersion;
+        public SysVersions Version => SysVersions.eShop5;
 
 
         /** ==== start 会员 ==== */
-        public GarnonixSettHandler GarnonixSettCallback { get; private set; }
+        public KezhiSettHandler KezhiSettCallback { get; private set; }
 
         /// <summary>
         /// 依据配置项
         /// </summary>
-        private static GarnonixCallbackResultDTO GarnonixCallBackByInit()
+        private static KezhiCallbackResultDTO KezhiCallBackByInit()
         {
-            GarnonixCallbackResultDTO result = new GarnonixCallbackResultDTO();
+            KezhiCallbackResultDTO result = new KezhiCallbackResultDTO();
             result.success = false;
-            // A missing IsNewPayGarnonix setting is written back as TRUE, so it defaults to on;
+            // A missing IsNewPayKezhi setting is written back as TRUE, so it defaults to on;
             // any value other than exactly "TRUE", "true" included, reports failure.
-            string flag = Gfunc.GetLocalSysParam("pos", "IsNewPayGarnonix", "", RetailGlobal.InitFile);
+            string flag = Gfunc.GetLocalSysParam("pos", "IsNewPayKezhi", "", RetailGlobal.InitFile);
             if (flag == "")
             {
                 flag = "TRUE";
-                Gfunc.SetLocalSysParam("pos", "IsNewPayGarnonix", "TRUE", RetailGlobal.InitFile);
+                Gfunc.SetLocalSysParam("pos", "IsNewPayKezhi", "TRUE", RetailGlobal.InitFile);
             }
             if (flag == "TRUE")
             {

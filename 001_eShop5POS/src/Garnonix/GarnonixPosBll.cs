@@ -1,4 +1,4 @@
-using EVMETOR.ESHOP5.Garnonix;
+using EVMETOR.ESHOP5.Kezhi;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +11,7 @@ namespace eShop5POS.Garnonix
     /// Passes the component's POS calls through to RetailGlobal.Bll, converting between interface
     /// types and the POS models.
     /// </summary>
-    public class GarnonixPosBll : IGarnonixPosBll
+    public class KezhiPosBll : IKezhiPosBll
     {
         public void SavePosBill(
                 string flowNo,
@@ -28,7 +28,7 @@ namespace eShop5POS.Garnonix
                  listPayflow.Convert<MODEL.t_rm_payflow, It_rm_payflow>());
         }
 
-        List<It_rm_payflow> IGarnonixPosBll.GetReturnPay(string branchNo, string returnSrcFlowNo, ref string returnSrcFlowNoNew)
+        List<It_rm_payflow> IKezhiPosBll.GetReturnPay(string branchNo, string returnSrcFlowNo, ref string returnSrcFlowNoNew)
         {
             List<MODEL.t_rm_payflow> lstPayFlow = RetailGlobal.Bll.GetReturnPay(branchNo, returnSrcFlowNo, ref returnSrcFlowNoNew);
             // A null from the lookup becomes an empty list, so the component never gets null; the
@@ -40,13 +40,13 @@ namespace eShop5POS.Garnonix
             return lstPayFlow.Get<MODEL.t_rm_payflow, It_rm_payflow>();
         }
 
-        List<It_rm_plan_master> IGarnonixPosBll.GetPromoteMasterByPlanNo(List<string> lstPlans)
+        List<It_rm_plan_master> IKezhiPosBll.GetPromoteMasterByPlanNo(List<string> lstPlans)
         {
             var data = RetailGlobal.Bll.GetPromoteMasterByPlanNo(lstPlans) ?? new List<EVMETOR.MODEL.t_rm_plan_master>();
             return data.Get<EVMETOR.MODEL.t_rm_plan_master, It_rm_plan_master>();
         }
 
-        List<It_rm_vipday_itemcls> IGarnonixPosBll.GetVipDayClsDiscount()
+        List<It_rm_vipday_itemcls> IKezhiPosBll.GetVipDayClsDiscount()
         {
             List<MODEL.t_rm_vipday_itemcls> data = RetailGlobal.Bll.GetVipDayClsDiscount() ?? new List<MODEL.t_rm_vipday_itemcls>();
             return data.Get<MODEL.t_rm_vipday_itemcls, It_rm_vipday_itemcls>();
@@ -67,9 +67,9 @@ namespace eShop5POS.Garnonix
             return RetailGlobal.Bll.GetListJcItemData(itemNoList);
         }
 
-        public string GetReturnSrcFlowNoByGarnonixCode(string returnSrcFlowNo)
+        public string GetReturnSrcFlowNoByKezhiCode(string returnSrcFlowNo)
         {
-            return RetailGlobal.Bll.GetReturnSrcFlowNoByGarnonixCode(returnSrcFlowNo);
+            return RetailGlobal.Bll.GetReturnSrcFlowNoByKezhiCode(returnSrcFlowNo);
         }
 
         public decimal GetSalerSaleRate(string saleman)

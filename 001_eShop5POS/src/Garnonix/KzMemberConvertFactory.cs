@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
+using static eShop5POS.Gfunc;
 
 namespace eShop5POS.Garnonix
 {

@@ -11,6 +11,7 @@ using eShop5POS.BLL;
 using eShop5POS.Pub;
 using System.Threading;
 using System.Collections.Concurrent;
+using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS.PosFrm
 {
@@ -218,7 +219,7 @@ namespace eShop5POS.PosFrm
         public bool PromotionProject = false;//推广项目消息提示
         public int MsgOrWorderOrPrice = 0;
 
-        public List<t_rm_tend_vip_info> _lstTendVipInfo;
+        public List<eShop5POS.MODEL.t_rm_tend_vip_info> _lstTendVipInfo;
 
         public decimal _ZfbdiscountAmt = 0;       //特价换购面额
 
@@ -256,7 +257,7 @@ namespace eShop5POS.PosFrm
 
         public string GlobalNum = "0";
 
-        public PosOpState _posState = PosOpState.Vacant;
+        public PosOpState _posState = PosOpState.PLU;
 
         public List<t_rm_saleflow> _listSaleFlow;
 
@@ -589,7 +590,7 @@ namespace eShop5POS.PosFrm
 
         public bool IsTendReturnState { get; set; }
         public DataTable VipSaleTendList { get; set; }
-        public t_rm_gzcustomer gzcustomer_info
+        public WebServicePosInfo.t_rm_gzcustomer gzcustomer_info
         {
             get { return _gzcustomer_info; }
             set { _gzcustomer_info = value; }

@@ -1,7 +1,7 @@
 using BizOposLib;
 using Newtonsoft.Json;
-using EVMETOR.ESHOP5.Garnonix;
-using EVMETOR.ESHOP5.Garnonix.GarnonixModels;
+using EVMETOR.ESHOP5.Kezhi;
+using EVMETOR.ESHOP5.Kezhi.KezhiModels;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -28,46 +28,46 @@ namespace eShop5POS.UI
         /// </summary>
         private void InitializeComponent()
         {
-            this.smartLabel34 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel35 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel36 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel37 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel38 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel39 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel40 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel24 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel25 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel26 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel27 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel28 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel29 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel30 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel31 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel32 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel33 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel23 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel22 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel21 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel20 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel19 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel18 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel17 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel16 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel15 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel14 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel13 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel12 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel11 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel10 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel9 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel8 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel7 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel6 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel5 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel4 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel3 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel2 = new eShop5POS.UI.SmartLabel();
-            this.smartLabel1 = new eShop5POS.UI.SmartLabel();
+            this.smartLabel34 = new eShop5POS.SmartLabel();
+            this.smartLabel35 = new eShop5POS.SmartLabel();
+            this.smartLabel36 = new eShop5POS.SmartLabel();
+            this.smartLabel37 = new eShop5POS.SmartLabel();
+            this.smartLabel38 = new eShop5POS.SmartLabel();
+            this.smartLabel39 = new eShop5POS.SmartLabel();
+            this.smartLabel40 = new eShop5POS.SmartLabel();
+            this.smartLabel24 = new eShop5POS.SmartLabel();
+            this.smartLabel25 = new eShop5POS.SmartLabel();
+            this.smartLabel26 = new eShop5POS.SmartLabel();
+            this.smartLabel27 = new eShop5POS.SmartLabel();
+            this.smartLabel28 = new eShop5POS.SmartLabel();
+            this.smartLabel29 = new eShop5POS.SmartLabel();
+            this.smartLabel30 = new eShop5POS.SmartLabel();
+            this.smartLabel31 = new eShop5POS.SmartLabel();
+            this.smartLabel32 = new eShop5POS.SmartLabel();
+            this.smartLabel33 = new eShop5POS.SmartLabel();
+            this.smartLabel23 = new eShop5POS.SmartLabel();
+            this.smartLabel22 = new eShop5POS.SmartLabel();
+            this.smartLabel21 = new eShop5POS.SmartLabel();
+            this.smartLabel20 = new eShop5POS.SmartLabel();
+            this.smartLabel19 = new eShop5POS.SmartLabel();
+            this.smartLabel18 = new eShop5POS.SmartLabel();
+            this.smartLabel17 = new eShop5POS.SmartLabel();
+            this.smartLabel16 = new eShop5POS.SmartLabel();
+            this.smartLabel15 = new eShop5POS.SmartLabel();
+            this.smartLabel14 = new eShop5POS.SmartLabel();
+            this.smartLabel13 = new eShop5POS.SmartLabel();
+            this.smartLabel12 = new eShop5POS.SmartLabel();
+            this.smartLabel11 = new eShop5POS.SmartLabel();
+            this.smartLabel10 = new eShop5POS.SmartLabel();
+            this.smartLabel9 = new eShop5POS.SmartLabel();
+            this.smartLabel8 = new eShop5POS.SmartLabel();
+            this.smartLabel7 = new eShop5POS.SmartLabel();
+            this.smartLabel6 = new eShop5POS.SmartLabel();
+            this.smartLabel5 = new eShop5POS.SmartLabel();
+            this.smartLabel4 = new eShop5POS.SmartLabel();
+            this.smartLabel3 = new eShop5POS.SmartLabel();
+            this.smartLabel2 = new eShop5POS.SmartLabel();
+            this.smartLabel1 = new eShop5POS.SmartLabel();
             this.SuspendLayout();
             // 
             // smartLabel34
@@ -86,7 +86,7 @@ namespace eShop5POS.UI
             this.smartLabel34.Name = "smartLabel34";
             this.smartLabel34.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel34.NextLineTxt = "";
-            this.smartLabel34.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel34.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel34.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel34.Size = new System.Drawing.Size(60, 50);
             this.smartLabel34.TabIndex = 39;
@@ -111,7 +111,7 @@ namespace eShop5POS.UI
             this.smartLabel35.Name = "smartLabel35";
             this.smartLabel35.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel35.NextLineTxt = "";
-            this.smartLabel35.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel35.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel35.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel35.Size = new System.Drawing.Size(60, 50);
             this.smartLabel35.TabIndex = 38;
@@ -136,7 +136,7 @@ namespace eShop5POS.UI
             this.smartLabel36.Name = "smartLabel36";
             this.smartLabel36.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel36.NextLineTxt = "";
-            this.smartLabel36.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel36.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel36.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel36.Size = new System.Drawing.Size(60, 50);
             this.smartLabel36.TabIndex = 37;
@@ -161,7 +161,7 @@ namespace eShop5POS.UI
             this.smartLabel37.Name = "smartLabel37";
             this.smartLabel37.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel37.NextLineTxt = "";
-            this.smartLabel37.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel37.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel37.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel37.Size = new System.Drawing.Size(60, 50);
             this.smartLabel37.TabIndex = 36;
@@ -186,7 +186,7 @@ namespace eShop5POS.UI
             this.smartLabel38.Name = "smartLabel38";
             this.smartLabel38.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel38.NextLineTxt = "";
-            this.smartLabel38.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel38.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel38.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel38.Size = new System.Drawing.Size(60, 50);
             this.smartLabel38.TabIndex = 35;
@@ -211,7 +211,7 @@ namespace eShop5POS.UI
             this.smartLabel39.Name = "smartLabel39";
             this.smartLabel39.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel39.NextLineTxt = "";
-            this.smartLabel39.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel39.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel39.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel39.Size = new System.Drawing.Size(60, 50);
             this.smartLabel39.TabIndex = 34;
@@ -236,7 +236,7 @@ namespace eShop5POS.UI
             this.smartLabel40.Name = "smartLabel40";
             this.smartLabel40.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel40.NextLineTxt = "";
-            this.smartLabel40.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel40.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel40.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel40.Size = new System.Drawing.Size(60, 50);
             this.smartLabel40.TabIndex = 33;
@@ -261,7 +261,7 @@ namespace eShop5POS.UI
             this.smartLabel24.Name = "smartLabel24";
             this.smartLabel24.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel24.NextLineTxt = "";
-            this.smartLabel24.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel24.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel24.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel24.Size = new System.Drawing.Size(60, 50);
             this.smartLabel24.TabIndex = 32;
@@ -286,7 +286,7 @@ namespace eShop5POS.UI
             this.smartLabel25.Name = "smartLabel25";
             this.smartLabel25.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel25.NextLineTxt = "";
-            this.smartLabel25.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel25.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel25.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel25.Size = new System.Drawing.Size(60, 50);
             this.smartLabel25.TabIndex = 31;
@@ -311,7 +311,7 @@ namespace eShop5POS.UI
             this.smartLabel26.Name = "smartLabel26";
             this.smartLabel26.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel26.NextLineTxt = "";
-            this.smartLabel26.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel26.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel26.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel26.Size = new System.Drawing.Size(60, 50);
             this.smartLabel26.TabIndex = 30;
@@ -336,7 +336,7 @@ namespace eShop5POS.UI
             this.smartLabel27.Name = "smartLabel27";
             this.smartLabel27.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel27.NextLineTxt = "";
-            this.smartLabel27.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel27.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel27.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel27.Size = new System.Drawing.Size(60, 50);
             this.smartLabel27.TabIndex = 29;
@@ -361,7 +361,7 @@ namespace eShop5POS.UI
             this.smartLabel28.Name = "smartLabel28";
             this.smartLabel28.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel28.NextLineTxt = "";
-            this.smartLabel28.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel28.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel28.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel28.Size = new System.Drawing.Size(60, 50);
             this.smartLabel28.TabIndex = 28;
@@ -386,7 +386,7 @@ namespace eShop5POS.UI
             this.smartLabel29.Name = "smartLabel29";
             this.smartLabel29.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel29.NextLineTxt = "";
-            this.smartLabel29.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel29.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel29.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel29.Size = new System.Drawing.Size(60, 50);
             this.smartLabel29.TabIndex = 27;
@@ -411,7 +411,7 @@ namespace eShop5POS.UI
             this.smartLabel30.Name = "smartLabel30";
             this.smartLabel30.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel30.NextLineTxt = "";
-            this.smartLabel30.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel30.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel30.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel30.Size = new System.Drawing.Size(60, 50);
             this.smartLabel30.TabIndex = 26;
@@ -436,7 +436,7 @@ namespace eShop5POS.UI
             this.smartLabel31.Name = "smartLabel31";
             this.smartLabel31.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel31.NextLineTxt = "";
-            this.smartLabel31.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel31.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel31.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel31.Size = new System.Drawing.Size(60, 50);
             this.smartLabel31.TabIndex = 25;
@@ -461,7 +461,7 @@ namespace eShop5POS.UI
             this.smartLabel32.Name = "smartLabel32";
             this.smartLabel32.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel32.NextLineTxt = "";
-            this.smartLabel32.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel32.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel32.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel32.Size = new System.Drawing.Size(60, 50);
             this.smartLabel32.TabIndex = 24;
@@ -486,7 +486,7 @@ namespace eShop5POS.UI
             this.smartLabel33.Name = "smartLabel33";
             this.smartLabel33.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel33.NextLineTxt = "";
-            this.smartLabel33.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel33.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel33.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel33.Size = new System.Drawing.Size(60, 50);
             this.smartLabel33.TabIndex = 23;
@@ -511,7 +511,7 @@ namespace eShop5POS.UI
             this.smartLabel23.Name = "smartLabel23";
             this.smartLabel23.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel23.NextLineTxt = "";
-            this.smartLabel23.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel23.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel23.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel23.Size = new System.Drawing.Size(60, 50);
             this.smartLabel23.TabIndex = 22;
@@ -536,7 +536,7 @@ namespace eShop5POS.UI
             this.smartLabel22.Name = "smartLabel22";
             this.smartLabel22.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel22.NextLineTxt = "";
-            this.smartLabel22.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel22.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel22.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel22.Size = new System.Drawing.Size(60, 50);
             this.smartLabel22.TabIndex = 21;
@@ -561,7 +561,7 @@ namespace eShop5POS.UI
             this.smartLabel21.Name = "smartLabel21";
             this.smartLabel21.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel21.NextLineTxt = "";
-            this.smartLabel21.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel21.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel21.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel21.Size = new System.Drawing.Size(60, 50);
             this.smartLabel21.TabIndex = 20;
@@ -586,7 +586,7 @@ namespace eShop5POS.UI
             this.smartLabel20.Name = "smartLabel20";
             this.smartLabel20.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel20.NextLineTxt = "";
-            this.smartLabel20.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel20.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel20.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel20.Size = new System.Drawing.Size(60, 50);
             this.smartLabel20.TabIndex = 19;
@@ -611,7 +611,7 @@ namespace eShop5POS.UI
             this.smartLabel19.Name = "smartLabel19";
             this.smartLabel19.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel19.NextLineTxt = "";
-            this.smartLabel19.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel19.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel19.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel19.Size = new System.Drawing.Size(60, 50);
             this.smartLabel19.TabIndex = 18;
@@ -636,7 +636,7 @@ namespace eShop5POS.UI
             this.smartLabel18.Name = "smartLabel18";
             this.smartLabel18.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel18.NextLineTxt = "";
-            this.smartLabel18.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel18.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel18.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel18.Size = new System.Drawing.Size(60, 50);
             this.smartLabel18.TabIndex = 17;
@@ -661,7 +661,7 @@ namespace eShop5POS.UI
             this.smartLabel17.Name = "smartLabel17";
             this.smartLabel17.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel17.NextLineTxt = "";
-            this.smartLabel17.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel17.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel17.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel17.Size = new System.Drawing.Size(60, 50);
             this.smartLabel17.TabIndex = 16;
@@ -686,7 +686,7 @@ namespace eShop5POS.UI
             this.smartLabel16.Name = "smartLabel16";
             this.smartLabel16.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel16.NextLineTxt = "";
-            this.smartLabel16.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel16.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel16.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel16.Size = new System.Drawing.Size(60, 50);
             this.smartLabel16.TabIndex = 15;
@@ -711,7 +711,7 @@ namespace eShop5POS.UI
             this.smartLabel15.Name = "smartLabel15";
             this.smartLabel15.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel15.NextLineTxt = "";
-            this.smartLabel15.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel15.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel15.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel15.Size = new System.Drawing.Size(60, 50);
             this.smartLabel15.TabIndex = 14;
@@ -736,7 +736,7 @@ namespace eShop5POS.UI
             this.smartLabel14.Name = "smartLabel14";
             this.smartLabel14.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel14.NextLineTxt = "";
-            this.smartLabel14.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel14.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel14.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel14.Size = new System.Drawing.Size(60, 50);
             this.smartLabel14.TabIndex = 13;
@@ -761,7 +761,7 @@ namespace eShop5POS.UI
             this.smartLabel13.Name = "smartLabel13";
             this.smartLabel13.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel13.NextLineTxt = "";
-            this.smartLabel13.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel13.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel13.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel13.Size = new System.Drawing.Size(60, 50);
             this.smartLabel13.TabIndex = 12;
@@ -786,7 +786,7 @@ namespace eShop5POS.UI
             this.smartLabel12.Name = "smartLabel12";
             this.smartLabel12.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel12.NextLineTxt = "";
-            this.smartLabel12.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel12.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel12.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel12.Size = new System.Drawing.Size(60, 50);
             this.smartLabel12.TabIndex = 11;
@@ -811,7 +811,7 @@ namespace eShop5POS.UI
             this.smartLabel11.Name = "smartLabel11";
             this.smartLabel11.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel11.NextLineTxt = "";
-            this.smartLabel11.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel11.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel11.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel11.Size = new System.Drawing.Size(60, 50);
             this.smartLabel11.TabIndex = 10;
@@ -836,7 +836,7 @@ namespace eShop5POS.UI
             this.smartLabel10.Name = "smartLabel10";
             this.smartLabel10.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel10.NextLineTxt = "";
-            this.smartLabel10.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel10.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel10.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel10.Size = new System.Drawing.Size(60, 50);
             this.smartLabel10.TabIndex = 9;
@@ -861,7 +861,7 @@ namespace eShop5POS.UI
             this.smartLabel9.Name = "smartLabel9";
             this.smartLabel9.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel9.NextLineTxt = "";
-            this.smartLabel9.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel9.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel9.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel9.Size = new System.Drawing.Size(60, 50);
             this.smartLabel9.TabIndex = 8;
@@ -886,7 +886,7 @@ namespace eShop5POS.UI
             this.smartLabel8.Name = "smartLabel8";
             this.smartLabel8.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel8.NextLineTxt = "";
-            this.smartLabel8.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel8.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel8.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel8.Size = new System.Drawing.Size(60, 50);
             this.smartLabel8.TabIndex = 7;
@@ -911,7 +911,7 @@ namespace eShop5POS.UI
             this.smartLabel7.Name = "smartLabel7";
             this.smartLabel7.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel7.NextLineTxt = "";
-            this.smartLabel7.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel7.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel7.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel7.Size = new System.Drawing.Size(60, 50);
             this.smartLabel7.TabIndex = 6;
@@ -936,7 +936,7 @@ namespace eShop5POS.UI
             this.smartLabel6.Name = "smartLabel6";
             this.smartLabel6.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel6.NextLineTxt = "";
-            this.smartLabel6.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel6.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel6.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel6.Size = new System.Drawing.Size(60, 50);
             this.smartLabel6.TabIndex = 5;
@@ -961,7 +961,7 @@ namespace eShop5POS.UI
             this.smartLabel5.Name = "smartLabel5";
             this.smartLabel5.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel5.NextLineTxt = "";
-            this.smartLabel5.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel5.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel5.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel5.Size = new System.Drawing.Size(60, 50);
             this.smartLabel5.TabIndex = 4;
@@ -986,7 +986,7 @@ namespace eShop5POS.UI
             this.smartLabel4.Name = "smartLabel4";
             this.smartLabel4.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel4.NextLineTxt = "";
-            this.smartLabel4.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel4.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel4.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel4.Size = new System.Drawing.Size(60, 50);
             this.smartLabel4.TabIndex = 3;
@@ -1011,7 +1011,7 @@ namespace eShop5POS.UI
             this.smartLabel3.Name = "smartLabel3";
             this.smartLabel3.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel3.NextLineTxt = "";
-            this.smartLabel3.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel3.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel3.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel3.Size = new System.Drawing.Size(60, 50);
             this.smartLabel3.TabIndex = 2;
@@ -1036,7 +1036,7 @@ namespace eShop5POS.UI
             this.smartLabel2.Name = "smartLabel2";
             this.smartLabel2.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel2.NextLineTxt = "";
-            this.smartLabel2.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel2.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel2.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel2.Size = new System.Drawing.Size(60, 50);
             this.smartLabel2.TabIndex = 1;
@@ -1061,7 +1061,7 @@ namespace eShop5POS.UI
             this.smartLabel1.Name = "smartLabel1";
             this.smartLabel1.NextLineFont = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Bold);
             this.smartLabel1.NextLineTxt = "";
-            this.smartLabel1.RoundStyle = eShop5POS.UI.RoundStyle.None;
+            this.smartLabel1.RoundStyle = eShop5POS.RoundStyle.None;
             this.smartLabel1.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(245)))), ((int)(((byte)(230)))));
             this.smartLabel1.Size = new System.Drawing.Size(60, 50);
             this.smartLabel1.TabIndex = 0;

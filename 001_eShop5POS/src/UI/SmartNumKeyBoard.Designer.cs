@@ -48,21 +48,21 @@ namespace eShop5POS.UI
         /// </summary>
         private void InitializeComponent()
         {
-            this.smartButton1 = new eShop5POS.UI.SmartLabel();
-            this.smartButton2 = new eShop5POS.UI.SmartLabel();
-            this.smartButton3 = new eShop5POS.UI.SmartLabel();
-            this.smartButton4 = new eShop5POS.UI.SmartLabel();
-            this.smartButton5 = new eShop5POS.UI.SmartLabel();
-            this.smartButton6 = new eShop5POS.UI.SmartLabel();
-            this.smartButton7 = new eShop5POS.UI.SmartLabel();
-            this.smartButton8 = new eShop5POS.UI.SmartLabel();
-            this.smartButton9 = new eShop5POS.UI.SmartLabel();
-            this.smartButton10 = new eShop5POS.UI.SmartLabel();
-            this.smartButton11 = new eShop5POS.UI.SmartLabel();
-            this.smartButton12 = new eShop5POS.UI.SmartLabel();
-            this.smartButton13 = new eShop5POS.UI.SmartLabel();
-            this.smartButton14 = new eShop5POS.UI.SmartLabel();
-            this.smartButton15 = new eShop5POS.UI.SmartLabel();
+            this.smartButton1 = new eShop5POS.SmartLabel();
+            this.smartButton2 = new eShop5POS.SmartLabel();
+            this.smartButton3 = new eShop5POS.SmartLabel();
+            this.smartButton4 = new eShop5POS.SmartLabel();
+            this.smartButton5 = new eShop5POS.SmartLabel();
+            this.smartButton6 = new eShop5POS.SmartLabel();
+            this.smartButton7 = new eShop5POS.SmartLabel();
+            this.smartButton8 = new eShop5POS.SmartLabel();
+            this.smartButton9 = new eShop5POS.SmartLabel();
+            this.smartButton10 = new eShop5POS.SmartLabel();
+            this.smartButton11 = new eShop5POS.SmartLabel();
+            this.smartButton12 = new eShop5POS.SmartLabel();
+            this.smartButton13 = new eShop5POS.SmartLabel();
+            this.smartButton14 = new eShop5POS.SmartLabel();
+            this.smartButton15 = new eShop5POS.SmartLabel();
             this.SuspendLayout();
             // 
             // smartButton1

@@ -803,7 +803,7 @@ namespace eShop5POS.Vip
                                         Convert.ToInt32(Math.Round(Math.Abs(pAmt), 2) * 100), "", otherStr,
                                         "条码支付-" + RetailGlobal.BranchName,
                                         new List<Evmetor.Payments.Model.Good>());
-                                if (queryFundOrderResult.TradeStatus == TradeStatus.Success)
+                                if (queryFundOrderResult.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                                 {
                                     string info = queryFundOrderResult.OutTradeNo;
 
@@ -1538,7 +1538,7 @@ namespace eShop5POS.Vip
                         new List<Evmetor.Payments.Model.Good>());
                     //long refundAmount, long totalAmount, 退款金额，总金额
 
-                    if (queryFundOrderResult.TradeStatus != TradeStatus.Success)
+                    if (queryFundOrderResult.TradeStatus != Evmetor.Payments.Model.TradeStatus.Success)
                     {
                         MessageBox.Show("微支付付款失败或被取消！",  RetailGlobal.AppTitle);
                         return false;

@@ -197,10 +197,6 @@ namespace eShop5POS
 		Modify
 	}
 	public delegate void EventTextChangeHandler(object sender, System.EventArgs e);
-	/// <summary>
-	/// Returning false from the handler keeps the points payment from going ahead with that amount.
-	/// </summary>
-	public delegate bool FrmPayScoreMultiOnBeforeOkHandler(decimal payAmt);
 
 	public delegate bool FrmPayScoreOnBeforeOkHandler(decimal payAmt);
 

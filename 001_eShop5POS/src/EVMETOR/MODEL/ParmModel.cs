@@ -1,0 +1,8 @@
+using System;
+
+namespace EVMETOR.MODEL
+{
+    public class ParmModel
+    {
+    }
+}

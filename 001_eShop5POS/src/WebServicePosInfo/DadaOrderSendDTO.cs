@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = BackOfficeSoap.Namespace)]
+    public partial class DadaOrderSendDTO
+    {
+    }
+}

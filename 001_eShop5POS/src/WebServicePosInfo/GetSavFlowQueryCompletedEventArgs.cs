@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    public partial class GetSavFlowQueryCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private readonly object[] results;
+
+        internal GetSavFlowQueryCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public DataTable Result
+        {
+            get { RaiseExceptionIfNecessary(); return (DataTable)results[0]; }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    public partial class GetUsedRechargeTypeCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private readonly object[] results;
+
+        internal GetUsedRechargeTypeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public DataTable Result
+        {
+            get { RaiseExceptionIfNecessary(); return (DataTable)results[0]; }
+        }
+    }
+}

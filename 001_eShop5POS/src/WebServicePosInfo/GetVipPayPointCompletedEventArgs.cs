@@ -1,0 +1,21 @@
+using System;
+using System.ComponentModel;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    public partial class GetVipPayPointCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private readonly object[] results;
+
+        internal GetVipPayPointCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public decimal Result
+        {
+            get { RaiseExceptionIfNecessary(); return (decimal)results[0]; }
+        }
+    }
+}

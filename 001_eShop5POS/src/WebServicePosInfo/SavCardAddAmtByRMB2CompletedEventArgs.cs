@@ -1,0 +1,21 @@
+using System;
+using System.ComponentModel;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    public partial class SavCardAddAmtByRMB2CompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private readonly object[] results;
+
+        internal SavCardAddAmtByRMB2CompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public bool Result
+        {
+            get { RaiseExceptionIfNecessary(); return (bool)results[0]; }
+        }
+    }
+}

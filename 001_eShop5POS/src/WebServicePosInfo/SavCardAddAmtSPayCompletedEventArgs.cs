@@ -1,0 +1,21 @@
+using System;
+using System.ComponentModel;
+
+namespace eShop5POS.WebServicePosInfo
+{
+    public partial class SavCardAddAmtSPayCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private readonly object[] results;
+
+        internal SavCardAddAmtSPayCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public bool Result
+        {
+            get { RaiseExceptionIfNecessary(); return (bool)results[0]; }
+        }
+    }
+}

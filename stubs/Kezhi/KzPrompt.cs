@@ -1,0 +1,29 @@
+// Stands in for the KeZhi SDK's own input windows (member code, pickup code, storage sheet code).
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Stubs.Kezhi
+{
+    public static class KzPrompt
+    {
+        /// <summary>When set (by a test), it answers instead of the window; null means cancelled.</summary>
+        public static Func<string, string> Answer;
+
+        public static string Ask(string title)
+        {
+            if (Answer != null) return Answer(title);
+            using (var f = new Form { Text = title, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen,
+                ClientSize = new Size(300, 70), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                var box = new TextBox { Left = 10, Top = 10, Width = 280 };
+                var ok = new Button { Text = "确定", DialogResult = DialogResult.OK, Left = 130, Top = 38 };
+                var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Left = 210, Top = 38 };
+                f.Controls.AddRange(new Control[] { box, ok, cancel });
+                f.AcceptButton = ok;
+                f.CancelButton = cancel;
+                return f.ShowDialog() == DialogResult.OK ? box.Text.Trim() : null;
+            }
+        }
+    }
+}

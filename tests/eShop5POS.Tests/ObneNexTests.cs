@@ -1,0 +1,194 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ObneNex;
+using Xunit;
+
+namespace eShop5POS.Tests
+{
+    /// <summary>
+    /// 004 ObneNex against the PayServer stand-in (stubs/PayServer), which the test builds and starts
+    /// itself on a free port of 127.0.0.1.
+    /// </summary>
+    public class ObneNexTests
+    {
+        [Fact]
+        public void ObneNex_PaysQueriesAndRefundsOneTradeThroughPayServer()
+        {
+            string root = RepoRoot();
+            int port = FreePort();
+            GParam.serverPort = port.ToString();   // the POS sets it in ObneNex.ini, [ObneNex] server_port
+            string data = Path.Combine(Path.GetTempPath(), "obnenex-trades-" + port + ".json");
+
+            Run(root, "build stubs/PayServer/PayServer.csproj -v q -nologo");
+            StringBuilder serverOut = new StringBuilder();
+            Process server = Start(root, "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host 127.0.0.1 --port " + port + " --data \"" + data + "\"", serverOut);
+            try
+            {
+                WaitForPort(server, port, serverOut);
+                Ali2ReturnToProduct paid = null, queried = null, refunded = null, after = null;
+                Exception error = null;
+                const string barcode = "281234567890123456";
+                Thread ui = new Thread(() =>
+                {
+                    try
+                    {
+                        EvmetorAlipay2Main alipay2 = new EvmetorAlipay2Main();
+
+                        // Pay: the window opens, the cashier scans the buyer's code and presses Enter.
+                        AlipayV2PayInfo pay = Info();
+                        pay.sell_way = "A";
+                        pay.flow_no = "1213000123";
+                        pay.total_amount = "12.34";
+                        pay.refund_amount = "0";
+                        System.Windows.Forms.Timer cashier = new System.Windows.Forms.Timer { Interval = 300 };
+                        cashier.Tick += (s, e) =>
+                        {
+                            Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FrmMain && f.Visible);
+                            if (frm == null) return;
+                            cashier.Stop();
+                            frm.Controls.Find("txtBarCode", true)[0].Text = barcode;
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(frm, new object[] { new KeyEventArgs(Keys.Enter) });
+                        };
+                        cashier.Start();
+                        paid = alipay2.Main(pay);
+                        cashier.Dispose();
+
+                        AlipayV2PayInfo query = Info();
+                        query.interface_type = EnmPayClientInterfaceType.OrderQuery;
+                        query.out_trade_no = paid.out_trade_no;
+                        queried = alipay2.Main(query);
+
+                        // Refund (sell_way B): the window submits it at once.
+                        AlipayV2PayInfo refund = Info();
+                        refund.sell_way = "B";
+                        refund.flow_no = "1213000124";
+                        refund.total_amount = "12.34";
+                        refund.refund_amount = "12.34";
+                        refund.out_trade_no = paid.out_trade_no;
+                        refund.trade_no = paid.trade_no;
+                        refunded = alipay2.Main(refund);
+
+                        after = alipay2.Main(query);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Assert.True(ui.Join(TimeSpan.FromSeconds(120)), "the ObneNex window did not finish; PayServer said:\n" + serverOut);
+                Assert.Null(error);
+
+                Assert.Equal(1, paid.tradeflag);
+                Assert.Equal("10000", paid.code);
+                Assert.StartsWith("TESTDOG10001" + "1213000123", paid.out_trade_no);
+                Assert.False(string.IsNullOrEmpty(paid.trade_no));
+                Assert.Equal(12.34m, paid.receipt_amount);
+                Assert.Equal(barcode, paid.auth_code);
+
+                Assert.Equal(1, queried.tradeflag);
+                Assert.Equal("TRADE_SUCCESS", queried.trade_status);
+                Assert.Equal(paid.trade_no, queried.trade_no);
+                Assert.Equal(12.34m, queried.receipt_amount);
+
+                Assert.Equal(1, refunded.tradeflag);
+                Assert.Equal(paid.trade_no, refunded.trade_no);
+                Assert.False(string.IsNullOrEmpty(refunded.refund_id));
+
+                Assert.Equal(0, after.tradeflag);
+                Assert.Equal("TRADE_CLOSED", after.trade_status);
+            }
+            finally
+            {
+                if (!server.HasExited) server.Kill();
+                server.WaitForExit();
+                File.Delete(data);
+            }
+        }
+
+        static AlipayV2PayInfo Info()
+        {
+            return new AlipayV2PayInfo
+            {
+                app_id = "2016000000000001",
+                store_id = "S001",
+                app_name = "eShop5",
+                subject = "test",
+                softdog_id = "TESTDOG1",
+                branch_no = "0001",
+                server_ip = "127.0.0.1"
+            };
+        }
+
+        static string RepoRoot([CallerFilePath] string file = "")
+        {
+            string dir = Path.GetDirectoryName(file);
+            while (!File.Exists(Path.Combine(dir, "eShop5POS.sln"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static ProcessStartInfo Dotnet(string root, string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            // The test host runs under `dotnet test`; its MSBuild settings must not leak into the child.
+            foreach (string key in psi.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
+                psi.EnvironmentVariables.Remove(key);
+            return psi;
+        }
+
+        static void Run(string root, string args)
+        {
+            using (Process p = Process.Start(Dotnet(root, args)))
+            {
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
+            }
+        }
+
+        static Process Start(string root, string args, StringBuilder output)
+        {
+            Process p = new Process { StartInfo = Dotnet(root, args) };
+            p.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            p.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            p.Start();
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            return p;
+        }
+
+        static void WaitForPort(Process server, int port, StringBuilder output)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(200))
+            {
+                Assert.False(server.HasExited, "PayServer stopped:\n" + output);
+                try
+                {
+                    using (TcpClient c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return; }
+                }
+                catch (SocketException) { }
+            }
+            Assert.Fail("PayServer did not listen on " + port + ":\n" + output);
+        }
+    }
+}
