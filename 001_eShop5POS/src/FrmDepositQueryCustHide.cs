@@ -309,14 +309,14 @@ namespace eShop5POS
 		{
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.btnKeyPad = new SIOpenLib.ButtonEx(this.components);
-            this.txtkeywords = new SIOpenLib.TextBoxEx(this.components);
-            this.label2 = new SIOpenLib.LabelTitle(this.components);
-            this.buttonEx3 = new SIOpenLib.ButtonEx(this.components);
+            this.btnKeyPad = new eShop5POS.ButtonEx(this.components);
+            this.txtkeywords = new eShop5POS.TextBoxEx(this.components);
+            this.label2 = new eShop5POS.LabelTitle(this.components);
+            this.buttonEx3 = new eShop5POS.ButtonEx(this.components);
             this.label1 = new System.Windows.Forms.Label();
-            this.buttonEx2 = new SIOpenLib.ButtonEx(this.components);
+            this.buttonEx2 = new eShop5POS.ButtonEx(this.components);
             this.dgItem = new eShop5POS.MyDataGridView();
-            this.buttonEx1 = new SIOpenLib.ButtonEx(this.components);
+            this.buttonEx1 = new eShop5POS.ButtonEx(this.components);
             this.flow_no = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pay_amt = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ret_amt = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -1005,7 +1005,7 @@ namespace eShop5POS
             this.panel1 = new System.Windows.Forms.Panel();
             this.cbxAutoDiscern = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.lblTitle = new eShop5POS.Commen.LabelTitle(this.components);
+            this.lblTitle = new eShop5POS.LabelTitle(this.components);
             this.btnGetFaceId = new eShop5POS.SmartLabel();
             this.txtInput = new System.Windows.Forms.TextBox();
             this.txtHidInput = new System.Windows.Forms.TextBox();
@@ -1015,8 +1015,8 @@ namespace eShop5POS
             this.rbnCardNo1 = new System.Windows.Forms.RadioButton();
             this.lbtips = new System.Windows.Forms.Label();
             this.keyBoardForPos1 = new eShop5POS.UI.SmartNumKeyBoard();
-            this.btnOK = new eShop5POS.Commen.ButtonEx(this.components);
-            this.btnCancel = new eShop5POS.Commen.ButtonEx(this.components);
+            this.btnOK = new eShop5POS.ButtonEx(this.components);
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
             this.panel1.SuspendLayout();
             this.rbnCardNoPanel.SuspendLayout();
             this.SuspendLayout();

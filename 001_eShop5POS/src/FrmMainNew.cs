@@ -416,7 +416,7 @@ namespace eShop5POS
             get { return _listPayFlow; }
         }
 
-        public eShop5POS.PosFrm.UC_NumAbcKeyBoard FrmAbcKey
+        public eShop5POS.NumAbcKeyBoard FrmAbcKey
         {
             get { return frmAbcKey; }
             set { frmAbcKey = value; }

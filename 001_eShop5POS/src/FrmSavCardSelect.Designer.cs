@@ -23,12 +23,12 @@ namespace eShop5POS
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.btnCancel = new eShop5POS.Common.ButtonEx(this.components);
-            this.btnOK = new eShop5POS.Common.ButtonEx(this.components);
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
+            this.btnOK = new eShop5POS.ButtonEx(this.components);
             this.gvSavCardList = new System.Windows.Forms.DataGridView();
             this.bindingSavCardList = new System.Windows.Forms.BindingSource(this.components);
             this.panel1 = new System.Windows.Forms.Panel();
-            this.labelTitle1 = new eShop5POS.Common.Controller.LabelTitle(this.components);
+            this.labelTitle1 = new eShop5POS.LabelTitle(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.gvSavCardList)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSavCardList)).BeginInit();
             this.panel1.SuspendLayout();
@@ -120,11 +120,11 @@ namespace eShop5POS
 
         }
 
-        private Common.ButtonEx btnCancel;
-        private Common.ButtonEx btnOK;
+        private eShop5POS.ButtonEx btnCancel;
+        private eShop5POS.ButtonEx btnOK;
         private System.Windows.Forms.DataGridView gvSavCardList;
         private System.Windows.Forms.BindingSource bindingSavCardList;
         private System.Windows.Forms.Panel panel1;
-        private Common.Controller.LabelTitle labelTitle1;
+        private eShop5POS.LabelTitle labelTitle1;
     }
 }

@@ -72,7 +72,7 @@ namespace eShop5POS
             this.lblNum9 = new eShop5POS.LabelEx(this.components);
             this.lblNum8 = new eShop5POS.LabelEx(this.components);
             this.lblNum7 = new eShop5POS.LabelEx(this.components);
-            this.tpMain = new EasyUIComp.TableLayoutPanelEx(this.components);
+            this.tpMain = new eShop5POS.TableLayoutPanelEx(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.picLoginLogo)).BeginInit();
             this.pMain.SuspendLayout();
             this.prb.SuspendLayout();
@@ -871,7 +871,7 @@ namespace eShop5POS
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panelPass;
         private System.Windows.Forms.Panel panel3;
-        private EasyUIComp.TableLayoutPanelEx tpMain;
+        private eShop5POS.TableLayoutPanelEx tpMain;
         private eShop5POS.PanelEx prb;
         private System.Windows.Forms.Button btnCancel;
     }

@@ -50,7 +50,7 @@ namespace eShop5POS.PosFrm
         /// <summary>
         /// This is null until assigned through FrmAbcKey.
         /// </summary>
-        public UC_NumAbcKeyBoard frmAbcKey = null;
+        public NumAbcKeyBoard frmAbcKey = null;
 
         /// <summary>
         /// These hold the matching state for CH orders. _isCHPayed starts false.
@@ -361,7 +361,7 @@ namespace eShop5POS.PosFrm
         /// <summary>
         /// 数量字母
         /// </summary>
-        public UC_NumAbcKeyBoard FrmAbcKey
+        public NumAbcKeyBoard FrmAbcKey
         {
             get { return frmAbcKey; }
             set { frmAbcKey = value; }
