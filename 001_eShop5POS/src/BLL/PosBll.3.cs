@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using EVMETOR.MODEL;
@@ -17,7 +18,6 @@ namespace eShop5POS.BLL
         public bool IsExistsNoHXSavPay() => _dal.IsExistsNoHXSavPay();
         public void UpdateCAVData(string flowNo) => _dal.UpdateCAVData(flowNo);
         public string GetCavFlowNo(string rdm_no, bool bf) => _dal.GetCavFlowNo(rdm_no, bf);
-        public List<string> GetBranchFormatList() => _dal.GetBranchFormatList();
         public int GetFlowNoByMax(string branch_no, string pos_id) => _dal.GetFlowNoByMax(branch_no, pos_id);
         public DataTable GetItemClassNames(string items) => _dal.GetItemClassNames(items);
         public DataTable GetItemBrandNames(string items) => _dal.GetItemBrandNames(items);
@@ -156,5 +156,7 @@ namespace eShop5POS.BLL
         public Dictionary<string, long> GetBreakPoint(string branchNo, string posId) => _dal.GetBreakPoint(branchNo, posId);
         public Dictionary<string, string> GetBreakPoint_New() => _dal.GetBreakPoint_New();
         public Dictionary<string, long> GetBreakPoint(string branchNo, string posId, string point) => _dal.GetBreakPoint(branchNo, posId, point);
+        public void CleanVipInfoSpecMombaby() => _dal.CleanVipInfoSpecMombaby();
+        public void ImportVipInfoSpecMombaby_New(string sqliteFile, bool isAll) => _dal.ImportVipInfoSpecMombaby_New(sqliteFile, isAll);
     }
 }

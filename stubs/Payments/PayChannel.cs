@@ -1,0 +1,53 @@
+// Stands in for the maker's pay SDK Evmetor.Payments: the part its WxPay, AliPay and EvmetorPay
+// channels share; the trades go to the gateway stand-in Stubs.Payments.Gateway.
+using System;
+using Evmetor.Payments.Core;
+using Evmetor.Payments.Model;
+
+namespace Stubs.Payments
+{
+    public abstract class PayChannel<TCertificate, TCustomize> : IPay<ConstituteRequest<TCertificate, TCustomize>>
+        where TCertificate : new() where TCustomize : new()
+    {
+        protected abstract string Channel { get; }
+        /// <summary>The wallets whose pay codes this channel takes (null: any).</summary>
+        protected abstract string Wallets(ConstituteRequest<TCertificate, TCustomize> request);
+        protected abstract string MerchantOf(TCertificate certificate);
+
+        public TradePayResponse Pay(ConstituteRequest<TCertificate, TCustomize> request)
+        {
+            string error;
+            var o = request.OrderInfo;
+            var t = Gateway.Pay(Channel, Wallets(request), MerchantOf(request.PayCertificate), o.FlowNo, o.RandomNoLength, o.PayAmount,
+                o.Title, request.CommonInfo.PayBarcode, out error);
+            return Answer(t, t != null);
+        }
+
+        public TradePayResponse Refund(ConstituteRequest<TCertificate, TCustomize> request)
+        {
+            string error;
+            var o = request.OrderInfo;
+            var t = Gateway.Refund(Channel, o.OutTradeNo, o.TradeNo, string.IsNullOrEmpty(o.OutTradeNo + o.TradeNo) ? o.FlowNo : null, o.RefundAmount, out error);
+            return Answer(t, t != null);
+        }
+
+        public TradePayResponse OrderQuery(ConstituteRequest<TCertificate, TCustomize> request)
+        {
+            var o = request.OrderInfo;
+            var t = Gateway.Query(Channel, o.OutTradeNo, o.TradeNo, string.IsNullOrEmpty(o.OutTradeNo + o.TradeNo) ? o.FlowNo : null);
+            return Answer(t, t != null && t.Status != "CLOSED");
+        }
+
+        static TradePayResponse Answer(GatewayTrade t, bool success)
+        {
+            var r = new TradePayResponse { TradeStatus = success ? TradeStatus.Success : TradeStatus.Fail };
+            if (t == null) return r;
+            r.TradeNo = t.TradeNo;
+            r.OutTradeNo = t.OutTradeNo;
+            r.Amount = t.Amount;
+            r.TradePayDate = t.PayTime.ToString("yyyy-MM-dd HH:mm:ss");
+            r.CustomerPayWay = (EvmetorPayWay)Enum.Parse(typeof(EvmetorPayWay), t.PayWay);
+            return r;
+        }
+    }
+}
