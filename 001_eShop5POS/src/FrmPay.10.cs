@@ -14,7 +14,6 @@ using System.Diagnostics;
 using Newtonsoft.Json;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
-using eShop5POS.Resources.FrmLanguageResources;
 using eShop5POS.WebServicePosInfo;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Payments;

@@ -22,7 +22,7 @@ namespace Evmetor.Payments.WxPay
     public class WxPay : PayChannel<WxPayCertificateRequest, WxPayCustomizeRequest>
     {
         protected override string Channel { get { return "WX"; } }
-        protected override string Wallets(ConstituteRequest<WxPayCertificateRequest, WxPayCustomizeRequest> request) { return "WX"; }
+        protected override string Wallets { get { return "WX"; } }
         protected override string MerchantOf(WxPayCertificateRequest c) { return c.MerchantId + "/" + c.SubMerchantId; }
     }
 }
@@ -50,7 +50,7 @@ namespace Evmetor.Payments.AliPay
     public class AliPay : PayChannel<AliPayCertificateRequest, AliPayCustomizeRequest>
     {
         protected override string Channel { get { return "ALI"; } }
-        protected override string Wallets(ConstituteRequest<AliPayCertificateRequest, AliPayCustomizeRequest> request) { return "ALI"; }
+        protected override string Wallets { get { return "ALI"; } }
         protected override string MerchantOf(AliPayCertificateRequest c) { return c.AppId; }
     }
 }
@@ -74,7 +74,7 @@ namespace Evmetor.Payments.EvmetorPay
     public class EvmetorPay : PayChannel<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>
     {
         protected override string Channel { get { return "SIXUN"; } }
-        protected override string Wallets(ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest> request) { return null; }
+        protected override string Wallets { get { return null; } }
         protected override string MerchantOf(EvmetorPayCertificateRequest c) { return c.EvmetorPayId; }
     }
 }

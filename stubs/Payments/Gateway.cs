@@ -14,7 +14,6 @@ namespace Stubs.Payments
         {
             error = null;
             if (amount <= 0) { error = "金额错误"; return null; }
-            if (string.IsNullOrEmpty(code)) code = PayPrompt.AskPayCode(title);
             if (string.IsNullOrEmpty(code)) { error = "取消付款"; return null; }
             var wallet = TradeStore.WalletOf(code);
             if (wallet == null || (wallets != null && !wallets.Split(',').Contains(wallet))) { error = "付款码无效"; return null; }

@@ -11,15 +11,25 @@ namespace Stubs.Payments
     {
         protected abstract string Channel { get; }
         /// <summary>The wallets whose pay codes this channel takes (null: any).</summary>
-        protected abstract string Wallets(ConstituteRequest<TCertificate, TCustomize> request);
+        protected abstract string Wallets { get; }
         protected abstract string MerchantOf(TCertificate certificate);
 
         public TradePayResponse Pay(ConstituteRequest<TCertificate, TCustomize> request)
         {
             string error;
             var o = request.OrderInfo;
-            var t = Gateway.Pay(Channel, Wallets(request), MerchantOf(request.PayCertificate), o.FlowNo, o.RandomNoLength, o.PayAmount,
-                o.Title, request.CommonInfo.PayBarcode, out error);
+            var code = request.CommonInfo.PayBarcode;
+            if (string.IsNullOrEmpty(code)) code = PayPrompt.AskPayCode(o.Title);
+            if (string.IsNullOrEmpty(code)) return Answer(null, false);
+            if (request.CommonInfo.IsEnableCancelAfterVerification && TradeStore.WalletOf(code) == null)
+            {
+                // 手工核销: the code is the number of an earlier paid trade
+                var paid = Gateway.Query(Channel, code, null, null);
+                var r = Answer(paid, paid != null && paid.Status == "SUCCESS");
+                r.IsCancelAfterVerification = r.TradeStatus == TradeStatus.Success;
+                return r;
+            }
+            var t = Gateway.Pay(Channel, Wallets, MerchantOf(request.PayCertificate), o.FlowNo, o.RandomNoLength, o.PayAmount, o.Title, code, out error);
             return Answer(t, t != null);
         }
 

@@ -12,7 +12,6 @@ using eShop5POS.Bll.Pos;
 using eShop5POS.Bll.UserControls;
 using eShop5POS.Bll.Util;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.DAL.Properties;
 using eShop5POS.Model;
 using eShop5POS.Model.classes;
 using EVMETOR.Common;

@@ -4,18 +4,10 @@ using System.Linq;
 using System.Data.SqlClient;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Application.Core;
-using EVMETOR.ESHOP5.Domain.Mf.Bean;
 using EVMETOR.ESHOP5.Entity;
-using EVMETOR.ESHOP5.Domain.Mf.Contract;
-using EVMETOR.ESHOP5.Domain.Mf.Implement;
 using Newtonsoft.Json.Linq;
-using EVMETOR.ESHOP5.Common;
 using EVMETOR.ESHOP5.Entity.ExModel;
 using AutoMapper;
-using EVMETOR.ESHOP5.Entity.ExModel.Mf;
-using EVMETOR.ESHOP5.AutoMapper.Mapper;
-using EVMETOR.ESHOP5.Application.Bean;
-using EVMETOR.ESHOP5.Domain.Admin.Bean;
 
 namespace EVMETOR.EBAK.Application.Bas
 {

@@ -1,12 +1,10 @@
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Application.Core;
 using EVMETOR.ESHOP5.AutoMapper;
-using EVMETOR.ESHOP5.Common;
 using EVMETOR.ESHOP5.Domain.Mft.Implement;
 using EVMETOR.ESHOP5.Entity;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 

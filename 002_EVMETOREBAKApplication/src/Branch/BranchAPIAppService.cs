@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Application.Core;
-using EVMETOR.ESHOP5.Common;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using EVMETOR.EBAK.Application.BranchModel;

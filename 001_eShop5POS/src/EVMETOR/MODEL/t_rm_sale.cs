@@ -1,8 +1,0 @@
-using System;
-
-namespace EVMETOR.MODEL
-{
-    public class t_rm_sale
-    {
-    }
-}

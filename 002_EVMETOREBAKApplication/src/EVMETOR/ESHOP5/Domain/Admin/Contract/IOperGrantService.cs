@@ -1,0 +1,6 @@
+namespace EVMETOR.ESHOP5.Domain.Admin.Contract
+{
+    public interface IOperGrantService
+    {
+    }
+}
