@@ -181,7 +181,7 @@ namespace eShop5POS
 
                 // A machine name that GetEnums maps to None (such as "NONE") ends the handler
                 // without calling SetWieght.
-                if (iEdit == Commen.BalanceType.None)
+                if (iEdit == Commen.BalanceType.NONE)
                 {
                     return;
                 }
@@ -274,7 +274,7 @@ namespace eShop5POS
                     #region 获取称枚举
                     eShop5POS.Commen.BalanceType iEdit = eShop5POS.Commen.BalanceFatory.GetEnums(this.combMachine.Text);
 
-                    if (iEdit == Commen.BalanceType.None)
+                    if (iEdit == Commen.BalanceType.NONE)
                     {
                         return;
                     }

@@ -20,7 +20,7 @@ namespace eShop5POS
 	/// <summary>
 	/// RetailGlobal 的摘要描述。
 	/// </summary>
-	public static class RetailGlobal
+	public static partial class RetailGlobal
 	{
 
 		#region Constants

@@ -188,7 +188,7 @@ namespace eShop5POS.BLL
         public bool CheckItemLabelPrint(string itemNo) => _dal.CheckItemLablePrint(itemNo);
         public void ImportItemKitchenPrint(string sqliteFile, bool isGetAll) => _dal.ImportItemKitchenPrintInfo(sqliteFile, isGetAll);
         public List<EVMETOR.MODEL.t_rm_saleflow> GetHungBillSaleFlow(string flowNo) => _dal.GetHungBillSaleRow(flowNo);
-        public string GetReturnSrcFlowNoByGarnonixCode(string code) => _dal.GetReturnSrcFlowNoByKezhiCode(RetailGlobal.BranchNo, code);
+        public string GetReturnSrcFlowNoByKezhiCode(string code) => _dal.GetReturnSrcFlowNoByKezhiCode(RetailGlobal.BranchNo, code);
         public DataTable getSaleManList(string branchNo) => _dal.getSaleManList(branchNo, "");
         public EVMETOR.MODEL.t_rm_saleflow GetItemInfoSale(string branchNo, string itemNo, decimal saleQnty, bool bFullName, string vipPriceType) => _dal.GetItemInfoSale(branchNo, itemNo, saleQnty, bFullName, vipPriceType, true);
 

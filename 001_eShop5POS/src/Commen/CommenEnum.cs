@@ -50,7 +50,15 @@ namespace eShop5POS.Commen
         ACS30AB,
         TCS200,
         CAS_T_76_80,
-        PBXOS2X
+        PBXOS2X,
+        EVMETOR_R800,
+        EVMETOR_HM_27R,
+        EVMETOR_AOST,
+        GDL_300B,
+        SSCC,
+        SSCC_NEW,
+        DIBAL1200BLE,
+        DIBAL1200BLE_C
     }
 
     /// <summary>

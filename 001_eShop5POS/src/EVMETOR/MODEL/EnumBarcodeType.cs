@@ -1,8 +1,39 @@
-using System;
-
 namespace EVMETOR.MODEL
 {
-    public class EnumBarcodeType
+    /// <summary>
+    /// 商品行的条码类型（普通码、电子秤码的各种格式等）。None = 0 为普通录入。
+    /// </summary>
+    public enum EnumBarcodeType
     {
+        None = 0,
+        Normal,
+        Manual,
+        Code,
+        PLU,
+        PLU_15,
+        IdentifyCode,
+        NotItem,
+        /// <summary>
+        /// 电子秤码：金额
+        /// </summary>
+        SaleMoney,
+        /// <summary>
+        /// 电子秤码：数量
+        /// </summary>
+        SaleQty,
+        Weight,
+        WeightGoods,
+        Amt,
+        C_Money,
+        Barcode_Price,
+        ByAmtByPriceVipCode,
+        /// <summary>
+        /// 称重数量，价格不变，金额为数量*现价
+        /// </summary>
+        ByWgQtyByAmt,
+        TwoFiveMix,
+        SB,
+        package,
+        warranty
     }
 }
