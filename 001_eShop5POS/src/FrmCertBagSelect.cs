@@ -3,8 +3,6 @@ namespace eShop5POS
     using eShop5POS.MODEL;
     using eShop5POS.MODEL.Print;
     using Evmetor.Ims.Print;
-    using EVMETOR.MODEL.Log;
-    using EVMETOR.MODEL.Post;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -15,7 +13,6 @@ namespace eShop5POS
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
     using EVMETOR.MODEL.SirenReq;
-    using EVMETOR.MODEL.SirenRes;
 
     /// <summary>
     /// Coupon package picker. Selections live in CertBags, keyed by package name, so they survive

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 
-using Evmetor.Common;
 using EVMETOR.OpenSaleLib;
 using eShop5POS.Common;
 using EVMETOR.MODEL;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using EVMETOR.Common.Utils;
 using eShop5POS.MODEL;
 
 namespace eShop5POS

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using EVMETOR.COMMON;
 using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
 using System.Diagnostics;

@@ -9,7 +9,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using eShop5POS.Device;
 using eShop5POS.MODEL;
 using eShop5POS.POSForm;
-using EVMETOR.Common.Engine;
 using ESHOP5;
 
 namespace eShop5POS

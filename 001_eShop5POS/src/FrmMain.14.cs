@@ -18,7 +18,6 @@ using eShop5POS.subForm;
 using eShop5POS.Forms;
 using System.Drawing.Imaging;
 
-using EVMETOR.Common.BlueTooth;
 using System.Net.Sockets;
 
 using EvmetorPayCore;
@@ -37,10 +36,8 @@ using eShop5POS.Controls.EventArg;
 using eShop5POS.Garnonix;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.BigScreenYaTai;
-using AutoPosController;
 using eShop5POS.BigScreenYaTai.Ur;
 using MT100SP;
-using EVMETOR.MODEL.WMS;
 using eShop5POS.Commen;
 using ShopDfnMarketVoiceBar;
 using ViceController.OrderPictureController;
@@ -169,7 +166,7 @@ namespace eShop5POS
                             sale.item_clsno, sale.item_brand, sale.item_no,
                             PromotionHelper.ChangeToString(listClssGm),
                             PromotionHelper.ChangeToString(listBranGm),
-                            PromotionHelper.ChangeToString(listNewClss));
+                            listNewClss);
 
                         if (KzMemberFactory.EnableNewPayKeZhi)
                         {
@@ -249,7 +246,7 @@ namespace eShop5POS
                             {
                                 // Every other rule type is applied only when its condition holds
                                 // against the whole-ticket, class, brand and single-item groups.
-                                if (PubPromotionMain.PubConditionJudge.JudgeCondition(
+                                if (PubConditionJudge.JudgeCondition(
                                       listSaleFlow, gm
                                     , listClssGm, listBranGm, gm_plu, saleflow
                                     , PlanMaster.rule_condition

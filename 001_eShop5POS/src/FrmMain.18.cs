@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using BizOposLib;
 using Evmetor.Payments;
-using AutoPosController.HardwareController;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using EVMETOR.Plugin.ScanGun;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.MODEL.Const;
 using EVMETOR.Common;
 using ESHOP.SALE.KEZHI;
 using System.ServiceModel;

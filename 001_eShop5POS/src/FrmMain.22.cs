@@ -245,7 +245,7 @@ namespace eShop5POS
             if (RetailGlobal.TradeVersions == "2")
             {
                 this.LogVipInput(string.Format("开始母婴行业特性"));
-                EVMETOR.MODEL.t_rm_vip_info_spec_mombaby mombabyInfo = RetailGlobal.Bll.GetMombabySpecInfo(vipInfo.card_id);
+                WebServicePosInfo.t_rm_vip_info_spec_mombaby mombabyInfo = RetailGlobal.Bll.GetMombabySpecInfo(vipInfo.card_id);
                 if (mombabyInfo != null)
                 {
                     //宝宝生日提醒

@@ -1,5 +1,4 @@
 using AutoPosAPI;
-using AutoPosController;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using eShop5POS.BLL;

@@ -31,7 +31,6 @@ using PosPrint.BLL;
 using PosPrint.MODEL;
 using MODEL = eShop5POS.MODEL;
 using PosPrint.Comon;
-using RMSale = EVMETOR.MODEL.t_rm_sale;
 using eShop5POS.Properties;
 using eShop5POS.WebServices.PlatformService;
 using EVMETOR.ESHOP5.ComBalance;

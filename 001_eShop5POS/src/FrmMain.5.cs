@@ -16,7 +16,6 @@ using eShop5POS.MODEL;
 
 using AutoPosAPI;
 using AutoPosAPI.Model;
-using AutoPosController.API;
 using FaceRecognition;
 using EVMETOR.Balance;
 using EVMETOR.eShop1.WindowsApplication;
@@ -52,7 +51,7 @@ namespace eShop5POS
                         SaleData saledata = obj as SaleData;
                         if (saledata.ItemInfoList != null)
                         {
-                            foreach (ItemInfo item in saledata.ItemInfoList)
+                            foreach (AutoPosAPI.Model.ItemInfo item in saledata.ItemInfoList)
                             {
                                 t_rm_saleflow saleflow = new t_rm_saleflow();
                                 saleflow.item_no = item.ItemNo;

@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
 using AutoPosAPI;
-using AutoPosController;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.BLL;
 using eShop5POS.CHForm;

@@ -10,7 +10,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using EVMETOR.Common.Utility;
 using eShop5POS.MODEL;
 
 using BizOposLib;

@@ -1,4 +1,3 @@
-using AutoPosController;
 using eShop5POS.BLL.BIZ;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;

@@ -9,7 +9,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
-using EVMETOR.COMMON;
 using XdInterface;
 using LJD.CheckVA;
 using Evmetor.Payments;

@@ -11,7 +11,6 @@ using EVMETOR.MODEL;
 using EVMETOR.BLL;
 using EVMETOR.DAL.Factory;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Common;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.Database;

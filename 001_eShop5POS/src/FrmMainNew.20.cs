@@ -11,7 +11,6 @@ using System.Web.Services.Protocols;
 
 using EVMETOR;
 using EVMETOR.Common;
-using EVMETOR.Common.Controls;
 
 using EVMETOR.MODEL;
 

@@ -22,7 +22,6 @@ using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.SERVICE;
-using EVMETOR.Common.Utility;
 using eShop5POS.MODEL;
 using PosOposTenPayment;
 using System.Net.Sockets;

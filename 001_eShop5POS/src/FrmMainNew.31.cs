@@ -628,7 +628,7 @@ namespace eShop5POS
                 {
                     StringBuilder strItems = new StringBuilder();
                     DiffSaleItem(listSaleFlow);
-                    decimal flowId = 1;
+                    int flowId = 1;
                     int k = 0;
                     foreach (EVMETOR.MODEL.t_rm_saleflow saleFlow in listSaleFlow)
                     {

@@ -19,7 +19,6 @@ using eShop5POS.SubjectForm.Print;
 using EVMETOR.Payments.Commons;
 using System.Drawing.Drawing2D;
 using eShop5POS.OtherForm;
-using eShop5POS.PubWShopForm;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -10,7 +10,6 @@ using eShop5POS.Commen;
 using eShop5POS.Windows.RefreshFrm;
 using System.Linq;
 using EVMETOR.Balance;
-using InvokingResult = EVMETOR.SalesStatement.PromotionEntity.InvokingResult;
 using eShop5POS.Windows.BasicFrm;
 using eShop5POS.Windows.SendGoods;
 using EvmetorWXAppletCore;

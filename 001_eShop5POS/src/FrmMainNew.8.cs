@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using AutoPosController;
 using BizOposLib;
 using BizOposLib.Model;
 using BizOposLib.Util;
@@ -24,7 +23,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Pay;
 using EvmetorPayCore;
 using ICSharpCode.SharpZipLib.Zip;
-using EVMETOR.ESHOP5.Common;
 
 namespace eShop5POS
 {

@@ -17,7 +17,6 @@ using eShop5POS.MODEL;
 using eShop5POS.PosFrm;
 using eShop5POS.PosFrmShow;
 using eShop5POS.PosFrmFunc;
-using AutoPos.Common;
 using EVMETOR.PrtInc;
 using eShop5POS.Commen;
 using eShop5POS.Download;
@@ -42,7 +41,6 @@ using PubPromotionFunc;
 using EvmetorPayCore;
 using System.Security.Policy;
 using EvmetorPayGlobalNamespace;
-using PubWShopForm.PosFrmFunc;
 using EVMETOR.ESHOP5.YouHui;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 

@@ -263,7 +263,7 @@ namespace eShop5POS
                     //2015-11-19 重点提示母婴或者待产妇
                     if (RetailGlobal.TradeVersions == "2" && _vipSaleState)
                     {
-                        t_rm_vip_info_spec_mombaby MMBabySpec = RetailGlobal.Bll.GetMombabySpecInfo(VipInfo.card_id);
+                        WebServicePosInfo.t_rm_vip_info_spec_mombaby MMBabySpec = RetailGlobal.Bll.GetMombabySpecInfo(VipInfo.card_id);
                         if (MMBabySpec != null)
                         {
                             if (MMBabySpec.BabyIsBirth == "0") //待产

@@ -1,7 +1,6 @@
 namespace eShop5POS
 {
     using BizOposLib;
-    using eShop5POS.AutoPosAPI;
     using PubPromotionFunc;
     using EVMETOR.Balance;
     using EVMETOR.Balance.KeyBusiness;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using PosReturnCode = AutoPosController.PosReturnCode;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.KeZhi.MartKit;
 using EVMETOR.MODEL;

@@ -13,8 +13,6 @@ using EVMETOR.DALFactory;
 using EVMETOR.ESHOP5;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EVMETOR.MODEL.Commen;
-using JSONHelper = EVMETOR.ESHOP5.JSONHelper;
 using t_rm_payflow = eShop5POS.MODEL.t_rm_payflow;
 using t_bd_payment_info = eShop5POS.MODEL.t_bd_payment_info;
 using WeightPOS.BLL.ReturnWOrder;

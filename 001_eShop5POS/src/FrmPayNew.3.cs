@@ -353,7 +353,7 @@ namespace eShop5POS
             // takes the same lock, so all reads and writes of them stay under delayLock.
             lock (delayLock)
             {
-                var str = eShop5POS.Commen.Gfunc.ParseKeyCode(e.Shift, e.KeyCode);  //是"A~Z或0~9"的序列,不区分大小写
+                var str = eShop5POS.Gfunc.ParseKeyCode(e.Shift, e.KeyCode);  //是"A~Z或0~9"的序列,不区分大小写
                 string strOld = string.Empty;
                 bool bAfterEnter = false;
                 // A single character is the typed key itself, raised to upper case under Caps

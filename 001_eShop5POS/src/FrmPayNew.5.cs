@@ -4,16 +4,13 @@ using System.Data;
 using System.Windows.Forms;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
-using EVMETOR.COMMON;
 using EVMETOR.DALFACTORY;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.PubWShopForm;
 using EVMETOR.MODEL;
 
 using PubPromotionFunc;
 using EVMETOR.BALANCE;
 using EVMETOR.BLL;
-using EVMETOR.ESHOP5.PubPromotionForm;
 using WechatPayForEvmetor;
 using PayCore;
 

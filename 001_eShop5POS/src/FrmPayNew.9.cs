@@ -10,7 +10,6 @@ using FaceRecognition.Component;
 using Newtonsoft.Json;
 using Payment.TF;
 using EVMETOR.Common;
-using EVMETOR.Common.DbAccess;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.Payment.Model;

@@ -19,7 +19,6 @@ using EVMETOR.ObneNex;
 using System.Linq;
 using System.Xml.Linq;
 using PubPromotionFunc;
-using PubPromotionFunc.Entity;
 using Newtonsoft.Json;
 using eShop5POS.BackUp;
 using System.Web;
@@ -32,7 +31,6 @@ using System.Drawing.Drawing2D;
 using EvmetorWxpayCore.Utility;
 
 using Newtonsoft.Json.Linq;
-using EVMETOR.Common.DAL;
 
 #endregion
 

@@ -10,7 +10,6 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
 using FaceRecognition.Model;
-using AutoPosController;
 using PubPromotionFunc;
 using ZXing;
 using ZXing.QrCode;
@@ -27,7 +26,6 @@ using Evmetor.Payments.Model;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using FaceRecognition;
-using AutoPosController.IBackCardController;
 using EMV.BaseController;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 

@@ -11,7 +11,6 @@ using eShop5POS.ValueObjects;
 
 using System.Text;
 using eShop5POS.SaleProcess;
-using eShop5POS.BusinessLogic.PubPromotions;
 
 namespace eShop5POS
 {

@@ -22,7 +22,6 @@ namespace eShop5POS
     using coupon;
     using ScaleController;
 
-    using AutoPosController;
 
     using System.Diagnostics;
     using System.Management;

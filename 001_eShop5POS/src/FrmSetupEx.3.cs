@@ -9,13 +9,10 @@ using ScalesAPI;
 
 using System.Drawing;
 using Evmetor.Utility;
-using EVMETOR.Common.Printer;
 using System.Drawing.Printing;
 using EvmetorWAPI.Utils;
 using EVMETOR.Common;
 using System.ServiceModel;
-using EVMETOR.Common.TTS;
-using EVMETOR.Common.WebControls;
 using Evmetor.Iss.Common;
 using Evmetor.Iss.WShopInterface;
 using EVMETOR.ESHOP5.Kezhi.WebCom;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using EVMETOR.COMMON;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using EvmetorLib;

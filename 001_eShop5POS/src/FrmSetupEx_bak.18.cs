@@ -7,8 +7,6 @@ using EVMETOR.IO;
 using EVMETOR.DB;
 using EVMETOR.UI;
 using eShop.Print;
-using eShop.PubWShopFunc;
-using eShop.PubWShopForm;
 using EVMETOR.MODEL;
 using EVMETOR.SHOP5.Kezhi;
 

@@ -13,7 +13,6 @@ using System.Data.SQLite;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
-using AutoPosController.PersonalBasicFunction.ItemCatchImage;
 using eShop.POCOes;
 using EntityOper_Power;
 

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using AutoPosAPI.FaceRecognition;
-using AutoPosController;
 using eShop.PosServer.Service.PosFunction;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;

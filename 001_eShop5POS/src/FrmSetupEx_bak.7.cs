@@ -17,7 +17,6 @@ using Evmetor.Balance.Plugin.Login;
 
 using EVMETOR.FaceRecognition;
 using EVMETOR.Common;
-using AutoPosController;
 
 namespace eShop5POS
 {

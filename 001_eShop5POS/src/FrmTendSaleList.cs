@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EVMETOR.MODEL;
-using EVMETOR.Common.Log;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.UI;

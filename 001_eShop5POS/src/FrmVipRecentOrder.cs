@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using eShop5POS.POSServer;
 using System.Collections.Generic;
-using EVMETOR.Common.Payment;
 namespace eShop5POS
 {
     /// <summary>

@@ -344,7 +344,7 @@ namespace eShop5POS
 
             foreach (DataRow dr in drs)
             {
-                t_rm_item item = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, dr["item_no"].ToString(),
+                t_rm_saleflow item = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, dr["item_no"].ToString(),
                     Convert.ToDecimal(dr["real_qty"].ToString()), RetailGlobal.PrtItemName.Equals("4"), RetailGlobal.VipPriceType);
                 
                 t_rm_saleflow tmpflow = new t_rm_saleflow();

@@ -1,4 +1,3 @@
-using eShop5POS.AutoPosForm;
 using eShop5POS.MODEL.Control;
 using eShop5POS.UI;
 using eShop5POS.UI.Control;

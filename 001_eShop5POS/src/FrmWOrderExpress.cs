@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using eShop5POS.AutoPosForm;
 using eShop5POS.Commen;
 using eShop5POS.MODEL.Control;
 using eShop5POS.MODEL;

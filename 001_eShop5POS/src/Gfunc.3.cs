@@ -9,7 +9,6 @@ using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using EVMETOR.EShop5.Kezhi.Jk;
 using System.IO;
 using System.Collections;
 using BizOposLib.Classes;

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 
 
 using Microsoft.Win32;
-using Evmetor.Common;
 using Evmetor.BizBase;
 using ICSharpCode.SharpZipLib.Zip;
 using Controller;

@@ -8,6 +8,10 @@ namespace FaceRecognition.Model.WXFrog
     {
         public bool status { get; set; }
         public string Msg { get; set; }
+        /// <summary>what the terminal read: open id or face code (WeChat terminals)</summary>
+        public string MsgData { get; set; }
+        /// <summary>what the terminal read: user id or face code (Alipay dragonfly)</summary>
+        public string UidOrFaceCode { get; set; }
     }
 
     /// <summary>What the terminal answers when it is started.</summary>

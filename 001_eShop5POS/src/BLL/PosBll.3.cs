@@ -68,8 +68,6 @@ namespace eShop5POS.BLL
         public void ImportVipInfo(string sqliteFile, bool isAll, string breakpoint) => _dal.ImportVipInfo(sqliteFile, isAll, breakpoint);
         public void ImportVipInfo_New(string sqliteFile, bool isAll) => _dal.ImportVipInfo_New(sqliteFile, isAll);
         public void ImportCM_Data_New(string sqliteFile, bool isAll) => _dal.ImportCM_Data_New(sqliteFile, isAll);
-        public DataTable GetCashierInfo(string branchNo, string cashierId, DateTime dtFrom, DateTime dtTo) => _dal.GetCashierInfo(branchNo, cashierId, dtFrom, dtTo);
-        public DataTable GetCashierInfo(string branchNo, string cashierId, DateTime date) => _dal.GetCashierInfo(branchNo, cashierId, date);
         public Dictionary<string, t_sys_plukey> GetPluKey() => _dal.GetPluKey();
         public DataTable GetPluKeyItem(string branch_no) => _dal.GetPluKeyItem(branch_no);
         public int SetPluKeyItem(List<t_sys_plukey_item> PluKeys) => _dal.SetPluKeyItem(PluKeys);
@@ -80,7 +78,6 @@ namespace eShop5POS.BLL
         public int SetPayDiyKey(List<t_rm_function_diy> DiyKeys) => _dal.SetPayDiyKey(DiyKeys);
         public DataTable GetItemOfWgt() => _dal.GetItemOfWgt();
         public DataTable GetPromoteMasterMage(string branchNo, string vipType) => _dal.GetPromoteMasterMage(branchNo, vipType);
-        public DataTable GetPromoteMasterByPlanNo(List<string> planNoList) => _dal.GetPromoteMasterByPlanNo(planNoList);
         public bool CheckSendBarcode(string planNo, decimal row_id) => _dal.CheckSendBarcode(planNo, row_id);
         public string GetPlanRuleName(string ruleNo, string rangeFlag) => _dal.GetPlanRuleName(ruleNo, rangeFlag);
         public DataTable GetVipPlusInfo(string card_id) => _dal.GetVipPlusInfo(card_id);
@@ -158,5 +155,12 @@ namespace eShop5POS.BLL
         public Dictionary<string, long> GetBreakPoint(string branchNo, string posId, string point) => _dal.GetBreakPoint(branchNo, posId, point);
         public void CleanVipInfoSpecMombaby() => _dal.CleanVipInfoSpecMombaby();
         public void ImportVipInfoSpecMombaby_New(string sqliteFile, bool isAll) => _dal.ImportVipInfoSpecMombaby_New(sqliteFile, isAll);
+        public void OpenCashBoxNumberAdd(string cashierId) => _dal.OpenCashBoxNumberAdd(cashierId);
+        public DataTable GetPromoteMaster(string branchNo, string vipType, string pluFlag, string clsNo, string brandNo, string itemNo, List<string> listCls, List<string> listBrand, List<string> listItem) => _dal.GetPromoteMaster(branchNo, vipType, pluFlag, clsNo, brandNo, itemNo, listCls, listBrand, listItem);
+        public string GetPlanDetailFuSql(string planNo, decimal rowId) => _dal.GetPlanDetailFuSql(planNo, rowId);
+        public DataTable GetPlanDetail(string strSQL) => _dal.GetPlanDetail(strSQL);
+        public DataTable GetPlanBarCode(string planNo) => _dal.GetPlanBarCode(planNo);
+        public DataTable GetPlanOfPG(string branchNo, string vipType, string itemNoStr) => _dal.GetPlanOfPG(branchNo, vipType, itemNoStr);
+        public DataTable GetPlanDetailAll(string planeNo) => _dal.GetPlanDetailAll(planeNo);
     }
 }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using eShop5POS.Common;
+using eShop5POS.DAL;
 using eShop5POS.Download;
 using eShop5POS.MODEL;
 
@@ -191,6 +192,33 @@ namespace eShop5POS.BLL
         public string GetReturnSrcFlowNoByKezhiCode(string code) => _dal.GetReturnSrcFlowNoByKezhiCode(RetailGlobal.BranchNo, code);
         public DataTable getSaleManList(string branchNo) => _dal.getSaleManList(branchNo, "");
         public EVMETOR.MODEL.t_rm_saleflow GetItemInfoSale(string branchNo, string itemNo, decimal saleQnty, bool bFullName, string vipPriceType) => _dal.GetItemInfoSale(branchNo, itemNo, saleQnty, bFullName, vipPriceType, true);
+        public void ImportItemInfo(string sqliteFile, bool isGetAll) => _dal.ImportItemInfo(sqliteFile, isGetAll, "");
+        public List<EVMETOR.MODEL.t_rm_plan_master> GetPromoteMasterByPlanNo(List<string> planNoList) => PosDal.ToList<EVMETOR.MODEL.t_rm_plan_master>(_dal.GetPromoteMasterByPlanNo(planNoList));
+
+        /// <summary>
+        /// 套餐明细行：每件数量乘套餐数量，sellWay 为行的销售方式；withStock 时取门店库存到 stock_num；
+        /// 明细商品不存在时行的名称为空
+        /// </summary>
+        public List<EVMETOR.MODEL.t_rm_saleflow> GetSuitItems(string itemNo, string branchNo, decimal qty, bool bFullName, bool withStock, string sellWay, bool useVipPrice)
+        {
+            var list = new List<EVMETOR.MODEL.t_rm_saleflow>();
+            foreach (DataRow row in _dal.GetSuitItems(itemNo, branchNo).Rows)
+            {
+                string subNo = row["item_no"].ToString().Trim();
+                decimal perQty = SIString.TryDec(row["item_qty"]);
+                var s = (string.IsNullOrEmpty(row["item_name"].ToString()) ? null : _dal.GetItemInfo(branchNo, subNo, perQty * qty, bFullName, useVipPrice ? RetailGlobal.VipPriceType : "0"))
+                    ?? new EVMETOR.MODEL.t_rm_saleflow { item_no = subNo };
+                s.sale_qnty = perQty * qty;
+                s.sell_way = string.IsNullOrEmpty(sellWay) ? 'A' : sellWay[0];
+                s.suit_no = SIString.TryInt(row["sort_no"]);
+                s.suit_item_no = itemNo;
+                s.suit_item_qty = perQty;
+                s.item_saleflag = row["sale_flag"].ToString().Trim();
+                if (withStock && RetailGlobal.IsConnectonServer) s.stock_num = RetailGlobal.ServerBll.GetItemStockQty(branchNo, subNo);
+                list.Add(s);
+            }
+            return list;
+        }
 
         /// <summary>
         /// 销售列表显示的商品名称：名称为空时显示编码

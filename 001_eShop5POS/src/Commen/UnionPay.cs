@@ -59,7 +59,7 @@ namespace eShop5POS.Commen
                 bankIn.OperName = RetailGlobal.CashierName;
                 bankIn.PosID = RetailGlobal.PosId;
 
-                bankIn.sixunPay = unionPay.SixunPay;
+                bankIn.jalvinoPay = unionPay.JalvinoPay;
                 bankIn.PayType = unionPay.PayType;
 
                 bankIn.PayCode = payCode;
@@ -132,7 +132,7 @@ namespace eShop5POS.Commen
                 }
                 // These are assigned again after the refund branch. They already match the values
                 // set before it.
-                bankIn.sixunPay = unionPay.SixunPay;
+                bankIn.jalvinoPay = unionPay.JalvinoPay;
                 bankIn.PayType = unionPay.PayType;
 
                 List<Dictionary<string, object>> dicList = MapUtils.ToDictionaryList<t_rm_payflow>(unionPay.Main.ListPayFlow);
@@ -242,7 +242,7 @@ namespace eShop5POS.Commen
                 bankIn.OperName = RetailGlobal.CashierName;
                 bankIn.PosID = RetailGlobal.PosId;
 
-                bankIn.sixunPay = unionPay.SixunPay;
+                bankIn.jalvinoPay = unionPay.JalvinoPay;
                 bankIn.PayType = unionPay.PayType;
 
                 bankIn.PayCode = payCode;
@@ -296,7 +296,7 @@ namespace eShop5POS.Commen
                         SetPropertyValue(bankIn, out bankIn, "VoucherNo",unionPay.MainNew.ReturnSrcFlowNo); //流水单退银联卡
                     }
                 }
-                bankIn.sixunPay = unionPay.SixunPay;
+                bankIn.jalvinoPay = unionPay.JalvinoPay;
                 bankIn.PayType = unionPay.PayType;
 
                 List<Dictionary<string, object>> dicList = MapUtils.ToDictionaryList<t_rm_payflow>(unionPay.MainNew.ListPayFlow);

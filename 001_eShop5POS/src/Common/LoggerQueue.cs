@@ -9,7 +9,6 @@ namespace eShop5POS.Common
     using SystemLibrary;
     using Newtonsoft.Json;
     using System.Collections;
-    using EVMETOR.Common.Log;
 
     /// <summary>
     /// Queue of log records drained by one background thread that passes each record to Handler;

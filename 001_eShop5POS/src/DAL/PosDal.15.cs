@@ -6,7 +6,6 @@ using EVMETOR.MODEL;
 using System.Data;
 using eShop5POS.Properties;
 using eShop5POS.MODEL;
-using EVMETOR.MODEL.ResType;
 using eShop5POS.Commen;
 using eShop5POS.DAL.DbHelperSQLite;
 using System.Windows.Forms;

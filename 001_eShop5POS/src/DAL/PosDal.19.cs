@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Data;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
+using t_rm_vip_info_spec_mombaby = eShop5POS.WebServicePosInfo.t_rm_vip_info_spec_mombaby;
 using System.Data.Common;
 
 namespace eShop5POS.DAL
@@ -529,10 +530,8 @@ namespace eShop5POS.DAL
                     item.disp_chge = dr["disp_chge"].ToString().Trim();
                     item.func_sound = Convert.ToInt16(dr["func_sound"]);
                     item.sound_cmd1 = dr["sound_cmd1"].ToString().Trim();
-                    // sound_cmd2 and sound_cmd3 are both filled from the sound_cmd1 column, so all
-                    // three hold the same value.
-                    item.sound_cmd2 = dr["sound_cmd1"].ToString().Trim();
-                    item.sound_cmd3 = dr["sound_cmd1"].ToString().Trim();
+                    item.sound_cmd2 = dr["sound_cmd2"].ToString().Trim();
+                    item.sound_cmd3 = dr["sound_cmd3"].ToString().Trim();
                     lstPosDisplay.Add(item);
                 }
                 dr.Close();
@@ -592,9 +591,8 @@ namespace eShop5POS.DAL
                     posDisplayer.disp_chge = dr["disp_chge"].ToString().Trim();
                     posDisplayer.func_sound = Convert.ToInt16(dr["func_sound"]);
                     posDisplayer.sound_cmd1 = dr["sound_cmd1"].ToString().Trim();
-                    // As in the list read, sound_cmd2 and sound_cmd3 take the sound_cmd1 column.
-                    posDisplayer.sound_cmd2 = dr["sound_cmd1"].ToString().Trim();
-                    posDisplayer.sound_cmd3 = dr["sound_cmd1"].ToString().Trim();
+                    posDisplayer.sound_cmd2 = dr["sound_cmd2"].ToString().Trim();
+                    posDisplayer.sound_cmd3 = dr["sound_cmd3"].ToString().Trim();
                 }
                 dr.Close();
             }

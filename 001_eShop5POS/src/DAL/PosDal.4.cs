@@ -9,7 +9,6 @@ using BizOposLib;
 
 using EVMETOR.Common;
 using System.IO.Ports;
-using EVMETOR.Common.Data;
 using System.Data.SQLite;
 namespace eShop5POS.DAL
 {

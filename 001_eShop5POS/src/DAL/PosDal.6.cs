@@ -15,7 +15,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Model;
 using eShop5POS.Model.classes;
 using EVMETOR.Common;
-using EVMETOR.Common.CollectionEx;
 
 namespace eShop5POS.DAL
 {

@@ -4,15 +4,12 @@ using System.Text;
 using System.Data;
 using System.Data.SQLite;
 using RetailGlobal;
-using Evmetor.Common.ExceptionHandling;
-using Evmetor.Common.Log4Net;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;
 using EVMETOR.FMBase;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using AutoPosController;
 
 namespace eShop5POS.DAL
 {

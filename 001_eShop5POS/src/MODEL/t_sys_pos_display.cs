@@ -11,7 +11,7 @@ namespace eShop5POS.MODEL
         public string dev_name { get; set; }
         public int dev_std { get; set; }
         public string port_type { get; set; }
-        public int baudrate { get; set; }
+        public decimal baudrate { get; set; }
         public string parity { get; set; }
         public short databit { get; set; }
         public short stopbit { get; set; }

@@ -32,6 +32,8 @@ namespace EVMETOR.MODEL
         /// </summary>
         ByWgQtyByAmt,
         TwoFiveMix,
+        散称破0四,
+        条码为厂内码,
         SB,
         package,
         warranty

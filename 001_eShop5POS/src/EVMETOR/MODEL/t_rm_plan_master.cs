@@ -12,6 +12,7 @@ namespace EVMETOR.MODEL
     {
         public string plan_no { get; set; } = "";
         public string plan_name { get; set; } = "";
+        public DateTime confirm_date { get; set; }
         public string rule_no { get; set; } = "";
         /// <summary>
         /// 促销范围：A 全场、C 类别、B 品牌、I 单品、W/O 组合……

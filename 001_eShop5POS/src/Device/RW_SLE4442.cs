@@ -1,0 +1,18 @@
+namespace eShop5POS.Device
+{
+    /// <summary>
+    /// 明华澳汉读写器，SLE4442卡；密钥为代理商号
+    /// </summary>
+    public class RW_SLE4442 : IcCardReadWriter
+    {
+        protected override string CardKind
+        {
+            get { return "SLE4442"; }
+        }
+
+        public override string ToString()
+        {
+            return "明华澳汉SLE4442";
+        }
+    }
+}

@@ -1,0 +1,245 @@
+// PosService.asmx, members: look-ups by card, phone, name or face (the columns the POS's own
+// offline look-ups in PosDal return), new and changed members, points, and stored value: top-ups,
+// reversals, payments from the card and their refunds, each kept in t_rm_vip_savflow with the
+// balance before and after, the card balance in t_rm_vip_info.residual_amt (yuan).
+using System.Data;
+using System.Globalization;
+
+namespace BackOffice;
+
+public class PosVip
+{
+    readonly Db _db;
+    public PosVip(Db db) { _db = db; }
+
+    const string Cols = @"b.type_name, b.sale_way, b.price_type, b.saving_flag, b.discount, a.card_id, a.card_no, a.card_type, a.use_num, a.consum_count,
+        a.acc_num, a.dec_num, ifnull(a.acc_num,0)-ifnull(a.dec_num,0) as now_acc_num, a.vip_start_date, a.vip_name, a.card_status, a.bth_flag, a.birthday,
+        a.vip_end_date, a.vip_tel, a.company, a.memo, printf('%.2f', ifnull(a.residual_amt,0)) as residual_amt, a.pass as card_pass, a.mobile, a.favor,
+        a.social_id, b.acc_flag, b.item_flag, a.vip_add, a.GWQAmt, a.change_amt, a.sav_start_date, a.sav_end_date, a.homeplace, a.reg_place, a.live_place,
+        a.sale_id, '0' as vip_creditamt, a.isKZ, a.face_id, a.branch_no, a.openid, a.vip_sex, a.consum_amt, a.save_amt";
+
+    static string FlagWhere(int vipFlag) => vipFlag switch
+    {
+        1 => " and a.vip_start_date<=datetime('now','localtime') and a.vip_end_date>=datetime('now','localtime') and b.acc_flag='1'",
+        2 => " and b.saving_flag='1' and a.sav_start_date<=datetime('now','localtime') and a.sav_end_date>=datetime('now','localtime')",
+        3 => " and b.item_flag='1'",
+        _ => ""
+    };
+
+    static string AreaWhere(bool byArea) => byArea ? " and (b.branch_clsno='ALL' or b.branch_clsno in (select substr(branch_clsno,1,2) from t_bd_branch_info where branch_no=@p1))" : "";
+
+    /// <summary>The member look-up every variant shares; match is a condition on a over @p0 (the text) and @p1 (the branch).</summary>
+    DataTable Vips(string match, string text, string branch, bool byArea, int vipFlag, string dctType, bool onlyValid, int limit = 0)
+    {
+        string sql = $"select {Cols} from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where ({match})"
+                   + (onlyValid ? " and a.card_status not in ('2','3')" : "") + AreaWhere(byArea) + FlagWhere(vipFlag) + (limit > 0 ? $" limit {limit}" : "");
+        var dt = _db.Query("Table", sql, new object[] { text ?? "", branch ?? "" });
+        if (!string.IsNullOrEmpty(dctType))   // the accumulated-spend discount step, as PosDal.GetSingleVipCard does it
+            foreach (DataRow r in dt.Rows)
+            {
+                decimal spent = Convert.ToDecimal(dctType == "0" ? r["now_acc_num"] : r["acc_num"] is DBNull ? 0m : r["acc_num"]);
+                var disc = _db.Scalar("select acc_disc from t_rm_vip_discount where vip_type=@p0 and acc_num<=@p1 order by acc_num desc limit 1", r["card_type"], spent);
+                if (disc != null && r["discount"] is decimal d && Convert.ToDecimal(disc) < d) r["discount"] = Convert.ToDecimal(disc);
+            }
+        dt.AcceptChanges();
+        return dt;
+    }
+
+    static string Like(string range, bool isLike)
+    {
+        if (!isLike) return "a.card_id=@p0 or a.card_no=@p0 or a.mobile=@p0";
+        string[] cols = { "a.card_id", "a.card_no", "a.mobile", "a.vip_tel", "a.vip_name", "a.vip_zjm", "a.social_id" };
+        var f = (range ?? "").Split('|');
+        var on = cols.Where((c, i) => i < f.Length && f[i] == "1").Select(c => c + " like '%'||@p0||'%'").ToList();
+        return on.Count == 0 ? "a.mobile like '%'||@p0||'%'" : string.Join(" or ", on);
+    }
+
+    public decimal Balance(string card) => _db.Dec("select ifnull(residual_amt,0) from t_rm_vip_info where card_id=@p0", card);
+
+    string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo);
+
+    /// <summary>Moves stored value: delta is added to the balance; the flow is logged with the balance before and after.</summary>
+    public decimal Move(string card, decimal delta, string type, string branch, string flowNo, string oper, string payWay = "", string payCard = "",
+        decimal payAmt = 0, decimal sendAmt = 0, string memo = "", string saleMan = "", string shift = "", string voucher = "")
+    {
+        decimal before = Balance(card), after = before + delta;
+        _db.Exec("update t_rm_vip_info set residual_amt=@p1, save_amt=ifnull(save_amt,0)+@p2 where card_id=@p0", card, after.ToString("0.00", CultureInfo.InvariantCulture), delta > 0 && type == "充值" ? delta : 0m);
+        _db.Exec(@"insert into t_rm_vip_savflow(card_id,card_no,branch_no,flow_no,oper_type,pay_way,pay_card,add_amt,send_amt,pay_amt,before_amt,after_amt,oper_id,sale_man,shift_no,voucher_no,memo,oper_date)
+                   select card_id,card_no,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16 from t_rm_vip_info where card_id=@p0",
+            card, branch, flowNo, type, payWay, payCard, delta, sendAmt, payAmt, before, after, oper, saleMan, shift, voucher, memo, DateTime.Now);
+        return after;
+    }
+
+    /// <summary>Checks a card before paying from it; "" when it may pay amt.</summary>
+    string CanPay(string card, string password, decimal amt, bool checkPass)
+    {
+        var v = _db.Row(@"select a.pass, a.use_num, a.card_status, ifnull(a.residual_amt,0) as bal from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type)
+                          where a.card_id=@p0 and b.saving_flag='1' and a.sav_start_date<=datetime('now','localtime') and a.sav_end_date>=datetime('now','localtime')", card);
+        if (v == null || (v["card_status"] as string ?? "0") != "0") return "储值卡不存在或者有效期不对";
+        if (checkPass && (v["pass"] as string ?? "") != (password ?? "")) return "储值卡密码错误";
+        if (v["use_num"] != null && Convert.ToInt64(v["use_num"]) <= 0) return "已达到限制的消费次数,不能再消费";
+        if (Convert.ToDecimal(v["bal"], CultureInfo.InvariantCulture) < amt) return "储值卡余额不足";
+        return "";
+    }
+
+    string Pay(Call c, int sign)
+    {
+        string card = CardOf(c.Str("cardNo"));
+        decimal amt = Math.Abs(c.M("payAmt"));
+        return _db.Tx(() =>
+        {
+            if (sign < 0)
+            {
+                string why = CanPay(card, c.S("password"), amt, true);
+                if (why != "") { c.SetOut("remainAmt", Balance(card)); return why; }
+                _db.Exec("update t_rm_vip_info set use_num=use_num-1, consum_amt=ifnull(consum_amt,0)+@p1, consum_count=ifnull(consum_count,0)+1 where card_id=@p0 and use_num is not null", card, amt);
+            }
+            else if (card == "") { c.SetOut("remainAmt", 0m); return "储值卡不存在或者有效期不对"; }
+            else if (_db.Long("select count(1) from t_rm_vip_savflow where card_id=@p0 and flow_no=@p1 and oper_type='消费' and status='0'", card, c.Str("flowNo")) == 0
+                     && c.Method == "SavPayBackFun4SC")
+            { c.SetOut("remainAmt", Balance(card)); return "该单据没有储值卡付款记录"; }
+            decimal after = Move(card, sign * amt, sign < 0 ? "消费" : "退款", c.Str("operCashId"), c.Str("flowNo"), c.Str("cashierNo"), "SAV", c.Str("payCardNum"), amt, 0, c.Str("memo"), voucher: c.Str("voucherNo"));
+            if (c.Method == "SavPayBackFun4SC") _db.Exec("update t_rm_vip_savflow set status='1' where card_id=@p0 and flow_no=@p1 and oper_type='消费'", card, c.Str("flowNo"));
+            c.SetOut("remainAmt", after);
+            return "";
+        });
+    }
+
+    int SaveVip(Dictionary<string, string> v, bool isNew)
+    {
+        if (!v.TryGetValue("card_id", out string card) || string.IsNullOrEmpty(card)) return 0;
+        bool exists = _db.Long("select count(1) from t_rm_vip_info where card_id=@p0", card) > 0;
+        if (isNew && exists) return -1;
+        if (!isNew && !exists) return 0;
+        string[] cols = { "card_no", "card_type", "vip_name", "vip_sex", "mobile", "vip_tel", "vip_email", "vip_add", "vip_zip", "vip_zjm", "social_id", "birthday",
+            "bth_flag", "vip_start_date", "vip_end_date", "sav_start_date", "sav_end_date", "pass", "father_card", "source_card_id", "sale_id", "branch_no",
+            "oper_id", "memo", "face_id", "use_num", "card_status" };
+        var set = cols.Where(v.ContainsKey).ToList();
+        object Val(string col)
+        {
+            string s = v[col];
+            if (col == "card_status" && int.TryParse(s, out int ch)) return ((char)ch).ToString();   // char travels as its number
+            return col.EndsWith("date") || col == "birthday" ? (string.IsNullOrEmpty(s) ? null : DateTime.Parse(s, CultureInfo.InvariantCulture)) : s;
+        }
+        var args = new List<object> { card };
+        args.AddRange(set.Select(Val));
+        if (isNew)
+        {
+            var all = new List<string> { "card_id" };
+            all.AddRange(set);
+            void Def(string col, object val) { if (!all.Contains(col)) { all.Add(col); args.Add(val); } }
+            Def("card_status", "0"); Def("residual_amt", "0.00"); Def("acc_num", 0); Def("dec_num", 0); Def("now_acc_num", 0); Def("consum_count", 0); Def("oper_date", DateTime.Now);
+            return _db.Exec($"insert into t_rm_vip_info({string.Join(",", all)}) values({string.Join(",", all.Select((x, i) => "@p" + i))})", args.ToArray());
+        }
+        return _db.Exec($"update t_rm_vip_info set {string.Join(",", set.Select((s, i) => $"{s}=@p{i + 1}"))}, modify_date=@p{set.Count + 1} where card_id=@p0", args.Append(DateTime.Now).ToArray());
+    }
+
+    public void Register(Dictionary<string, Handler> m)
+    {
+        m["GetSingleVipCard"] = c => Vips("a.card_id=@p0", c.Str("cardNo"), c.Str("branchNo"), c.B("isVipManageByArea"), c.I("vipFlag"), c.Str("vipAccDctType"), true);
+        m["GetSingleAllVipCard"] = c => Vips("a.card_id=@p0", c.Str("cardNo"), c.Str("branchNo"), c.B("isVipManageByArea"), c.I("vipFlag"), c.Str("vipAccDctType"), false);
+        m["GetSingleAllVipCardOther"] = c => Vips(c.B("cardN") ? "a.card_no=@p0" : "a.card_id=@p0 or a.card_no=@p0 or a.mobile=@p0", c.Str("cardNo"), c.Str("branchNo"), c.B("isVipManageByArea"), c.I("vipFlag"), c.Str("vipAccDctType"), false);
+        m["GetSingleVipCardOther"] = c => Vips(c.B("cardN") ? "a.card_no=@p0" : "a.card_id=@p0 or a.card_no=@p0 or a.mobile=@p0", c.Str("cardNo"), c.Str("branchNo"), c.B("isVipManageByArea"), 0, c.Str("vipAccDctType"), true);
+        m["GetSingleVipCardOtherAlone"] = m["GetSingleVipCardOther"];
+        m["GetSingleAllVipCardOnlyFaceId"] = c => Vips("a.face_id=@p0", c.Str("faceId"), c.Str("branchNo"), c.B("isVipManageByArea"), c.I("vipFlag"), c.Str("vipAccDctType"), false);
+        m["GetSingleVipById"] = c => Vips("a.card_id=@p0", c.Str("cardNo"), "", false, 0, "", false);
+        m["GetListVipCard"] = c => Vips(Like(c.Str("vipLikeRange"), c.B("isVipLike")), c.Str("cardNo"), c.Str("branchNo"), c.B("isVipManageByArea"), c.I("vipFlag"), c.Str("vipAccDctType"), true, c.B("isAll") ? 0 : 20);
+        m["GetListVipCardAlone"] = m["GetListVipCard"];
+        m["GetListVipCardNotStatus"] = c => Vips(Like(c.Str("vipLikeRange"), c.B("isVipLike")), c.Str("cardNo"), c.Str("branchNo"), false, c.I("vipFlag"), c.Str("vipAccDctType"), false, 20);
+        m["GetListVipCardForBranch"] = c => _db.Str("select branch_no from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
+        m["CheckVipCardId"] = c => _db.Long("select count(1) from t_rm_vip_info where card_id=@p0", c.Str("cardId")) > 0;
+        m["CheckVipExistByCardNo"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.card_id=@p0 or a.card_no=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("cardNo"));
+        m["CheckVipExistByOther"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.mobile=@p0 or a.vip_tel=@p0 or a.social_id=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("strInput"));
+        m["FaceCardId"] = c => _db.Str("select card_id from t_rm_vip_info where face_id=@p0 limit 1", c.Str("strInput"));
+        m["GetOneVipComflag"] = c => _db.Str("select com_flag from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
+        m["GetVipTypeInfo"] = c => _db.Query("select * from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
+        m["CheckVipTypeIsValid"] = c => _db.Long("select count(1) from t_rm_vip_type b where type_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("typeId"), c.Str("branchNo")) > 0;
+        m["CheckVipTypeIsValidByCardId"] = c => _db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("cardId"), c.Str("branchNo")) > 0;
+        m["SendVipInfo"] = c => SaveVip(c.Obj("mod"), true);
+        m["UpdateSendVipInfo"] = c => SaveVip(c.Obj("mod"), false);
+        m["VipBranch"] = c => _db.Str("select branch_no from t_rm_vip_info where card_id=@p0", c.Obj("mod").GetValueOrDefault("card_id"));
+        m["ChangeCard"] = c => _db.Tx(() =>
+        {
+            if (_db.Long("select count(1) from t_rm_vip_info where card_id=@p0", c.Str("newCard")) > 0) return -1;
+            int n = _db.Exec("update t_rm_vip_info set card_id=@p1, card_no=@p1, oper_id=@p2, modify_date=@p3 where card_id=@p0", c.Str("oldCard"), c.Str("newCard"), c.Str("operId"), DateTime.Now);
+            _db.Exec("update t_rm_vip_savflow set card_id=@p1 where card_id=@p0", c.Str("oldCard"), c.Str("newCard"));
+            return n;
+        });
+        m["AddScore"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Obj("model").GetValueOrDefault("card_id"), c.M("addScore"));
+        // points after a sale: remainAcc is the card's new point balance, decNum the points used
+        m["UpdateVipInfo"] = c => _db.Exec("update t_rm_vip_info set acc_num=@p1+ifnull(dec_num,0)+@p2, dec_num=ifnull(dec_num,0)+@p2, now_acc_num=@p1, memo=ifnull(@p3,memo), modify_date=@p4 where card_id=@p0",
+            c.Str("cardId"), c.M("remainAcc"), c.M("decNum"), c.S("memo"), DateTime.Now) > 0;
+        m["UpdateVipChangeAmt"] = c =>
+        {
+            var before = _db.Dec("select ifnull(change_amt,0) from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
+            c.SetOut("before_amt", (double)before);
+            return _db.Exec("update t_rm_vip_info set change_amt=ifnull(change_amt,0)+@p1 where card_id=@p0", c.Str("cardId"), c.M("payAmt")) > 0;
+        };
+
+        // stored value
+        m["SavePayFun"] = c => Pay(c, -1);
+        m["SavePayBackFun"] = c => Pay(c, 1);
+        m["SavPayBackFun4SC"] = c => Pay(c, 1);
+        m["CheckSavPay"] = c => _db.Long("select count(1) from t_rm_vip_savflow where flow_no=@p0 and (card_id=@p1 or card_no=@p1) and oper_type='消费' and abs(pay_amt-@p2)<0.005 and status='0'",
+            c.Str("flowNo"), c.Str("saveCard"), Math.Abs(c.M("savePayAmt"))) > 0;
+        m["SavCardAddAmtSPayNew"] = c => _db.Tx(() =>
+        {
+            string card = CardOf(c.Str("cardId"));
+            if (card == "") return false;
+            Move(card, c.M("addAmt"), "充值", c.Str("storeNo"), c.Str("sheetNo"), c.Str("cashierNO"), c.Str("payType"), c.Str("payCardNum"), c.M("payAmt"),
+                decimal.TryParse(c.Str("sendAmt"), NumberStyles.Any, CultureInfo.InvariantCulture, out var s) ? s : 0, c.Str("memoType"), c.Str("saleId"), c.Str("shiftNumber"));
+            _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", card, c.M("addAcc"));
+            return true;
+        });
+        m["SavCardAddAmtByParam"] = c => _db.Tx(() =>
+        {
+            var d = c.Obj("savDto");
+            decimal D(string k) => decimal.TryParse(d.GetValueOrDefault(k), NumberStyles.Any, CultureInfo.InvariantCulture, out var v) ? v : 0;
+            string card = CardOf(d.GetValueOrDefault("cardId"));
+            if (card == "") return false;
+            Move(card, D("addAmt"), "充值", d.GetValueOrDefault("branchNo"), d.GetValueOrDefault("flowNO"), d.GetValueOrDefault("cashierNO"), d.GetValueOrDefault("payType"),
+                d.GetValueOrDefault("payCardNum"), D("payAmt"), D("sendAmt"), d.GetValueOrDefault("memoType"), d.GetValueOrDefault("saleId"), d.GetValueOrDefault("shiftNumber"));
+            _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", card, D("addAcc"));
+            return true;
+        });
+        // a top-up taken back: the amount added comes off again
+        m["SavCardInverseAmt"] = c => _db.Tx(() =>
+        {
+            string card = CardOf(c.Str("cardId"));
+            if (card == "" || Balance(card) < Math.Abs(c.M("addAmt"))) return false;
+            Move(card, -Math.Abs(c.M("addAmt")), "冲正", c.Str("storeNo"), c.Str("sheetNo"), c.Str("cashierNO"), c.Str("payType"), c.Str("payCardNum"), -Math.Abs(c.M("payAmt")), 0, c.Str("memoType"), c.Str("saleId"), c.Str("shiftNumber"), c.Str("voucherNo"));
+            _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)-@p1, now_acc_num=ifnull(now_acc_num,0)-@p1 where card_id=@p0", card, c.M("addAcc"));
+            if (c.Str("voucherNo") != "") _db.Exec("update t_rm_vip_savflow set status='1' where flow_no=@p0 and card_id=@p1 and oper_type='充值'", c.Str("voucherNo"), card);
+            return true;
+        });
+        m["GetReversibleSavList"] = c => _db.Query("select flow_id,card_id,card_no,branch_no,flow_no,pay_way,pay_amt,add_amt,send_amt,before_amt,after_amt,oper_id,oper_date,memo from t_rm_vip_savflow where card_id=@p0 and oper_type='充值' and status='0' order by oper_date desc", CardOf(c.Str("cardId")));
+        // goods returned that were paid from the card: the amount goes back onto it; answers the new balance
+        m["SavCardRerutnAddAmt"] = c => _db.Tx(() =>
+        {
+            string card = CardOf(c.Str("cardId"));
+            if (card == "") { c.SetOut("mess", "储值卡不存在或者有效期不对"); return -1m; }
+            decimal after = Move(card, Math.Abs(c.M("addAmt")), "退款", c.Str("branchNo"), c.Str("flowNO"), c.Str("cashierN0"), "SAV", c.Str("payCardNum"), Math.Abs(c.M("addAmt")));
+            c.SetOut("mess", "");
+            return after;
+        });
+        m["SavCardUpdatePass"] = c =>
+        {
+            string card = CardOf(c.Str("cardId") == "" ? c.Str("cardNo") : c.Str("cardId"));
+            if (_db.Str("select ifnull(pass,'') from t_rm_vip_info where card_id=@p0", card) != c.Str("oldPass")) { c.SetOut("mess", "原密码错误"); return false; }
+            c.SetOut("mess", "");
+            return _db.Exec("update t_rm_vip_info set pass=@p1 where card_id=@p0", card, c.Str("newPass")) > 0;
+        };
+        m["SavCardNewUpdatePass"] = c =>
+        {
+            int n = _db.Exec("update t_rm_vip_info set pass=@p1 where card_id=@p0", CardOf(c.Str("cardId") == "" ? c.Str("cardNo") : c.Str("cardId")), c.Str("newPass"));
+            c.SetOut("mess", n > 0 ? "" : "储值卡不存在");
+            return n > 0;
+        };
+        m["GetSavFlowQuery"] = c => _db.Query(@"select flow_id,card_id,card_no,branch_no,flow_no,oper_type,pay_way,pay_amt,add_amt,send_amt,before_amt,after_amt,oper_id,oper_date,memo
+                from t_rm_vip_savflow where oper_date>=@p0 and oper_date<@p1 and (@p2='' or card_id=@p2 or card_no=@p2) and (@p3='' or flow_no=@p3) and (@p4='' or branch_no=@p4) order by oper_date",
+            c.T("beginDate"), c.T("endDate").Date.AddDays(c.T("endDate").TimeOfDay == TimeSpan.Zero ? 1 : 0), c.Str("card_id"), c.Str("flow_no"), c.Str("branch_no"));
+        m["GetSavAmt"] = c => _db.Query(@"select oper_type,pay_way,count(1) as cnt,sum(pay_amt) as pay_amt,sum(add_amt) as add_amt,sum(send_amt) as send_amt from t_rm_vip_savflow
+                where branch_no=@p0 and oper_date>=@p1 and oper_date<@p2 group by oper_type,pay_way", c.Str("branchNo"), c.T("BeginDate"), c.T("EndDate").Date.AddDays(c.T("EndDate").TimeOfDay == TimeSpan.Zero ? 1 : 0));
+        m["InsertVipAccList"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Str("card_id"), c.M("acc_num")) > 0;
+    }
+}

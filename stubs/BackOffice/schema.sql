@@ -1,0 +1,814 @@
+create table if not exists t_bd_base_code (
+  type_no varchar(2),
+  code_id varchar(4),
+  code_name varchar(30),
+  english_name varchar(30),
+  code_type varchar(20),
+  memo varchar(255),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_branch_info (
+  branch_no varchar(8),
+  branch_name varchar(30),
+  branch_man varchar(16),
+  property varchar(1),
+  branch_clsno varchar(6),
+  address varchar(40),
+  zip varchar(10),
+  branch_email varchar(40),
+  branch_tel varchar(18),
+  branch_fax varchar(18),
+  area numeric(10,2),
+  display_flag varchar(1) default (1),
+  trade_type varchar(1) default (1),
+  account varchar(1) default (0),
+  indep_bal varchar(1) default (0),
+  dc_no varchar(8),
+  com_date_up datetime,
+  com_date_down datetime,
+  com_oper_up varchar(6),
+  com_oper_down varchar(6),
+  pi_limited numeric(18,2),
+  dec_rate numeric(18,4) default (0),
+  price_ratio numeric(18,4),
+  price_option varchar(1),
+  vip_flag varchar(1),
+  vip_quota numeric(16,4),
+  vip_type varchar(1) default (0),
+  acc_flag varchar(1) default (0),
+  query_local_flag varchar(1) default (0),
+  operator_flag varchar(1) default (0),
+  zbtg_flag varchar(1) default (0),
+  com_init varchar(1) default (0),
+  init_date datetime,
+  com_grant varchar(1) default (1),
+  sysBranch_no varchar(4),
+  branch_up varchar(8),
+  branch_header varchar(6) default ('0000'),
+  branch_zno varchar(200),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_barcode (
+  item_no varchar(40),
+  item_barcode varchar(40),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_brand (
+  item_brand varchar(20),
+  item_brandname varchar(20),
+  item_flag varchar(1),
+  brand_parent varchar(6),
+  display_flag varchar(1),
+  return_rate numeric(5,4),
+  comp_rate numeric(16,4),
+  trans_flag varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_cls (
+  item_clsno varchar(20),
+  item_clsname varchar(20),
+  item_flag varchar(1),
+  cls_parent varchar(12),
+  display_flag varchar(1),
+  return_rate numeric(5,4) default (0),
+  comp_rate numeric(16,4) default (1),
+  item_order int default (9999),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_combsplit (
+  comb_item_no varchar(40),
+  item_no varchar(40),
+  item_qty numeric(16,4),
+  relation_px varchar(1),
+  sort_no smallint,
+  memo varchar(20),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_combsplit_sup (
+  item_no_sub varchar(20),
+  comb_item_no char(20),
+  item_no char(20),
+  item_qty numeric(16,4),
+  memo varchar(20),
+  relation_px char(1),
+  sort_no smallint,
+  add_price numeric(16,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_element (
+  branch_no varchar(8),
+  comb_item_no varchar(40),
+  item_no varchar(40),
+  item_qty numeric(16,4),
+  memo varchar(200),
+  relation_px varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_info (
+  item_no varchar(40),
+  item_subno varchar(30) default (0),
+  item_name varchar(60),
+  item_subname varchar(60),
+  item_clsno varchar(20),
+  item_brand varchar(20),
+  item_brandname varchar(20),
+  unit_no varchar(4),
+  item_size varchar(20),
+  price numeric(16,4) default (0),
+  base_price numeric(16,4) default (0),
+  sale_price numeric(16,4) default (0),
+  vip_price numeric(16,4) default (0),
+  combine_sta varchar(1) default (0),
+  measure_flag varchar(1),
+  status varchar(1) default (1),
+  sale_flag varchar(1) default (0),
+  display_flag varchar(1) default (1),
+  po_cycle smallint default (0),
+  so_cycle smallint default (0),
+  automin_flag varchar(1) default (1),
+  en_gift varchar(1) default (0),
+  change_price varchar(1) default (0),
+  en_dis varchar(1) default (0),
+  branch_price varchar(1) default (0),
+  item_com varchar(1) default (0),
+  purchase_tax numeric(4,2) default (0.17),
+  sale_tax numeric(4,2) default (0.17),
+  purchase_spec numeric(8,2) default (1),
+  shipment_spec numeric(8,2) default (1),
+  item_supcust varchar(60),
+  main_supcust varchar(8) default (0),
+  item_sup_flag varchar(1),
+  sup_rate numeric(16,4),
+  item_stock varchar(1) default (0),
+  build_date datetime,
+  abc varchar(1),
+  item_rem varchar(10),
+  sale_min_price numeric(16,4) default (0),
+  vip_acc_flag varchar(1),
+  vip_acc_num numeric(16,4),
+  dpfm_type varchar(1) default (0),
+  return_rate numeric(16,4),
+  scheme_price numeric(16,4) default (0),
+  vip_price2 numeric(16,4),
+  vip_price3 numeric(16,4),
+  vip_price4 numeric(16,4),
+  vip_price5 numeric(16,4),
+  valid_days numeric(16,4),
+  product_area varchar(18),
+  memo varchar(200),
+  base_price1 numeric(16,4),
+  base_price2 numeric(16,4),
+  base_price3 numeric(16,4),
+  base_price4 numeric(16,4),
+  base_price5 numeric(16,4),
+  base_price6 numeric(16,4),
+  base_price7 numeric(16,4),
+  base_price8 numeric(16,4),
+  base_sn_flag varchar(1) default (0),
+  stock_type varchar(40),
+  day_clean char(1),
+  item_englishname varchar(200),
+  cm_flag char(1),
+  pro_code1 varchar(6) default '',
+  pro_code2 varchar(6) default '',
+  pro_code3 varchar(6) default '',
+  pro_code4 varchar(6) default '',
+  pro_code5 varchar(6) default '',
+  pro_code6 varchar(6) default '',
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_match (
+  item_no varchar(20),
+  match_item_no varchar(20),
+  memo varchar(50),
+  ch_message char(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_item_print_setup (
+  item_no char(20),
+  Label_print char(1),
+  Kitchen_print1 char(1),
+  Kitchen_print2 char(1),
+  Kitchen_print3 char(1),
+  Kitchen_print4 char(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_bd_payment_info (
+  pay_way varchar(3),
+  pay_flag varchar(1) default (0),
+  pay_name varchar(20),
+  rate numeric(10,4) default (1),
+  default_amt numeric(16,4) default (0),
+  acc_flag varchar(1),
+  jf_flag varchar(1),
+  pay_memo varchar(30),
+  open_drawer_flag varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_dm_sheet_detail (
+  flow_id numeric(14,0),
+  row_id numeric(16,4),
+  sheet_no varchar(20),
+  item_no varchar(40),
+  spec_saleprice numeric(16,4),
+  limit_qty numeric(16,4),
+  rate_flag char(1),
+  sup_rate numeric(16,4),
+  pre_saleqty numeric(16,4),
+  sub_amt numeric(16,4),
+  real_qty numeric(16,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_dm_sheet_master (
+  sheet_no varchar(20),
+  branch_no varchar(8),
+  trans_no varchar(2),
+  start_date datetime,
+  end_date datetime,
+  vip_type varchar(3),
+  oper_date datetime,
+  oper_man varchar(6),
+  confirm_date datetime,
+  confirm_man varchar(6),
+  memo nvarchar(100),
+  approve_flag varchar(1),
+  audit_status varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_pc_branch_price (
+  branch_no varchar(8),
+  item_no varchar(40),
+  price numeric(16,4) default (0),
+  base_price numeric(16,4) default (0),
+  sale_price numeric(16,4) default (0),
+  vip_price numeric(16,4) default (0),
+  scheme_price numeric(16,4) default (0),
+  vip_price2 numeric(16,4) default (0),
+  vip_price3 numeric(16,4) default (0),
+  vip_price4 numeric(16,4) default (0),
+  vip_price5 numeric(16,4) default (0),
+  price_list varchar(20),
+  sale_flag varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_plan_detail (
+  plan_no varchar(20),
+  row_id numeric(14,0),
+  rule_para varchar(10),
+  rule_val varchar(50),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_plan_master (
+  plan_no varchar(20),
+  plan_name varchar(50),
+  plan_memo varchar(200),
+  begin_date datetime,
+  end_date datetime,
+  week varchar(7),
+  vip_type varchar(6),
+  oper_date datetime,
+  oper_man varchar(6),
+  confirm_date datetime,
+  confirm_man varchar(6),
+  stop_date datetime,
+  stop_man varchar(6),
+  approve_flag varchar(1),
+  rule_no varchar(2),
+  range_flag varchar(1),
+  other_para nvarchar(10) default ('0'),
+  no_check varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_plan_rule (
+  rule_no varchar(2),
+  range_flag varchar(1),
+  rule_describe varchar(200),
+  rule_condition varchar(100),
+  rule_result varchar(100),
+  plu_flag varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_saleman (
+  branch_no varchar(8),
+  sale_id varchar(6),
+  sale_name varchar(12),
+  sale_status varchar(1),
+  memo varchar(20),
+  return_rate numeric(5,4) default (0),
+  sale_duty varchar(4),
+  sale_duty_rate numeric(5,4) default (0),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_cls_discount (
+  vip_type varchar(10),
+  cls_no varchar(10),
+  cls_name varchar(50),
+  discount numeric(3,2),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_discount (
+  vip_type varchar(2),
+  acc_num numeric(6),
+  acc_disc numeric(3,2),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_info (
+  card_id varchar(20),
+  card_no varchar(20),
+  card_type varchar(2),
+  vip_name varchar(8),
+  vip_sex varchar(2),
+  vip_tel varchar(20),
+  mobile varchar(20),
+  vip_email varchar(30),
+  social_id varchar(18),
+  bth_flag varchar(1),
+  birthday datetime,
+  vip_add varchar(80),
+  vip_zip varchar(10),
+  vip_tax numeric(12,2),
+  vip_start_date datetime,
+  vip_end_date datetime,
+  sav_start_date datetime,
+  sav_end_date datetime,
+  use_num int,
+  save_amt numeric(12,2),
+  residual_amt varchar(40),
+  consum_amt numeric(12,2),
+  consum_count int,
+  card_status varchar(1),
+  now_acc_num numeric(10,2),
+  acc_num numeric(10,2),
+  dec_num numeric(10,2),
+  branch_no varchar(6),
+  oper_date datetime,
+  pass varchar(40),
+  father_card varchar(20),
+  item_amt numeric(12,2),
+  source_card_id varchar(20),
+  marriage varchar(20),
+  duty varchar(20),
+  degree varchar(20),
+  vip_credentials varchar(1),
+  vip_work varchar(1),
+  vip_intent varchar(1),
+  photo varchar(128),
+  picture_type varchar(4),
+  vip_add1 varchar(128),
+  memo varchar(60),
+  vip_add2 varchar(128),
+  vip_spec_date1 datetime,
+  vip_spec_date2 datetime,
+  vip_spec_date3 datetime,
+  oper_id varchar(6),
+  modify_date datetime,
+  com_flag varchar(1),
+  homeplace varchar(20),
+  reg_place varchar(20),
+  live_place varchar(20),
+  vip_zjm varchar(10),
+  company varchar(40),
+  favor varchar(50),
+  isKZ varchar(1),
+  openid varchar(60),
+  change_amt numeric(16,4) default (0),
+  sale_id varchar(6),
+  GWQAmt numeric(16,4) default (0),
+  face_id varchar(50),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_info_spec_mombaby (
+  card_id varchar(20),
+  baby_name nvarchar(50),
+  baby_zjm varchar(100),
+  baby_birthday datetime,
+  diaper_brand nvarchar(100),
+  first_milk nvarchar(100),
+  second_milk nvarchar(100),
+  third_milk nvarchar(100),
+  mother_name varchar(50),
+  pre_birthdate datetime,
+  birth_flag varchar(1),
+  baby_sex varchar(60),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_plus_iteminfo (
+  sheet_no VARCHAR(20),
+  item_no varchar(20),
+  plus_price NUMERIC(16,4),
+  start_date datetime,
+  end_date datetime,
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_plusinfo (
+  flow_id NUMERIC(16,0),
+  plus_no VARCHAR(4),
+  card_id varchar(20),
+  start_date datetime,
+  end_date datetime,
+  stop_flag char(1),
+  stop_date datetime,
+  last_date datetime,
+  tip_flag char(1),
+  limit_consume NUMERIC(16,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_reference (
+  vip_type varchar(2),
+  sys_var_id varchar(20),
+  sys_var_name varchar(40),
+  sys_var_value varchar(80),
+  memo varchar(60),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_set (
+  vip_type varchar(2),
+  jf_type char(1),
+  vip_item_cls varchar(20),
+  low_amt numeric(16,4),
+  high_amt numeric(16,4),
+  vip_amt numeric(16,4),
+  vip_num int,
+  memo varchar(40),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_speprice_detail (
+  sheet_no VARCHAR(20),
+  item_no VARCHAR(40),
+  sale_price NUMERIC(16,4),
+  vip_sheet_qty NUMERIC(16,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_speprice_master (
+  sheet_no VARCHAR(20),
+  sheet_memo NVARCHAR(200),
+  begin_date DATETIME,
+  end_date DATETIME,
+  vip_type VARCHAR(6),
+  oper_date DATETIME,
+  oper_man VARCHAR(60),
+  confirm_date DATETIME,
+  confirm_man VARCHAR(6),
+  stop_date DATETIME,
+  stop_man VARCHAR(6),
+  approve_flag INT,
+  model_type INT,
+  total_limit_qty NUMERIC(16,4),
+  vip_limit_qty NUMERIC(16,4),
+  day_limit_qty NUMERIC(16,4),
+  branch_no varchar(8),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vip_type (
+  type_id varchar(2),
+  type_name varchar(30),
+  sale_way varchar(1),
+  branch_clsno varchar(3),
+  discount numeric(5,4),
+  oper_id varchar(6),
+  oper_date datetime,
+  acc_flag varchar(1),
+  acc_amt numeric(16,4),
+  sale_amt numeric(16,4),
+  limit_times numeric(16),
+  card_type varchar(40),
+  ic_type varchar(40),
+  saving_flag varchar(1),
+  memo varchar(60),
+  price_type integer,
+  item_flag varchar(1),
+  update_acc numeric(16,4),
+  update_amt numeric(16,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipday_itemcls (
+  item_clsno varchar(20),
+  discount numeric(9,4),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscoregift_branch (
+  sheet_no varchar(20),
+  branch_no varchar(8),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscoregift_detail (
+  sheet_no nvarchar(20),
+  var_code varchar(40),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscoregift_master (
+  sheet_no varchar(20),
+  sheet_memo varchar(200),
+  begin_date datetime,
+  end_date datetime,
+  vip_type varchar(6),
+  buy_amt decimal(14,2),
+  gift_score decimal(14,2),
+  oper_date datetime,
+  oper_man varchar(6),
+  confirm_date datetime,
+  confirm_man varchar(6),
+  stop_date datetime,
+  stop_man varchar(6),
+  range_flag varchar(1),
+  approve_flag varchar(1),
+  oper_branch varchar(8),
+  gift_type varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscorerule_branch (
+  sheet_no varchar(20),
+  branch_no varchar(8),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscorerule_detail (
+  sheet_no nvarchar(20),
+  var_code varchar(40),
+  var_value numeric(14,2),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscorerule_master (
+  sheet_no varchar(20),
+  sheet_memo varchar(200),
+  begin_date datetime,
+  end_date datetime,
+  vip_type varchar(6),
+  oper_date datetime,
+  oper_man varchar(6),
+  confirm_date datetime,
+  confirm_man varchar(6),
+  stop_date datetime,
+  stop_man varchar(6),
+  range_flag varchar(1),
+  approve_flag varchar(1),
+  oper_branch varchar(8),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_rm_vipscorerule_saleflow (
+  flow_no varchar(20),
+  item_no varchar(40),
+  sheet_no nvarchar(20),
+  var_value numeric(14,2),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_branch_cashierstyle (
+  branch_no varchar(8),
+  style_no INT,
+  oper_date DATETIME,
+  oper_id varchar(60),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_branch_formatsupport (
+  branch_no varchar(8),
+  format_no INT,
+  oper_date DATETIME,
+  oper_id varchar(60),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_branch_option (
+  branch_no varchar(8),
+  var_id varchar(24),
+  var_value varchar(100),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_oper_data_grant (
+  oper_id varchar(6),
+  data_type char(1),
+  data_no char(6),
+  data_grant char(1),
+  other varchar(20),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_operator (
+  oper_id varchar(6),
+  oper_name varchar(10),
+  oper_pw varchar(50),
+  oper_status varchar(4) default (0),
+  oper_type varchar(4),
+  last_time datetime,
+  output_rate numeric(3,2) default (1),
+  branch_no varchar(8),
+  cashier_flag varchar(1) default (0),
+  data_grant varchar(1) default (0),
+  confirm_pw varchar(10),
+  cashier_grant varchar(30),
+  limit_discount numeric(3,2) default (1),
+  save_discount numeric(3,2) default (1),
+  contral_center varchar(1) default (0),
+  price_grant varchar(10) default (11111),
+  cashier_dct_one numeric(16,4) default (0),
+  cashier_dct_all numeric(16,4) default (0),
+  area_no varchar(6),
+  discount_rate numeric(4,2),
+  member_salesperson varchar(1),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_pos_status (
+  flow_id integer,
+  branch_no varchar(8),
+  pos_id varchar(4),
+  pos_mac varchar(20),
+  pos_desc varchar(20),
+  pos_store varchar(6),
+  host_ip varchar(20),
+  host_name varchar(20),
+  oper_date varchar(8),
+  amount numeric(16,4) default (0),
+  order_qty decimal(6,0) default (0),
+  last_time datetime,
+  last_cashier varchar(10),
+  status varchar(1) default (0),
+  other varchar(20),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_system (
+  sys_var_id varchar(20),
+  sys_var_value varchar(40),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_vip_birthday_plan_detail (
+  plan_no VARCHAR(20),
+  plan_type INT,
+  code_no VARCHAR(40),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_vip_birthday_plan_master (
+  plan_no VARCHAR(20),
+  plan_name NVARCHAR(50),
+  plan_memo NVARCHAR(200),
+  begin_date DATETIME,
+  end_date DATETIME,
+  weeks VARCHAR(7),
+  vip_type VARCHAR(6),
+  oper_date DATETIME,
+  oper_man VARCHAR(60),
+  confirm_date DATETIME,
+  confirm_man VARCHAR(6),
+  stop_date DATETIME,
+  stop_man VARCHAR(6),
+  approve_flag INT,
+  plan_type INT,
+  day_type INT,
+  discount_value NUMERIC(16,4),
+  max_num NUMERIC(16,4),
+  branch_no varchar(8),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists t_sys_cm_data_new (
+  com_table varchar(40),
+  key1 varchar(200),
+  key2 varchar(60),
+  key3 varchar(60),
+  ts integer not null default 0,
+  ts_time datetime
+);
+create table if not exists bo_ad_file (
+  type varchar(10),
+  branch_no varchar(8),
+  file_name varchar(200),
+  com_no varchar(20)
+);
+create table if not exists t_rm_saleflow (
+  com_no integer,
+  flow_no varchar(20),
+  flow_id numeric(3),
+  branch_no varchar(6),
+  item_no varchar(20),
+  sale_qnty numeric(16,4) default 0,
+  source_price numeric(16,4) default 0,
+  sale_price numeric(16,4) default 0,
+  discount numeric(8,4) default 0,
+  sale_money numeric(16,4) default 0,
+  sell_way varchar(1) default 'A',
+  oper_id varchar(6),
+  sale_man varchar(6),
+  sale_rate numeric(8,4) default 0,
+  oper_date datetime,
+  shift_no varchar(18),
+  item_flag varchar(1) default '0',
+  spec_flag varchar(10) default '',
+  pref_amt numeric(16,4) default 0,
+  vip_price numeric(16,4),
+  in_price numeric(16,4) default 0,
+  cost_price numeric(16,4) default 0,
+  acc_num numeric(16,4),
+  dec_rate numeric(8,4),
+  card_id varchar(20),
+  card_no varchar(20),
+  pro_id integer,
+  com_flag varchar(1) default '0',
+  plan_no varchar(20),
+  memo varchar(40),
+  item_sn varchar(50),
+  item_barcode varchar(40),
+  produce_date datetime,
+  valid_date datetime,
+  maf_price_memo varchar(60),
+  maf_add_price numeric(16,4) default 0,
+  suit_flag char(1),
+  suit_no SMALLINT,
+  suit_item_no VARCHAR(20),
+  giftcert_no varchar(20),
+  parent_flowid int,
+  suit_item_qty numeric(16,4),
+  vip_acc numeric(16,4),
+  kz_flag varchar(1),
+  update_date datetime,
+  record_no varchar(16)
+);
+create table if not exists t_rm_payflow (
+  com_no integer,
+  flow_no varchar(20),
+  flow_id numeric(3),
+  branch_no varchar(6),
+  sell_way varchar(1) default 'A',
+  sale_amount numeric(16,4) default 0,
+  pay_way varchar(3),
+  pay_card varchar(20),
+  coin_no varchar(3) default 'RMB',
+  coin_rate numeric(10,4),
+  pay_amount numeric(16,4) default 0,
+  card_id varchar(20),
+  card_no varchar(20),
+  oper_date datetime,
+  oper_id varchar(6),
+  counter_no varchar(4),
+  sale_man varchar(6),
+  cashier_no varchar(4),
+  memo varchar(200),
+  voucher_no varchar(30),
+  shift_no varchar(18),
+  pay_flag varchar(1) default '0',
+  com_flag varchar(1) default '0',
+  other1 varchar(200),
+  rdm_no varchar(30),
+  upcert_flag varchar(1),
+  kz_no varchar(100),
+  record_no varchar(16)
+);
+create table if not exists bo_pos_login (branch_no varchar(8), pos_id varchar(4), oper_id varchar(6), client_version varchar(20), login_time datetime);
+create table if not exists bo_pos_setting (branch_no varchar(8), pos_id varchar(4), set_type int, oper_id varchar(6), data blob, oper_date datetime);
+create table if not exists bo_pos_keys (kind varchar(10), branch_no varchar(8), data text, oper_date datetime);
+create table if not exists t_rm_vip_savflow (
+  flow_id integer primary key autoincrement, card_id varchar(20), card_no varchar(20), branch_no varchar(8), flow_no varchar(30),
+  oper_type varchar(10), pay_way varchar(3), pay_card varchar(40), add_amt numeric(16,4) default 0, send_amt numeric(16,4) default 0,
+  pay_amt numeric(16,4) default 0, before_amt numeric(16,4), after_amt numeric(16,4), oper_id varchar(6), sale_man varchar(6),
+  shift_no varchar(18), voucher_no varchar(30), memo varchar(200), oper_date datetime, status varchar(1) default '0');
+create table if not exists t_rm_gift_certificate (
+  giftcert_no varchar(30), gift_type varchar(2), gift_money numeric(16,4) default 0, status varchar(1) default '0', branchlist varchar(200),
+  datatype varchar(2), datalist varchar(500), cert_code varchar(20), card_id varchar(20), begin_date datetime, end_date datetime,
+  send_flow_no varchar(30), use_flow_no varchar(30), use_branch varchar(8), use_oper varchar(6), use_date datetime, oper_date datetime);
+create table if not exists bo_cus_order (
+  flow_no varchar(30), branch_no varchar(8), status varchar(1) default '0', order_amt numeric(16,4) default 0, out_date datetime,
+  new_flow_no varchar(30), pay_way varchar(3), pay_card varchar(40), oper_id varchar(6), data text, oper_date datetime);
+create table if not exists t_rm_salespe_info (
+  sheet_no varchar(30), branch_no varchar(8), flow_no varchar(30), card_id varchar(20), cust_name varchar(40), cust_tel varchar(20),
+  amount numeric(16,4) default 0, pay_amount numeric(16,4) default 0, pay_no varchar(30), state varchar(1) default '0',
+  oper_id varchar(6), oper_date datetime, memo varchar(200), detail text);
