@@ -372,11 +372,11 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 本单流水号已用：序号加1并写入 flowno.isf
+        /// 本单流水号已用：序号加1并写入 flowno.isf(文件不存在时只建立文件)
         /// </summary>
         public static bool SetFlowNo()
         {
-            return SetFlowNo(LastFlowNo + 1);
+            return SetFlowNo(File.Exists(RetailGlobal.FlowNoFile) ? LastFlowNo + 1 : LastFlowNo);
         }
 
         public static bool SetFlowNo(int flowNo)

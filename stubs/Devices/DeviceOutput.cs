@@ -37,7 +37,7 @@ namespace Stubs.Devices
             Write(device, text + Environment.NewLine);
         }
 
-        /// <summary>Printer bytes: text in the printer's code page (GB2312 where there is one), control codes
+        /// <summary>Printer bytes: text in the printer's code page (GB2312 where there is one), ESC/POS commands
         /// dropped, except that a paper cut is written as a line of dashes.</summary>
         public static void WriteRaw(string device, byte[] data, int count)
         {
@@ -62,7 +62,9 @@ namespace Stubs.Devices
                 if (b == 0x1B || b == 0x1C || b == 0x1D)
                 {
                     flush();
-                    i += (i + 2 < count) ? 2 : count;   // ESC/FS/GS with one parameter
+                    byte c = i + 1 < count ? data[i + 1] : (byte)0;
+                    // no parameter: ESC @, ESC i, ESC m, ESC SO, ESC DC4, FS &, FS .; ESC p m t1 t2; others one parameter
+                    i += c == '@' || c == 'i' || c == 'm' || c == 14 || c == 20 || c == '&' || c == '.' ? 1 : (b == 0x1B && c == 'p') ? 4 : 2;
                     continue;
                 }
                 if (b == 0x0A || b == 0x0D || b == 0x09 || b >= 0x20) text.WriteByte(b);

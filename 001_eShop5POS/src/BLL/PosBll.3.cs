@@ -162,5 +162,7 @@ namespace eShop5POS.BLL
         public DataTable GetPlanBarCode(string planNo) => _dal.GetPlanBarCode(planNo);
         public DataTable GetPlanOfPG(string branchNo, string vipType, string itemNoStr) => _dal.GetPlanOfPG(branchNo, vipType, itemNoStr);
         public DataTable GetPlanDetailAll(string planeNo) => _dal.GetPlanDetailAll(planeNo);
+        public DataTable GetVipUsualBrand(string cardID, out string statusCode) => _dal.GetVipUsualBrand(cardID, out statusCode);
+        public DataTable GetVipUsualGoods(string cardID, out string statusCode) => _dal.GetVipUsualGoods(cardID, out statusCode);
     }
 }

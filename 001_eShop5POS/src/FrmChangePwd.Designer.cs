@@ -1,0 +1,170 @@
+namespace eShop5POS
+{
+    partial class FrmChangePwd
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.lbTitle = new eShop5POS.LabelTitle(this.components);
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtOld = new eShop5POS.TextBoxEx(this.components);
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtNew = new eShop5POS.TextBoxEx(this.components);
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtConfirm = new eShop5POS.TextBoxEx(this.components);
+            this.btnOk = new eShop5POS.ButtonEx(this.components);
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Controls.Add(this.btnOk);
+            this.panel1.Controls.Add(this.txtConfirm);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.txtNew);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.txtOld);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.lbTitle);
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel1.Location = new System.Drawing.Point(8, 8);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(424, 304);
+            // 
+            // lbTitle
+            // 
+            this.lbTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(153)))), ((int)(((byte)(153)))), ((int)(((byte)(153)))));
+            this.lbTitle.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbTitle.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbTitle.ForeColor = System.Drawing.Color.White;
+            this.lbTitle.Name = "lbTitle";
+            this.lbTitle.Size = new System.Drawing.Size(422, 40);
+            this.lbTitle.Text = "修改密码";
+            this.lbTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // label1
+            // 
+            this.label1.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.label1.Location = new System.Drawing.Point(40, 64);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(100, 30);
+            this.label1.Text = "原密码：";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // txtOld
+            // 
+            this.txtOld.Font = new System.Drawing.Font("宋体", 12F);
+            this.txtOld.Location = new System.Drawing.Point(140, 64);
+            this.txtOld.MaxLength = 20;
+            this.txtOld.Name = "txtOld";
+            this.txtOld.Size = new System.Drawing.Size(250, 30);
+            this.txtOld.UseSystemPasswordChar = true;
+            // 
+            // label2
+            // 
+            this.label2.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.label2.Location = new System.Drawing.Point(40, 108);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(100, 30);
+            this.label2.Text = "新密码：";
+            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // txtNew
+            // 
+            this.txtNew.Font = new System.Drawing.Font("宋体", 12F);
+            this.txtNew.Location = new System.Drawing.Point(140, 108);
+            this.txtNew.MaxLength = 20;
+            this.txtNew.Name = "txtNew";
+            this.txtNew.Size = new System.Drawing.Size(250, 30);
+            this.txtNew.UseSystemPasswordChar = true;
+            // 
+            // label3
+            // 
+            this.label3.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.label3.Location = new System.Drawing.Point(40, 152);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(100, 30);
+            this.label3.Text = "确认密码：";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // txtConfirm
+            // 
+            this.txtConfirm.Font = new System.Drawing.Font("宋体", 12F);
+            this.txtConfirm.Location = new System.Drawing.Point(140, 152);
+            this.txtConfirm.MaxLength = 20;
+            this.txtConfirm.Name = "txtConfirm";
+            this.txtConfirm.Size = new System.Drawing.Size(250, 30);
+            this.txtConfirm.UseSystemPasswordChar = true;
+            // 
+            // btnOk
+            // 
+            this.btnOk.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnOk.Location = new System.Drawing.Point(86, 230);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(110, 36);
+            this.btnOk.Text = "确定(Enter)";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnCancel.Location = new System.Drawing.Point(226, 230);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(110, 36);
+            this.btnCancel.Text = "取消(Esc)";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // FrmChangePwd
+            // 
+            this.AcceptButton = this.btnOk;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(440, 320);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Name = "FrmChangePwd";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "修改密码";
+            this.Shown += new System.EventHandler(this.FrmChangePwd_Shown);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private eShop5POS.LabelTitle lbTitle;
+        private System.Windows.Forms.Label label1;
+        private eShop5POS.TextBoxEx txtOld;
+        private System.Windows.Forms.Label label2;
+        private eShop5POS.TextBoxEx txtNew;
+        private System.Windows.Forms.Label label3;
+        private eShop5POS.TextBoxEx txtConfirm;
+        private eShop5POS.ButtonEx btnOk;
+        private eShop5POS.ButtonEx btnCancel;
+    }
+}

@@ -1,0 +1,122 @@
+namespace eShop5POS
+{
+    partial class FrmInputPwd
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.lbTitle = new eShop5POS.LabelTitle(this.components);
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtPwd = new eShop5POS.TextBoxEx(this.components);
+            this.btnOk = new eShop5POS.ButtonEx(this.components);
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Controls.Add(this.btnOk);
+            this.panel1.Controls.Add(this.txtPwd);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.lbTitle);
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel1.Location = new System.Drawing.Point(8, 8);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(404, 224);
+            // 
+            // lbTitle
+            // 
+            this.lbTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(153)))), ((int)(((byte)(153)))), ((int)(((byte)(153)))));
+            this.lbTitle.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbTitle.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbTitle.ForeColor = System.Drawing.Color.White;
+            this.lbTitle.Name = "lbTitle";
+            this.lbTitle.Size = new System.Drawing.Size(402, 40);
+            this.lbTitle.Text = "请输入密码";
+            this.lbTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // label1
+            // 
+            this.label1.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.label1.Location = new System.Drawing.Point(30, 80);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(80, 34);
+            this.label1.Text = "密码：";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // txtPwd
+            // 
+            this.txtPwd.Font = new System.Drawing.Font("宋体", 16F);
+            this.txtPwd.Location = new System.Drawing.Point(110, 80);
+            this.txtPwd.MaxLength = 20;
+            this.txtPwd.Name = "txtPwd";
+            this.txtPwd.Size = new System.Drawing.Size(270, 34);
+            this.txtPwd.UseSystemPasswordChar = true;
+            // 
+            // btnOk
+            // 
+            this.btnOk.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnOk.Location = new System.Drawing.Point(76, 160);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(110, 36);
+            this.btnOk.Text = "确定(Enter)";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnCancel.Location = new System.Drawing.Point(216, 160);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(110, 36);
+            this.btnCancel.Text = "取消(Esc)";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // FrmInputPwd
+            // 
+            this.AcceptButton = this.btnOk;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(420, 240);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Name = "FrmInputPwd";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "请输入密码";
+            this.Shown += new System.EventHandler(this.FrmInputPwd_Shown);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private eShop5POS.LabelTitle lbTitle;
+        private System.Windows.Forms.Label label1;
+        private eShop5POS.TextBoxEx txtPwd;
+        private eShop5POS.ButtonEx btnOk;
+        private eShop5POS.ButtonEx btnCancel;
+    }
+}

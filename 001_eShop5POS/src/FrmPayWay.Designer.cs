@@ -1,0 +1,145 @@
+namespace eShop5POS
+{
+    partial class FrmPayWay
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.lbTitle = new eShop5POS.LabelTitle(this.components);
+            this.lblPayName = new System.Windows.Forms.Label();
+            this.lblDue = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.tbxInput = new eShop5POS.TextBoxEx(this.components);
+            this.btnOk = new eShop5POS.ButtonEx(this.components);
+            this.btnCancel = new eShop5POS.ButtonEx(this.components);
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Controls.Add(this.btnOk);
+            this.panel1.Controls.Add(this.tbxInput);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.lblDue);
+            this.panel1.Controls.Add(this.lblPayName);
+            this.panel1.Controls.Add(this.lbTitle);
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel1.Location = new System.Drawing.Point(8, 8);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(444, 284);
+            // 
+            // lbTitle
+            // 
+            this.lbTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(153)))), ((int)(((byte)(153)))), ((int)(((byte)(153)))));
+            this.lbTitle.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbTitle.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbTitle.ForeColor = System.Drawing.Color.White;
+            this.lbTitle.Name = "lbTitle";
+            this.lbTitle.Size = new System.Drawing.Size(442, 40);
+            this.lbTitle.Text = "付款";
+            this.lbTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // lblPayName
+            // 
+            this.lblPayName.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.lblPayName.Location = new System.Drawing.Point(30, 60);
+            this.lblPayName.Name = "lblPayName";
+            this.lblPayName.Size = new System.Drawing.Size(400, 26);
+            this.lblPayName.Text = "";
+            this.lblPayName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // lblDue
+            // 
+            this.lblDue.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.lblDue.Location = new System.Drawing.Point(30, 92);
+            this.lblDue.Name = "lblDue";
+            this.lblDue.Size = new System.Drawing.Size(400, 26);
+            this.lblDue.Text = "";
+            this.lblDue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // label1
+            // 
+            this.label1.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.label1.Location = new System.Drawing.Point(30, 136);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(80, 36);
+            this.label1.Text = "金额：";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // tbxInput
+            // 
+            this.tbxInput.Font = new System.Drawing.Font("宋体", 20F);
+            this.tbxInput.Location = new System.Drawing.Point(110, 136);
+            this.tbxInput.MaxLength = 12;
+            this.tbxInput.Name = "tbxInput";
+            this.tbxInput.Size = new System.Drawing.Size(290, 36);
+            // 
+            // btnOk
+            // 
+            this.btnOk.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnOk.Location = new System.Drawing.Point(96, 216);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(110, 36);
+            this.btnOk.Text = "确定(Enter)";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.btnCancel.Location = new System.Drawing.Point(236, 216);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(110, 36);
+            this.btnCancel.Text = "取消(Esc)";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // FrmPayWay
+            // 
+            this.AcceptButton = this.btnOk;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(460, 300);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Name = "FrmPayWay";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "付款";
+            this.Shown += new System.EventHandler(this.FrmPayWay_Shown);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private eShop5POS.LabelTitle lbTitle;
+        private System.Windows.Forms.Label lblPayName;
+        private System.Windows.Forms.Label lblDue;
+        private System.Windows.Forms.Label label1;
+        private eShop5POS.TextBoxEx tbxInput;
+        private eShop5POS.ButtonEx btnOk;
+        private eShop5POS.ButtonEx btnCancel;
+    }
+}
