@@ -249,7 +249,6 @@ namespace eShop5POS
             this.btnCancel.Size = new System.Drawing.Size(110, 36);
             this.btnCancel.Text = "退出(Esc)";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // FrmAccount
             // 

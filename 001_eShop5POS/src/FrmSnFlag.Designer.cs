@@ -110,7 +110,6 @@ namespace eShop5POS
             this.btnNo.Size = new System.Drawing.Size(110, 36);
             this.btnNo.Text = "不录入(F2)";
             this.btnNo.UseVisualStyleBackColor = true;
-            this.btnNo.Click += new System.EventHandler(this.btnNo_Click);
             // 
             // btnCancel
             // 
@@ -121,7 +120,6 @@ namespace eShop5POS
             this.btnCancel.Size = new System.Drawing.Size(110, 36);
             this.btnCancel.Text = "取消(Esc)";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // FrmSnFlag
             // 

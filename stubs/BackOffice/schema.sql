@@ -809,6 +809,6 @@ create table if not exists bo_cus_order (
   flow_no varchar(30), branch_no varchar(8), status varchar(1) default '0', order_amt numeric(16,4) default 0, out_date datetime,
   new_flow_no varchar(30), pay_way varchar(3), pay_card varchar(40), oper_id varchar(6), data text, oper_date datetime);
 create table if not exists t_rm_salespe_info (
-  sheet_no varchar(30), branch_no varchar(8), flow_no varchar(30), card_id varchar(20), cust_name varchar(40), cust_tel varchar(20),
-  amount numeric(16,4) default 0, pay_amount numeric(16,4) default 0, pay_no varchar(30), state varchar(1) default '0',
-  oper_id varchar(6), oper_date datetime, memo varchar(200), detail text);
+  flow_no varchar(30), branch_no varchar(8), temp_cust_no varchar(20), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100),
+  cust_tel varchar(20), cust_other1 varchar(60), cust_other2 varchar(60), sale_amt numeric(16,4) default 0, pay_way varchar(3), oper_id varchar(6),
+  oper_date datetime, pay_flag varchar(1) default '0', pay_no varchar(30), pay_amt numeric(16,4), pay_oper varchar(6), pay_date datetime, com_flag varchar(1));

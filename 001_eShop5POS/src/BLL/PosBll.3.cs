@@ -164,5 +164,25 @@ namespace eShop5POS.BLL
         public DataTable GetPlanDetailAll(string planeNo) => _dal.GetPlanDetailAll(planeNo);
         public DataTable GetVipUsualBrand(string cardID, out string statusCode) => _dal.GetVipUsualBrand(cardID, out statusCode);
         public DataTable GetVipUsualGoods(string cardID, out string statusCode) => _dal.GetVipUsualGoods(cardID, out statusCode);
+        public DataTable GetBranchInfo(string where) => _dal.GetBranchInfo(where);
+        public List<t_bd_item_info> GetSelectItems(string itemSubNo) => _dal.GetSelectItems(itemSubNo);
+        public List<t_bd_item_info> GetSelectItemsByitemSubNo(string itemSubNo) => _dal.GetSelectItemsByitemSubNo(itemSubNo);
+        public DataTable GetAllCls(string search) => _dal.GetAllCls(search);
+        public List<t_sys_mailmsg_info> GetMailMsgInfo() => _dal.GetMailMsgInfo();
+        public bool UpdateMailMsgInfo() => _dal.UpdateMailMsgInfo();
+        public t_sys_pos_printer GetPosPrinter(string prinerName) => _dal.GetPosPrinter(prinerName);
+        public bool UpdatePosPrinter(t_sys_pos_printer printer) => _dal.UpdatePosPrinter(printer);
+        public bool UpdatePosDisplayer(t_sys_pos_display displayer) => _dal.UpdatePosDisplayer(displayer);
+        public bool IsExistsFlowNo(string flowNo) => _dal.IsExistsFlowNo(flowNo);
+        public DateTime? GetLastAccountTime() => _dal.GetLastAccountTime();
+        public void GetQueryPeriod(DateTime? dtLast, out DateTime dtStart, out DateTime dtEnd, out bool hasData) => _dal.GetQueryPeriod(dtLast, out dtStart, out dtEnd, out hasData);
+        public decimal GetSumAccountAmt(DateTime dtStart, DateTime dtEnd) => _dal.GetSumAccountAmt(dtStart, dtEnd);
+        public bool InsertAccountRecord(DateTime dtStart, DateTime dtEnd, decimal sumAmt, out string errMsg) => _dal.InsertAccountRecord(dtStart, dtEnd, sumAmt, out errMsg);
+        public DataTable GetSaleLogMaxFlowAllNo(string branchNo, string cashier_no) => _dal.GetSaleLogMaxFlowAllNo(branchNo, cashier_no);
+        public DataTable GetLogFlow(string keyword, string memo, DateTime beginDate, DateTime endDate) => _dal.GetLogFlow(keyword, memo, beginDate, endDate);
+        public int SetCashierPwd(string cashierId, string nPwd) => _dal.SetCashierPwd(cashierId, nPwd);
+        public DataTable GetItemByItemsCondition(string branchNo, string key) => _dal.GetItemByItemsCondition(branchNo, key);
+        public string CheckSaler(string saleMan, string branchNo) => _dal.CheckSaler(saleMan, branchNo);
+        public DataSet GetPayCash2(string branchNo, string cashierId, DateTime dtFrom, DateTime dtTo) => _dal.GetPayCash2(branchNo, cashierId, dtFrom, dtTo);
     }
 }

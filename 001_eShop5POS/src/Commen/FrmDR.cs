@@ -27,7 +27,7 @@ namespace eShop5POS.Commen
 
         private void btnVoid_Click(object sender, EventArgs e)
         {
-            _result = TransType.IntegC;
+            _result = TransType.UnionPayVoidRefund;
             DialogResult = DialogResult.OK;
         }
 

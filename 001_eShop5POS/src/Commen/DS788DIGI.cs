@@ -1,0 +1,36 @@
+using System;
+using Stubs.Devices;
+
+namespace eShop5POS.Commen
+{
+    /// <summary>
+    /// 寺冈DS-788 串口秤；秤由 Stubs.Devices.ScalePort 代替。
+    /// </summary>
+    public class DS788DIGI : BalanceBase
+    {
+        public override string GetName()
+        {
+            return "寺冈DS-788";
+        }
+
+        public override bool Open(string printerPort, int BaudRate, char cParity, byte ByteSize, byte StopBits1)
+        {
+            return ScalePort.Connect(printerPort);
+        }
+
+        public override void Close()
+        {
+        }
+
+        public override bool GetData(ref decimal decValue, ref String retmsg)
+        {
+            string error;
+            if (!ScalePort.Read(out decValue, out error))
+            {
+                retmsg = error;
+                return false;
+            }
+            return true;
+        }
+    }
+}
