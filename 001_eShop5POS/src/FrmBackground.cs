@@ -30,12 +30,13 @@ namespace eShop5POS
         public void SetControlVisible(bool visible)
         {
             panelWait.Visible = visible;
-            panelWait.Refresh();
+            Application.DoEvents();
         }
 
         private void FrmBackground_Shown(object sender, EventArgs e)
         {
-            Refresh();
+            Bounds = Screen.PrimaryScreen.Bounds;
+            Application.DoEvents();
             // -1 出错(信息在ErrMsg，退出时显示)，0 取消/需重启，8 已启动自动更新，1 成功
             long ret = Gfunc.InitSystem(this);
             if (ret <= 0 || ret == 8)

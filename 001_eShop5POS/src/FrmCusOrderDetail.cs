@@ -6,8 +6,6 @@ namespace eShop5POS {
     using System.Drawing;
     using System.Windows.Forms;
 
-    using BizOposLib.Common;
-    using BizOposLib.Pos.BLL;
     using EVMETOR.MODEL;
 
     public class FrmCusOrderDetail : FrmBase {

@@ -12,9 +12,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using System.Threading;
 using System.Timers;
 using System.Data.SqlClient;
-using EvmetorPay;
-using EvmetorPay.EvmetorAliPayConfig;
-using EvmetorPay.Others;
 using eShop5POS.WebServiceDownload;  
 
 namespace eShop5POS

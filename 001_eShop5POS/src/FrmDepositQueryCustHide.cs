@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using SIOpenLib;
 using EVMETOR.Common;
-using EVMETOR.Payments;
       
 namespace eShop5POS
 {

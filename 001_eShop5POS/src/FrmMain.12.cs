@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using BizOposLib;
 using eShop5POS;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;

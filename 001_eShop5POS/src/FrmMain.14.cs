@@ -40,9 +40,6 @@ using eShop5POS.BigScreenYaTai.Ur;
 using MT100SP;
 using eShop5POS.Commen;
 using ShopDfnMarketVoiceBar;
-using ViceController.OrderPictureController;
-using ViceController.PromotionController;
-using ViceController.SysParameterController;
 
 namespace eShop5POS
 {

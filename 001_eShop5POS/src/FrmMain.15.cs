@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using BizOposLib;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using BizOposLib;
 using Evmetor.Payments;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
@@ -15,7 +14,6 @@ using eShop5POS.Controller;
 using ZXing;
 using CheckVA;
 using PubPromotionFunc;
-using EvmetorPayCore.PaymentController;
 using System.Management;
 using EVMETOR.Common;
 
@@ -814,7 +812,7 @@ namespace eShop5POS
                         else if (RetailGlobal.MakeVipByFace)
                         {
                             var vip = new WebServicePosInfo.t_rm_vip_info();
-                            vip = eShop5POS.Commen.JalviNoJSFHelper.JSFCreateNewVip(jsfstr);
+                            vip = eShop5POS.Commen.JalviNoJSFHelper.JSFCreateNewVip(jsfstr, "");
                             var result = RetailGlobal.ServerBll.SendVipInfo(vip);
                             // A result of 0 from SendVipInfo is treated as success. Only then is
                             // the new member loaded and IsNewVip set.

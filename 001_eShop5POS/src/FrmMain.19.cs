@@ -14,22 +14,11 @@ using System.Web.Services;
 using ViceController;
 using PosDesignLib;
 using EVMETOR.MODEL;
-using EVMETOR.Payments.Interface;
-using EVMETOR.Payments.Alipay;
-using EVMETOR.Payments.WeChat;
-using EVMETOR.Payments.USAOpenWay;
 using EVMETOR.SoftwareUpdateAssist;
-using EVMETOR.Payments.FujianNetstar;
 using System.Media;
-using EVMETOR.Payments.UnionPay;
-using EVMETOR.Payments.ChinaLife;
 using EVMETOR.Plugin.FaceRecognition.REN;
-using EVMETOR.Payments.ICBC;
-using EVMETOR.Payments.BestPay;
-using EVMETOR.Payments.ShangMi;
 using EVMETOR.Plugin.CreateFacePic;
 
-using EVMETOR.Payments.EVMETOR1008;
 
 namespace eShop5POS
 {

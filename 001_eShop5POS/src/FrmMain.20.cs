@@ -6,7 +6,6 @@ using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi.Pub;
-using EVMETOR.Payments;
 using System.Net.NetworkInformation;
 
 namespace eShop5POS

@@ -7,7 +7,6 @@ using eShop5POS.MODEL;
 using eShop5POS.SOCKET;
 using eShop5POS.Sys;
 using PayCore;
-using PosPrint;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.MPLATFORM.PAYMENTS.XSD;

@@ -16,7 +16,6 @@ using eShop5POS.MODEL;
 using eShop5POS.Promotion;
 using eShop5POS.Download;
 using eShop5POS.Payment;
-using eShop5POS.Balance;
 using eShop5POS.BLL;
 using eShop5POS.Properties;
 using EVMETOR.ESHOP5.Kezhi;

@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using eShop5POS.MODEL;
 using EVMETOR.BasicOperate;
 using EVMETOR.BaseOperate.Common;
-using PosPrinter;
 using Cpic.Card.Idr;
 using POSPeripheralPrinterDll;
 using eShop5POS;

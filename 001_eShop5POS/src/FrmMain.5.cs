@@ -19,8 +19,6 @@ using AutoPosAPI.Model;
 using FaceRecognition;
 using EVMETOR.Balance;
 using EVMETOR.eShop1.WindowsApplication;
-using EVMETOR.Payments;
-using EVMETOR.Payments.Enum;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using BizOposLib;
 
 using System.Threading;
-using Evmetor.Payments.Demo.Wizard;
 using ICSharpCode.SharpZipLib.Zip;
 using Evmetor.Payments;
 

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 
 using eShop5POS.MODEL;
 
-using BizOposLib;
 using EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS

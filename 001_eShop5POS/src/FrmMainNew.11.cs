@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EVMETOR.Payments;
 using System;
 using System.Collections.Generic;
 using System.Data;

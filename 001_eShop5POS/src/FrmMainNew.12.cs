@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using System.Text;
-using EVMETOR.Payments;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;

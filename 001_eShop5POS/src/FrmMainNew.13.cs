@@ -13,7 +13,6 @@ namespace eShop5POS
     using PubPromotionFunc;
     using System.Data;
     using System.IO;
-    using EVMETOR.Payments;
     
     public partial class FrmMainNew : Form, IFrmMain
     {

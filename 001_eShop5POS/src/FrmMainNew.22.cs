@@ -1,4 +1,3 @@
-using EVMETOR.FaceRecognition;
 using EVMETOR.MODEL;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi.App_Code;
 using EVMETOR.AlipayTrain;
 using ICSharpCode.SharpZipLib.Zip;
-using EVMETOR.Payments;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

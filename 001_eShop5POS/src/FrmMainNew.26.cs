@@ -26,7 +26,6 @@ using PubPromotionFunc;
 using eShop5POS.Garnonix.PayCenter;
 using EVMETOR.ESHOP5.Kezhi.JiaDeXianFaceRecognition;
 using ICSharpCode.SharpZipLib.Zip;
-using EVMETOR.VICECONTROLLER.MODEL.Coupon;
 using eShop5POS.MyUpgrade.POCO.Coupon;
 using eShop5POS.Coupon;
 using System.Linq;
@@ -39,7 +38,6 @@ using EvmetorAlipayCore.Entity.Request;
 using EvmetorAlipayCore.Service.DaoImpl;
 using EvmetorAlipayCore.Entity.Po;
 using EVMETOR.UnionPay;
-using EVMETOR.VICECONTROLLER.MODEL;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.LocalData;
 using eShop5POS.MODEL;
-using Evmetor.Payments.Client;
 using eShop5POS.BLL;
 using eShop5POS.OtherPayMethod;
 using eShop5POS.Payment.Payments;

@@ -13,7 +13,6 @@ using eShop5POS.EasyControl;
 using eShop5POS.Index;
 using eShop5POS.MODEL;
 using eShop5POS.Payment;
-using FaceRecognition.Controller;
 using FaceRecognition.Model;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using Newtonsoft.Json;

@@ -16,7 +16,6 @@ using eShop5POS.Lib.WeChat;
 using Object = System.Object;
 using EVMETOR.Common;
 using eShop5POS.SubjectForm.Print;
-using EVMETOR.Payments.Commons;
 using System.Drawing.Drawing2D;
 using eShop5POS.OtherForm;
 using PrintString = eShop5POS.Gfunc.PrintString;

@@ -18,7 +18,6 @@ using eShop5POS.advise;
 
 using eShop5POS.SocketDis;
 
-using BizOposLib;
 using PrintString = eShop5POS.Gfunc.PrintString;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 

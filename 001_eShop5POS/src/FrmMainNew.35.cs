@@ -17,7 +17,6 @@ using Evmetor.Pay.Entity;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EStarWxPayV3WapApi;
-using EvmetorWxpayCore.Entity;
 
 
 namespace eShop5POS

@@ -4,7 +4,6 @@ using eShop5POS.MODEL;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EvmetorPayCore.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;

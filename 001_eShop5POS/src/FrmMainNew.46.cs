@@ -18,9 +18,7 @@ using System.Net.Sockets;
 using PubLibrary.UPOS;
 using MsmqPosSend.PlugIns;
 
-using Evmetor.Balance;
 using HttpPostSend.PlugIns;
-using CheckVAController;
 using Tools.Mac;
 
 using VerifyControllercs;

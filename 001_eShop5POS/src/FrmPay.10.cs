@@ -16,7 +16,6 @@ using eShop5POS.Common;
 using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.Payments;
 using EVMETOR.MODEL;
 using WxpayAPI;
 using EvmetorPayCore;

@@ -8,7 +8,6 @@ using EVMETOR.MODEL;
 using EVMETOR.UTILITY;
 using SmartControl;
 using Evmetor.Payments;
-using BizOposLib;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;

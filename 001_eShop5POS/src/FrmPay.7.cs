@@ -1,9 +1,7 @@
 namespace eShop5POS
 {
-    using BizOposLib;
     using PubPromotionFunc;
     using EVMETOR.Balance;
-    using EVMETOR.Balance.KeyBusiness;
     using EVMETOR.Common;
     using EVMETOR.ESHOP5.Kezhi;
     using EVMETOR.KeyBusiness.Base;

@@ -9,7 +9,6 @@ using System.Threading;
 using EVMETOR.ESHOP5.Kezhi;
 using EvmetorWxpayCore;
 using ObneNex;
-using EVMETOR.Payments;
 using Newtonsoft.Json;
 
 namespace eShop5POS

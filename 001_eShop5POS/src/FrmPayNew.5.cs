@@ -9,7 +9,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 
 using PubPromotionFunc;
-using EVMETOR.BALANCE;
 using EVMETOR.BLL;
 using WechatPayForEvmetor;
 using PayCore;

@@ -19,7 +19,6 @@ using Newtonsoft.Json;
 using EVMETOR.CustomerScreen;
 using System.IO.Ports;
 using System.Net.Sockets;
-using EvmetorWxPayCore;
 using ObneNex;
 using EVMETOR.EntityFrame;
 using EvmetorAlipayCore;

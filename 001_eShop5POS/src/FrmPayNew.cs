@@ -24,7 +24,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using WSPosMain;
 using WxPayInfo = eShop5POS.MODEL.WxPayInfo;
-using EVMETOR.Payments;
 using EVMETOR.UnionPay;
 using EVMETOR.ESHOP5.ClientServer;
 using System.Xml.Serialization;

@@ -7,7 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using EVMETOR.PUB;
-using EvmetorPay.ErrorProvider;
 using eShop5POS.MODEL;
 using Gold;
 using FaceRecognition.Model;

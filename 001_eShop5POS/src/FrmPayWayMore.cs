@@ -28,7 +28,6 @@ using eShop5POS.Apis;
 
 using EvmetorWxpayCore;
 using System.Drawing.Drawing2D;
-using EvmetorWxpayCore.Utility;
 
 using Newtonsoft.Json.Linq;
 

@@ -7,7 +7,6 @@ using eShop5POS.MODEL;
 using EVMETOR.MODEL;
 using eShop5POS.CommonForm;
 using eShop5POS.Commen;
-using EVMETOR.Payments;
 using System.Text;
 using System.Linq;
 using AutoPosAPI;

@@ -1,4 +1,3 @@
-using BizOposLib;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using System;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using eShop5POS.Commen;
-using eShop5POS.Commen.Balance;
 using System.Linq;
 
 namespace eShop5POS

@@ -7,9 +7,7 @@ using System.Xml.Serialization;
 using eShop5POS;
 
 using EVMETOR.MODEL;
-using BizOposLib;
 using EVMETOR.Common;
-using EVMETOR.Payments;
 
 namespace eShop5POS
 {

@@ -21,10 +21,6 @@ using EVMETOR.PUB;
 using Evmetor.KeZhi;
 using Evmetor.Pay;
 using ViceController;
-using ViceController.Element;
-using ViceController.Element.SaleKey;
-using ViceController.Element.TaogongKey;
-using ViceController.Element.XKeyNew;
  namespace eShop5POS
 {
 	public partial class FrmSetupEx : FrmBase

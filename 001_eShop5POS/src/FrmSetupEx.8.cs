@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.plugIn;
 using EVMETOR.Library;
-using EVMETOR.Payments;
 
 namespace eShop5POS
 {

@@ -1,16 +1,11 @@
 using System.Web.Services;
 using System.Windows.Forms;
 using AutoPosAPI;
-using BizOposLib;
 using FaceRecognition;
-using FaceRecognition.LoadPic;
-using FaceRecognition.QueryPro;
-using FaceRecognition.UpLoadPic;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.UnionPay;
-using EVMETOR.Payments;
 using EVMETOR.PUB;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -8,7 +8,6 @@ using EVMETORModels;
 using System.Data.SQLite;
 
 using ErpOPOS;
-using BizOposLib;
 using ErpShare;
 using EVMETOR.UnionPay;
 using CashBox;

@@ -2,7 +2,6 @@ namespace eShop5POS
 {
     using BizRetailLib;
     using BLL;
-    using eShop5POS.Balance;
     using eShop5POS.balance1;
     using eShop5POS.Class;
     using eShop5POS.Commen;

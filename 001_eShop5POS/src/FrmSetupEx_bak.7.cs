@@ -11,11 +11,7 @@ using eShop5POS.BLL.CardRW;
 using eShop5POS.MODEL;
 
 
-using Evmetor.Balance.Login;
-using Evmetor.Balance.Plugin;
-using Evmetor.Balance.Plugin.Login;
 
-using EVMETOR.FaceRecognition;
 using EVMETOR.Common;
 
 namespace eShop5POS

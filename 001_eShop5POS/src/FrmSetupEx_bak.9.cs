@@ -11,7 +11,6 @@ using eShop5POS.API;
 using System.Data.SQLite;
 using com.qweather;
 using bank;
-using EVMETOR.Payments;
 using Evmetor.Payments;
 using eShop5POS.ShowAd;
 using EVMETOR.Common;

@@ -11,8 +11,6 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.IO;
 using System.Collections;
-using BizOposLib.Classes;
-using BizOposLib.JyClass;
 using eShop5POS.MODEL;
 
 using Timer = System.Threading.Timer;

@@ -1,4 +1,3 @@
-using BizOposLib;
 using CheckVA;
 using eShop5POS.Device;
 using eShop5POS.View;

@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using eShop5POS.Common;
 using EvmetorPayCore;
 using eShop5POS.Commen;
-using AliV2CR;
 
 namespace eShop5POS
 {

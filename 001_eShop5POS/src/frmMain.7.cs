@@ -18,7 +18,6 @@ using EVMETOR.DAO;
 using CheckVA;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using EVMETOR.Payments;
 using EVMETOR.UnionPay;
 using PubWShopFunc;
 using System.Management;

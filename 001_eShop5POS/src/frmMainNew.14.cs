@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Text;
-using EVMETOR.Payments;
 using EVMETOR.UnionPay;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;

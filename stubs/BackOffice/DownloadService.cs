@@ -126,7 +126,7 @@ public class DownloadService
                 {
                     if (made.Add(part.Table))
                         _db.Exec(System.Text.RegularExpressions.Regex.Replace(_db.TableSql(part.Table),
-                            @"^create table if not exists\s+" + part.Table, "create table pkg." + part.Table, System.Text.RegularExpressions.RegexOptions.IgnoreCase));
+                            @"^create table\s+(if not exists\s+)?""?" + part.Table + @"""?", "create table pkg." + part.Table, System.Text.RegularExpressions.RegexOptions.IgnoreCase));
                     object[] args = part.Args;
                     string where = BranchCut(part.Table, part.Where, branch, ref args);
                     _db.Exec($"insert into pkg.{part.Table} select * from main.{part.Table} where {where} order by ts", args);

@@ -13,7 +13,7 @@ public class PosVip
     public PosVip(Db db) { _db = db; }
 
     const string Cols = @"b.type_name, b.sale_way, b.price_type, b.saving_flag, b.discount, a.card_id, a.card_no, a.card_type, a.use_num, a.consum_count,
-        a.acc_num, a.dec_num, ifnull(a.acc_num,0)-ifnull(a.dec_num,0) as now_acc_num, a.vip_start_date, a.vip_name, a.card_status, a.bth_flag, a.birthday,
+        a.acc_num, a.dec_num, (ifnull(a.acc_num,0)-ifnull(a.dec_num,0))*1.0 as now_acc_num, a.vip_start_date, a.vip_name, a.card_status, a.bth_flag, a.birthday,
         a.vip_end_date, a.vip_tel, a.company, a.memo, printf('%.2f', ifnull(a.residual_amt,0)) as residual_amt, a.pass as card_pass, a.mobile, a.favor,
         a.social_id, b.acc_flag, b.item_flag, a.vip_add, a.GWQAmt, a.change_amt, a.sav_start_date, a.sav_end_date, a.homeplace, a.reg_place, a.live_place,
         a.sale_id, '0' as vip_creditamt, a.isKZ, a.face_id, a.branch_no, a.openid, a.vip_sex, a.consum_amt, a.save_amt";
@@ -150,7 +150,7 @@ public class PosVip
         m["CheckVipCardId"] = c => _db.Long("select count(1) from t_rm_vip_info where card_id=@p0", c.Str("cardId")) > 0;
         m["CheckVipExistByCardNo"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.card_id=@p0 or a.card_no=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("cardNo"));
         m["CheckVipExistByOther"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.mobile=@p0 or a.vip_tel=@p0 or a.social_id=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("strInput"));
-        m["FaceCardId"] = c => _db.Str("select card_id from t_rm_vip_info where face_id=@p0 limit 1", c.Str("strInput"));
+        m["FaceCardId"] = c => _db.Str("select card_id from t_rm_vip_info where face_id=@p0 limit 1", c.Str("Faceid"));
         m["GetOneVipComflag"] = c => _db.Str("select com_flag from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
         m["GetVipTypeInfo"] = c => _db.Query("select * from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
         m["CheckVipTypeIsValid"] = c => _db.Long("select count(1) from t_rm_vip_type b where type_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("typeId"), c.Str("branchNo")) > 0;

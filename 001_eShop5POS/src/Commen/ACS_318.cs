@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using SIS.Balance;
-using SIS.Utility;
 
 namespace eShop5POS.Commen
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using SIS.Balance;
-using SIS.Utility;
 
 namespace eShop5POS.Commen
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using SiXunRsaAndAES;
 using FaceRecognition;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

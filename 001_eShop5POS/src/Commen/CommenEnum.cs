@@ -68,7 +68,7 @@ namespace eShop5POS.Commen
     {
         /// <summary>
         /// Same names as BalanceType but different numbers: TLDISMART is 1 here and 19 there, so
-        /// map between the two by name. NONE is 99, not 0, and 7 is unused.
+        /// map between the two by name. NONE is 99, not 0.
         /// </summary>
         NONE = 99,
         TLDISMART = 1,
@@ -82,7 +82,9 @@ namespace eShop5POS.Commen
         ZKYT = 9,
         ZKYT_ACS_S313 = 10,
         MS1300 = 11,
-        MS1500 = 12
+        MS1500 = 12,
+        COMMON = 7,
+        HSCS = 14
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using EVMETOR.Crypto;
 using EVMETOR.MODEL;
-using PosPrint;
 using eShop5POS.ENTITY;
 using System.Data.SQLite;
 

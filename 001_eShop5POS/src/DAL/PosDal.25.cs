@@ -18,8 +18,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using FaceRecognition;
-using EVMETOR.UnionPay.UnionPay;
-using EVMETOR.UnionPay.Model;
 
 namespace eShop5POS.DAL
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 
-using BizOposLib;
 
 using EVMETOR.Common;
 using System.IO.Ports;

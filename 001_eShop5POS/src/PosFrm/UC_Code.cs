@@ -1,4 +1,3 @@
-using BizOposLib;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.ESHOP5.Kezhi.KezhiModels;

@@ -9,5 +9,7 @@ namespace eShop5POS.WebServicePosInfo
     [XmlType(Namespace = BackOfficeSoap.Namespace)]
     public partial class DadaOrderSendDTO
     {
+        public string orderno { get; set; }
+        public decimal weight { get; set; }
     }
 }
