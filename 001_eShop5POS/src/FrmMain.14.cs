@@ -29,7 +29,6 @@ using System.Data.SqlTypes;
 using ViceController;
 using FaceRecognition;
 using eShop5POS.Controls;
-using EvmetorPayInterfac;
 using ICSharpCode.SharpZipLib.Zip;
 using AutoPosAPI;
 using eShop5POS.Controls.EventArg;

@@ -17,6 +17,7 @@ using eShop5POS.Promotion;
 using eShop5POS.Download;
 using eShop5POS.Payment;
 using eShop5POS.BLL;
+using ViceController;
 using eShop5POS.Properties;
 using EVMETOR.ESHOP5.Kezhi;
 using System.IO;

@@ -29,7 +29,6 @@ using EVMETOR.ESHOP5.PlatformService;
 using MODEL = eShop5POS.MODEL;
 using eShop5POS.Properties;
 using eShop5POS.WebServices.PlatformService;
-using EVMETOR.ESHOP5.ComBalance;
 using eShop5POS.ViewModels;
 using PrintString = eShop5POS.Gfunc.PrintString;
 

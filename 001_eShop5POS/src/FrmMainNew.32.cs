@@ -24,7 +24,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using Tacan.Basis.Common;
 using ViceController;
-using WxPayAPI;
 using Size = System.Drawing.Size;
 
 namespace eShop5POS

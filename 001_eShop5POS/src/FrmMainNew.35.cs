@@ -16,7 +16,6 @@ using eShop5POS.MODEL;
 using Evmetor.Pay.Entity;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
-using EStarWxPayV3WapApi;
 
 
 namespace eShop5POS

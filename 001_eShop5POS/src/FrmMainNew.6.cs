@@ -12,7 +12,6 @@ using Control = System.Windows.Forms.Control;
 using eShop5POS.Common;
 using eShop5POS.Controller;
 using eShop5POS.PromotionFunc;
-using eShop5POS.BalanceHardware.Balance;
 using ZXing.QrCode;
 using ZXing.QrCode.Internal;
 using GS_Payment;

@@ -40,7 +40,6 @@ using EvmetorLib.PubProgram;
 using PubPromotionFunc;
 using EvmetorPayCore;
 using System.Security.Policy;
-using EvmetorPayGlobalNamespace;
 using EVMETOR.ESHOP5.YouHui;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 

@@ -15,7 +15,6 @@ namespace eShop5POS
         public FrmNum()
         {
             InitializeComponent();
-            txtInput.TextType = (int)TextBoxEx.TextBoxType.DecimalNum;
         }
 
         public FrmNum(string title, bool isCard)
@@ -24,10 +23,6 @@ namespace eShop5POS
             _isCard = isCard;
             lbTitle.Text = title;
             lbText.Text = isCard ? "卡号：" : "数量：";
-            if (!isCard)
-            {
-                txtInput.TextType = (int)TextBoxEx.TextBoxType.DecimalNum;
-            }
         }
 
         public decimal Num

@@ -77,7 +77,6 @@ namespace eShop5POS
             this.tbxInput.MaxLength = 12;
             this.tbxInput.Name = "tbxInput";
             this.tbxInput.Size = new System.Drawing.Size(260, 36);
-            this.tbxInput.TextType = 2;
             // 
             // btnOk
             // 

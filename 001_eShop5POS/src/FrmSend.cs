@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
-using eShop5POS.DAL;
 
 namespace eShop5POS
 {
@@ -17,7 +16,6 @@ namespace eShop5POS
         private t_rm_plan_master _plan;
         private GroupModel _group;
         private decimal _limit;
-        private PosDal _dal = new PosDal();
 
         public DataGridViewRow[] ArrSelectedRow;
 
@@ -72,8 +70,8 @@ namespace eShop5POS
             }
 
             DataTable qty = IsWO
-                ? (_group == null ? _dal.GetSendBarcodeQtyWO(_plan.plan_no, Tier) : _dal.GetSendBarcodeQtyWO(_plan.plan_no, Tier, _group))
-                : (_group == null ? _dal.GetSendBarcodeQty(_plan.plan_no, _plan.row_id) : _dal.GetSendBarcodeQty(_plan.plan_no, _plan.row_id, _group));
+                ? (_group == null ? RetailGlobal.Bll.GetSendBarcodeQtyWO(_plan.plan_no, Tier) : RetailGlobal.Bll.GetSendBarcodeQtyWO(_plan.plan_no, Tier, _group))
+                : (_group == null ? RetailGlobal.Bll.GetSendBarcodeQty(_plan.plan_no, _plan.row_id) : RetailGlobal.Bll.GetSendBarcodeQty(_plan.plan_no, _plan.row_id, _group));
             _limit = 0;
             foreach (DataRow row in qty.Rows)
             {
@@ -98,7 +96,7 @@ namespace eShop5POS
         private void QueryItems()
         {
             string key = txtKeyword.Text.Trim();
-            DataTable dt = IsWO ? _dal.GetSendBarcodeDataWO(_plan.plan_no, Tier, key) : _dal.GetSendBarcodeData(_plan.plan_no, _plan.row_id, key);
+            DataTable dt = IsWO ? RetailGlobal.Bll.GetSendBarcodeDataWO(_plan.plan_no, Tier, key) : RetailGlobal.Bll.GetSendBarcodeData(_plan.plan_no, _plan.row_id, key);
             // 多个赠品时由收银员录数量；只有一个时直接带出可赠数量
             foreach (DataRow row in dt.Rows)
             {

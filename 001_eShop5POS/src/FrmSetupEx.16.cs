@@ -134,7 +134,6 @@ namespace eShop5POS
                 funs.Add("客至管理");
             }
 
-            Balance.IBalance baAPI = BalanceFatory.Balance;
             if (RetailGlobal.IsUseScaleAPI)
             {
                 funs.Add("清零");

@@ -26,7 +26,6 @@ using SIS.POS.Backups.Lib.Win;
 using eShop5POS.Payments.Sisspay.port;
 using eShop5POS.Variable;
 using SIS.POS;
-using BalanceMan.PinTai;
 
 
 namespace eShop5POS

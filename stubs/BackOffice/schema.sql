@@ -812,3 +812,8 @@ create table if not exists t_rm_salespe_info (
   flow_no varchar(30), branch_no varchar(8), temp_cust_no varchar(20), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100),
   cust_tel varchar(20), cust_other1 varchar(60), cust_other2 varchar(60), sale_amt numeric(16,4) default 0, pay_way varchar(3), oper_id varchar(6),
   oper_date datetime, pay_flag varchar(1) default '0', pay_no varchar(30), pay_amt numeric(16,4), pay_oper varchar(6), pay_date datetime, com_flag varchar(1));
+create table if not exists t_sys_mailmsg_info (
+  flow_id integer primary key, msg_from varchar(6), msg_branch varchar(512), msg_oper varchar(512), msg_subject varchar(30), msg_detail varchar(1024),
+  msg_type varchar(1), msg_flag varchar(1), oper_id varchar(4), oper_date datetime, com_flag varchar(1));
+create table if not exists t_im_branch_stock (branch_no varchar(8), item_no varchar(40), item_barcode varchar(40), stock_qty numeric(16,4) default 0, oper_date datetime);
+create table if not exists bo_online_order (kind varchar(2), sheet_no varchar(30), branch_no varchar(8), state varchar(2) default '0', oper_date datetime);
