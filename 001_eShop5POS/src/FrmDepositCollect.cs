@@ -6,7 +6,7 @@ namespace eShop5POS
 {
     /// <summary>
     /// 订金收取/返还：收取时录入客户资料和金额，经 FrmCustOrderPayWay 选付款方式（扫码付在其中完成）；
-    /// 返还时按订金单号带出客户资料和余额，经 FrmCustOrderPayWayByCancel 选退款方式。
+    /// 返还时按订金单号带出客户资料和金额，经 FrmCustOrderPayWayByCancel 选退款方式。
     /// 确定后 CusOrder（pay_way 为所选付款方式）、TradeNo、PayCard 交给调用方保存
     /// </summary>
     public partial class FrmDepositCollect : FrmBase
@@ -50,8 +50,7 @@ namespace eShop5POS
             txtCustAddr.Text = row["cust_addr"].ToString();
             txtOther1.Text = row["cust_other1"].ToString();
             txtOther2.Text = row["cust_other2"].ToString();
-            // 返还的是订金余额
-            txtAmt.Text = SIString.TryDec(row["ret_amt"]).ToString("0.00");
+            txtAmt.Text = SIString.TryDec(row["sale_amt"]).ToString("0.00");
             foreach (Control c in this.Controls)
             {
                 if (c is TextBox)
@@ -67,7 +66,7 @@ namespace eShop5POS
             decimal amt = SIString.TryDec(txtAmt.Text.Trim());
             if (amt <= 0)
             {
-                MessageBox.Show(_isReturn ? "该订金已无余额可返还！" : "请输入订金金额！", RetailGlobal.AppTitle);
+                MessageBox.Show(_isReturn ? "该订金金额为0，无需返还！" : "请输入订金金额！", RetailGlobal.AppTitle);
                 txtAmt.Focus();
                 return;
             }
@@ -101,7 +100,8 @@ namespace eShop5POS
                 PayCard = frm.PayCard ?? "";
             }
             WebServicePosInfo.t_rm_salespe_info order = new WebServicePosInfo.t_rm_salespe_info();
-            order.flow_no = _isReturn ? _flowNo : "";
+            // 收取时单号即调用方随后记付款流水所用的当前流水号
+            order.flow_no = _isReturn ? _flowNo : Gfunc.GetFlowNo();
             order.branch_no = RetailGlobal.BranchNo;
             order.temp_cust_no = txtCustNo.Text.Trim();
             order.cust_name = txtCustName.Text.Trim();

@@ -124,7 +124,7 @@ namespace eShop5POS
             }
             else
             {
-                if (this.RetailGlobal.RecoverVipPrice)
+                if (RetailGlobal.RecoverVipPrice)
                 {
                     if (MessageBox.Show("恢复商品售价功能将恢复此单所有商品售价为原价，如果录入会员信息则恢复为会员价，" +
                         "除买满类促销外，将不再参与任何如折扣等优惠，本单所正在使用折扣券等将自动取消，是否继续？",
@@ -137,7 +137,7 @@ namespace eShop5POS
                         // Whole-bill restore drops the gift certificates chosen for this bill, as
                         // the confirmation text warns.
                         RetailGlobal.GiftCertNos = "";
-                        this.RetailGlobal.GiftDS = null;
+                        RetailGlobal.GiftDS = null;
                         // Always true here, because an empty list already returned above.
                         if (_listSaleFlow.Count > 0)
                         {
@@ -412,7 +412,7 @@ namespace eShop5POS
 
                                     // The amount shown is the new balance: with 100 due, 60 paid
                                     // and a 20 payment removed it shows 60.
-                                    ShowMessage(string.Format(Language.GetString("#0137"), ((result2 - result1) + temppayFlow.pay_amount).ToString(this.RetailGlobal.PosSaleAmtPoint)));
+                                    ShowMessage(string.Format(Language.GetString("#0137"), ((result2 - result1) + temppayFlow.pay_amount).ToString(RetailGlobal.PosSaleAmtPoint)));
                                     return;
                                     #endregion
                                 }

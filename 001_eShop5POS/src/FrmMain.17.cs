@@ -104,12 +104,12 @@ namespace eShop5POS
         {
             get { return this._vipInfo; }
         }
-        public string ReturnSrcFlowNo { get; set; }
+        public string ReturnSrcFlowNo { get { return _returnSrcFlowNo; } set { _returnSrcFlowNo = value; } }
 
         /// <summary>
         /// 赋值当前总应收
         /// </summary>
-        public decimal SaleTotalAmt { get; set; }
+        public decimal SaleTotalAmt { get { return _saleTotalAmt; } set { _saleTotalAmt = value; } }
         /// <summary>
         /// 是否隐藏打印
         /// </summary>

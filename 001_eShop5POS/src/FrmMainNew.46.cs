@@ -37,7 +37,6 @@ using pps;
 using EVMETOR.EXCHANGE;
 using eShop5POS.BLL;
 using EvmetorAlipay2;
-using EvmetorWxpay2;
 using eShop5POS.BLL.KY;
 using System.Data.SqlClient;
 using eShop5POS.BLL.Interface_Module;

@@ -17,7 +17,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.POS.Menu;
 using EVMETOR.Ticket.JPosReports;
-using EVMETOR.Unionpay;
 using EVMETOR.WebPosBLL.BLL;
 using EvmetorAlipayCore.BarCode.ResponseHandles;
 using PrintString = eShop5POS.Gfunc.PrintString;

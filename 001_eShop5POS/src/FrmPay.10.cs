@@ -17,7 +17,6 @@ using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using WxpayAPI;
 using EvmetorPayCore;
 using PaymentHelper;
 using EvmetorWxpayCore;

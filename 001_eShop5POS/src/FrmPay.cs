@@ -21,9 +21,7 @@ using EVMETOR.Mz.Payment.AliPay;
 
 using Evmetor.Payments;
 
-using UnionPayControl;
 using eShop5POS.WebServicePosInfo;
-using EvmetorWxpay;
 using System.Management;
 using ShopNetPos;
 using EVMETOR.ESHOP5.Kezhi;

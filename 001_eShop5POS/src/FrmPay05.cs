@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using System.Globalization;
-using BizOpos.Card;
 using eShop5POS.Log;
 
 using eShop5POS.MODEL;

@@ -35,7 +35,6 @@ using EVMETOR.UnionPay;
 using eShop5POS.Commen.DingTalk;
 using eShop5POS.Commen.WeChatStoreWM;
 using eShop5POS.Commen.ChMaiPOS;
-using Evmetor.BizOpos;
 using Kezhi = EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS

@@ -1,6 +1,5 @@
 namespace eShop5POS
 {
-    using BizOpos;
     using eShop5POS.Commen;
     using EVMETOR.MODEL;
     using System;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
-using BizOpos.ScaleLib;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
 using SIString = eShop5POS.SIString;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using eShop5POS.Download;
-using BizOpos;
 using eShop5POS.Commen;
 
 namespace eShop5POS

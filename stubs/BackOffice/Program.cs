@@ -21,6 +21,7 @@ new PosVip(db).Register(soap.Pos);
 new PosGift(db).Register(soap.Pos);
 new PosOrder(db).Register(soap.Pos);
 new PosSale(db).Register(soap.Pos);
+new PosMore(db).Register(soap.Pos);
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");

@@ -19,37 +19,38 @@ namespace EVMETOR.UnionPay
         IntegY, IntegT, SerFunction, UnionPaySale, UnionPayRefund, UnionPayVoidRefund, ScanRefund, ScanVoidRefund
     }
 
+    /// <summary>Public fields: the till reads and writes some of them by reflection (GetField) and as out arguments.</summary>
     public class BankParm
     {
-        public TransType TransType { get; set; }
+        public TransType TransType;
         /// <summary>1 done, 0 failed</summary>
-        public int Response { get; set; }
-        public string FlowNo { get; set; }
-        public string CardNo { get; set; }
-        public decimal Amount { get; set; }
-        public decimal RealAmount { get; set; }
-        public decimal DiscountAmount { get; set; }
-        public decimal needReturnAmount { get; set; }
-        public string PrintFile { get; set; }
-        public string ReferenceNo { get; set; }
-        public string OperID { get; set; }
-        public string OperName { get; set; }
-        public DateTime OperDate { get; set; }
-        public string PosID { get; set; }
-        public string TerminalNo { get; set; }
-        public string MerchantNo { get; set; }
-        public string MessageText { get; set; }
-        public string Memo { get; set; }
-        public string PayCode { get; set; }
-        public string PayType { get; set; }
-        public string jalvinoPay { get; set; }
-        public string VoucherNo { get; set; }
-        public string AutoFlag { get; set; }
-        public string AutoParam { get; set; }
-        public string AutoType { get; set; }
+        public int Response;
+        public string FlowNo;
+        public string CardNo;
+        public decimal Amount;
+        public decimal RealAmount;
+        public decimal DiscountAmount;
+        public decimal needReturnAmount;
+        public string PrintFile;
+        public string ReferenceNo;
+        public string OperID;
+        public string OperName;
+        public DateTime OperDate;
+        public string PosID;
+        public string TerminalNo;
+        public string MerchantNo;
+        public string MessageText;
+        public string Memo;
+        public string PayCode;
+        public string PayType;
+        public string jalvinoPay;
+        public string VoucherNo;
+        public string AutoFlag;
+        public string AutoParam;
+        public string AutoType;
         /// <summary>the wallet of a scanned trade; 0 (unset) for a card</summary>
-        public UnionPayType payway { get; set; }
-        public string payname { get; set; }
+        public UnionPayType payway;
+        public string payname;
     }
 
     public class Bank
@@ -68,7 +69,7 @@ namespace EVMETOR.UnionPay
             var root = doc.AppendChild(doc.CreateElement("xml"));
             foreach (var f in Fields)
             {
-                var v = typeof(BankParm).GetProperty(f).GetValue(p, null);
+                var v = typeof(BankParm).GetField(f).GetValue(p);
                 string s = v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : v is decimal ? ((decimal)v).ToString(CultureInfo.InvariantCulture)
                     : v is Enum ? Convert.ToInt32(v).ToString() : Convert.ToString(v, CultureInfo.InvariantCulture);
                 root.AppendChild(doc.CreateElement(f)).InnerText = s ?? "";
@@ -86,15 +87,15 @@ namespace EVMETOR.UnionPay
             {
                 var node = doc.SelectSingleNode("xml/" + f);
                 if (node == null) continue;
-                var prop = typeof(BankParm).GetProperty(f);
-                var t = prop.PropertyType;
+                var field = typeof(BankParm).GetField(f);
+                var t = field.FieldType;
                 string s = node.InnerText;
                 object v = t == typeof(string) ? s
                     : t == typeof(decimal) ? (object)decimal.Parse(s == "" ? "0" : s, CultureInfo.InvariantCulture)
                     : t == typeof(int) ? (object)int.Parse(s == "" ? "0" : s)
                     : t == typeof(DateTime) ? (object)(s == "" ? DateTime.MinValue : DateTime.Parse(s, CultureInfo.InvariantCulture))
                     : Enum.Parse(t, s == "" ? "0" : s, true);
-                prop.SetValue(p, v, null);
+                field.SetValue(p, v);
             }
             return p;
         }

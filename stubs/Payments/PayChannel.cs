@@ -45,7 +45,7 @@ namespace Stubs.Payments
         {
             var o = request.OrderInfo;
             var t = Gateway.Query(Channel, o.OutTradeNo, o.TradeNo, string.IsNullOrEmpty(o.OutTradeNo + o.TradeNo) ? o.FlowNo : null);
-            return Answer(t, t != null && t.Status != "CLOSED");
+            return Answer(t, t != null && t.Status == "SUCCESS");
         }
 
         static TradePayResponse Answer(GatewayTrade t, bool success)

@@ -21,7 +21,8 @@ namespace eShop5POS.Tests
     /// The POS's web-service proxies against the back-office stand-in (stubs/BackOffice), which the
     /// test builds and starts itself on a free port of 127.0.0.1 with a fresh database seeded from
     /// its seed.sql: a master-data package fetched, unzipped and opened the way FrmDataExchange and
-    /// PosDal do it, and the seeded member looked up and paid from.
+    /// PosDal do it, the seeded member looked up and paid from, and a customer order saved and picked up.
+    /// PosService and PosDal do not compile yet, so the PosService methods are declared here as its proxy declares them.
     /// </summary>
     public class BackOfficeTests
     {
@@ -88,6 +89,26 @@ namespace eShop5POS.Tests
                 Assert.Equal("", pos.SavPayBackFun4SC("1001", "0001", "0001012401010001", "88000001", "123456", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
                 Assert.Equal(500m, remain);
 
+                // a cake order as PosBll.SavePosCusOrder1 sends it, found again and picked up
+                var order = new DataSet();
+                DataTable head = order.Tables.Add("t_rm_cusorder");
+                foreach (string col in new[] { "flow_no", "branch_no", "cust_name", "cust_tel" }) head.Columns.Add(col);
+                head.Columns.Add("order_amt", typeof(decimal));
+                head.Columns.Add("out_date", typeof(DateTime));
+                head.Rows.Add("0001012401010002", "0001", "李四", "13900000002", 98m, DateTime.Today.AddDays(1));
+                DataTable lines = order.Tables.Add("t_rm_saleflow");
+                lines.Columns.Add("flow_no"); lines.Columns.Add("flow_id", typeof(int)); lines.Columns.Add("branch_no"); lines.Columns.Add("item_no");
+                lines.Columns.Add("sale_qnty", typeof(decimal)); lines.Columns.Add("sale_price", typeof(decimal)); lines.Columns.Add("sale_money", typeof(decimal));
+                lines.Rows.Add("0001012401010002", 1, "0001", "000003", 1m, 98m, 98m);
+                DataTable pays = order.Tables.Add("t_rm_payflow");
+                pays.Columns.Add("flow_no"); pays.Columns.Add("flow_id", typeof(int)); pays.Columns.Add("branch_no"); pays.Columns.Add("pay_way"); pays.Columns.Add("pay_amount", typeof(decimal));
+                pays.Rows.Add("0001012401010002", 1, "0001", "RMB", 98m);
+                Assert.True(pos.SavePosCusOrder(order));
+                DataTable found = pos.GetPosCusOrder("0001012401010002", "0001");
+                Assert.Equal("奶油蛋糕", found.Rows.Cast<DataRow>().Single()["item_name"]);
+                Assert.True(pos.UpdateCusOrder("0001012401010003", "0001012401010002", DateTime.Now));
+                Assert.Empty(pos.GetPosCusOrder("0001012401010002", "0001").Rows);
+
                 // the new balance reaches the POS's item.db encrypted with the next incremental member package
                 string vipPkg = ws.GetZipVipInfo("0001", "01", false, 1);
                 Assert.EndsWith("0001_01_t_rm_vip_info.zip", vipPkg);
@@ -96,6 +117,7 @@ namespace eShop5POS.Tests
             {
                 if (!server.HasExited) server.Kill();
                 server.WaitForExit(5000);
+                try { Directory.Delete(data, true); } catch (IOException) { }
             }
         }
 
@@ -115,6 +137,15 @@ namespace eShop5POS.Tests
             [SoapDocumentMethod(Ns + "GetListVipCard", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
             public DataTable GetListVipCard(string cardNo, bool isVipManageByArea, int vipFlag, string vipAccDctType, string branchNo, bool isVipLike, string vipLikeRange, bool isAll)
                 => (DataTable)Invoke("GetListVipCard", new object[] { cardNo, isVipManageByArea, vipFlag, vipAccDctType, branchNo, isVipLike, vipLikeRange, isAll })[0];
+
+            [SoapDocumentMethod(Ns + "SavePosCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+            public bool SavePosCusOrder(DataSet ds) => (bool)Invoke("SavePosCusOrder", new object[] { ds })[0];
+
+            [SoapDocumentMethod(Ns + "GetPosCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+            public DataTable GetPosCusOrder(string flow_no, string branchNo) => (DataTable)Invoke("GetPosCusOrder", new object[] { flow_no, branchNo })[0];
+
+            [SoapDocumentMethod(Ns + "UpdateCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+            public bool UpdateCusOrder(string newFlowNo, string oldFlowNo, DateTime outDate) => (bool)Invoke("UpdateCusOrder", new object[] { newFlowNo, oldFlowNo, outDate })[0];
 
             [SoapDocumentMethod(Ns + "CheckSavPay", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
             public bool CheckSavPay(string flowNo, string saveCard, decimal savePayAmt) => (bool)Invoke("CheckSavPay", new object[] { flowNo, saveCard, savePayAmt })[0];
