@@ -1,4 +1,3 @@
-using EVMETOR.Eshop5;
 
 namespace eShop5POS
 {

@@ -1,4 +1,3 @@
-using EVMETOR.Eshop5;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,8 +1,6 @@
 namespace eShop5POS
 {
     using eShop5POS.MODEL;
-    using eShop5POS.MODEL.Print;
-    using Evmetor.Ims.Print;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -13,7 +13,6 @@ using eShop5POS.Commen;
 using ObneNex;
 using Newtonsoft.Json;
 using Evmetor.Payments;
-using ObneNex.model;
 using System.Data.SQLite;
 
 namespace eShop5POS

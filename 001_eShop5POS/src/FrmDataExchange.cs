@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using EVMETOR.Model;
 using EVMETOR.ESHOP5.Kezhi;
 using System.Threading;
 using System.Timers;

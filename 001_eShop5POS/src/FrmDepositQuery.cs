@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SIS.Common;
 using System.Drawing.Printing;
 using Evmetor.Payments;
 using EvmetorPayCore;
@@ -9,7 +8,6 @@ using EvmetorWxpayCore;
 using Newtonsoft.Json;
 using System.Transactions;
 using System.Web;
-using SISM.Model;
 
 namespace eShop5POS
 {

@@ -5,12 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Kezhi.DA;
-using EVMETOR.ESHOP5.Kezhi.DO;
-using EVMETOR.ESHOP5.Public.DO;
-using EVMETOR.ESHOP5.Public.DA;
 using EVMETOR.Common;
-using EVMETOR.ESHOP5.Model;
 
 namespace eShop5POS
 {

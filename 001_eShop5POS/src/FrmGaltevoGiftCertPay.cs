@@ -8,10 +8,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 
-using EVMETOR.OpenSaleLib;
 using eShop5POS.Common;
 using EVMETOR.MODEL;
-using eShop5POS.Memberpay;
 
 namespace eShop5POS
 {

@@ -1,4 +1,3 @@
-using POS.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,9 +10,6 @@ using Newtonsoft.Json;
 using System.Net;
 
 using EVMETOR.MODEL;
-using EVMETOR.BLL.TSVR.SellInfo;
-using POS.BLL;
-using POS.BLL.RetailInfo;
 
 
 namespace eShop5POS

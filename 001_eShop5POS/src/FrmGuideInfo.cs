@@ -1,5 +1,3 @@
-using Bll;
-using Model;
 using System;
 using System.Data;
 using System.Linq;

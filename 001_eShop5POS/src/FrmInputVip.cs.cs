@@ -7,7 +7,6 @@ using System.Data;
 using System.ComponentModel;
 using eShop5POS.Commen;
 using System.Windows.Forms.Design;
-using eShop5POS.UI.Chip;
 using System.Data.SqlClient;
 using System.Threading;
 using EVMETOR.MODEL;

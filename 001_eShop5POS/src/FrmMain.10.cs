@@ -8,8 +8,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using ICSharpCode.SharpZipLib.Zip;
 using eShop5POS.Device;
 using eShop5POS.MODEL;
-using eShop5POS.POSForm;
-using ESHOP5;
 
 namespace eShop5POS
 {

@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using eShop5POS;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Kezhi.BLL;
-using EVMETOR.ESHOP5.Kezhi.Controller;
-using EVMETOR.ESHOP5.Kezhi.Utility;
 using EVMETOR.MODEL;
 
 namespace eShop5POS

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Linq;
@@ -11,7 +10,6 @@ using System.Windows.Forms.VisualStyles;
 using PubPromotionFunc;
 using eShop5POS.Garnonix;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Garnonix.SpeCustom;
 using eShop5POS.PromotionsService;
 
 namespace eShop5POS

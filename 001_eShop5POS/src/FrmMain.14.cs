@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
-using EVMETOR.DAL;
-using EVMETOR.PLUGIN.v2;
 using eShop5POS;
 using ZXing;
 using System.Web.Script.Serialization;
@@ -14,8 +12,6 @@ using EVMETOR.Common;
 using EVMETOR.Balance;
 using EVMETOR.UnionPay;
 
-using eShop5POS.subForm;
-using eShop5POS.Forms;
 using System.Drawing.Imaging;
 
 using System.Net.Sockets;
@@ -28,17 +24,11 @@ using System.Media;
 using System.Data.SqlTypes;
 using ViceController;
 using FaceRecognition;
-using eShop5POS.Controls;
 using ICSharpCode.SharpZipLib.Zip;
 using AutoPosAPI;
-using eShop5POS.Controls.EventArg;
 using eShop5POS.Garnonix;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.BigScreenYaTai;
-using eShop5POS.BigScreenYaTai.Ur;
-using MT100SP;
 using eShop5POS.Commen;
-using ShopDfnMarketVoiceBar;
 
 namespace eShop5POS
 {

@@ -12,7 +12,6 @@ using eShop5POS.MODEL;
 using eShop5POS.Commen;
 using eShop5POS.Common;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.POSApi;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -10,7 +10,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
 using System.Threading.Tasks;
 using EVMETOR.UnionPay;
-using eShop5POS.Controller;
 using ZXing;
 using CheckVA;
 using PubPromotionFunc;

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using EVMETOR.Plugin.ScanGun;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Common;
-using ESHOP.SALE.KEZHI;
 using System.ServiceModel;
 using System.Web.Services.Description;
 using System.Management;
@@ -12,12 +10,8 @@ using System.Management;
 using System.Web.Services;
 
 using ViceController;
-using PosDesignLib;
 using EVMETOR.MODEL;
-using EVMETOR.SoftwareUpdateAssist;
 using System.Media;
-using EVMETOR.Plugin.FaceRecognition.REN;
-using EVMETOR.Plugin.CreateFacePic;
 
 
 namespace eShop5POS

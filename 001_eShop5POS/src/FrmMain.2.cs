@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.eShop.configs;
 using System.Management;
 
 namespace eShop5POS

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EVMETOR.ESHOP5.Kezhi.Pub;
 using System.Net.NetworkInformation;
 
 namespace eShop5POS

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
 using EVMETOR.Common;
-using EVMETOR.Model;
 
 namespace eShop5POS
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Util;
 using EVMETOR.MODEL;
 using PrintString = eShop5POS.Gfunc.PrintString;
 

@@ -7,7 +7,6 @@ using eShop5POS;
 using eShop5POS.Commen;
 using eShop5POS.Garnonix;
 using eShop5POS.MODEL;
-using eShop5POS.PubFunc;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;

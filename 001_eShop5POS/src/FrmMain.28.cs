@@ -6,9 +6,7 @@ using System.Data;
 using System.Drawing.Printing;
 
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using eShop5POS.Commen;
-using eShop5POS.InterfaceInfo;
 using EVMETOR.ESHOP5.Kezhi;
 using t_rm_vip_plusinfo = eShop5POS.MODEL.t_rm_vip_plusinfo;
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using eShop5POS.BLL;
-using eShop5POS.BLL.FuncMgr;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using System.Data.SQLite;
-using eShop5POS.kxInterface.WebCall;
 using Newtonsoft.Json;
-using eShop5POS.kxModel.Model;
 using System.Net.Sockets;
 
 namespace eShop5POS

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using EVMETOR.IBLL;
-using EVMETOR.BLL;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
-using EVMETOR.DALFactory;
 using System.Data;
 
 using eShop5POS.Commen;
@@ -18,7 +15,6 @@ using AutoPosAPI;
 using AutoPosAPI.Model;
 using FaceRecognition;
 using EVMETOR.Balance;
-using EVMETOR.eShop1.WindowsApplication;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

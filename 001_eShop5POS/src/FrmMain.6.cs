@@ -11,10 +11,8 @@ using ICSharpCode.SharpZipLib.Zip;
 using Evmetor.Payments;
 
 using EVMETOR.MODEL;
-using eShop5POS.Member;
 using EVMETOR.Common;
 
-using eShop5POS.Member.Service;
 using System.Data.Common;
 
 namespace eShop5POS

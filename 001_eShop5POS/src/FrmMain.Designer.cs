@@ -1,4 +1,3 @@
-using eShop5POS.Core;
 using eShop5POS.Properties;
 using PubWShopFunc;
 using System.Collections.Generic;

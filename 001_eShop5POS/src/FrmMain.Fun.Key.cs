@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using eShop5POS.Code.Function.POS;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.EntityAccess.eShop2006;
-using EVMETOR.Kernel;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using System.Data.Common;
 using System.Data.SqlClient;
-using EVMETOR.EntityAccess.SQLServer;
 using EVMETOR.Common;
 
 

@@ -11,8 +11,6 @@ using System.Runtime.Remoting.Messaging;
 using eShop5POS.MODEL;
 using System.Web;
 using Newtonsoft.Json;
-using eShop5POS.PosController;
-using eShop5POS.eShop5Proxy.eShop5Ref;
 using eShop5POS.Commen;
 using System.Drawing.Text;
 using EVMETOR.MODEL;

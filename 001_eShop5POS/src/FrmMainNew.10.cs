@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using eShop5POS.Functions;
 using eShop5POS.Commen;
 using EVMETOR.MODEL;
 using System.Linq;

@@ -1,9 +1,6 @@
-using eShop5POS.BLL.BIZ;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.MODEL.WOrder;
-using eShop5POS.UserControls;
-using eShopPOS;
 using Newtonsoft.Json;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;

@@ -8,8 +8,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
-using XdInterface;
-using LJD.CheckVA;
 using Evmetor.Payments;
 using Newtonsoft.Json.Linq;
 

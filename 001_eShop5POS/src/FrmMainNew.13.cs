@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.MAINUI.Action;
 using EVMETOR.MODEL;
 
 namespace eShop5POS

@@ -6,15 +6,10 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using MSComm;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
-using EVMETOR.DAL.Factory;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using eShop5POS.Database;
-using ESHOP.Main.Invoice;
 using PrintString = eShop5POS.Gfunc.PrintString;
 namespace eShop5POS
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using eShop5POS.MODEL;
-using eShop5POS.PETA;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using eShop5POS.Commen;

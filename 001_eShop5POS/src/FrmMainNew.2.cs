@@ -11,10 +11,7 @@ using System.Drawing.Drawing2D;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using eShop5POS.BLL;
-using eShop5POS.BLL.Service;
 using eShop5POS.Commen;
-using eShop5POS.BLL.Logic.PaymentBLL;
-using eShop5POS.BLL.Logic.Decuce;
 
 namespace eShop5POS
 {

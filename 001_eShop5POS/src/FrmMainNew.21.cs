@@ -17,7 +17,6 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
-using eShop5POS.WebServiceXuanwu;
 using System.Data.SqlClient;
 using PubPromotionFunc;
 using System.Text.RegularExpressions;

@@ -7,17 +7,12 @@ using System.Text;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.App_Code;
 using eShop5POS.MODEL;
-using eShop5POS.NOSIASK.Commen;
 using EVMETOR.Common;
-using EVMETOR.ESHOP5.Kezhi.App_Code;
-using EVMETOR.AlipayTrain;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using eShop5POS.Controls;
 using System.Management;
 using System.Diagnostics;
 

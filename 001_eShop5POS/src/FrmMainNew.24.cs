@@ -8,16 +8,9 @@ using System.Windows.Forms;
 using System.Security;
 using eShop5POS.Commen;
 using EVMETOR.MODEL;
-using PoslibTool;
-using EvmetorMicroPayCoreBase;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.PayModule;
-using PosLibrary;
 using System.Data.SqlClient;
 using System.Data.Common;
-using eShop5POS.BolusApi.Aug;
-using eShop5POS.Api;
-using eShop5POS.Api.Model;
 using eShop5POS.MODEL;
 using PrintString = eShop5POS.Gfunc.PrintString;
 #endregion

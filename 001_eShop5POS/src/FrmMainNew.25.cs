@@ -8,7 +8,6 @@ using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using eShop5POS.DAL;
 using EVMETOR.MODEL;
-using EVMETOR.POS.DBUtility;
 using EVMETOR.ESHOP5.Kezhi;
 using PrintString = eShop5POS.Gfunc.PrintString;
 

@@ -5,11 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using eShop5POS.Commen;
-using eShop5POS.LocalData;
 using eShop5POS.MODEL;
 using eShop5POS.BLL;
-using eShop5POS.OtherPayMethod;
-using eShop5POS.Payment.Payments;
 using EVMETOR.ESHOP5.Kezhi;
 using PrintString = eShop5POS.Gfunc.PrintString;
 

@@ -6,17 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using SIException;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using eShop5POS.PrtService;
-using APF;
-using EVMETOR.ESHOP5.Kezhi2;
-using eShop5_Pos.Commen;
-using eShop5_Pos.BLL;
-using eShop5_Pos.BLL.Helpers;
-using eShop5_Pos.Common;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -6,8 +6,6 @@ using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using eShop5POS.BLL;
 using System.Text.RegularExpressions;
-using EVMETOR.ESHOP5.Comm;
-using eShop5POS.Data;
 using Evmetor.Payments;
 using EVMETOR.Common;
 using System.Drawing.Imaging;

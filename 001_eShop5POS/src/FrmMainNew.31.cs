@@ -6,14 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using System.IO;
-using EVMETOR.Win.CommonUI;
 using eShop5POS.Common;
 using System.Threading;
-using eShop5POS.Member;
 using eShop5POS.Device;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Utility;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

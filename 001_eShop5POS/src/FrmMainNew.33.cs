@@ -9,15 +9,9 @@ using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
 using EVMETOR.MODEL;
-using eShop5POS.Drivers.FingerPrintDev;
-using EVMETOR.ESHOP5.Kezhi.Common;
-using Evmetor.Framework.CsvHelpers;
-using eShop5POS.Lib.WeChat;
 using Object = System.Object;
 using EVMETOR.Common;
-using eShop5POS.SubjectForm.Print;
 using System.Drawing.Drawing2D;
-using eShop5POS.OtherForm;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -8,15 +8,11 @@ using System.Management;
 
 
 using EVMETOR.MODEL;
-using eShop5POS.Tools;
 using eShop5POS.Commen;
 using eShop5POS;
 using eShop5POS.WebServicePosInfo;
-using eShop5POS.MyWorkbench;
 using eShop5POS.MODEL;
-using eShop5POS.advise;
 
-using eShop5POS.SocketDis;
 
 using PrintString = eShop5POS.Gfunc.PrintString;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using EStarPlatform;
 
 using EVMETOR.MODEL;
 using EVMETOR.Balance;
-using ESHOP.Server479.Interface;
 using eShop5POS.Commen;
-using eShop5POS.POSCommon;
 using eShop5POS.Device;
 using eShop5POS.BLL;
 using eShop5POS.MODEL;
-using Evmetor.Pay.Entity;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 

@@ -1,11 +1,8 @@
 namespace eShop5POS
 {
 	using eShop5POS.Commen;
-	using eShop5POS.ExtType;
 	using eShop5POS.MODEL;
-	using eShop5POS.Payment;
 	using PubWShopForm;
-	using EVMETOR.BizSaleLib;
 	using EVMETOR.Common;
 	using EVMETOR.ESHOP5.Kezhi;
 	using EVMETOR.MODEL;

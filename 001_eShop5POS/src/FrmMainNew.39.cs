@@ -10,7 +10,6 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using EVMETOR.MODEL;
 using EVMETOR.Common;
-using EVMETOR.Other;
 
 
 

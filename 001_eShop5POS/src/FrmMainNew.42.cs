@@ -5,35 +5,13 @@ using System.Text;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.Device;
-using eShop5POS.Device.SR_Lanchi;
-using eShop5POS.Device.SR_MZ;
-using eShop5POS.Device.SR_YX;
-using eShop5POS.Device.SR_Wiseasy;
-using eShop5POS.ICBC;
-using eShop5POS.MemberCloudDog;
-using eShop5POS.PayDriver.SR_BBS;
-using eShop5POS.PayDriver.SR_GQ;
-using eShop5POS.PayDriver.SR_UnionPass;
-using eShop5POS.PayDriver.SR_Yinlian;
-using eShop5POS.PayDriver.SR_YinShang;
-using eShop5POS.thread;
-using eShop5POS.Threads;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PaymentModule.COM.ICBCAPI;
-using EVMETOR.COMMEN;
-using EVMETOR.COMMEN.comm;
-using EVMETOR.COMMEN.CommonClass.consts;
-using EVMETOR.ControlStudio;
-using EVMETOR.DATA;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.POS2.thread;
-using EVMETOR.IO;
 using EVMETOR.MODEL;
 using Evmetor.Payments;
 using ObneNex;
 using System.Data.SqlClient;
-using eShop5POS.Device.SR_Yuemel;
 namespace eShop5POS
 {
     public partial class FrmMainNew : Form, IFrmMain

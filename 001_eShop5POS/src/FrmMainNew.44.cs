@@ -2,8 +2,6 @@ namespace eShop5POS
 {
     using eShop5POS.Commen;
     using eShop5POS.Common;
-    using eShop5POS.CUX;
-    using eShop5POS.Entity;
     using eShop5POS.MODEL;
     using Newtonsoft.Json;
     using EVMETOR.ESHOP5.Kezhi;

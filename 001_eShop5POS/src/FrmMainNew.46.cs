@@ -6,43 +6,24 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using EVMETOR.DALFactory;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using Evmetor.Payments;
-using TFT.BizOpos;
-using Tools;               //需要用到其中的封装好的委托
 
 using System.Net.Sockets;
 
-using PubLibrary.UPOS;
-using MsmqPosSend.PlugIns;
 
-using HttpPostSend.PlugIns;
-using Tools.Mac;
 
-using VerifyControllercs;
 using Newtonsoft.Json;
 using eShop5POS.Properties;
 using EVMETOR.Common;
 using System.Runtime.InteropServices;
-using eShop5POS.RDLC;
-using eShop5POS.MODEL.Ky;
-using eShop5POS.VIEW.UserAuth;
-using eShop5POS.VIEW;
 using FaceRecognition;
 using System.ComponentModel.Design;
-using EVMETOR.Plugin;
-using pps;
-using EVMETOR.EXCHANGE;
 using eShop5POS.BLL;
-using EvmetorAlipay2;
-using eShop5POS.BLL.KY;
 using System.Data.SqlClient;
-using eShop5POS.BLL.Interface_Module;
 
 
-using EVMETOR.ESHOP5.Kezhi.UI;
 
 
 

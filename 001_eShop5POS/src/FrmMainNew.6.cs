@@ -6,43 +6,15 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
-using Evmetor.Controller;
-using Evmetor.Plugins.Face;
 using Control = System.Windows.Forms.Control;
 using eShop5POS.Common;
-using eShop5POS.Controller;
-using eShop5POS.PromotionFunc;
 using ZXing.QrCode;
 using ZXing.QrCode.Internal;
-using GS_Payment;
-using eShop5POS.Controller.CommlibHelper;
-using eShop5POS.Bll;
 using eShop5POS.MODEL;
-using eShop5POS.UnionWsPayFunc.JH.model;
-using BasePos;
-using PaymentLayer.EVMETOR_SPay;
 
 
-using eShop5POS.DLL;
-using eShop5POS.PSBCPayFunc.PSBC.model;
-using eShop5POS.Controller.GSPayController;
-using eShop5POS.DLL.Entities;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.WXpayFunc;
-using eShop5POS.MacauAlipayFunc;
-using eShop5POS.SingItBillFunc;
-using eShop5POS.TikTokGroupBuyFunc;
-using eShop5POS.ExchangeRateFunc;
-using eShop5POS.SPAY;
-using PaymentLayer.EVMETORPayCore;
-using PaymentLayer.EVMETORPayAPI;
-using eShop5POS.SHUMAPayFunc;
-using eShop5POS.LEPAYFunc;
 using EVMETOR.Common;
-using eShop5POS.BankComWleFunc;
-using PaymentLayer.ApiHelper;
-using eSHOP5.POS.Scan;
-using eShop5POS.LITWPayFunc;
 
 #pragma warning disable IDE1006, IDE0028, IDE0007, IDE0045, IDE0054, IDE0066, IDE0017, IDE1006, IDE0009, IDE0003, IDE0059, IDE0001, IDE0020, IDE0001, IDE0071
 

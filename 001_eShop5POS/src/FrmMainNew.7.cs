@@ -1,20 +1,13 @@
 using System;
 using System.Windows.Forms;
-using eShop5POS.CommBusiness;
 using eShop5POS.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.Common;
 using System.Reflection;
 using eShop5POS.Commen;
-using eShop5POS.Windows.RefreshFrm;
 using System.Linq;
 using EVMETOR.Balance;
-using eShop5POS.Windows.BasicFrm;
-using eShop5POS.Windows.SendGoods;
-using EvmetorWXAppletCore;
-using EVMETOR.Features.SCAN_PAY;
-using EVMETOR.Features;
 
 namespace eShop5POS
 {

@@ -7,17 +7,10 @@ using System.Windows.Forms;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
 using eShop5POS.Properties;
-using eShop5POS.WebReference;
 using PubWShopForm;
 using EVMETOR.MODEL;
-using EVMETOR.POS;
 using ZXing;
-using CCWin;
-using EVMETOR.WshopNotice.DataModel;
-using ImageGallery;
-using Evmetor.Pay;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.Pay;
 using EvmetorPayCore;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -8,17 +8,10 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using eShop5POS.ChoosePrinter;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using EVMETOR.Controller.ViceController;
-using EVMETOR.Date;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using EVMETOR.POS.Menu;
-using EVMETOR.Ticket.JPosReports;
-using EVMETOR.WebPosBLL.BLL;
-using EvmetorAlipayCore.BarCode.ResponseHandles;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

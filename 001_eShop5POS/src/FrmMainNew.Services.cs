@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using eShop.Print;
-using eShop5.Comm;
 using eShop5POS.Commen;
 using PubPromotionFunc;
-using EVMETOR.BankCard.ZhongJinVC.BLL;
-using EVMETOR.BLL;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Payment;
 using EVMETOR.MODEL;
 using Timer = System.Timers.Timer;
 

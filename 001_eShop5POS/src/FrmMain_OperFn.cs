@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using eShop5POS.Common;
 using System.Collections.Concurrent;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.Coupon.Kezhi.Dao;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using PrintString = eShop5POS.Gfunc.PrintString;

@@ -5,21 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using eShop5POS.BLL;
-using EVMETOR.PSP.AL.CommonServeice.WCFServerForPos;
-using EVMETOR.PSP.AL.Entity__WCFServiceBalancePOS;
-using EVMETOR.PSP.AL.GetHeadFile;
 using EVMETOR.MODEL;
 using EVMETOR.UnionPay;
-using CarouselSharp;
 using System.Xml.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Linq;
-using EVMETOR.DAL.DataAccess;
-using TFRetailBasic.Model;
 using EVMETOR.ESHOP5.Kezhi;
-using SisPay;
-using ScanBarCode;
 using EvmetorPayCore;
 
 namespace eShop5POS

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using eShop5POS.Commen.Model;
 using FaceRecognition.Model;
 using System.Data.SQLite;
 using EVMETOR.MODEL;

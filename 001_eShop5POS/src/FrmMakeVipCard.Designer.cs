@@ -1,4 +1,3 @@
-using EVMETOR.ESHOP5.Plugin;
 
 namespace eShop5POS
 {

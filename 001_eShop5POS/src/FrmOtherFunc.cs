@@ -11,7 +11,6 @@ using eShop5POS.MODEL;
 using eShop5POS.Commen;
 using System.Text.RegularExpressions;
 using EVMETOR.ESHOP5.Kezhi;
-using Enums;
 using EvmetorWxpayCore;
 using PubWShopForm;
 #endregion 命名空间

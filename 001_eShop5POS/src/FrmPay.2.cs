@@ -8,12 +8,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using eShop5POS.Commen.Kezhi;
 using eShop5POS.MODEL;
 using PubWShopForm;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using WeightPOS.BLL.ReturnWOrder;
 using PubWShopFunc;
 
 namespace eShop5POS

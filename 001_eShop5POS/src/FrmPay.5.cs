@@ -1,19 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using SSJF_HB.DBHelper;
 
 #region 程序集
-using BizPubGiftFunc;
-using eShop.Components;
 using eShop5POS.MODEL;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;
 using ObneNex;
 using EvmetorWxpayCore;
-using CxEvmetor2017;
-using INet40;
-using PCSC;
 using JalviNoRsaAndAES;
 using Evmetor.Payments;
 

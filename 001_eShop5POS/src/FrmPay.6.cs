@@ -4,17 +4,13 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using EnumUtility;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using EVMETOR.Common;
-using EVMETOR.PetaPoco;
 using eShop5POS.BLL;
 using Evmetor.Payments;
 using eShop5POS.MODEL;
 using eShop5POS.Common;
 using EVMETOR.UnionPay;
-using EVMETOR.SZF;
 using System.Web.Services.Description;
 
 namespace eShop5POS

@@ -4,9 +4,7 @@ namespace eShop5POS
     using EVMETOR.Balance;
     using EVMETOR.Common;
     using EVMETOR.ESHOP5.Kezhi;
-    using EVMETOR.KeyBusiness.Base;
     using EVMETOR.MODEL;
-    using EVMETOR.PRINTLIB;
     using System;
     using System.Data;
     using System.Drawing.Imaging;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.KeZhi.MartKit;
 using EVMETOR.MODEL;
 using EvmetorPayCore;
 using PosStatus = eShop5POS.PosStatus;
-using WxSDK;
 
 namespace eShop5POS
 {

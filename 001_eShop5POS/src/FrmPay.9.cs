@@ -5,8 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using ViceController;
-using ControlLibrary;
-using EVMETOR.BLL;
 using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
@@ -14,8 +12,6 @@ using eShop5POS.BLL;
 using eShop5POS.Common;
 using System.Collections.Concurrent;
 using eShop5POS.WebServicePosInfo;
-using SiCloud.BLL;
-using SiCloud.MODEL;
 using t_rm_gift_certificate = eShop5POS.WebServicePosInfo.t_rm_gift_certificate;
 
 

@@ -12,21 +12,14 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 
-using EVMETOR.DAL;
-using EVMETOR.DALFactory;
-using EVMETOR.API.Util;
 using EVMETOR.Common;
-using EVMETOR.Model;
-using EVMETOR.Mz.Payment.AliPay;
 
 using Evmetor.Payments;
 
 using eShop5POS.WebServicePosInfo;
 using System.Management;
-using ShopNetPos;
 using EVMETOR.ESHOP5.Kezhi;
 using System.Reflection;
-using XNBCommon;
 
 namespace eShop5POS
 {

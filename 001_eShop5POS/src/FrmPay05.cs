@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using System.Globalization;
-using eShop5POS.Log;
 
 using eShop5POS.MODEL;
 using EVMETOR.ESHOP5.Kezhi;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using eShop5POS.BLL;
 using eShop5POS.MODEL;
-using eShop5POS.COMMON;
 
 namespace eShop5POS
 {

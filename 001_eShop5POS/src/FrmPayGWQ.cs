@@ -6,11 +6,9 @@ using eShop5POS.Commen;
 using eShop5POS.Common;
 using System.Data;
 using EVMETOR.MODEL;
-using SI.Frame.Interface.Outer;
 using eShop5POS.MODEL;
 using System.Globalization;
 using System.Reflection;
-using EVMETOR.BusinessInterface;
 using System.Linq;
 using System.Text;
 

@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using SIS_GlobalFunctionClass;
 
 #endregion
 

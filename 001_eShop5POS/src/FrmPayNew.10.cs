@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EVMETOR.ESHOP5.Kezhi.Cust;
 
 namespace eShop5POS
 {

@@ -9,13 +9,11 @@ using System.Windows.Forms;
 using eShop5POS.Commen;
 using PubWShopFunc;
 using Evmetor.Payments;
-using EVMETOR.DALFactory;
 using EVMETOR.ESHOP5;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using t_rm_payflow = eShop5POS.MODEL.t_rm_payflow;
 using t_bd_payment_info = eShop5POS.MODEL.t_bd_payment_info;
-using WeightPOS.BLL.ReturnWOrder;
 
 
 namespace eShop5POS

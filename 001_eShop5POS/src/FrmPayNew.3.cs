@@ -1,5 +1,3 @@
-using Evmetor.NetCore;
-using eShop5POS.HardWare;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.MODEL;
 using System;

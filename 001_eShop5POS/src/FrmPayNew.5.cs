@@ -4,23 +4,15 @@ using System.Data;
 using System.Windows.Forms;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
-using EVMETOR.DALFACTORY;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 
 using PubPromotionFunc;
-using EVMETOR.BLL;
-using WechatPayForEvmetor;
-using PayCore;
 
 using PubWShopFunc;
 
-using eShop5POS.Common.HttpHelp;
 
 using Newtonsoft.Json;
-using eShop5POS.Common.PayModel;
-using eShop5POS.PAY.SPay;
-using eShop5POS.PAY;
 namespace eShop5POS
 {
     public partial class FrmPayNew : FrmBase, EVMETOR.ESHOP5.Kezhi.IFrmPay

@@ -7,21 +7,13 @@ using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using CheckVA;
 using EVMETOR.Balance;
-using eShop5POS.CustomizedAltaro;
-using eShopDll;
 using Evmetor.Payments;
-using eShop5POS.EnumCustomized;
 using eShop5POS;
-using Evmetor.SQLite.Print;
-using PrintRelated;
 using PubWShopForm;
 using Newtonsoft.Json;
-using EVMETOR.CustomerScreen;
 using System.IO.Ports;
 using System.Net.Sockets;
 using ObneNex;
-using EVMETOR.EntityFrame;
-using EvmetorAlipayCore;
 
 namespace eShop5POS
 {

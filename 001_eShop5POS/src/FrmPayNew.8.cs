@@ -5,36 +5,18 @@ using System.Text;
 using System.Windows.Forms;
 using EVMETOR.Common;
 using EVMETOR.MODEL;
-using EVMETOR.WBLL;
-using EVMETOR.BLL;
 using System.Data.SqlClient;
 
 using eShop5POS.Commen;
-using eShop5POS.Commen.AlipayAPISS2;
-using eShop5POS.Commen.SSCASH;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
 using ViceController;
 using ICSharpCode.SharpZipLib.Zip;
-using eShop5POS.Commen.SSZXC;
 using System.Linq;
-using eShop5POS.Commen.PosOnline;
 
-using Evmetor.Payment;
-using eShop5POS.Commen.Payment;
-using eShop5POS.Commen.WXAPI;
-using eShop5POS.Commen.EvmetorWebFunc;
-using eShop5POS.Commen.PosOnline.RequestBody;
 using eShop5POS.MODEL;
-using eShop5POS.Commen.WXBizLib;
-using eShop5POS.Commen.EVMETOR;
-using eShop5POS.Commen.GARVEDEXFunc;
-using eShop5POS.Commen.WayOtherAmt;
 using EVMETOR.UnionPay;
 
-using eShop5POS.Commen.DingTalk;
-using eShop5POS.Commen.WeChatStoreWM;
-using eShop5POS.Commen.ChMaiPOS;
 using Kezhi = EVMETOR.ESHOP5.Kezhi;
 
 namespace eShop5POS

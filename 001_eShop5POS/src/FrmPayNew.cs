@@ -13,19 +13,13 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using eShop5POS.BLL;
 using eShop5POS.Common;
-using eShop5POS.Controller;
-using eShop5POS.Db;
 using eShop5POS.MODEL;
 using eShop5POS.WebServicePosInfo;
-using PayResults;
-using PayTypes;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using WSPosMain;
 using WxPayInfo = eShop5POS.MODEL.WxPayInfo;
 using EVMETOR.UnionPay;
-using EVMETOR.ESHOP5.ClientServer;
 using System.Xml.Serialization;
 
 namespace eShop5POS

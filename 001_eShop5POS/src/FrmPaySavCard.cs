@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using eShop5POS.Commen;
 using Evmetor.Payments;
 using EVMETOR.Balance;

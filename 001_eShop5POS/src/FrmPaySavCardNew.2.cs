@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 using EVMETOR.Common;
-using EVMETOR.SBLL;
 using MODEL=eShop5POS.MODEL;
 using eShop5POS.UI;
 using eShop5POS.Common;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Globalization;
 using eShop5POS.Commen;
-using eShop5POS.ConfigUI;
 using eShop5POS.MODEL;
 using eShop5POS.Device;
 using System.Media;

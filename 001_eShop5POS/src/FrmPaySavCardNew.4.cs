@@ -6,14 +6,11 @@ using System.Threading.Tasks;
 using System.Data;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
-using EVMETOR.PUB;
 using eShop5POS.MODEL;
-using Gold;
 using FaceRecognition.Model;
 using eShop5POS.BLL.ThirdParty.FaceResolve;
 using eShop5POS.Common;
 using System.Linq.Expressions;
-using eShop5POS.Helper.Cache;
 using eShop5POS.Commen;
 
 namespace eShop5POS

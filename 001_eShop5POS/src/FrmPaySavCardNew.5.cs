@@ -1,14 +1,11 @@
 using eShop5POS.BLL.ThirdParty.FaceResolve;
 using eShop5POS.Commen;
 using eShop5POS.Common;
-using eShop5POS.Common.Templet;
 using eShop5POS.Device;
 using eShop5POS.MODEL;
-using eShop5POS.ThirdParty.SfPos;
 using eShop5POS.UI;
 using FaceRecognition.Model;
 using Newtonsoft.Json;
-using Evmetor.Pay.SkCardCore.Model;
 using EVMETOR.MODEL;
 using System;
 using System.Collections.Generic;

@@ -11,20 +11,15 @@ using System.Threading;
 using System.Reflection;
 
 using eShop5POS.MODEL;
-using eShop5POS.Bll;
 using eShop5POS.Commen;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ObneNex;
 using System.Linq;
 using System.Xml.Linq;
 using PubPromotionFunc;
 using Newtonsoft.Json;
-using eShop5POS.BackUp;
 using System.Web;
 using PubWShopFunc;
-using eShop5POS.BPOS3;
-using eShop5POS.Apis;
 
 using EvmetorWxpayCore;
 using System.Drawing.Drawing2D;

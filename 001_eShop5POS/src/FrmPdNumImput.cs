@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using EVMETOR.BAL;
 using EVMETOR.MODEL;
 namespace eShop5POS
 {

@@ -14,16 +14,11 @@ using PubPromotionFunc;
 using ZXing;
 using ZXing.QrCode;
 using EVMETOR.MODEL;
-using EvmetorConfigParameter;
 using Evmetor.Payments.Core;
-using Evmetor.SPay.BaseController;
-using ControllerCom.IDCardController;
-using RetailOtherFunWinForm;
 using Evmetor.Payments.Model;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using FaceRecognition;
-using EMV.BaseController;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;
 
 namespace eShop5POS

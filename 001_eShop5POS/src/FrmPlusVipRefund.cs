@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using eShop5POS.Device;
 using eShop5POS.MODEL;
 using EVMETOR.MODEL;
-using Evmetor.Pub;
 using eShop5POS.Commen;
 using eShop5POS.Common;
 

@@ -6,11 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using eShop5POS.Util;
-using eShop5POS.UserControls;
 using eShop5POS.Common;
-using eShop5POS.Model;
-using Evmetor.POS.Domain;
 
 namespace eShop5POS
 {

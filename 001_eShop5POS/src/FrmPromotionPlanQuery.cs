@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using eShop5POS.MODEL;
 using eShop5POS.BLL;
-using eShop5POS.Enum;
 using Evmetor.UI.PosWindow;
 
 namespace eShop5POS

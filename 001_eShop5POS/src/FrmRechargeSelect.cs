@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using EVMETOR.Common;
-using EVMETOR.Model;
-using EVMETOR.Controller.ESHOP5;
 
 namespace eShop5POS
 {

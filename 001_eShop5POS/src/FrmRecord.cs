@@ -4,13 +4,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using EVMETORModel;
-using eShop5POS.ValueObjects;
 
 #endregion
 
 using System.Text;
-using eShop5POS.SaleProcess;
 
 namespace eShop5POS
 {

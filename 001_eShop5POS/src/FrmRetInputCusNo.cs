@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using eShop5POS.MemberCard;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 

@@ -3,7 +3,6 @@ using eShop5POS.Common;
 using eShop5POS.MODEL;
 using EVMETOR.ESHOP5.POS.BLL.ThirdParty.ScanShoping.Business;
 using EVMETOR.ESHOP5.POS.BLL.ThirdParty.ScanShoping.IBusiness;
-using EVMETOR.ESHOP5.POS.MODEL.ViewModels;
 using EVMETOR.MODEL;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 namespace eShop5POS
 {
-    using eShop5POS.ComplexControl;
     using eShop5POS.MODEL;
     using System;
     using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using eShop5POS.Common.Controller;
 
 namespace eShop5POS
 {

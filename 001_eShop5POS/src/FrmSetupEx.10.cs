@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using eShop5POS.MODEL;
 using EVMETOR.MODEL;
-using eShop5POS.CommonForm;
 using eShop5POS.Commen;
 using System.Text;
 using System.Linq;

@@ -7,32 +7,20 @@ namespace eShop5POS
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using EVMETOR.POS.Component;
     using System.IO;
 
 
     using System.Net;
     using ICSharpCode.SharpZipLib.Zip;
     using System.Text;
-    using eShop5POS.UserControl;
     using System.Media;
-    using EVMETOR.POS.TVMessage;
 
-    using eShop5POS.Pay;
-    using coupon;
-    using ScaleController;
 
 
     using System.Diagnostics;
     using System.Management;
     using Microsoft.Win32;
     using PubWShopForm;
-    using VipForm=coupon;
-    using CouponInfo = coupon;
-    using Serializer;
-    using SalesDeviceConnect;
-    using Machine;
-    using eShop5POS.Pay.Union;
     using System.Web.Services.Discovery;
     using System.Xml.Serialization;
     using System.Web.Services.Description;

@@ -5,13 +5,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using eShop2Helper;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using eShop5POS.PosDisplayAPI;
-using RemoteAPI;
-using RetailPrinterAPI;
-using Evmetor.Payment.Helper;
 using EVMETOR.Balance;
 
 namespace eShop5POS

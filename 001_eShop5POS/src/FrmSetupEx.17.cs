@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EVMETOR.BIZ;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using EVMETOR.Common;
 using System.Data.SqlClient;
 using EVMETOR.UnionPay;
-using ComFunc;
 
 namespace eShop5POS
 {

@@ -3,23 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using BarcodeLib;
-using MyPrintPreview;
 using ZXing.Common;
 using System.Drawing.Drawing2D;
 using CheckVA;
 using eShop5POS;
 using eShop5POS.Properties;
-using EVMETOR.EShop5.Data.Comm;
-using EVMETOR.EShop5.Data.Conf;
-using EVMETOR.EShop5.Data.Sale;
-using EVMETOR.EShop5.Data.Table;
-using EVMETOR.EShop5.DataService;
-using EVMETOR.EShop5.WinComm.QuickInfoForm;
 using EVMETOR.MODEL;
-using EVMETOR.PUB;
-using Evmetor.KeZhi;
-using Evmetor.Pay;
 using ViceController;
  namespace eShop5POS
 {

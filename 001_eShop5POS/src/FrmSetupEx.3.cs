@@ -1,23 +1,13 @@
 using System;
 using System.Windows.Forms;
-using EvmetorWAPI;
 using eShop5POS.Commen;
-using Evmetor.Iss.Report.Log;
 
 using AutoPosAPI;
-using ScalesAPI;
 
 using System.Drawing;
-using Evmetor.Utility;
 using System.Drawing.Printing;
-using EvmetorWAPI.Utils;
 using EVMETOR.Common;
 using System.ServiceModel;
-using Evmetor.Iss.Common;
-using Evmetor.Iss.WShopInterface;
-using EVMETOR.ESHOP5.Kezhi.WebCom;
-using EVMETOR.ESHOP5.Kezhi.SubService;
-using EVMETOR.Info;
 
 namespace eShop5POS
 {

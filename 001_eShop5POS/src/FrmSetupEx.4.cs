@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using PubPromotionFunc;
-using XHSoft.KeZhiService;
 using PubWShopForm;
 
 namespace eShop5POS

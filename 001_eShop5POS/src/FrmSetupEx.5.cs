@@ -10,7 +10,6 @@ using EVMETOR.MODEL;
 using eShop5POS.BLL;
 using eShop5POS.MODEL;
 
-using eShop5ESHOP.BLL;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS

@@ -3,8 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using eShop5POS.plugIn;
-using EVMETOR.Library;
 
 namespace eShop5POS
 {

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using EVMETOR.UnionPay;
-using EVMETOR.PUB;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace eShop5POS

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using eShop5POS.Commen;
 using eShop5POS.MODEL;
-using EvmetorLib;
 
 namespace eShop5POS
 {

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using eShop5POS.MODEL;
 using eShop5POS.Commen;
-using Zendafen.DLL;
 namespace eShop5POS
 {
     public partial class FrmSetupEx_bak : FrmBase

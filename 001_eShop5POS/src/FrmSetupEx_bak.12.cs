@@ -1,9 +1,7 @@
 namespace eShop5POS
 {
-    using eShop5POS.MyControl;
     using eShop5POS.WebServiceDownload;
     using EVMETOR.Common;
-    using EVMETOR.Library;
     using EVMETOR.MODEL;
     using System;
     using System.Collections.Generic;

@@ -12,7 +12,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using EVMETOR.Balance;
 using EVMETOR.Common;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.PeripheralDevice;
 
 namespace eShop5POS
 {

@@ -5,27 +5,11 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SIS.SM.BUSINESS;
-using SIS.SM.UTILITY;
-using SIS.SM.DATAACCESS;
-using eShop5.Tcp;
 using System.Net.NetworkInformation;
-using SIS.POS.Service.Win.Helper;
-using SIS.POS.WindowsControl;
-using eShop5POS.Payments.Sisspay;
-using eShop5POS.Payments.Unionpay;
 using eShop5POS.Device;
-using eShop5POS.Payments.Payment;
 using eShop5POS.Properties;
 using eShop5POS.Commen;
-using eShop5POS.Bll;
-using eShop5POS.SickBoss;
 using EVMETOR.ESHOP5.Kezhi;
-using SIS.Win.Control;
-using SIS.POS.Backups.Lib.Win;
-using eShop5POS.Payments.Sisspay.port;
-using eShop5POS.Variable;
-using SIS.POS;
 
 
 namespace eShop5POS

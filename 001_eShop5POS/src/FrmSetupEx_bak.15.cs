@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Commen;
 using EVMETOR.Common;
-using EVMETOR.Model;
 
 namespace eShop5POS
 {

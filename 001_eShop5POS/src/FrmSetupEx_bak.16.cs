@@ -4,27 +4,17 @@ using System.Net.NetworkInformation;   //取MAC 和 IP 最简单方法 就在这
 using System.Text.RegularExpressions;//用于正则表达式验证IP的合法性
 using System.Drawing;
 using System.Collections.Generic;
-using EVMETORModels;
 using System.Data.SQLite;
 
-using ErpOPOS;
-using ErpShare;
 using EVMETOR.UnionPay;
-using BillPrinter;
 using EVMETOR.Common;
-using Barcode_Ctrl;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
-using weigh;
-using pluDisplayer;
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.Balance;
-using EVMETOR.Servicer;
-using SysCenter;
-using EVMETOR.SQLite;
 using PubPromotionFunc;
 using Evmetor.Payments;
 

@@ -3,12 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using EVMETOR.IO;
-using EVMETOR.DB;
-using EVMETOR.UI;
-using eShop.Print;
 using EVMETOR.MODEL;
-using EVMETOR.SHOP5.Kezhi;
 
 using ZXing.QrCode;
 

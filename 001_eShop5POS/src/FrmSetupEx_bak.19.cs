@@ -1,7 +1,4 @@
-using eShop5POS.Common.Code;
-using PubInter.PayInterface;
 using EVMETOR.MODEL;
-using EVMETOR.POS.CSBLL.Common;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -13,17 +13,10 @@ using System.Data.SQLite;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
-using eShop.POCOes;
-using EntityOper_Power;
 
 using System.Resources;
-using eShop5POS.AllForms;
-using eShop5POS.AllControls;
-using eShop5POS.Database.PayInterface;
 
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Database.Cpy;
-using eShop5POS.AllForms.LcFrm;
 
 namespace eShop5POS
 {

@@ -1,31 +1,8 @@
 namespace eShop5POS
 {
-    using BizRetailLib;
     using BLL;
-    using eShop5POS.balance1;
-    using eShop5POS.Class;
     using eShop5POS.Commen;
-    using eShop5POS.Control;
-    using ESHOP.BLL;
-    using ESHOP.CRM;
-    using ESHOP.IDBO;
-    using ESHOP.IDBO.d3;
-    using ESHOP.Kezhi;
-    using ESHOP.OleFunc;
-    using ESHOP.Payments;
-    using ESHOP.POS.BLL;
-    using ESHOP.POS.Logic;
-    using ESHOP.POS.Logic.PosConfig;
-    using ESHOP.POS.Logic.SystemManage;   
-    using ESHOP.PubVar;
-    using ESHOP.SA;
-    using ESHOP.SaleOrder;
-    using ESHOP.Utility;
-    using ESHOP.ViceController;
     using Microsoft.Win32;
-    using EVMETOR.ESHOP4Payment;
-    using EVMETOR.ESHOP5Payment;
-    using EVMETOR.PaymentForm;
     using EVMETOR.UnionPay;
     using System;
     using System.Data.OleDb;
@@ -41,12 +18,6 @@ namespace eShop5POS
     using System.Web.Services.Description;
     using System.Windows.Forms;
     using System.Timers;
-    using ESHOP.Net.Order;
-    using eShop5POS.Buttons;
-    using BLL.Compliance;
-    using eShop5POS.Class.Promotion;
-    using Call;
-    using eShop5POS.Enum;
 
     public partial class FrmSetupEx_bak : FrmBase
     {

@@ -2,14 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using eShop.PosServer.Service.PosFunction;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-using ShangYanServer.FastTalk;
-using SocketSettingLibrary;
-using ZYFS_POSC;
-using Gma.Barcode;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace eShop5POS

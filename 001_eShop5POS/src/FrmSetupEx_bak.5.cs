@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 using eShop5POS.MODEL;
 using PrintString = eShop5POS.Gfunc.PrintString;
 

@@ -6,8 +6,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using eShop5POS.BLL.Wireless;
-using eShop5POS.BLL.CardRW;
 using eShop5POS.MODEL;
 
 

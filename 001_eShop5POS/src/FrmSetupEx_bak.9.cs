@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using eShop5POS.MODEL;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Autop;
 using System.Drawing;
-using CreateDesXPS;
 using eShop5POS;
-using eShop5POS.API;
 using System.Data.SQLite;
-using com.qweather;
-using bank;
 using Evmetor.Payments;
-using eShop5POS.ShowAd;
 using EVMETOR.Common;
 
 namespace eShop5POS

@@ -1,7 +1,6 @@
 using EVMETOR.ESHOP5.Kezhi;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EVMETOR.BalKezhi;
 
 namespace eShop5POS
 {

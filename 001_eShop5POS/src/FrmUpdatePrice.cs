@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using Data;
 using System.Text;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using eShop5POS.POSServer;
 using System.Collections.Generic;
 namespace eShop5POS
 {

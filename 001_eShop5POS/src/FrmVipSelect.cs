@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Kezhi.Model;
 using EVMETOR.MODEL;
 namespace eShop5POS
 {

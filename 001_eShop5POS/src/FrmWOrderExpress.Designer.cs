@@ -1,7 +1,4 @@
-using eShop5POS.MODEL.Control;
 using eShop5POS.UI;
-using eShop5POS.UI.Control;
-using eShop5POS.UserControls;
 
 namespace eShop5POS
 {

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using eShop5POS.MODEL.Control;
 using eShop5POS.MODEL;
 using eShop5POS.MODEL.WOrder;
-using eShop5POS.Tools;
 using eShop5POS.UI;
-using eShop5POS.UI.Control;
-using eShop5POS.UserControls;
 using eShop5POS.WebServicePosInfo;
-using eShop5POS.WShopFunc;
-using eShop5POS.WShopFunc.Managers;
 
 namespace eShop5POS
 {

@@ -561,5 +561,21 @@ namespace eShop5POS
             }
         }
         #endregion
+
+        #region 门店人脸识别参数
+        /// <summary>
+        /// 门店人脸识别参数：以 JSON 存于本地 ini 的 [face] branch_setting
+        /// </summary>
+        public static Dictionary<string, string> ReadFaceParam()
+        {
+            string json = GetLocalSysParam("face", "branch_setting", "", RetailGlobal.InitFile);
+            return string.IsNullOrEmpty(json) ? new Dictionary<string, string>() : JsonConvert.DeserializeObject<Dictionary<string, string>>(json);
+        }
+
+        public static bool SaveFaceParam(Dictionary<string, string> param)
+        {
+            return SetLocalSysParam("face", "branch_setting", JsonConvert.SerializeObject(param), RetailGlobal.InitFile) != 0;
+        }
+        #endregion
     }
 }

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using EVMETOR.MODEL;
-using EVMETOR.Modal;
 
 namespace eShop5POS
 {

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using EVMETOR.DAL;
-using EVMETOR.BLL;
 using EVMETOR.MODEL;
 using MODEL = EVMETOR.MODEL;
 using Common = EVMETOR.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using EVMETOR.MODEL;
-using EVMETOR.BLL;
 
 namespace eShop5POS
 {

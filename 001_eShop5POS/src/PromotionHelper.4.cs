@@ -6,9 +6,7 @@ using System.Collections;
 using EVMETOR.Common;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EVMETOR.IData;
 using PubPromotionFunc;
-using EVMETOR.BC;
 using System.Collections.Concurrent;
 
 namespace eShop5POS

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using BizControl;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 namespace eShop5POS

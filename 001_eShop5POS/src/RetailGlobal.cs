@@ -13,7 +13,6 @@ using EVMETOR.Balance;
 using FaceRecognition;
 using EVMETOR.UnionPay;
 using System.Drawing.Drawing2D;
-using eShop5POS.Frm;
 
 namespace eShop5POS
 {

@@ -7,7 +7,6 @@ using eShop5POS.Logic;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Net.Sockets;
-using JalviNo.eShop.MVP.Model;
 using EVMETOR.ESHOP5;
 using eShop5POS.Common;
 using eShop5POS.Commen;

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.IO;
 using System.Text;
-using EVMETOR.ESHOP5.Kezhi.Common;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using EVMETOR.Common;

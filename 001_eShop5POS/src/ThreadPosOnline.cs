@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Evmetor.PubLib.Common;
-using EVMETOR.ESHOP5.Kezhi.Common;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
 

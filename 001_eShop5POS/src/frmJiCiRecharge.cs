@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using Evmetor.Bll;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 using System.Drawing.Printing;

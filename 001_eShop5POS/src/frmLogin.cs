@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using eShop5POS.Commen;
-using EasyUIComp;
 
 namespace eShop5POS
 {

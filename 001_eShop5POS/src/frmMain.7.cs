@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using eShop5POS.Entity.DBService;
 using eShop5POS.MODEL;
 
 
-using eShop5POS.Print;
 using eShop5POS.BLL;
 using EVMETOR.Common;
-using eShop5POS.FrmReprint;
-using ESHOP_Payments;
 using System.Linq;
 using System.Text;
 using EVMETOR.MODEL;
-using EVMETOR.DAO;
 using CheckVA;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SIS.Entity;
 using System.Drawing;
 using System.Text;
-using DealDataPackageSTD.Interface;
-using Devices.Core;
-using ESHOP5.Hardware;
 
 namespace eShop5POS
 {

@@ -7,12 +7,7 @@ using System.Net.Sockets;
 
 
 using Microsoft.Win32;
-using Evmetor.BizBase;
 using ICSharpCode.SharpZipLib.Zip;
-using Controller;
-using Evmetor.Plugin.Print;
-using Evmetor.CusTabControl;
-using Evmetor.Cashier.CashierBase;
 
 namespace eShop5POS
 {

@@ -1,4 +1,3 @@
-using EVMETOR.WinFormPublicLib;
 
 namespace eShop5POS
 {

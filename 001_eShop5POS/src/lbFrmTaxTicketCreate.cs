@@ -2,7 +2,6 @@ using eShop5POS.BLL;
 using eShop5POS.Common;
 using eShop5POS.MODEL;
 using eShop5POS.MODEL.TaxTicket;
-using EVMETOR.WinFormPublicLib;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,9 +2,6 @@ namespace eShop5POS.Common
 {
     using System;
     using System.Windows.Forms;
-    using POS.common;
-    using BaseInfoClass;
-    using SystemLibrary;
 
     /// <summary>
     /// One operation-log record queued for writing; all fields except operDate are set by the

@@ -4,9 +4,6 @@ namespace eShop5POS.Common
     using System.Threading;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using POS.common;
-    using BaseInfoClass;
-    using SystemLibrary;
     using Newtonsoft.Json;
     using System.Collections;
 

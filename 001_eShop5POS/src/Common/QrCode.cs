@@ -3,11 +3,7 @@ namespace eShop5POS.Common
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using POS.common;
-    using BaseInfoClass;
-    using SystemLibrary;
     using System.Drawing;
-    using EVMETOR.QRCodeHelper;
     using System.Drawing.Imaging;
     using ZXing;
     using System.Drawing.Drawing2D;

@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using POS.common;
-using SystemLibrary;
 
 namespace eShop5POS.Common
 {

@@ -1,7 +1,6 @@
 namespace eShop5POS.Common
 {
     using System.Drawing;
-    using POS.common;
 
     public class Theme
     {

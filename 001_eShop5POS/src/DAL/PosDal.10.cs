@@ -7,9 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using eShop5POS.MODEL;
-using eShop5POS.MODEL.Result;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Factory;
 using eShop5POS.BLL;
 
 

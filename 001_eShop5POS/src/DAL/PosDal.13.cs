@@ -7,10 +7,7 @@ using eShop5POS.MODEL;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using EVMETOR.MODEL;
-using eShop5POS.BLL.Base;
 using System.Windows.Forms;
-using eShop5POS.BestSale;
-using eShop5POS.BLL.Service;
 
 
 namespace eShop5POS.DAL

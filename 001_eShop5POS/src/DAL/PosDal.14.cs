@@ -4,18 +4,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using EVMETOR.WS;
-using Popular;
-using Holywell.Controls;
 using eShop5POS.MODEL;
-using eShop5POS.Services;
 
-using eShop5POS.Services.Printing;
 using System.Data.SQLite;
 using EVMETOR.MODEL;
 using EVMETOR.Common;
 using eShop5POS.Common;
-using eShop5POS.Services.Payment.EvmetorCard;
 
 namespace eShop5POS.DAL
 {

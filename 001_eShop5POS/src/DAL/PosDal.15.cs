@@ -7,7 +7,6 @@ using System.Data;
 using eShop5POS.Properties;
 using eShop5POS.MODEL;
 using eShop5POS.Commen;
-using eShop5POS.DAL.DbHelperSQLite;
 using System.Windows.Forms;
 
 namespace eShop5POS.DAL

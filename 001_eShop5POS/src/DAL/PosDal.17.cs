@@ -8,11 +8,8 @@ using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 
 using System.Collections.Generic;
-using EVMETOR.DAL;
-using EVMETOR.DataBase;
 using System.Drawing.Imaging;
 using System.IO;
-using EVMETOR.CAV;
 
 namespace eShop5POS.DAL
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using eMessager;
 using System.Data.SQLite;
 
 namespace eShop5POS.DAL

@@ -5,9 +5,6 @@ using System.Data.SQLite;
 using System.Text;
 using eShop5POS.MODEL;
 using EVMETOR.MODEL;
-using POS.Base;
-using POS.Domain;
-using POS.IBLL;
 
 namespace eShop5POS.DAL
 {

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using EVMETOR.Crypto;
 using EVMETOR.MODEL;
-using eShop5POS.ENTITY;
 using System.Data.SQLite;
 
 namespace eShop5POS.DAL

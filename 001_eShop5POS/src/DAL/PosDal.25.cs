@@ -1,13 +1,5 @@
 using eShop5POS.DAL;
-using eShop5POS.DAL.ECard;
-using eShop5POS.DAL.OpenCut;
 using eShop5POS.MODEL;
-using Evmetor.Lib;
-using Evmetor.Lib.BASE;
-using Evmetor.Lib.DbTran;
-using Evmetor.Lib.IService;
-using Evmetor.Lib.UiDataProvider;
-using EVMETOR.ESHOP5.Kezhi.POS.Presentation.Attributes;
 using EVMETOR.MODEL;
 using System;
 using System.Collections.Generic;

@@ -3,9 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SQLite;
-using EVMETOR.Global;
-using CacheBuilder;
-using BillWSUploadServices;
 using System.Data.Common;
 
 namespace eShop5POS.DAL

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using eShop5POS.UI;
 using EVMETOR.Common;
 using eShop5POS.BLL;
-using eShop5POS.Job;
 
 namespace eShop5POS.DAL
 {

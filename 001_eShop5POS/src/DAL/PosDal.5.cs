@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 
-using System.Model;
-using RetailGlobal;
 using System.Data.SQLite;
 using System.Windows.Forms;
 

@@ -3,17 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Text;
-using eShop5POS.Bll.DAL;
-using eShop5POS.Bll.DbHelper;
-using eShop5POS.Bll.DbHelper.MSSql;
-using eShop5POS.Bll.Enum;
-using eShop5POS.Bll.Model;
-using eShop5POS.Bll.Pos;
-using eShop5POS.Bll.UserControls;
-using eShop5POS.Bll.Util;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Model;
-using eShop5POS.Model.classes;
 using EVMETOR.Common;
 
 namespace eShop5POS.DAL

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SQLite;
-using RetailGlobal;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;
-using EVMETOR.FMBase;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SQLite;
-using EVMETOR.ESHOP5DAL;
-using EVMETORDbUpGrade;
-using RetailGlobal;
 
 namespace eShop5POS.DAL
 {

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Text;
 using System.Data.SQLite;
 using System.Data;
-using AutoDistribution;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
-using eShop5POS.DTO.Bacth;
 using eShop5POS.Logic;
 
 namespace eShop5POS.DAL

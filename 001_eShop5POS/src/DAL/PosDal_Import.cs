@@ -1,4 +1,3 @@
-using Common;
 using System;
 using System.Data;
 using System.Data.SQLite;
@@ -6,7 +5,6 @@ using System.Windows.Forms;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SIM.Utils;
 namespace eShop5POS.DAL
 {
     public partial class PosDal : DalBase

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using EVMETOR.Model;
 
 namespace eShop5POS.Device
 {

@@ -9,8 +9,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using eShop5POS.MODEL;
 using eShop5POS.Common;
-using eShop5POS.DBUtility.Logging;
-using EvmetorExtAp.SicData;
 using PrintString = eShop5POS.Gfunc.PrintString;
 
 namespace eShop5POS.Device

@@ -8,7 +8,6 @@ using System.Data;
 using eShop5POS.WebServicePosInfo;
 using eShop5POS.MODEL;
 using eShop5POS.BLL;
-using eShop5POS.Pub;
 using System.Threading;
 using System.Collections.Concurrent;
 using t_rm_vip_info = EVMETOR.MODEL.t_rm_vip_info;

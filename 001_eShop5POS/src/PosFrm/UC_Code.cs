@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using EVMETOR.ESHOP5.Kezhi;
-using EVMETOR.ESHOP5.Kezhi.KezhiModels;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

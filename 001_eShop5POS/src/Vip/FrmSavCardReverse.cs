@@ -4,14 +4,12 @@ using System.Text;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using EVMETOR.EBIZ.Function;
 using eShop5POS.Commen;
 using Evmetor.Payments.Core;
 using System.Linq;
 using Evmetor.Payments.Model;
 using System.Drawing.Drawing2D;
 using EVMETOR.MODEL;
-using sysMss.EBIZ.BLL;
 using eShop5POS.Common;
 using eShop5POS.Device;
 
