@@ -776,7 +776,7 @@ namespace eShop5POS
 			}
 			// The store title is left out when it was printed in advance during immediate
 			// printing, or when _bIsPrintTitle shows it was already printed.
-			List<PrintString> list = ((!RetailGlobal.IsAdvancePrintTitle || !RetailGlobal.IsPrintAtOnce) ? ((!_bIsPrintTitle) ? PrintTitle(bIsHGFront: false) : new List<PrintString>()) : new List<PrintString>());
+			List<PrintString> list = ((!RetailGlobal.IsAdvancePrintTitle || !RetailGlobal.IsPrintAtOnce) ? ((!_bIsPrintTitle) ? PrintTitle(false) : new List<PrintString>()) : new List<PrintString>());
 			if (RetailGlobal.PrintFoodCardNo && !string.IsNullOrEmpty(FoodCardNo))
 			{
 				list.Add(new PrintString("牌号:" + FoodCardNo, RetailGlobal.PrtLen, TextAlign.Left, isAll: true));

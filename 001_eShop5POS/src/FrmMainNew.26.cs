@@ -678,7 +678,7 @@ namespace eShop5POS
             //随机码
             string randNo = string.Empty;
             //日期 
-            string dateTime = string.Empty;
+            DateTime dateTime;
 
             string barCode = item_brand;
             itemBrandName = RetailGlobal.Bll.GetItemBrandName(barCode).Trim();

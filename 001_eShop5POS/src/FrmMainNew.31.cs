@@ -783,8 +783,8 @@ namespace eShop5POS
                     return;
                 }
                 this._curSaleWay = PosSaleWay.Return;
-                (this as IFrmMain).IsTendReturnState = true;
-                (this as IFrmMain).VipSaleTendList = RetailGlobal.ServerBll.GetSaleTendItem(VipInfo.card_id);
+                this.IsTendReturnState = true;
+                this.VipSaleTendList = RetailGlobal.ServerBll.GetSaleTendItem(VipInfo.card_id);
             }
         }
 

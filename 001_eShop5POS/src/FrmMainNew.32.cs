@@ -271,7 +271,7 @@ namespace eShop5POS
                                     }
                                     else
                                     {
-                                        DataTable dtBarCodeInfo = RetailGlobal.ServerBll.GetItemBarCodeInfoValidDate(saleflow.item_no, "", RetailGlobal.StoreNo);
+                                        DataTable dtBarCodeInfo = RetailGlobal.ServerBll.GetItemBarCodeInfoValidDate(saleflow.item_no, "", RetailGlobal.StoreNo, false);
                                         if (dtBarCodeInfo == null)
                                         {
                                             MessageBox.Show("该商品未找到批次信息，请注意检查批次或是否联网！", RetailGlobal.AppTitle);
@@ -2225,7 +2225,7 @@ namespace eShop5POS
                         else
                         {
                             ShowMessage(_msgString);
-                            DisplayMsg("ITEM");
+                            DisplayMsg("ITEM", true);
                         }
                         ClearInput();
 

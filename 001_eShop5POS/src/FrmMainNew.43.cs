@@ -272,7 +272,7 @@ namespace eShop5POS
                 if (bindingPayFlow.Count == 0)
                 {
                     ResetSaleDataByVip(true);
-                    SetTotalAmt(isPay: true, reSetCtrl: true);
+                    SetTotalAmt(true, true);
                 }
             }
             if (_posState == PosOpState.PLU)

@@ -98,7 +98,7 @@ namespace eShop5POS
                         }
                         if (RetailGlobal.UseTTS)
                         {
-                            this.PlaySounds(msg, RetailGlobal.TTSSpeed);
+                            PlaySounds(msg, RetailGlobal.TTSSpeed);
                         }
 
                     }

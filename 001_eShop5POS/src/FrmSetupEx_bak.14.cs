@@ -91,12 +91,12 @@ namespace eShop5POS
                         else if (testTypeName == "DispTest")
                         {
                             string strNO = string.Empty;
-                            iret = ACS_L.DisplayText(0.0354m, 65.46m, 5.24m, -34.30m, out strNO);
+                            iret = ACS_L.DisplayText(0.0354m, 65.46m, 5.24m, -34.30m, ref strNO);
                         }
                         else if (testTypeName == "ScaleTest")
                         {
                             string strdata = string.Empty;
-                            iret = ACS_L.GetDataInfo("10", out strdata);
+                            iret = ACS_L.GetDataInfo("10", ref strdata);
                         }
                         else if (testTypeName == "CashBoxTest")
                         {

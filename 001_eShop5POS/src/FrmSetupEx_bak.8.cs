@@ -20,7 +20,7 @@ namespace eShop5POS
             //计价秤
             this.combMachine.Items.Clear();
             this.combMachine.Items.Add("NONE");
-            string[] arrBalanceName = eShop5POS.Commen.BalanceFatory.GetListName();
+            var arrBalanceName = eShop5POS.Commen.BalanceFatory.GetListName();
 
             foreach (string blName in arrBalanceName)
             {

@@ -183,6 +183,17 @@ namespace eShop5POS
                 }
             }
 
+            /// <summary>
+            /// isAll: the whole text is kept when it is wider than intLen; shorter text is padded
+            /// as usual.
+            /// </summary>
+            public PrintString(string strPrt, int intLen, TextAlign align, bool isBigSize = false, bool isAll = false)
+            {
+                PrintString aligned = isBigSize ? new PrintString(strPrt, intLen, align, true) : new PrintString(strPrt, intLen, align);
+                _prtSrt = isAll && System.Text.Encoding.Default.GetByteCount(strPrt ?? "") > intLen ? strPrt : aligned._prtSrt;
+                _isBigSize = isBigSize;
+            }
+
             public PrintString(string strPrt, int intLen)
             {
                 _prtSrt = PrintStrAlign(strPrt, intLen, TextAlign.Left);

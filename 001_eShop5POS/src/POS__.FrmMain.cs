@@ -15,7 +15,7 @@ namespace eShop5POS
     /// <summary>
     /// 打印一组销售商品
     /// </summary>
-    private List<PrintString> PrintAtOnceSaleRow(t_rm_saleflow saleItem, string strCounter, string strSaleMan, bool isPrint, bool saleMore)
+    private List<PrintString> PrintAtOnceSaleRow(t_rm_saleflow saleItem, string strCounter, string strSaleMan, bool isPrint, bool saleMore = false)
     {
       string prtStr = string.Empty;
       List<PrintString> lsPrintStr = new List<PrintString>();

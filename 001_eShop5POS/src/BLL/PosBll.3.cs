@@ -90,6 +90,8 @@ namespace eShop5POS.BLL
         public int GetNetDays() => _dal.GetNetDays();
         public bool DelTableSetupTax() => _dal.DelTableSetupTax();
         public bool HasValueTaxSetup() => _dal.HasValueTaxSetup();
+        public DataTable GetTaxSetupTable() => _dal.GetTaxSetupTable();
+        public bool UpdateSetupTax(DataTable dtTax) => _dal.UpdateSetupTax(dtTax);
         public void UpdateKzFlag(string flowNo, string kzNo, string flag) => _dal.UpdateKzFlag(flowNo, kzNo, flag);
         public DataTable GetBranchInfoByBike(string branchNo) => _dal.GetBranchInfoByBike(branchNo);
         public bool GetOpenDrawerByPayWay(string payFlag, string payWay) => _dal.GetOpenDrawerByPayWay(payFlag, payWay);

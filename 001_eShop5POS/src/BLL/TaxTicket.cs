@@ -58,7 +58,7 @@ namespace eShop5POS.BLL
             List<WebServicePosInfo.RptTaxTicketMasterDTO> daos = new List<WebServicePosInfo.RptTaxTicketMasterDTO>();
             // Issuing again would produce duplicate invoices. Old ones must be voided first,
             // because EvmetorDestroyTicket clears the server record.
-            if (RetailGlobal.ServerBll.TaxTicketCountByFlowNo(ticket.djhm, out msg) > 0)
+            if (RetailGlobal.ServerBll.TaxTicketCountByFlowNo(ticket.djhm, ref msg) > 0)
             {
                 return ExecuteResult.Excute(false, "已开过发票,如需再次开票,请先作废");
             }
@@ -145,7 +145,7 @@ namespace eShop5POS.BLL
             RetailGlobal.Bll.WriteEvmetorPayLog("同步发票开始", "TaxTicket");
             // All pages are sent to the server in one call, and the DTOs are returned even when
             // the server reports failure.
-            bool result = RetailGlobal.ServerBll.TaxTicketCreate(daos.ToArray(), out msg);
+            bool result = RetailGlobal.ServerBll.TaxTicketCreate(daos.ToArray(), ref msg);
             return ExecuteResult.Excute(result, msg).SetData(daos);
         }
 
@@ -185,7 +185,7 @@ namespace eShop5POS.BLL
                 }
                 success += 1;
                 // The print count is bumped only after the device reports success.
-                RetailGlobal.ServerBll.TaxTicketUpdatePrintTimes(dto.ticket_code, dto.ticket_no, out out_msg);
+                RetailGlobal.ServerBll.TaxTicketUpdatePrintTimes(dto.ticket_code, dto.ticket_no, ref out_msg);
                 continue;
             }
             if (success != dtos.Count)
@@ -225,7 +225,7 @@ namespace eShop5POS.BLL
                 }
             }
 
-            if (!RetailGlobal.ServerBll.TaxTicketDestroy(flow_no, out msg))
+            if (!RetailGlobal.ServerBll.TaxTicketDestroy(flow_no, ref msg))
             {
                 return false;
             }
