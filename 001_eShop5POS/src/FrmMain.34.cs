@@ -96,7 +96,7 @@ namespace eShop5POS
         /// </summary>
         private CheckNoDTO _checkNo = null;
         private PosStatus _posStatus = PosStatus.SALE;
-        private DataTable listMasterMage = null;
+        private List<t_rm_plan_master> listMasterMage = null;
         /// <summary>
         /// 会员汇总查询缓存的数据（赠品、累计赠品、礼券、挂账）
         /// </summary>

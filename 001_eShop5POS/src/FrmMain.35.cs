@@ -377,7 +377,7 @@ namespace eShop5POS
                 {
                     MessageBox.Show("本笔交易总计金额:" + _saleTotalAmt + "与销售流水汇总金额:" + tmpDecAmt + "相差较大,如有异常请尝试取消该笔交易，重新登录再销售！否则可能引起数据异常");
                 }
-                if (_curSaleWay == PosSaleWay.Sale && !IsReturnBySheet && !_recoverGoodsSalePrice && !(IsWRD && _isWNew) && !IsCHRD)
+                if (_curSaleWay == PosSaleWay.Sale && !IsReturnBySheet && !(IsWRD && _isWNew) && !IsCHRD)
                 {
                     try
                     {
@@ -386,7 +386,13 @@ namespace eShop5POS
                         {
                             vipGrade = MemberKeZhi.levelCode;
                         }
-                        PubPromotionMain.PGAmtBeforeTOT(_listSaleFlow, vipGrade);
+                        // 恢复售价时不再执行促销，只执行整单满额
+                        if (!_recoverGoodsSalePrice)
+                        {
+                            PubPromotionMain.PGAmtBeforeTOT(_listSaleFlow, vipGrade);
+                            SalePriceRules.MSAmtBeforeTOT(_listSaleFlow, vipGrade);
+                        }
+                        SalePriceRules.FullAmtBeforeTOT(_listSaleFlow, vipGrade, _vipInfo);
                     }
                     catch (Exception ee)
                     {

@@ -118,7 +118,9 @@ namespace eShop5POS
                 RetailGlobal.Bll.InsertHungBill(_listSaleFlow, bill);
                 string msg = "挂单成功，挂单号：" + flowNo;
                 RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, msg, msg, 2);
-                // The held bill keeps its flow number; the next sale takes a new one.
+                // The held bill keeps its flow number; the next sale takes a new one. The lines
+                // are cleared first so the reset does not treat the held bill as a finished sale.
+                bindingSaleFlow.Clear();
                 ResetSaleState();
                 ShowMessage(msg);
                 return;

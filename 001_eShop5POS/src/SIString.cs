@@ -75,7 +75,7 @@ namespace eShop5POS
             return TryStr(obj, string.Empty);
         }
 
-        public static string TryStr(object obj, string strDef)
+        public static string TryStr(this object obj, string strDef)
         {
             if (object.Equals(obj, DBNull.Value) || obj == null)
             {

@@ -131,7 +131,6 @@ namespace eShop5POS.BLL
         public List<t_rm_saleflow> GetSaleReturnList(string branchNo, string flowNo) => _dal.GetSaleReturnList(branchNo, flowNo);
         public List<t_rm_saleflow> GetListRetSaleFlow(string branchNo, string flowNo) => _dal.GetListRetSaleFlow(branchNo, flowNo);
         public DataTable IsJCSheetNO(string storeNo, string flowNo, bool isrdmNo) => _dal.IsJCSheetNO(storeNo, flowNo, isrdmNo);
-        public DataTable GetJCData(string flowNo) => _dal.GetJCData(flowNo);
         public List<t_rm_saleflow_jc> GetListJCSaleFlow(string branchNo, string flowNo, bool isrdmNo) => _dal.GetListJCSaleFlow(branchNo, flowNo, isrdmNo);
         public List<t_rm_saleflow_jc> GetListJCSaleFlowNLimitBranchNo(string flowNo, ref bool isValid, bool isrdmNo) => _dal.GetListJCSaleFlowNLimitBranchNo(flowNo, ref isValid, isrdmNo);
         public bool IsTendSheetNO(string sheetNO) => _dal.IsTendSheetNO(sheetNO);

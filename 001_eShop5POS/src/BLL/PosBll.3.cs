@@ -19,9 +19,6 @@ namespace eShop5POS.BLL
         public void UpdateCAVData(string flowNo) => _dal.UpdateCAVData(flowNo);
         public string GetCavFlowNo(string rdm_no, bool bf) => _dal.GetCavFlowNo(rdm_no, bf);
         public int GetFlowNoByMax(string branch_no, string pos_id) => _dal.GetFlowNoByMax(branch_no, pos_id);
-        public DataTable GetItemClassNames(string items) => _dal.GetItemClassNames(items);
-        public DataTable GetItemBrandNames(string items) => _dal.GetItemBrandNames(items);
-        public DataTable GetItemNames(string items) => _dal.GetItemNames(items);
         public DataTable GetSpecSavPayFlow(string flowNo) => _dal.GetSpecSavPayFlow(flowNo);
         public bool SavePlusPayFlow(List<t_rm_payflow> lstPayFlow) => _dal.SavePlusPayFlow(lstPayFlow);
         public bool SavePlusInfo(string card_id, int validDays, bool isRefund, decimal limitConsume) => _dal.SavePlusInfo(card_id, validDays, isRefund, limitConsume);
