@@ -581,6 +581,20 @@ namespace eShop5POS
             }
         }
 
+        /// <summary>
+        /// 扫码付款时由代码置的标记
+        /// </summary>
+        public bool NoClock { get; set; }
+
+        /// <summary>
+        /// 按下(真)/常态(假)的显示状态
+        /// </summary>
+        public bool Status
+        {
+            get { return _controlState == ControlState.Pressed; }
+            set { ControlState = value ? ControlState.Pressed : ControlState.Normal; }
+        }
+
         #endregion
 
         #region 重写事件

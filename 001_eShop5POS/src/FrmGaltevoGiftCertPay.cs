@@ -636,7 +636,7 @@ namespace eShop5POS
                 string CouponNo = responseDTO.data.couponNo;
                 string CouponName = responseDTO.data.couponName;
 
-                int UserId = responseDTO.data.userId;
+                long UserId = responseDTO.data.userId;
                 UserId.ToString();
 
                 int UseStatus = responseDTO.data.useStatus;

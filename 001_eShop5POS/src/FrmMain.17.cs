@@ -260,7 +260,7 @@ namespace eShop5POS
                         // balance. The point value is stored for use on the printed receipt.
                         if (_vipSaleState && !GetIsVipPay())//是会员 并且是消费积分
                         {
-                            _vipCurPoint = RetailGlobal.Bll.GetVipCurConsumeAcc(billNo, true, out _isOnlinePoint);
+                            _vipCurPoint = RetailGlobal.Bll.GetVipCurConsumeAcc(billNo, true, ref _isOnlinePoint);
                             //插入积分流水
                             RetailGlobal.Bll.InsertAccList(billNo, _vipCurPoint, VipInfo);
 

@@ -82,7 +82,7 @@ namespace eShop5POS
                 // later replaces its name with the default-salesperson text.
                 if (saleMan == "9999")
                     saleManName = "9999";
-                saleTime = payFlow.oper_date;
+                saleTime = payFlow.oper_date.ToString();
                 newFlowNo = payFlow.flow_no;
             }
             else

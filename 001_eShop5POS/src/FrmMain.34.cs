@@ -15,7 +15,7 @@ namespace eShop5POS
         /// <summary>
         /// 临时批次号（无需录入批次的商品）
         /// </summary>
-        public const string TMPPC = "TMPPC";
+        public readonly string TMPPC = "TMPPC";
 
         public bool _blCancelOper = false;
         public bool _isShowWddNum = false;

@@ -390,9 +390,9 @@ namespace eShop5POS
                         if (!_recoverGoodsSalePrice)
                         {
                             PubPromotionMain.PGAmtBeforeTOT(_listSaleFlow, vipGrade);
-                            SalePriceRules.MSAmtBeforeTOT(_listSaleFlow, vipGrade);
+                            SaleFormRules.MSAmtBeforeTOT(_listSaleFlow, vipGrade);
                         }
-                        SalePriceRules.FullAmtBeforeTOT(_listSaleFlow, vipGrade, _vipInfo);
+                        SaleFormRules.FullAmtBeforeTOT(_listSaleFlow, vipGrade, _vipInfo);
                     }
                     catch (Exception ee)
                     {

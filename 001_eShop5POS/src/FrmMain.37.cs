@@ -191,29 +191,48 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 按本单重算全单、品类、品牌、单品的统计模型(master 不用)
+        /// 按本单重算全单、品类、品牌、单品的统计模型(master 不用)；单品给商品编号清单
         /// </summary>
-        public void ChcekedExecItem(t_rm_plan_master master, ref GroupModel allModel, ref List<GroupModel> listCls, ref List<GroupModel> listBrand, ref List<GroupModel> listItem, List<t_rm_saleflow> listSaleFlow)
+        public void ChcekedExecItem(t_rm_plan_master master, ref GroupModel allModel, ref List<GroupModel> listCls, ref List<GroupModel> listBrand, ref List<string> listItem, List<t_rm_saleflow> listSaleFlow)
         {
             allModel = PubGetModel.GetALLModel(listSaleFlow, RetailGlobal.IsPromotionBySource, RetailGlobal.IsSpePriceJoinFull);
             listCls = PubGetModel.GetClsModel(listSaleFlow, RetailGlobal.IsPromotionBySource, RetailGlobal.IsSpePriceJoinFull);
             listBrand = PubGetModel.GetBrandModel(listSaleFlow, RetailGlobal.IsPromotionBySource, RetailGlobal.IsSpePriceJoinFull);
-            listItem = PubGetModel.GetItemModel(listSaleFlow, RetailGlobal.IsPromotionBySource, RetailGlobal.IsSpePriceJoinFull);
+            listItem = PromotionHelper.ChangeToString(PubGetModel.GetItemModel(listSaleFlow, RetailGlobal.IsPromotionBySource, RetailGlobal.IsSpePriceJoinFull));
+        }
+
+        /// <summary>
+        /// 退货时合计原单各付款行的付款金额(退赠品金额)
+        /// </summary>
+        private class mf
+        {
+            public decimal totalAmt;
+
+            public void dfc(t_rm_payflow p)
+            {
+                totalAmt += p.pay_amount;
+            }
+        }
+
+        private List<string> MergeLst(List<string> rtnlst, string cover)
+        {
+            rtnlst.Add(cover);
+            return rtnlst;
         }
 
         private void DealDMSheetSpec(List<t_rm_saleflow> listSaleFlow, t_rm_saleflow saleflow)
         {
-            SalePriceRules.DealDMSheetSpec(listSaleFlow, saleflow, _vipSaleState ? _vipInfo.card_type : "");
+            SaleFormRules.DealDMSheetSpec(listSaleFlow, saleflow, _vipSaleState ? _vipInfo.card_type : "");
         }
 
         private void RecordGuideDiscount(ref List<t_rm_saleflow> listSaleFlow)
         {
-            SalePriceRules.RecordGuideDiscount(listSaleFlow);
+            SaleFormRules.RecordGuideDiscount(listSaleFlow);
         }
 
         private void DoneGiftCert(t_rm_saleflow onlyLine)
         {
-            SalePriceRules.DoneGiftCert(_listSaleFlow, onlyLine);
+            SaleFormRules.DoneGiftCert(_listSaleFlow, onlyLine);
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace eShop5POS
 {
 	public partial class FrmMakeVipCard : System.Windows.Forms.Form
 	{
-		private void InitializeComponent1()
+		private void InitializeComponent_MomBaby()
 		{
 			components = new System.ComponentModel.Container();
 			dateVipEnd = new System.Windows.Forms.DateTimePicker();

@@ -609,7 +609,7 @@ namespace eShop5POS
             }
 
 
-            string curSaleWay = _frmMain.CurSaleWay;
+            string curSaleWay = _frmMain.CurSaleWay.ToString();
             //退款
             string refundType = string.Empty;
             decimal ReturnAmt = getPayWayBlanAmt("SPay", _frmMain.BalancePayAmt) - totalPayedAmt;

@@ -14,15 +14,11 @@ namespace eShop5POS
     {
         private SavPayState _savPayState = SavPayState.PayAmt;
         private bool isInit = false;
-        private bool _isPayAll;
         private bool _firPayAll;
         private string _savCardId = "";
         private string _savCardNo = "";
-        private string _specFlag;
-        private string _specItemNo;
         private decimal _maxPayAmt;
         private decimal _savCardAmt;
-        private decimal _realMoney;
         private decimal _realMoney2;
         private List<t_rm_tend_vip_info> _lstTendVipInfo;
 
@@ -60,12 +56,8 @@ namespace eShop5POS
             }
             _savPayState = savState;
             _maxPayAmt = maxPayAmt;
-            _realMoney = realMoney;
             _realMoney2 = maxPayAmt;
-            _isPayAll = isPayAll;
             _firPayAll = firPayAll;
-            _specFlag = specFlag;
-            _specItemNo = specItemNo;
             _lstTendVipInfo = lstTendVipInfo;
             lbMaxAmt.Text = maxPayAmt.ToString(RetailGlobal.PosSaleAmtPoint);
             tbxAmt.Text = maxPayAmt.ToString(RetailGlobal.PosSaleAmtPoint);
@@ -188,20 +180,19 @@ namespace eShop5POS
             DataTable dtSpecSav = new DataTable("t_rm_vip_specsav");
             string password = tbxPass.Text.Trim();
             string flowNo = Gfunc.GetFlowNo();
-            string memo = "J".Equals(_specFlag) ? SIString.TryStr(_specItemNo) : "";
             string mess = "";
             using (FrmWaitingBox frmBox = new FrmWaitingBox(delegate
             {
                 RetailGlobal.ServerBll.SetCONNECTION_TIMEOUT(600);
                 if (_savPayState == SavPayState.PayAmt)
                     mess = RetailGlobal.ServerBll.SavePayFun(RetailGlobal.CashierNo, RetailGlobal.BranchNo, flowNo, _savCardNo, password, amt, otherAmt, 0, 0, ref remainAmt,
-                        memo, "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
+                        "", "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
                 else if (_savPayState == SavPayState.PayCancel)
                     mess = RetailGlobal.ServerBll.SavPayBackFun4SC(RetailGlobal.CashierNo, RetailGlobal.BranchNo, flowNo, _savCardNo, password, amt, otherAmt, 0, 0, ref remainAmt,
-                        memo, "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
+                        "", "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
                 else
                     mess = RetailGlobal.ServerBll.SavePayBackFun(RetailGlobal.CashierNo, RetailGlobal.BranchNo, flowNo, _savCardNo, password, amt, otherAmt, 0, 0, ref remainAmt,
-                        memo, "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
+                        "", "", RetailGlobal.PayCardNum, null, dtTendVipInfo, dtSpecSav, 0);
             }, "正在付款，请稍后..."))
             {
                 frmBox.ShowDialog(this);

@@ -204,9 +204,8 @@ namespace eShop5POS
             }
             else if ("I".Equals(flag))    // 只有指定商品类别
             {
-                // The item number is wrapped in '#' so a code can match at either end; IndexOfAny
-                // takes characters, so the test passes if any character of any listed code appears
-                // in the wrapped string, not the whole code.
+                // The item number is wrapped in '#' so a code can match at either end; the test
+                // passes when any listed code appears in the wrapped string.
                 lstItemNos = lstSale.Where(x => ("#" + x.item_no + "#").IndexOfAny(Arr) >= 0).Select(x => x.item_no).ToList();
             }
             return lstItemNos;

@@ -94,7 +94,7 @@ namespace eShop5POS
 
                 }
 
-                EVMETOR.MODEL.t_rm_vip_info model2 = eShop5POS.Commen.CommonMethod.GetVipAllInfoOther(tCard, 2, "");
+                EVMETOR.MODEL.t_rm_vip_info model2 = eShop5POS.Commen.CommonMethod.GetVipAllInfoOther(tCard, 2, "", false);
 
                 if (model2 != null)
                 {
@@ -776,7 +776,7 @@ namespace eShop5POS
                 return;
             }
 
-            var vipInfo = CommonMethod.GetVipAllInfoOther(cardId, 2, "");
+            var vipInfo = CommonMethod.GetVipAllInfoOther(cardId, 2, "", false);
             string vipError = string.Empty;
             if (!CheckVipEnabledPay(vipInfo, ref vipError))
             {

@@ -297,7 +297,7 @@ namespace eShop5POS
         /// <summary>
         /// Changes the line's money and price in place and links the plan to it.
         /// </summary>
-        public static void SetResultToSaleflowForTot(t_rm_plan_master planModel, t_rm_saleflow saleflow, decimal specMoney)
+        public static void SetResultToSaleflowForTot(t_rm_plan_master planModel, t_rm_saleflow saleflow, decimal specMoney = 0)
         {
             // specMoney is an amount taken off the line money, not a new price. The unit price is
             // then rederived from the reduced money, so sale_qnty must not be zero. For example

@@ -597,6 +597,23 @@ namespace eShop5POS
 
 
         /// <summary>
+        /// 任一字符串在其中出现的最小位置，均未出现为 -1
+        /// </summary>
+        public static int IndexOfAny(this string str, string[] anyOf)
+        {
+            int index = -1;
+            foreach (string s in anyOf)
+            {
+                int i = string.IsNullOrEmpty(s) ? -1 : str.IndexOf(s, StringComparison.Ordinal);
+                if (i >= 0 && (index < 0 || i < index))
+                {
+                    index = i;
+                }
+            }
+            return index;
+        }
+
+        /// <summary>
         /// 转换为半角的字符串(DBC case: 全半角)
         /// </summary>
         /// <param name="input"></param>

@@ -1,4 +1,4 @@
-// Stands in for the model classes of SIXUN's KeZhi SDK (SIXUN.KeZhi.Model.BO): the trade, item,
+// Stands in for the model classes of the KeZhi SDK (SIXUN.KeZhi.Model.BO): the trade, item,
 // payment, member and result objects that EVMETOR.ESHOP5.Kezhi reads and writes. Only the members
 // that part calls.
 using System.Collections.Generic;

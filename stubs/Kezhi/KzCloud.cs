@@ -1,4 +1,4 @@
-// Stands in for SIXUN's KeZhi member cloud, the server behind the KeZhi SDK: it keeps the members,
+// Stands in for the KeZhi member cloud, the server behind the KeZhi SDK: it keeps the members,
 // the stored goods (寄存), the trades and the mall orders (自提) it is given in a JSON file beside
 // the program (KezhiCloud.json), so later calls see what earlier ones did.
 using System;

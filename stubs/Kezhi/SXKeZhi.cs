@@ -1,4 +1,4 @@
-// Stands in for SIXUN's KeZhi SDK controller (SIXUN.KeZhi.SXKeZhi), which talks to the KeZhi member
+// Stands in for the KeZhi SDK controller (SIXUN.KeZhi.SXKeZhi), which talks to the KeZhi member
 // cloud: member sign-in and look-up, paying and refunding a trade from the member's stored value,
 // submitting trades, and handing mall orders over for pickup. The cloud is Stubs.Kezhi.KzCloud;
 // the SDK's own input windows are Stubs.Kezhi.KzPrompt. Only the members EVMETOR.ESHOP5.Kezhi calls.

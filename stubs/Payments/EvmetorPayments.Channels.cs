@@ -70,7 +70,7 @@ namespace Evmetor.Payments.EvmetorPay
         public EvmetorPayWay PayWay { get; set; }
     }
 
-    /// <summary>The SIXUN aggregator takes WeChat, Alipay and UnionPay codes.</summary>
+    /// <summary>The scan-pay aggregator takes WeChat, Alipay and UnionPay codes.</summary>
     public class EvmetorPay : PayChannel<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>
     {
         protected override string Channel { get { return "SIXUN"; } }

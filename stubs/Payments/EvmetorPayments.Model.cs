@@ -22,6 +22,6 @@ namespace Evmetor.Payments.Model
 
     public enum PayType { AliPay, WxPay, WxAppPay, EvmetorPay }
 
-    /// <summary>The wallet a customer paid with through the SIXUN aggregator.</summary>
+    /// <summary>The wallet a customer paid with through the scan-pay aggregator.</summary>
     public enum EvmetorPayWay { SIXUN, ALI, WX, UNIONPAY }
 }

@@ -1,4 +1,4 @@
-// Stands in for the payment gateways' servers (WeChat Pay, Alipay, the SIXUN scan-pay aggregator):
+// Stands in for the payment gateways' servers (WeChat Pay, Alipay, the scan-pay aggregator):
 // every pay the SDK stand-ins take is kept as a trade in a JSON file beside the program
 // (PayGatewayTrades.json), so a query, refund or cancel in a later call or process acts on it.
 using System;

@@ -112,7 +112,7 @@ namespace eShop5POS.BLL
         public bool SavTendCardPayflow(string branchNo, string cashierNO, string shiftNumber, string flowNO, string cardId, string cardNo, string payWay, decimal payAmt) => _dal.SavTendCardPayflow(branchNo, cashierNO, shiftNumber, flowNO, cardId, cardNo, payWay, payAmt);
         public t_rm_vip_acclist GetAccList(string flow_no) => _dal.GetAccList(flow_no);
         public bool InsertAccList(string flow_no, decimal curNum, t_rm_vip_info vipInfo) => _dal.InsertAccList(flow_no, curNum, vipInfo);
-        public t_rm_vip_info_spec_mombaby GetMombabySpecInfo(string vipCardId) => _dal.GetMombabySpecInfo(vipCardId);
+        public WebServicePosInfo.t_rm_vip_info_spec_mombaby GetMombabySpecInfo(string vipCardId) => _dal.GetMombabySpecInfo(vipCardId);
         public List<t_sys_pos_printer> GetListPosPrinter() => _dal.GetListPosPrinter();
         public bool AddPosPrinter(t_sys_pos_printer printer) => _dal.AddPosPrinter(printer);
         public bool DelPosPrinter(t_sys_pos_printer printer) => _dal.DelPosPrinter(printer);

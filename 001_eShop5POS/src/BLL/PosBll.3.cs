@@ -89,6 +89,7 @@ namespace eShop5POS.BLL
         public bool HasValueTaxSetup() => _dal.HasValueTaxSetup();
         public DataTable GetTaxSetupTable() => _dal.GetTaxSetupTable();
         public bool UpdateSetupTax(DataTable dtTax) => _dal.UpdateSetupTax(dtTax);
+        public string GetDMSheetData(string item_no, string vip_type, ref decimal spec_saleprice, ref decimal limit_qty) => _dal.GetDMSheetData(item_no, vip_type, ref spec_saleprice, ref limit_qty);
         public void UpdateKzFlag(string flowNo, string kzNo, string flag) => _dal.UpdateKzFlag(flowNo, kzNo, flag);
         public DataTable GetBranchInfoByBike(string branchNo) => _dal.GetBranchInfoByBike(branchNo);
         public bool GetOpenDrawerByPayWay(string payFlag, string payWay) => _dal.GetOpenDrawerByPayWay(payFlag, payWay);

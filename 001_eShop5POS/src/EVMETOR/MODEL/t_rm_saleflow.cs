@@ -71,6 +71,12 @@ namespace EVMETOR.MODEL
         public string item_subname { get; set; } = "";
         public string item_clsno { get; set; } = "";
         public string item_brand { get; set; } = "";
+        /// <summary>
+        /// 储值扣减设置比较用：大类、货号、属性(S 专项，D 代收代缴)
+        /// </summary>
+        public string com_clscode { get; set; } = "";
+        public string item_code { get; set; } = "";
+        public string item_attr { get; set; } = "";
         public string dept_no { get; set; } = "";
         public string unit_no { get; set; } = "";
         public string item_size { get; set; } = "";

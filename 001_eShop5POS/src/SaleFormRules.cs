@@ -7,9 +7,9 @@ using PubPromotionFunc;
 namespace eShop5POS
 {
     /// <summary>
-    /// 销售界面共用的商品价格规则：DM 特价单、导购记录号折扣、折扣券、结算前整单促销
+    /// 销售界面共用的规则：DM 特价单、导购记录号折扣、折扣券、结算前整单促销、商品促销提示
     /// </summary>
-    public static class SalePriceRules
+    public static class SaleFormRules
     {
         /// <summary>
         /// 赠品、零价、换购及已按特价/促销/会员价的行不再改价
@@ -166,6 +166,66 @@ namespace eShop5POS
                 }
             }
             return plans;
+        }
+
+        /// <summary>
+        /// 商品适用的促销活动说明(取最后一个适用的方案)，plan 得方案名称
+        /// </summary>
+        public static string GetItemMessage(List<t_rm_plan_master> masters, t_rm_saleflow item, ref string plan)
+        {
+            string message = string.Empty;
+            if (masters == null)
+                return message;
+            string result = string.Empty, result1 = string.Empty, result2 = string.Empty, giftName = string.Empty, condition = string.Empty;
+            foreach (t_rm_plan_master master in masters)
+            {
+                Dictionary<string, string> parm = master.DicParm;
+                if (parm.ContainsKey("R1")) result = parm["R1"].ToString();
+                if (parm.ContainsKey("T1")) result1 = parm["T1"].ToString();
+                if (parm.ContainsKey("T2")) result2 = parm["T2"].ToString();
+                if (parm.ContainsKey("BARCODE1")) giftName = "[" + RetailGlobal.Bll.GetItemName(parm["BARCODE1"].ToString()).Trim() + "]";
+                string range = null;
+                switch (master.range_flag)
+                {
+                    case "A":
+                        range = "全场";
+                        break;
+                    case "B":
+                        if (parm.ContainsKey("BRAND1")) condition = SIString.TryStr(parm["BRAND1"]).Trim();
+                        if (SIString.CheckString(item.item_brand, condition))
+                            range = "品牌[" + RetailGlobal.Bll.GetItemBrandName(condition).Trim() + "]";
+                        break;
+                    case "C":
+                        // 类别按前缀匹配
+                        if (parm.ContainsKey("CLS1")) condition = SIString.TryStr(parm["CLS1"]).Trim();
+                        if (SIString.CheckString(SIString.SubChar(item.item_clsno, condition.Length), condition))
+                            range = "类别[" + RetailGlobal.Bll.GetItemClsName(condition).Trim() + "]";
+                        break;
+                    case "I":
+                        if (parm.ContainsKey("ITEM1")) condition = SIString.TryStr(parm["ITEM1"]).Trim();
+                        if (SIString.CheckString(item.item_no, condition))
+                            range = "商品[" + item.item_name + "]";
+                        break;
+                }
+                if (range == null)
+                    continue;
+                string text;
+                switch (master.rule_no)
+                {
+                    case "FI":
+                    case "FK": text = "购买满" + result2 + "加" + result1 + "元送商品" + giftName; break;
+                    case "FR":
+                    case "FS": text = "购买满" + result1 + "元立减" + result + "元"; break;
+                    case "FG": text = "购买满" + result1 + "个数量送" + giftName; break;
+                    case "DA": text = "购买满" + result1 + "元打" + result + "折"; break;
+                    case "DQ": text = "购买满" + result1 + "个数量打" + result + "折"; break;
+                    case "PQ": text = "购买满" + result1 + "个数量特价" + result + "元"; break;
+                    default: continue;
+                }
+                plan = master.plan_name;
+                message = "您" + range + text;
+            }
+            return message;
         }
     }
 }
