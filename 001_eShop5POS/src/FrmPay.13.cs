@@ -44,7 +44,60 @@ namespace eShop5POS
             pay.pay_card = "";
             bool isKezhi = !string.IsNullOrEmpty(payInfo.pay_name) && KzMemberFactory.IsKezhiPay(payWay);
 
-            #region 按付款方式取得金额
+            string payName = "";
+            decimal rate = 1;
+            if (payWay != "SPAY" && !RetailGlobal.Bll.GetPaymentInfo(payWay == "LYQA" ? "SHP" : payWay, ref payName, ref rate) && !isKezhi)
+            {
+                ShowMessage(string.Format(Language.GetString("#0070"), payWay));
+                return false;
+            }
+            if (rate <= 0)
+            {
+                rate = 1;
+            }
+            int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
+            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP";
+
+            #region 金额确认与检查：只有现金类可以找零
+            if (!hasDialog && !isKezhi)
+            {
+                // 未给金额的付款方式(自定义付款等)确认金额，外币按汇率折算
+                if (payAmt == 0)
+                {
+                    FrmPayConfirm frmConfirm = new FrmPayConfirm(payName, Math.Round(needPay / rate, point));
+                    _frmMain._needSpecial = false;
+                    if (frmConfirm.ShowDialog() != DialogResult.OK)
+                    {
+                        ShowMessage(Language.GetString("#0068"));
+                        return false;
+                    }
+                    payAmt = frmConfirm.ReturnMoney;
+                }
+                if (payAmt == 0)
+                {
+                    ShowMessage("请输入付款金额!");
+                    return false;
+                }
+                decimal amt = Math.Round(payAmt * rate, point, MidpointRounding.AwayFromZero);
+                if (needPay >= 0 && amt > needPay)
+                {
+                    if (isReturn || !GetChangePayWays().Contains(payWay))
+                    {
+                        _frmMain._needSpecial = false;
+                        MessageBox.Show("现付金额不能大于应付金额。", RetailGlobal.AppTitle);
+                        return false;
+                    }
+                    if (RetailGlobal.GivChgMaxAmt > 0 && amt - needPay > RetailGlobal.GivChgMaxAmt)
+                    {
+                        _frmMain._needSpecial = false;
+                        MessageBox.Show(string.Format("找零金额不能大于最大找零额{0}！", RetailGlobal.GivChgMaxAmt.ToString(RetailGlobal.PosSaleAmtPoint)), RetailGlobal.AppTitle);
+                        return false;
+                    }
+                }
+            }
+            #endregion
+
+            #region 按付款方式收款：储值卡、积分、券窗口，支付通道
             if (!isKezhi)
             {
                 switch (payWay)
@@ -72,6 +125,11 @@ namespace eShop5POS
                             return false;
                         payWay = string.IsNullOrEmpty(_frmMain._sPayWay) ? "SPY" : _frmMain._sPayWay.ToUpper();
                         pay.memo = _frmMain._otherPayMemo;
+                        if (!RetailGlobal.Bll.GetPaymentInfo(payWay, ref payName, ref rate))
+                        {
+                            payName = "扫码付";
+                            rate = 1;
+                        }
                         break;
                     case "YZF":
                         if (!FunKeyYZFPay(payedAmt))
@@ -106,14 +164,6 @@ namespace eShop5POS
                 }
             }
             #endregion
-
-            string payName = "";
-            decimal rate = 1;
-            if (!RetailGlobal.Bll.GetPaymentInfo(payWay, ref payName, ref rate) && !isKezhi)
-            {
-                ShowMessage(string.Format(Language.GetString("#0070"), payWay));
-                return false;
-            }
             if (!string.IsNullOrEmpty(payInfo.pay_name))
             {
                 payName = payInfo.pay_name;
@@ -122,43 +172,7 @@ namespace eShop5POS
             {
                 rate = 1;
             }
-            int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
-            // 未给金额的付款方式(自定义付款等)确认金额，外币按汇率折算
-            if (payAmt == 0 && !isKezhi)
-            {
-                FrmPayConfirm frmConfirm = new FrmPayConfirm(payName, Math.Round(needPay / rate, point));
-                _frmMain._needSpecial = false;
-                if (frmConfirm.ShowDialog() != DialogResult.OK)
-                {
-                    ShowMessage(Language.GetString("#0068"));
-                    return false;
-                }
-                payAmt = frmConfirm.ReturnMoney;
-            }
-            if (payAmt == 0)
-            {
-                ShowMessage("请输入付款金额!");
-                return false;
-            }
             decimal convertAmt = Math.Round(payAmt * rate, point, MidpointRounding.AwayFromZero);
-
-            #region 金额检查：只有现金类可以找零
-            if (needPay >= 0 && convertAmt > needPay && payWay != "SHP" && !isKezhi)
-            {
-                if (isReturn || !GetChangePayWays().Contains(payWay))
-                {
-                    _frmMain._needSpecial = false;
-                    MessageBox.Show("现付金额不能大于应付金额。", RetailGlobal.AppTitle);
-                    return false;
-                }
-                if (RetailGlobal.GivChgMaxAmt > 0 && convertAmt - needPay > RetailGlobal.GivChgMaxAmt)
-                {
-                    _frmMain._needSpecial = false;
-                    MessageBox.Show(string.Format("找零金额不能大于最大找零额{0}！", RetailGlobal.GivChgMaxAmt.ToString(RetailGlobal.PosSaleAmtPoint)), RetailGlobal.AppTitle);
-                    return false;
-                }
-            }
-            #endregion
 
             #region 付款流水
             pay.flow_id = getMaxFlowId() + 1;
@@ -206,8 +220,10 @@ namespace eShop5POS
             RefreshPayScreen();
             txtPayInput.Text = "";
 
-            decimal remain = _frmMain.BalancePayAmt - _frmMain.GetTotalPayedAmt();
-            if ((_frmMain.BalancePayAmt >= 0 && remain > 0) || (_frmMain.BalancePayAmt < 0 && remain < 0))
+            // 整单付款方式(AllPayWAY)按未抹零的应付判断是否付清
+            decimal target = getPayWayBlanAmt(payInfo.pay_way.Trim(), _frmMain.BalancePayAmt);
+            decimal remain = target - _frmMain.GetTotalPayedAmt();
+            if ((target >= 0 && remain > 0) || (target < 0 && remain < 0))
             {
                 ShowMessage(string.Format(Language.GetString("#0137"), remain.ToString(RetailGlobal.PosSaleAmtPoint)));
                 return true;
@@ -243,7 +259,7 @@ namespace eShop5POS
                 return false;
             }
             string cardNo = _frmMain.CurSaleWay == PosSaleWay.Return ? _frmMain.ReturnSavCardNo : "";
-            using (FrmPaySavCardNew frmSav = new FrmPaySavCardNew(isBack ? SavPayState.BackAmt : SavPayState.PayAmt, amt, cardNo, null,
+            using (FrmPaySavCard frmSav = new FrmPaySavCard(isBack ? SavPayState.BackAmt : SavPayState.PayAmt, amt, cardNo, null,
                 _frmMain._listSaleFlow, _frmMain.SaleTotalAmt, 0, _frmMain, false))
             {
                 _frmMain._needSpecial = false;
@@ -252,15 +268,18 @@ namespace eShop5POS
                     ShowMessage(Language.GetString("#0068"));
                     return false;
                 }
-                if (RetailGlobal.SavPayUseOtherCard && !CheckSavUseOtherAccount(frmSav, frmSav.SavCardId, frmSav.RemainMoney))
+                EVMETOR.MODEL.t_rm_vip_info savCard = frmSav.DbCardInfo;
+                if (RetailGlobal.SavPayUseOtherCard && !CheckSavUseOtherAccount(frmSav, frmSav.SavCardId, savCard == null ? 0 : SIString.TryDec(savCard.residual_amt)))
                 {
                     return false;
                 }
                 payAmt = isBack && payAmt < 0 ? -frmSav.SavCardAmt : frmSav.SavCardAmt;
                 pay.pay_card = frmSav.SavCardId;
-                pay.card_no = frmSav.SavCardNo;
-                pay.pay_card_name = frmSav.PayCardName;
-                pay.remainMoney = frmSav.RemainMoney;
+                if (savCard != null)
+                {
+                    pay.card_no = savCard.card_flowno;
+                    pay.pay_card_name = savCard.vip_name;
+                }
                 pay.memo = string.Format("储值卡付款{0}#{1}", Math.Abs(payAmt).ToString("0.00"), RetailGlobal.PayCardNum);
             }
             return true;
@@ -461,7 +480,7 @@ namespace eShop5POS
             {
                 UnionPayOutputDTO result = new UnionPay().Pay(new UnionPayInputDTO()
                 {
-                    MainNew = _frmMain,
+                    Main = _frmMain,
                     CurFlowNo = flowNo,
                     TotalPayedAmt = _frmMain.GetTotalPayedAmt()
                 }, payCode, Math.Abs(payAmt));
@@ -475,7 +494,7 @@ namespace eShop5POS
                 pay.memo = result.PayMemo;
                 return true;
             }
-            FrmPayCardNoNew frmCard = new FrmPayCardNoNew(Language.GetString("#0075"), Language.GetString("#0079"), Math.Abs(payAmt), _frmMain, "CRD");
+            FrmPayCardNo frmCard = new FrmPayCardNo(Language.GetString("#0075"), Language.GetString("#0079"), Math.Abs(payAmt), _frmMain, "CRD");
             _frmMain._needSpecial = false;
             frmCard.ShowDialog();
             if (frmCard.IsCancel)
@@ -521,8 +540,14 @@ namespace eShop5POS
             }
             bool isReturn = _frmMain.CurSaleWay == PosSaleWay.Return;
             int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
+            //客至确认上传
+            if (KzMemberFactory.EnableNewPayKeZhi && !KzMemberFactory.KezhiFunc(_frmMain, this, "确认上传"))
+            {
+                return false;
+            }
             decimal balanceAmt = _frmMain.BalancePayAmt;
             decimal chgAmt = 0;
+            int payCount = _frmMain._listPayFlow.Count;
             if (!isReturn && balanceAmt >= 0)
             {
                 chgAmt = _frmMain.GetTotalPayedAmt() - balanceAmt;
@@ -580,12 +605,6 @@ namespace eShop5POS
                 AddSettleRow(flowNo, "CHG", roundAmt, Convert.ToChar(_frmMain.CurSaleWay), "抹零");
             }
 
-            //客至确认上传
-            if (KzMemberFactory.EnableNewPayKeZhi && !KzMemberFactory.KezhiFunc(_frmMain, this, "确认上传"))
-            {
-                return false;
-            }
-
             #region 保存单据
             try
             {
@@ -603,6 +622,12 @@ namespace eShop5POS
             catch (Exception ex)
             {
                 RetailGlobal.OperLogger.WriteLog(new LoggerModel() { sheetNo = flowNo, operType = "TOT", money = 0, strMemo = "保存销售付款数据失败:" + ex.Message, operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = false });
+                //撤回本次追加的找零、抹零流水
+                while (_frmMain.bindingPayFlow.Count > payCount)
+                {
+                    _frmMain.bindingPayFlow.RemoveAt(_frmMain.bindingPayFlow.Count - 1);
+                }
+                RefreshPayScreen();
                 _frmMain._needSpecial = false;
                 MessageBox.Show(ex.Message, RetailGlobal.AppTitle);
                 return false;

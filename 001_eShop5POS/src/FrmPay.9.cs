@@ -313,7 +313,7 @@ namespace eShop5POS
                                 lst.ForEach(r =>
                                 {
                                     _money += r.pay_amount;
-                                    strMemo += "卡号:" + r.pay_card + ",实付:" + r.pay_num + ",积分:" + r.pay_amount + ";";
+                                    strMemo += "卡号:" + r.pay_card + ",实付:" + r.convert_amt + ",积分:" + r.pay_amount + ";";
                                 });
                                 _frmMain._listPayFlow.RemoveAll(r => EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay(r.pay_way.ToUpper()));
                                 string _sheetNo = Gfunc.GetFlowNo(true);

@@ -45,6 +45,11 @@ public class Db
         _conn = new SqliteConnection("Data Source=" + file);
         _conn.Open();
         _conn.CreateFunction("pos_enc", (string s) => PosCrypt.Encrypt(s));
+        // the SQL Server functions the POS writes into the where-clauses it sends (strwhere)
+        _conn.CreateFunction("isnull", (object a, object b) => a ?? b);
+        _conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
+        _conn.CreateFunction("len", (string s) => (long)(s ?? "").TrimEnd().Length);
+        _conn.CreateFunction("getdate", () => Now());
         Exec(File.ReadAllText(Path.Combine(baseDir, "schema.sql")));
         Exec("create table if not exists bo_seq(v integer not null); insert into bo_seq select 0 where not exists (select 1 from bo_seq);");
         foreach (var (t, keys) in Keys)
@@ -154,5 +159,40 @@ public class Db
     /// <summary>Attaches a new package database file as "pkg" for DownloadService to fill.</summary>
     public void Attach(string file) => Exec("attach database @p0 as pkg", file);
     public void Detach() => Exec("detach database pkg");
+    readonly Dictionary<string, HashSet<string>> _cols = new();
+
+    public HashSet<string> Columns(string table)
+    {
+        lock (Lock)
+            if (!_cols.TryGetValue(table, out var set))
+                _cols[table] = set = Query($"select * from {table} where 0=1").Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToHashSet(StringComparer.OrdinalIgnoreCase);
+        return _cols[table];
+    }
+
+    /// <summary>Inserts the values whose names are columns of the table; the rest are left out.</summary>
+    public int Insert(string table, IEnumerable<KeyValuePair<string, object>> values)
+    {
+        var have = Columns(table);
+        var v = values.Where(p => have.Contains(p.Key)).GroupBy(p => p.Key, StringComparer.OrdinalIgnoreCase).Select(g => g.Last()).ToList();
+        return Exec($"insert into {table}({string.Join(",", v.Select(p => p.Key))}) values({string.Join(",", v.Select((p, i) => "@p" + i))})", v.Select(p => p.Value).ToArray());
+    }
+
+    /// <summary>Updates the named columns of the rows matching where (its parameters come first).</summary>
+    public int Update(string table, IEnumerable<KeyValuePair<string, object>> values, string where, params object[] whereArgs)
+    {
+        var have = Columns(table);
+        var v = values.Where(p => have.Contains(p.Key)).ToList();
+        if (v.Count == 0) return 0;
+        return Exec($"update {table} set {string.Join(",", v.Select((p, i) => $"{p.Key}=@p{whereArgs.Length + i}"))} where {where}", whereArgs.Concat(v.Select(p => p.Value)).ToArray());
+    }
+
+    /// <summary>The next sheet number prefix + yyMMdd + 4 digits among the values of col.</summary>
+    public string NextNo(string prefix, string table, string col)
+    {
+        string head = prefix + DateTime.Today.ToString("yyMMdd", CultureInfo.InvariantCulture);
+        string max = Str($"select ifnull(max({col}),'') from {table} where {col} like @p0||'%' and length({col})=length(@p0)+4", head);
+        return head + ((max == "" ? 0 : int.Parse(max.Substring(head.Length), CultureInfo.InvariantCulture)) + 1).ToString("0000", CultureInfo.InvariantCulture);
+    }
+
     public string TableSql(string table) => Str("select sql from main.sqlite_master where type='table' and name=@p0", table);
 }

@@ -12,9 +12,9 @@ public class PosGift
     public PosGift(Db db) { _db = db; }
 
     /// <summary>The POS sends certificate lists as 'a','b' (quoted for an SQL IN list) or a,b; here they become values.</summary>
-    static string[] Nos(string list) => (list ?? "").Split(',').Select(x => x.Trim().Trim('\'').Replace("''", "'")).Where(x => x != "").ToArray();
+    public static string[] Nos(string list) => (list ?? "").Split(',').Select(x => x.Trim().Trim('\'').Replace("''", "'")).Where(x => x != "").ToArray();
 
-    static string In(int from, int n) => string.Join(",", Enumerable.Range(from, n).Select(i => "@p" + i));
+    public static string In(int from, int n) => string.Join(",", Enumerable.Range(from, n).Select(i => "@p" + i));
 
     const string Cols = "giftcert_no, gift_type, gift_money, status, branchlist, datatype, datalist, cert_code, card_id, begin_date, end_date, send_flow_no, use_flow_no, use_branch, use_oper, use_date, oper_date";
 

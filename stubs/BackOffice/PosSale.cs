@@ -21,11 +21,11 @@ public class PosSale
     const string ByFlow = "(@p0='' or a.branch_no=@p0) and a.flow_no=@p1";
 
     /// <summary>Names of the codes in a list ('a','b' or a,b), joined by ','.</summary>
-    string Names(string col, string table, string key, string items)
+    public static string Names(Db db, string col, string table, string key, string items)
     {
         var nos = (items ?? "").Split(',').Select(x => x.Trim().Trim('\'')).Where(x => x != "").ToArray();
         if (nos.Length == 0) return "";
-        return string.Join(",", _db.Query("Table", $"select {col} from {table} where {key} in ({string.Join(",", nos.Select((x, i) => "@p" + i))})", nos).Rows.Cast<DataRow>().Select(r => r[0]));
+        return string.Join(",", db.Query("Table", $"select {col} from {table} where {key} in ({string.Join(",", nos.Select((x, i) => "@p" + i))})", nos).Rows.Cast<DataRow>().Select(r => r[0]));
     }
 
     public void Register(Dictionary<string, Handler> m)
@@ -51,9 +51,9 @@ public class PosSale
         m["GetItemDaysum"] = c => _db.Dec("select ifnull(sum(case when sell_way='B' then -sale_qnty else sale_qnty end),0) from t_rm_saleflow where branch_no=@p0 and item_no=@p1 and date(oper_date)=date('now','localtime')", c.Str("branchNo"), c.Str("itemNo"));
         m["GetItemBarCodeInfo"] = c => _db.Query("select a.item_no, b.item_barcode, a.item_name, a.unit_no, a.item_size, ifnull(p.sale_price,a.sale_price) as sale_price, ifnull(p.vip_price,a.vip_price) as vip_price, @p2 as branch_no from t_bd_item_info a left join t_bd_item_barcode b on b.item_no=a.item_no left join t_pc_branch_price p on p.item_no=a.item_no and p.branch_no=@p2 where (@p0='' or a.item_no=@p0) and (@p1='' or b.item_barcode like @p1||'%')",
             c.Str("itemNo"), c.Str("itemBarCode"), c.Str("branchNo"));
-        m["GetItemNames"] = c => Names("item_name", "t_bd_item_info", "item_no", c.Str("items"));
-        m["GetItemClassNames"] = c => Names("item_clsname", "t_bd_item_cls", "item_clsno", c.Str("items"));
-        m["GetItemBrandNames"] = c => Names("item_brandname", "t_bd_item_brand", "item_brand", c.Str("items"));
+        m["GetItemNames"] = c => Names(_db, "item_name", "t_bd_item_info", "item_no", c.Str("items"));
+        m["GetItemClassNames"] = c => Names(_db, "item_clsname", "t_bd_item_cls", "item_clsno", c.Str("items"));
+        m["GetItemBrandNames"] = c => Names(_db, "item_brandname", "t_bd_item_brand", "item_brand", c.Str("items"));
         // best sellers of the last days from the sales held here
         m["UpdateCXItem"] = c => _db.Query("select a.item_no, b.item_name, '' as memo from t_rm_saleflow a join t_bd_item_info b on b.item_no=a.item_no where a.oper_date>=date('now','-30 day') and a.sell_way<>'B' group by a.item_no, b.item_name order by sum(a.sale_qnty) desc limit 20");
         m["GetCXItem"] = c => _db.Query($"select a.item_no, b.item_name, sum(a.sale_qnty) as sale_qnty from t_rm_saleflow a join t_bd_item_info b on b.item_no=a.item_no where a.branch_no=@p0 and a.oper_date>=date('now','-{Math.Max(1, c.I("days"))} day') and a.sell_way<>'B' group by a.item_no, b.item_name order by sale_qnty desc limit {Math.Max(1, c.I("topN"))}", c.Str("branchNo"));

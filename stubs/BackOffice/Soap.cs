@@ -20,6 +20,15 @@ public class Rec : List<KeyValuePair<string, object>>
         get => Find(p => p.Key == name).Value;
         set { int i = FindIndex(p => p.Key == name); if (i >= 0) base[i] = new(name, value); else Add(new(name, value)); }
     }
+
+    /// <summary>The named members of a row, in the data type's order.</summary>
+    public static Rec Of(Dictionary<string, object> row, string names)
+    {
+        if (row == null) return null;
+        var r = new Rec();
+        foreach (var n in names.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)) r[n] = row.GetValueOrDefault(n);
+        return r;
+    }
 }
 
 /// <summary>An array answer: one element per item, named after the item type.</summary>
@@ -57,6 +66,15 @@ public class Call
     public static Dictionary<string, string> Fields(XElement e) =>
         e?.Elements().GroupBy(x => x.Name.LocalName).ToDictionary(g => g.Key, g => g.First().Value) ?? new();
     public List<Dictionary<string, string>> Objs(string name) => X(name)?.Elements().Select(Fields).ToList() ?? new();
+    /// <summary>A data object parameter as values to store: nil → null, xs:dateTime text → DateTime, the rest as sent.</summary>
+    public Dictionary<string, object> Vals(string name) => Values(X(name));
+    public List<Dictionary<string, object>> ValsList(string name) => X(name)?.Elements().Select(Values).ToList() ?? new();
+    Dictionary<string, object> Values(XElement e) => e?.Elements().GroupBy(x => x.Name.LocalName).ToDictionary(g => g.Key, g =>
+    {
+        var x = g.First();
+        if (Nil(x)) return null;
+        return System.Text.RegularExpressions.Regex.IsMatch(x.Value, @"^\d{4}-\d\d-\d\dT\d\d:\d\d") ? XmlConvert.ToDateTime(x.Value, XmlDateTimeSerializationMode.Local) : (object)x.Value;
+    }) ?? new();
     public DataTable Table(string name)
     {
         var e = X(name);

@@ -817,3 +817,57 @@ create table if not exists t_sys_mailmsg_info (
   msg_type varchar(1), msg_flag varchar(1), oper_id varchar(4), oper_date datetime, com_flag varchar(1));
 create table if not exists t_im_branch_stock (branch_no varchar(8), item_no varchar(40), item_barcode varchar(40), stock_qty numeric(16,4) default 0, oper_date datetime);
 create table if not exists bo_online_order (kind varchar(2), sheet_no varchar(30), branch_no varchar(8), state varchar(2) default '0', oper_date datetime);
+-- count cards (计次): plans, the sheets members buy, and each use of a sheet
+create table if not exists t_rm_vip_storedinfo (server_no varchar(20), server_name varchar(60), server_id varchar(4), stored_flag varchar(1) default '0', begin_flag varchar(1) default '0',
+  consum_amt numeric(16,4), consum_count numeric(16,4), valid_days int, branch_no varchar(8) default '', oper_id varchar(6), oper_date datetime);
+create table if not exists t_rm_vip_stored (sheet_no varchar(30), branch_no varchar(8), cust_no varchar(20), card_id varchar(20), cust_name varchar(40), tel_no varchar(20), server_no varchar(20),
+  server_name varchar(60), server_type_code varchar(4), stored_flag varchar(1), tot_num int, tot_money numeric(16,4), real_money numeric(16,4), fav_money numeric(16,4), ret_num numeric(16,4),
+  ret_money numeric(16,4), send_num numeric(16,4), send_flowno varchar(30), valid_date datetime, pay_way varchar(3), pay_card varchar(40), sale_man varchar(6), memo varchar(200), other varchar(200),
+  other1 varchar(200), flow_no varchar(30), oper_id varchar(6), oper_date datetime, approve_flag varchar(1) default '0', confirm_man varchar(6), approve_date datetime);
+create table if not exists t_rm_vip_stored_saleflow (flow_id integer primary key autoincrement, sheet_no varchar(30), server_no varchar(20), stored_flag varchar(1), consume_count int,
+  consume_amt numeric(16,4), sale_way varchar(1), sale_man varchar(6), branch_no varchar(8), flow_no varchar(30), pay_way varchar(3), memo varchar(200), oper_id varchar(6), oper_date datetime,
+  approve_flag varchar(1), confirm_man varchar(6), approve_date datetime);
+-- goods a customer leaves at the branch (寄存) and takes later: limit_qty stored, real_qty taken
+create table if not exists t_rm_luggage (flow_no varchar(30), flow_id int, branch_no varchar(8), item_no varchar(40), item_barcode varchar(40), item_sn varchar(50), sale_price numeric(16,4),
+  source_price numeric(16,4), limit_qty numeric(16,4) default 0, real_qty numeric(16,4) default 0, sale_man varchar(6), card_id varchar(20), cust_name varchar(40), cust_tel varchar(20),
+  memo varchar(100), oper_id varchar(6), oper_date datetime);
+-- special-purpose stored value (专项储值): part of a card's value that pays only for the listed classes (C), brands (B), items (I) or count-card plans (J)
+create table if not exists t_rm_vip_specsav (flow_id integer primary key autoincrement, card_id varchar(20), value_type varchar(1) default '0', check_flag varchar(1), check_items varchar(500),
+  add_amt numeric(16,4), remain_amt numeric(16,4), acc_num numeric(16,4) default 0, dec_num numeric(16,4) default 0, begin_date datetime, end_date datetime, oper_date datetime);
+create table if not exists t_rm_vip_specsav_payflow (flow_no varchar(30), card_id varchar(20), spec_flow_id int, pay_amount numeric(16,4), oper_id varchar(6), oper_date datetime);
+create table if not exists t_sys_saving_grant (branch_no varchar(8), Grant_type varchar(1), grant_amt numeric(16,4), begin_date datetime, end_date datetime);
+-- item stored value (项目储值): quantities of items a member has paid for ahead; the sheets that filled them; their use
+create table if not exists t_rm_tend_vip_info (card_id varchar(20), card_no varchar(20), item_no varchar(40), limit_qty numeric(16,4) default 0, real_qty numeric(16,4) default 0,
+  sale_price numeric(16,4), limit_amt numeric(16,4), comments varchar(200), com_flag varchar(1), begin_date datetime, end_date datetime);
+create table if not exists t_rm_tend_vip_conver_master (sheet_no varchar(30), branch_no varchar(8), card_id varchar(20), card_no varchar(20), pay_way varchar(3), sheet_amt numeric(16,4),
+  sale_price numeric(16,4), ori_item_no varchar(40), ori_qty numeric(16,4), remain_qty numeric(16,4), print_num int, sale_man_id varchar(6), approve_flag varchar(1) default '0',
+  confirm_man varchar(6), oper_id varchar(6), oper_date datetime, work_date datetime, comments varchar(200));
+create table if not exists t_rm_tend_vip_conver_detail (sheet_no varchar(30), item_no varchar(40), sale_price numeric(16,4), num1 numeric(16,4), real_qty numeric(16,4), old_qty numeric(16,4),
+  old_amt numeric(16,4), remain_qty numeric(16,4), remain_amt numeric(16,4), other_amt numeric(16,4), begin_date datetime, end_date datetime, comments varchar(200));
+create table if not exists t_rm_tend_vip_flow (flow_no varchar(30), branch_no varchar(8), card_id varchar(20), card_no varchar(20), item_no varchar(40), sale_qnty numeric(16,4), sale_price numeric(16,4),
+  sell_way varchar(1), pay_way varchar(3), pay_amt numeric(16,4), oper_id varchar(6), sale_man varchar(6), shift_no varchar(18), memo varchar(200), oper_date datetime);
+-- cash handed in (缴款单)
+create table if not exists t_rm_payin_master (sheet_no varchar(30), branch_no varchar(8), oper_date datetime, payin_date datetime, selldate datetime, memo varchar(200), oper_id varchar(6),
+  sheet_amt numeric(16,4), approve_flag varchar(1) default '0', confirm_man varchar(6), approve_date datetime);
+create table if not exists t_rm_payin_detail (sheet_no varchar(30), row_id int, casher_id varchar(6), pay_way varchar(3), par_value numeric(16,4), rate numeric(10,4), memo varchar(200));
+-- on-account (挂账) customers, the sales they owe and what they paid back
+create table if not exists t_rm_gzcustomer_temp (branch_no varchar(8), temp_cust_no varchar(20), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100), cust_tel varchar(20),
+  cust_other1 varchar(60), cust_other2 varchar(60), oper_date datetime);
+create table if not exists t_rm_gzcustomer (flow_no varchar(30), branch_no varchar(8), temp_cust_no varchar(20), card_id varchar(20), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100),
+  cust_tel varchar(20), cust_other1 varchar(60), cust_other2 varchar(60), sale_amt numeric(16,4) default 0, pay_amt numeric(16,4) default 0, pay_flag varchar(1) default '0', oper_id varchar(6), oper_date datetime);
+create table if not exists t_rm_gzcustomer_pay (pay_no varchar(30), flow_no varchar(30), pay_amt numeric(16,4), oper_id varchar(6), oper_date datetime);
+-- tour groups: guides, agencies, narrators, drivers, provinces and the classes of guides and agencies (kind), receptions and the record sheets of a visit
+create table if not exists t_bd_tour_code (kind varchar(12), code_no varchar(20), code_name varchar(60), parent_no varchar(20), sex varchar(2), phone varchar(20), company varchar(60),
+  address varchar(100), memo varchar(200), branch_no varchar(8), bank_name varchar(60), bank_address varchar(100), bank_cardno varchar(40), sale_discount numeric(8,4), pay_way varchar(3),
+  province_no varchar(20), oper_id varchar(6), oper_date datetime);
+create table if not exists t_bd_guide_agency (guide_no varchar(20), agency_no varchar(20), is_locate varchar(1));
+create table if not exists t_rm_reception (reception_no varchar(30), agency_no varchar(20), branch_no varchar(8), person_num int, status varchar(1) default '0', oper_date datetime);
+create table if not exists t_rm_record (record_no varchar(30), reception_no varchar(30), agency_no varchar(20), person_num int, narrator_no varchar(20), driver_no varchar(20), car_number varchar(20),
+  car_type varchar(20), branch_no varchar(8), memo varchar(200), oper_id varchar(6), person_price numeric(16,4), extract_rate numeric(8,4), is_extract int, lostcard_price numeric(16,4),
+  sale_discount numeric(8,4), status varchar(1) default '0', oper_date datetime);
+create table if not exists t_rm_record_guide (record_no varchar(30), guide_no varchar(20), other_fee numeric(16,4));
+-- tax invoices issued for sales, and the items' tax codes
+create table if not exists t_rpt_tax_ticket_master (ticket_code varchar(20), ticket_no varchar(20), ticket_category varchar(4), sale_flow_no varchar(30), branch_no varchar(8), card_id varchar(20),
+  amount numeric(16,4), item_nos varchar(1000), payer varchar(40), checker varchar(40), saler_addr varchar(100), saler_tel varchar(20), saler_bank varchar(60), saler_account varchar(40), memo varchar(200),
+  oper_id varchar(6), oper_date datetime, sale_man varchar(6), printed_times int default 0, destroy varchar(1) default '0', destroy_date datetime);
+create table if not exists t_bd_item_tax (item_no varchar(40), tax_no varchar(20));
