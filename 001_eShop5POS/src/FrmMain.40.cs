@@ -104,9 +104,9 @@ namespace eShop5POS
             return ids;
         }
 
-        private static PosService NewPosService()
+        private static WebServicePosInfo.PosService NewPosService()
         {
-            PosService posService = new PosService();
+            WebServicePosInfo.PosService posService = new WebServicePosInfo.PosService();
             posService.Url = RetailGlobal.ServerBll.GetWebUrl(RetailGlobal.WebPosServicePath);
             return posService;
         }

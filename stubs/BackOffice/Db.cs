@@ -46,7 +46,7 @@ public class Db
         _conn.Open();
         _conn.CreateFunction("pos_enc", (string s) => PosCrypt.Encrypt(s));
         // the SQL Server functions the POS writes into the where-clauses it sends (strwhere)
-        _conn.CreateFunction("isnull", (object a, object b) => a ?? b);
+        _conn.CreateFunction("isnull", (object a, object b) => a is null or DBNull ? b : a);
         _conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
         _conn.CreateFunction("len", (string s) => (long)(s ?? "").TrimEnd().Length);
         _conn.CreateFunction("getdate", () => Now());

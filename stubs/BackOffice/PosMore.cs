@@ -1,6 +1,6 @@
 // PosService.asmx, the rest the POS polls or looks up often: branch stock (the counted stock less
-// what was sold since), member faces and mother-and-baby details, PLUS cards, notices, the online
-// (WeChat/takeaway) orders waiting for the branch, and cash-up figures from the sales held here.
+// what was sold since), member faces and mother-and-baby details, PLUS cards, notices, and cash-up
+// figures from the sales held here.
 using System.Data;
 using System.Globalization;
 
@@ -43,8 +43,6 @@ public class PosMore
         return true;
     }
 
-    string NewOrders(string kind, string branch) => _db.Long("select count(1) from bo_online_order where kind=@p0 and branch_no=@p1 and state='0'", kind, branch).ToString(CultureInfo.InvariantCulture);
-
     public void Register(Dictionary<string, Handler> m)
     {
         m["GetItemStockQty"] = c => Stock(c.Str("branchNo"), c.Str("itemNo"));
@@ -77,15 +75,6 @@ public class PosMore
         m["CheckNewMailMsg"] = c => _db.Long("select count(1) " + Mail, c.Str("branchNo"), c.Str("msgOper")) > 0;
         m["NewCheckNewMailMsg"] = c => (int)_db.Long("select count(1) " + Mail, c.Str("branchNo"), c.Str("msgOper"));
         m["GetMailMsgInfo"] = c => _db.Query("select * " + Mail + " order by oper_date desc", c.Str("branchNo"), c.Str("msgOper"));
-
-        // online orders waiting for the branch (the POS polls these)
-        m["CheckNewWOrder"] = c => int.Parse(NewOrders("W", c.Str("branchNo")));
-        m["CheckNewWOrderNew"] = c => NewOrders("W", c.Str("branchNo"));
-        m["CheckNewChOrderNew"] = c => NewOrders("CH", c.Str("branchNo"));
-        m["checkWOrderNewState"] = c => _db.Str("select state from bo_online_order where kind='W' and sheet_no=@p0", c.Str("sheet_no"));
-        m["checkCHOrderNewState"] = c => _db.Str("select state from bo_online_order where kind='CH' and sheet_no=@p0", c.Str("sheet_no"));
-        m["UpdateWOrderNewState"] = c => _db.Exec("update bo_online_order set state=@p1 where kind='W' and sheet_no=@p0", c.Str("sheet_no"), c.Str("strType")) > 0;
-        m["UpdateCHOrderNewState"] = c => _db.Exec("update bo_online_order set state=@p1 where kind='CH' and sheet_no=@p0", c.Str("sheet_no"), c.Str("strType")) > 0;
 
         // cash-up: what a cashier took per pay way in a period
         m["GetPayCash"] = c =>

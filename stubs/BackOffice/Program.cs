@@ -3,8 +3,8 @@
 // document/literal, as the POS's proxies in src/WebServicePosInfo and src/WebServiceDownload call
 // them) and the zipped master-data packages under webservice/zip/. It keeps its data in a SQLite
 // file of its own (made from schema.sql and seeded from seed.sql on first start), so what the POS
-// sends (members' stored value, gift certificates, orders, deposits, POS registrations) is kept
-// and read back. A web method it does not answer gets a SOAP fault. Licence methods always refuse.
+// sends (members' stored value, gift certificates, count cards, orders, deposits, stored goods,
+// sales on account, POS registrations ...) is kept and read back. A web method it does not answer gets a SOAP fault. Licence methods always refuse.
 // Usage: dotnet BackOffice.dll [--port 8097] [--data <folder>]   (listens on 127.0.0.1 only)
 using System.Net;
 using System.Text;
@@ -22,6 +22,10 @@ new PosGift(db).Register(soap.Pos);
 new PosOrder(db).Register(soap.Pos);
 new PosSale(db).Register(soap.Pos);
 new PosMore(db).Register(soap.Pos);
+new PosJiCi(db).Register(soap.Pos);
+new PosTend(db).Register(soap.Pos);
+new PosOnline(db).Register(soap.Pos);
+new PosOffice(db).Register(soap.Pos);
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");

@@ -214,6 +214,7 @@ create table if not exists t_bd_payment_info (
   jf_flag varchar(1),
   pay_memo varchar(30),
   open_drawer_flag varchar(1),
+  jk_flag varchar(1) default '1',
   ts integer not null default 0,
   ts_time datetime
 );
@@ -816,7 +817,6 @@ create table if not exists t_sys_mailmsg_info (
   flow_id integer primary key, msg_from varchar(6), msg_branch varchar(512), msg_oper varchar(512), msg_subject varchar(30), msg_detail varchar(1024),
   msg_type varchar(1), msg_flag varchar(1), oper_id varchar(4), oper_date datetime, com_flag varchar(1));
 create table if not exists t_im_branch_stock (branch_no varchar(8), item_no varchar(40), item_barcode varchar(40), stock_qty numeric(16,4) default 0, oper_date datetime);
-create table if not exists bo_online_order (kind varchar(2), sheet_no varchar(30), branch_no varchar(8), state varchar(2) default '0', oper_date datetime);
 -- count cards (计次): plans, the sheets members buy, and each use of a sheet
 create table if not exists t_rm_vip_storedinfo (server_no varchar(20), server_name varchar(60), server_id varchar(4), stored_flag varchar(1) default '0', begin_flag varchar(1) default '0',
   consum_amt numeric(16,4), consum_count numeric(16,4), valid_days int, branch_no varchar(8) default '', oper_id varchar(6), oper_date datetime);
@@ -859,7 +859,7 @@ create table if not exists t_rm_gzcustomer_pay (pay_no varchar(30), flow_no varc
 -- tour groups: guides, agencies, narrators, drivers, provinces and the classes of guides and agencies (kind), receptions and the record sheets of a visit
 create table if not exists t_bd_tour_code (kind varchar(12), code_no varchar(20), code_name varchar(60), parent_no varchar(20), sex varchar(2), phone varchar(20), company varchar(60),
   address varchar(100), memo varchar(200), branch_no varchar(8), bank_name varchar(60), bank_address varchar(100), bank_cardno varchar(40), sale_discount numeric(8,4), pay_way varchar(3),
-  province_no varchar(20), oper_id varchar(6), oper_date datetime);
+  province_no varchar(20), parent_agency varchar(20), oper_id varchar(6), oper_date datetime);
 create table if not exists t_bd_guide_agency (guide_no varchar(20), agency_no varchar(20), is_locate varchar(1));
 create table if not exists t_rm_reception (reception_no varchar(30), agency_no varchar(20), branch_no varchar(8), person_num int, status varchar(1) default '0', oper_date datetime);
 create table if not exists t_rm_record (record_no varchar(30), reception_no varchar(30), agency_no varchar(20), person_num int, narrator_no varchar(20), driver_no varchar(20), car_number varchar(20),
@@ -871,3 +871,18 @@ create table if not exists t_rpt_tax_ticket_master (ticket_code varchar(20), tic
   amount numeric(16,4), item_nos varchar(1000), payer varchar(40), checker varchar(40), saler_addr varchar(100), saler_tel varchar(20), saler_bank varchar(60), saler_account varchar(40), memo varchar(200),
   oper_id varchar(6), oper_date datetime, sale_man varchar(6), printed_times int default 0, destroy varchar(1) default '0', destroy_date datetime);
 create table if not exists t_bd_item_tax (item_no varchar(40), tax_no varchar(20));
+-- orders from the WeChat shop (微订单), the takeaway platforms (外卖) and scan-and-go (扫码购), each with its lines
+create table if not exists t_rm_worder (sheet_no varchar(30), branch_no varchar(8), orderman varchar(40), ordertel varchar(20), send_address varchar(200), oper_date datetime, dealtime datetime,
+  card_id varchar(20), deal_type varchar(1) default '0', pay_type varchar(3), paystatus varchar(1) default '0', memo varchar(200), is_printed varchar(1) default '0', state varchar(1) default '0',
+  flow_no varchar(30), modify_oper varchar(6), delivery_type int, delivery_man bigint, delivery_man_name varchar(40), express_company bigint, other_express_company_name varchar(60),
+  other_express_no varchar(40), weight numeric(16,4));
+create table if not exists t_rm_worder_detail (sheet_no varchar(30), flow_id int, item_no varchar(40), real_qty numeric(16,4), price numeric(16,4), amt numeric(16,4), memo varchar(200));
+create table if not exists t_rm_worder_pay (sheet_no varchar(30), paymode varchar(3), amount numeric(16,4), remark varchar(100));
+create table if not exists t_rm_chorder (orderno varchar(30), ch_branchno varchar(8), ch_billno varchar(40), ch_state varchar(1) default '0', ch_payflag varchar(1), ch_paymode varchar(1),
+  contact varchar(40), mobile varchar(20), vch_address varchar(200), dt_operdate datetime, diningtime datetime, payAmt numeric(16,4), note varchar(200), back_reason varchar(200),
+  ret_state varchar(1) default '0', RefundAmt numeric(16,4), RefundReson varchar(200), returnFlowNo varchar(30), is_printed varchar(1) default '0', card_id varchar(20), pos_state varchar(1) default '0',
+  flow_no varchar(30));
+create table if not exists t_rm_chorder_detail (orderno varchar(30), flow_id int, item_no varchar(40), num_num numeric(16,4), num_price numeric(16,4), note varchar(200));
+create table if not exists t_rm_sorder (orderno varchar(30), branch_no varchar(8), flow_no varchar(30), adddate datetime, check_status varchar(1) default '0', check_oper varchar(6), orderman varchar(40),
+  ordertel varchar(20), card_id varchar(20), pay_type varchar(3), paystatus varchar(1), tot_amt numeric(16,4), memo varchar(200));
+create table if not exists t_rm_sorder_detail (orderno varchar(30), flow_id int, itemno varchar(40), ordernum numeric(16,4), saleprice numeric(16,4), amount numeric(16,4), refund_qty numeric(16,4) default 0);

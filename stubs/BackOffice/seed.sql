@@ -2,7 +2,8 @@
 -- Branch 0001 with POS 01 (the sample Application.xml), operators 1001 (manager, every grant) and
 -- 1002 (cashier), both with password 123; three item classes, five items with barcodes and branch
 -- prices; pay ways RMB (cash), CHG (change), CRD, SAV (stored value), ZFB, WXF, GWQ; member card
--- 88000001 (mobile 13800000001) with 500.00 stored value; one plan rule.
+-- 88000001 (mobile 13800000001) with 500.00 stored value; one plan rule; and below, the count cards,
+-- stored value, on-account, tour-group and online-order data the other jobs begin from.
 insert into t_sys_system(sys_var_id,sys_var_value) values
  ('DataBase_Version','1.0.0.0'),('sys_company','测试门店'),('BigDataTrans','启用');
 insert into t_sys_branch_option(branch_no,var_id,var_value) values
@@ -47,3 +48,32 @@ insert into t_sys_branch_formatsupport(branch_no,format_no,oper_date,oper_id) va
 insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values
  ('0001','000001',100,'2024-01-01 00:00:00'),('0001','000002',100,'2024-01-01 00:00:00'),('0001','000003',10,'2024-01-01 00:00:00'),
  ('0001','000004',200,'2024-01-01 00:00:00'),('0001','000005',50,'2024-01-01 00:00:00');
+-- count cards: two types, a ten-use coffee plan and a monthly cake plan; member 88000001 holds an approved ten-use sheet
+insert into t_bd_base_code(type_no,code_id,code_name,code_type) values ('JC','01','饮品次卡','JC'),('JC','02','蛋糕月卡','JC');
+insert into t_rm_vip_storedinfo(server_no,server_name,server_id,stored_flag,begin_flag,consum_amt,consum_count,valid_days,branch_no,oper_id,oper_date) values
+ ('P001','咖啡十次卡','01','0','0',100,10,365,'','1001','2024-01-01 00:00:00'),('P002','蛋糕月卡','02','1','1',300,null,null,'0001','1001','2024-01-01 00:00:00');
+insert into t_rm_vip_stored(sheet_no,branch_no,cust_no,card_id,cust_name,tel_no,server_no,server_name,server_type_code,stored_flag,tot_num,tot_money,real_money,fav_money,ret_num,ret_money,send_num,valid_date,pay_way,sale_man,oper_id,oper_date,approve_flag,confirm_man,approve_date) values
+ ('JC00012401010001','0001','88000001','88000001','张三','13800000001','P001','咖啡十次卡','01','0',10,100,100,0,10,100,0,'2099-12-31 23:59:59','RMB','0001','1001','2024-01-01 10:00:00','1','1001','2024-01-01 10:00:00');
+-- special-purpose value on the card for cakes (class 02), item stored value of 10 bottles of water, the branch's top-up grant
+insert into t_rm_vip_specsav(card_id,value_type,check_flag,check_items,add_amt,remain_amt,begin_date,end_date,oper_date) values ('88000001','0','C','02',100,100,'2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00');
+insert into t_rm_tend_vip_info(card_id,card_no,item_no,limit_qty,real_qty,sale_price,limit_amt,com_flag,begin_date,end_date) values ('88000001','88000001','000004',10,0,2,20,'0','2024-01-01 00:00:00','2099-12-31 00:00:00');
+insert into t_sys_saving_grant(branch_no,Grant_type,grant_amt,begin_date,end_date) values ('0001','y',100000,'2024-01-01 00:00:00','2099-12-31 00:00:00');
+-- an on-account customer; tax codes and the invoice settings
+insert into t_rm_gzcustomer_temp(branch_no,temp_cust_no,cust_name,cust_man,cust_addr,cust_tel,oper_date) values ('0001','GZ00012401010001','测试公司','王五','测试路2号','010-00000002','2024-01-01 00:00:00');
+insert into t_bd_item_tax(item_no,tax_no) values ('000001','1030101'),('000002','1030101'),('000003','1030101'),('000004','1030203'),('000005','1030101');
+insert into t_sys_system(sys_var_id,sys_var_value) values ('tax_ticket_tax','0.13'),('tax_ticket_payer','收款人'),('tax_ticket_checker','复核人'),('tax_ticket_saler_addr','测试路1号 010-00000001');
+-- tour groups: a province, classes, an agency with a guide, a narrator, a driver and an open reception
+insert into t_bd_tour_code(kind,code_no,code_name,parent_no,province_no,phone,branch_no) values ('province','11','北京',null,null,null,null),('agency_cls','01','国内社',null,'11',null,null),
+ ('agency','A001','测试旅行社','01','11','010-00000003',null),('guide_cls','01','全陪',null,null,null,null),('guide','DY0001','导游甲','01',null,'13900000003','0001'),
+ ('narrator','N001','讲解员甲',null,null,'13900000004','0001'),('driver','D001','司机甲',null,null,'13900000005','0001');
+insert into t_bd_guide_agency values ('DY0001','A001','1');
+insert into t_rm_reception(reception_no,agency_no,branch_no,person_num,status,oper_date) values ('R00012401010001','A001','0001',20,'0','2024-01-01 09:00:00');
+-- orders waiting for the branch: a WeChat-shop order for home delivery and a takeaway-platform order, both new
+insert into t_rm_worder(sheet_no,branch_no,orderman,ordertel,send_address,oper_date,card_id,deal_type,pay_type,paystatus,state) values
+ ('W00012401010000000000001','0001','李四','13900000002','测试路3号','2024-01-01 09:00:00','88000001','1','WXF','1','0');
+insert into t_rm_worder_detail(sheet_no,flow_id,item_no,real_qty,price,amt) values ('W00012401010000000000001',1,'000001',2,8,16),('W00012401010000000000001',2,'000004',1,2,2);
+insert into t_rm_worder_pay(sheet_no,paymode,amount,remark) values ('W00012401010000000000001','WXF',18,'微信支付');
+insert into t_rm_chorder(orderno,ch_branchno,ch_billno,ch_state,ch_payflag,ch_paymode,contact,mobile,vch_address,dt_operdate,payAmt) values
+ ('CH0001240101001','0001','MT100001','0','1','1','赵六','13900000006','测试路4号','2024-01-01 11:00:00',98);
+insert into t_rm_chorder_detail(orderno,flow_id,item_no,num_num,num_price) values ('CH0001240101001',1,'000003',1,98);
+update t_bd_payment_info set jk_flag='0' where pay_way='CHG';

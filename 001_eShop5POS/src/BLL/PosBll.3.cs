@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
 
@@ -37,7 +38,10 @@ namespace eShop5POS.BLL
         public decimal GetGiftScore(string item_nos, string branch_no, string vip_type, string sell_way, decimal sale_value, string gift_type) => _dal.GetGiftScore(item_nos, branch_no, vip_type, sell_way, sale_value, gift_type);
         public DataTable GetItemDoMemo() => _dal.GetItemDoMemo();
         public DataTable GetSuitItems(string itemNo, string branchNo) => _dal.GetSuitItems(itemNo, branchNo);
-        public DataTable GetMatchItemInfo(string itemNo, string branchNo) => _dal.GetMatchItemInfo(itemNo, branchNo);
+        public List<MODEL.t_bd_item_info> GetMatchItemInfo(string itemNo, string branchNo) => _dal.GetMatchItemInfo(itemNo, branchNo).Rows.Cast<DataRow>()
+            .Select(r => new MODEL.t_bd_item_info { item_no = r["match_item_no"].ToString().Trim(), item_name = r["item_name"].ToString().Trim(), sale_price = SIString.TryDec(r["sale_price"]), matchmemo = r["memo"].ToString() }).ToList();
+        public int InsertHungBill(List<EVMETOR.MODEL.t_rm_saleflow> saleFlow, MODEL.t_rm_hungbill hungbillInfo) => _dal.InsertHungBill(saleFlow, hungbillInfo);
+        public DataTable GetSuitItemChange(string combItemNo, string sortNo) => _dal.GetSuitItemChange(combItemNo, sortNo);
         public t_sys_operator GetCashierInfo(string operID, string branchNo) => _dal.GetCashierInfo(operID, branchNo);
         public DataTable GetCashierInfo(string branchNo) => _dal.GetCashierInfo(branchNo);
         public bool CheckSalesPerson(string operID, string branchNo) => _dal.CheckSalesPerson(operID, branchNo);
@@ -74,7 +78,7 @@ namespace eShop5POS.BLL
         public int SetPluKey(List<t_sys_plukey> PluKeys) => _dal.SetPluKey(PluKeys);
         public int SetPayDiyKey(List<t_rm_function_diy> DiyKeys) => _dal.SetPayDiyKey(DiyKeys);
         public DataTable GetItemOfWgt() => _dal.GetItemOfWgt();
-        public DataTable GetPromoteMasterMage(string branchNo, string vipType) => _dal.GetPromoteMasterMage(branchNo, vipType);
+        public List<EVMETOR.MODEL.t_rm_plan_master> GetPromoteMasterMage(string branchNo, string vipType) => PubPromotionFunc.PubPromotionMain.ToPlanMasters(_dal.GetPromoteMasterMage(branchNo, vipType));
         public bool CheckSendBarcode(string planNo, decimal row_id) => _dal.CheckSendBarcode(planNo, row_id);
         public string GetPlanRuleName(string ruleNo, string rangeFlag) => _dal.GetPlanRuleName(ruleNo, rangeFlag);
         public DataTable GetVipPlusInfo(string card_id) => _dal.GetVipPlusInfo(card_id);

@@ -193,7 +193,7 @@ namespace eShop5POS.BLL
         public DataTable getSaleManList(string branchNo) => _dal.getSaleManList(branchNo, "");
         public EVMETOR.MODEL.t_rm_saleflow GetItemInfoSale(string branchNo, string itemNo, decimal saleQnty, bool bFullName, string vipPriceType) => _dal.GetItemInfoSale(branchNo, itemNo, saleQnty, bFullName, vipPriceType, true);
         public void ImportItemInfo(string sqliteFile, bool isGetAll) => _dal.ImportItemInfo(sqliteFile, isGetAll, "");
-        public List<EVMETOR.MODEL.t_rm_plan_master> GetPromoteMasterByPlanNo(List<string> planNoList) => PosDal.ToList<EVMETOR.MODEL.t_rm_plan_master>(_dal.GetPromoteMasterByPlanNo(planNoList));
+        public List<EVMETOR.MODEL.t_rm_plan_master> GetPromoteMasterByPlanNo(List<string> planNoList) => PubPromotionFunc.PubPromotionMain.ToPlanMasters(_dal.GetPromoteMasterByPlanNo(planNoList));
 
         /// <summary>
         /// 套餐明细行：每件数量乘套餐数量，sellWay 为行的销售方式；withStock 时取门店库存到 stock_num；

@@ -22,6 +22,10 @@ namespace eShop5POS.MODEL
         public decimal price { get; set; }
         public decimal base_price { get; set; }
         public decimal sale_price { get; set; }
+        /// <summary>
+        /// 搭配说明(t_bd_item_match.memo)
+        /// </summary>
+        public string matchmemo { get; set; }
         public decimal vip_price { get; set; }
         public string combine_sta { get; set; }
         /// <summary>

@@ -37,8 +37,15 @@ namespace PubPromotionFunc
         public static List<t_rm_plan_master> GetPromoteMaster(string branchNo, string vipType, string pluFlag, string clsNo, string brandNo, string itemNo,
             List<string> listCls, List<string> listBrand, List<string> listItem)
         {
+            return ToPlanMasters(RetailGlobal.Bll.GetPromoteMaster(branchNo, vipType, pluFlag, clsNo, brandNo, itemNo, listCls, listBrand, listItem));
+        }
+
+        /// <summary>
+        /// 方案查询结果转为方案列表(每个方案明细行一条)，带上参数和限定条码
+        /// </summary>
+        public static List<t_rm_plan_master> ToPlanMasters(DataTable dt)
+        {
             List<t_rm_plan_master> list = new List<t_rm_plan_master>();
-            DataTable dt = RetailGlobal.Bll.GetPromoteMaster(branchNo, vipType, pluFlag, clsNo, brandNo, itemNo, listCls, listBrand, listItem);
             if (dt == null)
             {
                 return list;
