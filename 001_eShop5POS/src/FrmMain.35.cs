@@ -222,6 +222,23 @@ namespace eShop5POS
                 case "yjdl": FunKeyLogin(); break;
                 case "xsjf": OLScoreOrder(); break;
                 case "netchg": ChangeNet(); break;
+                case "can": FunKeyCAN(); break;
+                case "prc": FunKeyPRC(); break;
+                case "giv": FunKeyGIV(); break;
+                case "mem": FunKeyMEM(); break;
+                case "fjy":
+                    if (RetailGlobal.ServerBll.TestConnection())
+                        FunKeyFJY();
+                    else
+                    {
+                        _needSpecial = false;
+                        MessageBox.Show(Language.GetString("#0111"), RetailGlobal.AppTitle);
+                    }
+                    break;
+                case "lok": FunKeyLOK(); break;
+                case "dou": FunKeySaleMan(); break;
+                case "mmo": FunKeyDoMemo(); break;
+                case "zjm": ShowZjmPanel(); break;
                 default:
                     // #XXX：自定义付款方式
                     if (funcId.Length > 1 && funcId[0] == '#')

@@ -45,8 +45,7 @@ public class Db
         _conn = new SqliteConnection("Data Source=" + file);
         _conn.Open();
         _conn.CreateFunction("pos_enc", (string s) => PosCrypt.Encrypt(s));
-        // the SQL Server functions the POS writes into the where-clauses it sends (strwhere)
-        _conn.CreateFunction("isnull", (object a, object b) => a is null or DBNull ? b : a);
+        // the SQL Server functions the POS writes into the where-clauses it sends (strwhere; isnull: see Where)
         _conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
         _conn.CreateFunction("len", (string s) => (long)(s ?? "").TrimEnd().Length);
         _conn.CreateFunction("getdate", () => Now());
@@ -193,6 +192,9 @@ public class Db
         string max = Str($"select ifnull(max({col}),'') from {table} where {col} like @p0||'%' and length({col})=length(@p0)+4", head);
         return head + ((max == "" ? 0 : int.Parse(max.Substring(head.Length), CultureInfo.InvariantCulture)) + 1).ToString("0000", CultureInfo.InvariantCulture);
     }
+
+    /// <summary>A where-clause the POS sends, in SQL Server words: isnull( is a keyword to SQLite, ifnull( does the same.</summary>
+    public static string Where(string sql) => System.Text.RegularExpressions.Regex.Replace(sql ?? "", @"\bisnull\s*\(", "ifnull(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
     public string TableSql(string table) => Str("select sql from main.sqlite_master where type='table' and name=@p0", table);
 }

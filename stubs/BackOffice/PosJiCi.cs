@@ -65,7 +65,7 @@ public class PosJiCi
         v["sheet_no"] = no;
         foreach (var k in new[] { "server_name", "stored_flag" }) if (string.IsNullOrEmpty(v.GetValueOrDefault(k) as string)) v[k] = plan[k];
         if (string.IsNullOrEmpty(v.GetValueOrDefault("server_type_code") as string)) v["server_type_code"] = plan["server_id"];
-        v.TryAdd("oper_date", DateTime.Now);
+        if (v.GetValueOrDefault("oper_date") == null) v["oper_date"] = DateTime.Now;
         _db.Insert("t_rm_vip_stored", v);
         return no;
     }
@@ -137,7 +137,8 @@ public class PosJiCi
         {
             foreach (DataRow r in lines.Rows)
             {
-                decimal qty = Convert.ToDecimal(V(r, "BarcodeQty") ?? 0m, CultureInfo.InvariantCulture);
+                // a pick-up line carries the quantity taken now in BarcodeQty
+                decimal qty = isJC ? 0 : Convert.ToDecimal(V(r, "BarcodeQty") ?? 0m, CultureInfo.InvariantCulture);
                 if (qty <= 0) qty = Convert.ToDecimal(V(r, "sale_qnty") ?? 0m, CultureInfo.InvariantCulture);
                 if (isJC)
                 {

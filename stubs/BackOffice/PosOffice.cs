@@ -68,7 +68,7 @@ public class PosOffice
     public void Register(Dictionary<string, Handler> m)
     {
         m["GetPayWay"] = c => _db.Query("select pay_way, pay_name, rate, pay_flag, pay_memo from t_bd_payment_info where (@p0='' or pay_way like '%'||@p0||'%' or pay_name like '%'||@p0||'%') order by pay_way", c.Str("keyword"));
-        m["GetPayWayByWhere"] = c => _db.Query("Table", $"select pay_way, pay_name, rate, pay_flag, pay_memo, jk_flag from t_bd_payment_info where {(c.Str("where").Trim() == "" ? "1=1" : c.Str("where"))} order by pay_way", new object[0]);
+        m["GetPayWayByWhere"] = c => _db.Query("Table", $"select pay_way, pay_name, rate, pay_flag, pay_memo, jk_flag from t_bd_payment_info where {(c.Str("where").Trim() == "" ? "1=1" : Db.Where(c.Str("where")))} order by pay_way", new object[0]);
         m["GetSealFlow"] = c => _db.Query(@"select a.flow_id, a.flow_no, a.item_no, i.item_name, a.source_price, a.sale_price, a.sale_man, a.card_id,
                 case when a.sell_way in ('B','D') then -a.sale_qnty else a.sale_qnty end as sale_qnty, case when a.sell_way in ('B','D') then -a.sale_money else a.sale_money end as sale_money,
                 a.item_barcode, a.item_sn, a.memo from t_rm_saleflow a left join t_bd_item_info i on i.item_no=a.item_no
@@ -134,7 +134,7 @@ public class PosOffice
             _db.Insert("t_rm_gzcustomer_temp", v);
             return null;
         };
-        m["GetGZCustomer"] = c => _db.Query("Table", $"select branch_no, temp_cust_no, cust_name, cust_man, cust_addr, cust_tel, cust_other1, cust_other2 from t_rm_gzcustomer_temp where 1=1 {c.Str("strgzcustomer")} order by temp_cust_no", new object[0]);
+        m["GetGZCustomer"] = c => _db.Query("Table", $"select branch_no, temp_cust_no, cust_name, cust_man, cust_addr, cust_tel, cust_other1, cust_other2 from t_rm_gzcustomer_temp where 1=1 {Db.Where(c.Str("strgzcustomer"))} order by temp_cust_no", new object[0]);
         // a sale put on account: the customer as chosen, the amount from the sale's on-account payments (or its lines)
         m["InsertGZFlow"] = c => _db.Tx(() =>
         {
@@ -152,8 +152,8 @@ public class PosOffice
             _db.Insert("t_rm_gzcustomer", v);
             return (object)null;
         });
-        m["GetGZCustomerFlow"] = c => _db.Query("Table", $"select * from ({Gz}) where pay_flag='0' {c.Str("strgzcustomer")} order by oper_date", new object[0]);
-        m["GetGZHCustomer"] = c => _db.Query("Table", $"select * from ({Gz}) where 1=1 {c.Str("strWhere")} order by oper_date", new object[0]);
+        m["GetGZCustomerFlow"] = c => _db.Query("Table", $"select * from ({Gz}) where pay_flag='0' {Db.Where(c.Str("strgzcustomer"))} order by oper_date", new object[0]);
+        m["GetGZHCustomer"] = c => _db.Query("Table", $"select * from ({Gz}) where 1=1 {Db.Where(c.Str("strWhere"))} order by oper_date", new object[0]);
         m["GetGZNotPay"] = c => _db.Dec("select ifnull(sum(sale_amt-pay_amt),0) from t_rm_gzcustomer where pay_flag='0' and (temp_cust_no=@p0 or card_id=@p0) and (@p1='' or branch_no=@p1)", c.Str("card_no"), c.Str("branch_no"));
         m["GetGZVipAllAmt"] = c => _db.Dec("select ifnull(sum(sale_amt-pay_amt),0) from t_rm_gzcustomer where pay_flag='0' and (temp_cust_no=@p0 or card_id=@p0)", c.Str("cardID"));
         m["GetGZSaleFlow"] = c =>

@@ -97,8 +97,8 @@ public class PosOnline
         m["CheckNewWOrder"] = c => (int)_db.Long("select count(1) from t_rm_worder where branch_no=@p0 and state='0'", c.Str("branchNo"));
         m["CheckNewWOrderNew"] = c => _db.Long("select count(1) from t_rm_worder where branch_no=@p0 and state='0'", c.Str("branchNo")).ToString(CultureInfo.InvariantCulture);
         m["CheckNewChOrderNew"] = c => _db.Long("select count(1) from t_rm_chorder where ch_branchno=@p0 and ch_state='0'", c.Str("branchNo")).ToString(CultureInfo.InvariantCulture);
-        m["GetWOrderNewByWhere"] = c => _db.Query("Table", W + $" where (@p0='' or A.branch_no=@p0) {c.Str("strwhere")} order by A.oper_date desc", new object[] { c.Str("branchNo") });
-        m["GetWOrderByWhere"] = c => WLines($"(@p0='' or M.branch_no=@p0) and M.sheet_no in (select A.sheet_no from t_rm_worder A where 1=1 {c.Str("strwhere")})", c.Str("branchNo"));
+        m["GetWOrderNewByWhere"] = c => _db.Query("Table", W + $" where (@p0='' or A.branch_no=@p0) {Db.Where(c.Str("strwhere"))} order by A.oper_date desc", new object[] { c.Str("branchNo") });
+        m["GetWOrderByWhere"] = c => WLines($"(@p0='' or M.branch_no=@p0) and M.sheet_no in (select A.sheet_no from t_rm_worder A where 1=1 {Db.Where(c.Str("strwhere"))})", c.Str("branchNo"));
         m["GetWOrderNewDetail"] = c => WLines("M.sheet_no=@p0", c.Str("sheet_no"));
         m["GetPosWOrder"] = c => WLines("M.sheet_no=@p0 and (@p1='' or M.branch_no=@p1)", c.Str("sheet_no"), c.Str("branchNo"));
         m["GetWOrderPayList"] = c => _db.Query("select paymode, amount, remark from t_rm_worder_pay where sheet_no=@p0", c.Str("orderno"));
@@ -122,8 +122,8 @@ public class PosOnline
             return _db.Exec("update t_rm_worder set delivery_man_name='达达', weight=@p1, dealtime=@p2 where sheet_no=@p0 and deal_type='1' and state<>'2'", d.GetValueOrDefault("orderno"), d.GetValueOrDefault("weight"), DateTime.Now) > 0;
         };
 
-        m["GetCHOrderNewByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) {c.Str("strwhere")} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
-        m["GetToRetCHOrderByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) and ifnull(A.ret_state,'0')<>'0' {c.Str("strwhere")} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
+        m["GetCHOrderNewByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) {Db.Where(c.Str("strwhere"))} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
+        m["GetToRetCHOrderByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) and ifnull(A.ret_state,'0')<>'0' {Db.Where(c.Str("strwhere"))} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
         m["GetCHOrderNewDetail"] = c => _db.Query($@"select M.*, d.flow_id, d.item_no, d.num_num, d.num_price, d.num_num*d.num_price as amt, d.note as item_note, {ItemCols}
                 from ({CH}) M join t_rm_chorder_detail d on d.orderno=M.orderno left join t_bd_item_info i on i.item_no=d.item_no where M.orderno=@p0 order by d.flow_id", c.Str("sheet_no"));
         m["DealCHOrder"] = c => { _db.Exec("update t_rm_chorder set ch_state=@p1, back_reason=@p2 where orderno=@p0", c.Str("sheet_no"), c.Str("orderState"), c.Str("backReason")); return null; };
@@ -157,9 +157,9 @@ public class PosOnline
             return o != null;
         };
 
-        m["GetSOrderByWhere"] = c => SOrders(c.Str("branchNo"), c.Str("strwhere"), c.B("isLoadAll") ? "" : " and ifnull(o.check_status,'0')='0'");
+        m["GetSOrderByWhere"] = c => SOrders(c.Str("branchNo"), Db.Where(c.Str("strwhere")), c.B("isLoadAll") ? "" : " and ifnull(o.check_status,'0')='0'");
         m["GetSOrderByWhereNew"] = m["GetSOrderByWhere"];
-        m["ScanShopingRefundOrder"] = c => SOrders(c.Str("branchNo"), c.Str("strwhere"), " and exists(select 1 from t_rm_sorder_detail d where d.orderno=o.orderno and d.refund_qty>0)");
+        m["ScanShopingRefundOrder"] = c => SOrders(c.Str("branchNo"), Db.Where(c.Str("strwhere")), " and exists(select 1 from t_rm_sorder_detail d where d.orderno=o.orderno and d.refund_qty>0)");
         m["DealSOrder"] = c => { _db.Exec("update t_rm_sorder set check_status='1', check_oper=@p1 where orderno=@p0", c.Str("orderNo"), c.Str("cashierNo")); return null; };
         m["ScanShopingNeedRefundFull"] = c => Refundable(c.Str("orderNo"), null);
         m["ScanShopingNeedRefundPart"] = c =>

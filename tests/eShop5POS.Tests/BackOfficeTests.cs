@@ -9,225 +9,300 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
-using System.Web.Services;
-using System.Web.Services.Description;
-using System.Web.Services.Protocols;
+using eShop5POS;
 using eShop5POS.WebServiceDownload;
+using eShop5POS.WebServicePosInfo;
 using Xunit;
 
 namespace eShop5POS.Tests
 {
     /// <summary>
-    /// The POS's web-service proxies against the back-office stand-in (stubs/BackOffice), which the
-    /// test builds and starts itself on a free port of 127.0.0.1 with a fresh database seeded from
-    /// its seed.sql: a master-data package fetched, unzipped and opened the way FrmDataExchange and
-    /// PosDal do it, the seeded member looked up and paid from, and a customer order saved and picked up.
-    /// PosService and PosDal do not compile yet, so the PosService methods are declared here as its proxy declares them.
+    /// The POS's own web-service proxies (PosService, DownloadService) against the back-office
+    /// stand-in (stubs/BackOffice), which the fixture builds and starts on a free port of 127.0.0.1
+    /// with a fresh database seeded from its seed.sql. One test per job the POS does with it.
     /// </summary>
-    public class BackOfficeTests
+    public class BackOfficeTests : IClassFixture<BackOfficeTests.Server>
     {
+        readonly Server _server;
+        public BackOfficeTests(Server server) { _server = server; }
+
+        PosService Pos() => new PosService { Url = _server.Url + "ProCode/Rtm/PosService.asmx" };
+
         [Fact]
-        public void BackOffice_ServesMasterDataPackagesAndTheSeededMember()
+        public void Download_PackageIsTheSQLiteFileThePosImports()
         {
-            string root = RepoRoot();
-            int port = FreePort();
-            string data = Path.Combine(Path.GetTempPath(), "backoffice-" + port);
-            string serverUrl = "http://127.0.0.1:" + port + "/";   // Application.xml ServerUrl
-            Run(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo");
-            var serverOut = new StringBuilder();
-            Process server = Start(root, "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll --port " + port + " --data \"" + data + "\"", serverOut);
-            try
+            // FrmDataExchange: GetZip* answers md5 + name, the zip is fetched from webservice/zip/, unzipped
+            // with the POS's password and the .db opened with PosDal.GetLocalConnStr's connection string.
+            var ws = new DownloadService { Url = _server.Url + "ProCode/Rtm/DownloadService.asmx" };
+            string zipDir = Path.Combine(_server.Data, "pos-zip");
+            string name = ws.GetZipItemInfo("0001", "01", true, 0);
+            Assert.Equal(32 + "0001_01_t_bd_item_info.zip".Length, name.Length);
+            string zipFile = Path.Combine(zipDir, name.Substring(32));
+            Directory.CreateDirectory(zipDir);
+            new WebClient().DownloadFile(_server.Url + "webservice/zip/" + name.Substring(32), zipFile);
+            UnZipClass.UnZip(zipFile, zipDir, "<zip-password>");
+            using (var conn = new SQLiteConnection("Data Source=" + zipFile.Substring(0, zipFile.Length - 4) + ".db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
             {
-                WaitForPort(server, port, serverOut);
+                conn.Open();
+                var items = new DataTable();
+                new SQLiteDataAdapter("select * from t_bd_item_info order by item_no", conn).Fill(items);
+                Assert.Equal(5, items.Rows.Count);
+                Assert.Equal("全麦面包", items.Rows[0]["item_name"]);
+                Assert.Equal(8m, Convert.ToDecimal(items.Rows[0]["sale_price"]));
+                foreach (string col in new[] { "item_subno", "item_clsno", "price", "base_price", "vip_price", "build_date", "day_clean", "pro_code1", "item_englishname" })
+                    Assert.True(items.Columns.Contains(col), col);   // ImportItemInfo reads these
+                Assert.True(Convert.ToInt64(new SQLiteCommand("select bk_flow from t_sys_cm_breakpoint", conn).ExecuteScalar()) > 0);
+            }
+            // the ts pages of the big-data path: the last page carries the maxTs asked for
+            string maxTs = ws.GetMaxTS("t_bd_item_info");
+            Assert.Equal(maxTs, ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "").Split('_')[3]);
+        }
 
-                // FrmDataExchange: GetZip* answers md5 + name, the zip is fetched from webservice/zip/, unzipped
-                // with the POS's password and the .db opened with PosDal.GetLocalConnStr's connection string.
-                var ws = new DownloadService { Url = serverUrl + "ProCode/Rtm/DownloadService.asmx" };
-                string zipDir = Path.Combine(data, "pos-zip");
-                string name = ws.GetZipItemInfo("0001", "01", true, 0);
-                Assert.Equal(32 + "0001_01_t_bd_item_info.zip".Length, name.Length);
-                string zipFile = Path.Combine(zipDir, name.Substring(32));
-                Directory.CreateDirectory(zipDir);
-                new WebClient().DownloadFile(serverUrl + "webservice/zip/" + name.Substring(32), zipFile);
-                UnZipClass.UnZip(zipFile, zipDir, "<zip-password>");
-                string dbFile = zipFile.Substring(0, zipFile.Length - 4) + ".db";
-                using (var conn = new SQLiteConnection("Data Source=" + dbFile + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+        [Fact]
+        public void MemberQuery_ReturnsTheSeededMember()
+        {
+            var pos = Pos();
+            DataTable vip = pos.GetSingleVipCard("88000001", false, 0, "", "0001");
+            Assert.Equal("张三", vip.Rows.Cast<DataRow>().Single()["vip_name"]);
+            Assert.Equal("500.00", vip.Rows[0]["residual_amt"]);
+            Assert.Equal("88000001", pos.GetListVipCard("13800000001", false, 0, "", "0001", true, "1|1|1|0|0|0", false).Rows[0]["card_id"]);
+        }
+
+        [Fact]
+        public void StoredValue_PaymentTakesTheBalanceDownAndTheRefundGivesItBack()
+        {
+            var pos = Pos();
+            decimal remain = 0;
+            Assert.Contains("密码", pos.SavePayFun("1001", "0001", "0001012401010001", "88000001", "000000", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
+            Assert.Equal("", pos.SavePayFun("1001", "0001", "0001012401010001", "88000001", "123456", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
+            Assert.Equal(480m, remain);
+            Assert.True(pos.CheckSavPay("0001012401010001", "88000001", 20m));
+            Assert.Equal("", pos.SavPayBackFun4SC("1001", "0001", "0001012401010001", "88000001", "123456", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
+            Assert.Equal(500m, remain);
+        }
+
+        [Fact]
+        public void CakeOrder_IsSavedFoundAndPickedUp()
+        {
+            // the DataSet PosBll.SavePosCusOrder1 sends
+            var order = new DataSet();
+            DataTable head = Table(order, "t_rm_cusorder", "flow_no,branch_no,cust_name,cust_tel,order_amt:decimal,out_date:datetime");
+            head.Rows.Add("0001012401010002", "0001", "李四", "13900000002", 98m, DateTime.Today.AddDays(1));
+            Table(order, "t_rm_saleflow", "flow_no,flow_id:int,branch_no,item_no,sale_qnty:decimal,sale_price:decimal,sale_money:decimal").Rows.Add("0001012401010002", 1, "0001", "000003", 1m, 98m, 98m);
+            Table(order, "t_rm_payflow", "flow_no,flow_id:int,branch_no,pay_way,pay_amount:decimal").Rows.Add("0001012401010002", 1, "0001", "RMB", 98m);
+            var pos = Pos();
+            Assert.True(pos.SavePosCusOrder(order));
+            Assert.Equal("奶油蛋糕", pos.GetPosCusOrder("0001012401010002", "0001").Rows.Cast<DataRow>().Single()["item_name"]);
+            Assert.True(pos.UpdateCusOrder("0001012401010003", "0001012401010002", DateTime.Now));
+            Assert.Empty(pos.GetPosCusOrder("0001012401010002", "0001").Rows);
+        }
+
+        [Fact]
+        public void CountCard_IsSoldApprovedAndUsed()
+        {
+            var pos = Pos();
+            Assert.Contains(pos.GetJiCiType().Rows.Cast<DataRow>(), r => (string)r["code_id"] == "01");
+            DataRow plan = pos.GetJiCiPlanList("01", "0001").Rows.Cast<DataRow>().Single();
+            Assert.Equal("P001", plan["server_no"]);
+            // frmJiCiRecharge: save, then approve after payment
+            string sheet = pos.AddJiCiSheet(new t_rm_vip_stored
+            {
+                branch_no = "0001", cust_no = "88000001", card_id = "88000001", cust_name = "张三", tel_no = "13800000001", server_no = "P001", tot_num = 10, tot_money = 100,
+                real_money = 90, fav_money = 10, ret_num = 10, ret_money = 90, valid_date = DateTime.Today.AddDays(365), pay_way = "RMB", sale_man = "0001", oper_id = "1001",
+                oper_date = DateTime.Now, approve_flag = "0",
+            });
+            Assert.StartsWith("JC0001", sheet);
+            Assert.Empty(pos.GetJiciSheetList2JiCiConsume(sheet, false, "0001").Rows);
+            Assert.Equal(1, pos.ApproveJiCiSheet(sheet, "1001", "0001012401010004", "", "", ""));
+            DataRow found = pos.GetJiciSheetList2JiCiConsume(sheet, false, "0001").Rows.Cast<DataRow>().Single();
+            Assert.Equal("10", found["tot_num_zh"]);
+            Assert.Equal("咖啡十次卡", found["server_name"]);
+            // FrmJiCiConsume: three uses; eight more are refused
+            Assert.True(pos.IsJiCiSheetFirst(sheet, false));
+            t_rm_vip_stored_saleflow Use(int n, decimal amt) => new t_rm_vip_stored_saleflow
+            {
+                sheet_no = sheet, branch_no = "0001", consume_count = n, consume_amt = amt, sale_way = "A", sale_man = "0001", oper_id = "1001",
+                oper_date = DateTime.Now, approve_flag = "1", confirm_man = "1001", approve_date = DateTime.Now,
+            };
+            Assert.True(pos.JiCiConsume(Use(3, 27m)));
+            Assert.False(pos.JiCiConsume(Use(8, 72m)));
+            t_rm_vip_stored info = pos.GetJiCiSheetInfo(sheet);
+            Assert.Equal(7m, info.ret_num);
+            Assert.Equal(63m, info.ret_money);
+            Assert.False(pos.IsJiCiSheetFirst(sheet, false));
+            DataTable vip = pos.GetVipJici("88000001");
+            Assert.Contains(vip.Rows.Cast<DataRow>(), r => (string)r["sheet_no"] == sheet && (string)r["remain_count"] == "7" && (string)r["statusCode"] == "0");
+            Assert.Equal("1", pos.GetVipJici("99999999").Rows[0]["statusCode"]);
+        }
+
+        [Fact]
+        public void StoredGoods_AreLeftAndTakenPartly()
+        {
+            // PosBll.SavePosCusJC: the customer leaves goods of sale 0001012401019001, then takes 3 of the 5 loaves
+            var left = new DataSet();
+            Table(left, "t_rm_cusorder", "CusNo,CusName,CusTel,Memo").Rows.Add("88000001", "张三", "13800000001", "寄存");
+            DataTable lines = Table(left, "t_rm_saleflow", "flow_no,flow_id:int,branch_no,item_no,item_barcode,sale_qnty:decimal,sale_price:decimal,source_price:decimal,BarcodeQty:decimal");
+            lines.Rows.Add("0001012401019001", 1, "0001", "000001", "", 5m, 8m, 8m, 0m);
+            lines.Rows.Add("0001012401019001", 2, "0001", "000004", "", 2m, 2m, 2m, 0m);
+            var pos = Pos();
+            Assert.Equal(2, pos.SavePosLuggageEShop5(left, true, "0001012401019001", "0001").Rows.Count);
+            DataTable stored = pos.GetListJCSaleFlowRdmNo("0001", "13800000001", false);
+            Assert.Equal(new[] { 5m, 2m }, stored.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["limit_qty"])));
+
+            var take = left.Clone();
+            take.Tables["t_rm_cusorder"].ImportRow(left.Tables["t_rm_cusorder"].Rows[0]);
+            take.Tables["t_rm_saleflow"].Rows.Add("0001012401019001", 1, "0001", "000001", "", 5m, 8m, 8m, 3m);
+            DataTable rest = pos.SavePosLuggageEShop5(take, false, "0001012401019001", "0001");
+            Assert.Equal(2m, Convert.ToDecimal(rest.Rows.Cast<DataRow>().Single(r => (string)r["item_no"] == "000001")["sale_qnty"]));
+            DataRow held = pos.GetYJCGoods("0001012401019001").Rows.Cast<DataRow>().Single(r => (string)r["item_no"] == "000001");
+            Assert.Equal(3m, Convert.ToDecimal(held["real_qty"]));
+            Assert.Equal(4m, Convert.ToDecimal(pos.GetVipJCQtySum("88000001", "0001").Rows[0]["remain_qty"]));
+        }
+
+        [Fact]
+        public void ItemStoredValue_IsUsedAndGivenBack()
+        {
+            var pos = Pos();
+            DataRow water = pos.GeteShop5TendVipInfo("88000001", false).Rows.Cast<DataRow>().Single(r => (string)r["item_no"] == "000004");
+            Assert.Equal(10m, Convert.ToDecimal(water["remain_qty"]));
+            // FrmTendSaleList.SVPPay: the lines taken from the card
+            DataTable Lines(decimal qty)
+            {
+                var dt = new DataTable("t_rm_tend_vip_info");
+                foreach (string col in new[] { "item_no", "item_name", "real_qty", "sale_price", "remain_qty", "remain_amt", "memo" }) dt.Columns.Add(col);
+                dt.Rows.Add("000004", "矿泉水", qty, 2, 0, 0, "");
+                return dt;
+            }
+            Assert.True(pos.SVPPay("0001", "0001012401010005", "1001", "0001", "88000001", "88000001", Lines(3)));
+            Assert.False(pos.SVPPay("0001", "0001012401010006", "1001", "0001", "88000001", "88000001", Lines(8)));
+            Assert.True(pos.IsTendVipSheetNO("0001012401010005", "88000001"));
+            Assert.True(pos.ReturnTend("0001", "0001012401010007", "1001", "0001", "88000001", "88000001", Lines(1)));
+            Assert.Equal(8m, Convert.ToDecimal(pos.GeteShop5TendVipInfo("88000001", false).Rows.Cast<DataRow>().Single(r => (string)r["item_no"] == "000004")["remain_qty"]));
+            Assert.Equal(1, pos.CheckDelTendVip("88000001", "000004"));
+        }
+
+        [Fact]
+        public void SaleOnAccount_IsOwedAndPaidBack()
+        {
+            var pos = Pos();
+            DataRow cust = pos.GetGZCustomer(" and (temp_cust_no like '%测试%' or cust_name like '%测试%')").Rows.Cast<DataRow>().Single();
+            // the sale reaches the back office with the member-points call that keeps it (isStore)
+            var sale = new DataSet();
+            Table(sale, "t_rm_saleflow", "flow_no,flow_id:int,branch_no,item_no,sale_qnty:decimal,sale_price:decimal,sale_money:decimal,sell_way,card_id").Rows.Add("0001012401010008", 1, "0001", "000003", 1m, 98m, 98m, "A", "");
+            Table(sale, "t_rm_payflow", "flow_no,flow_id:int,branch_no,pay_way,sale_amount:decimal,pay_amount:decimal,sell_way,card_id,oper_id").Rows.Add("0001012401010008", 1, "0001", "GZ", 98m, 98m, "A", "", "1001");
+            Assert.Equal(0m, pos.GetVipCurConsumeAcc(sale, true));
+            pos.InsertGZFlow(new t_rm_gzcustomer { flow_no = "0001012401010008", cust_name = (string)cust["cust_name"], cust_man = (string)cust["cust_man"], cust_tel = (string)cust["cust_tel"] });
+            Assert.Equal(98m, pos.GetGZNotPay((string)cust["temp_cust_no"], "0001"));
+            DataRow owed = pos.GetGZCustomerFlow(" and flow_no in('0001012401010008') ").Rows.Cast<DataRow>().Single();
+            Assert.Equal(98m, Convert.ToDecimal(owed["sale_amt"]));
+            // FrmPayNew: the pay-back of the chosen flows (DtGzPay)
+            var pay = new DataTable("dtGzPay");
+            pay.Columns.Add("flow_no"); pay.Columns.Add("pay_amt0", typeof(decimal));
+            pay.Rows.Add("0001012401010008", 98m);
+            pos.UpdateGZFlow("0001012401010009", pay, "1001", "[]");
+            Assert.Empty(pos.GetGZCustomerFlow(" and flow_no in('0001012401010008') ").Rows);
+            Assert.Equal(98m, Convert.ToDecimal(pos.GetGZHCustomer(" and flow_no='0001012401010008'").Rows[0]["pay_amount"]));
+        }
+
+        [Fact]
+        public void OnlineOrders_AreListedTakenIntoASaleAndAnswered()
+        {
+            var pos = Pos();
+            // FrmMain.6's poll for unprinted WeChat-shop orders of the day, in its own where-clause
+            DataRow w = pos.GetWOrderNewByWhere("0001", "0001", " and A.oper_date between '2024-01-01 00:00:00' and '2024-01-01 23:59:59'  and isnull(a.is_printed,'0')<>'1' ").Rows.Cast<DataRow>().Single();
+            string sheet = (string)w["sheet_no"];
+            Assert.Equal("送货上门", w["dealTypeName"]);
+            Assert.Equal(new[] { "全麦面包", "矿泉水" }, pos.GetWOrderNewDetail(sheet).Rows.Cast<DataRow>().Select(r => (string)r["item_name"]));
+            Assert.Equal("0", pos.checkWOrderNewState(sheet));
+            Assert.True(pos.UpdateWOrderNewState("2", sheet, "0001012401010010", "1001"));
+            Assert.Equal("1", pos.checkWOrderNewState(sheet));
+            // a takeaway order accepted at the till, then asked back in the platform's (Meituan's) words
+            string msg = "", status = "", state = "", refund = "";
+            Assert.True(pos.UpdateOrderState("ReceiveOrder", "CH0001240101001", "MT", "", "0001", ref msg, ref status, false));
+            Assert.True(pos.QueryOrderState("QueryOrderStatus", "CH0001240101001", "MT", "", "0001", ref msg, ref status, ref state, ref refund, false));
+            Assert.Equal("4", state);
+        }
+
+        static DataTable Table(DataSet ds, string name, string cols)
+        {
+            DataTable dt = ds.Tables.Add(name);
+            foreach (string c in cols.Split(','))
+            {
+                string[] p = c.Split(':');
+                dt.Columns.Add(p[0], p.Length == 1 ? typeof(string) : p[1] == "int" ? typeof(int) : p[1] == "decimal" ? typeof(decimal) : typeof(DateTime));
+            }
+            return dt;
+        }
+
+        /// <summary>The stand-in, built and started once for the tests of this class.</summary>
+        public sealed class Server : IDisposable
+        {
+            public readonly string Url, Data;
+            readonly Process _process;
+
+            public Server()
+            {
+                string root = RepoRoot();
+                int port = FreePort();
+                Url = "http://127.0.0.1:" + port + "/";   // Application.xml ServerUrl
+                Data = Path.Combine(Path.GetTempPath(), "backoffice-" + port);
+                Run(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo");
+                var output = new StringBuilder();
+                _process = new Process { StartInfo = Dotnet(root, "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll --port " + port + " --data \"" + Data + "\"") };
+                _process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                _process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                _process.Start();
+                _process.BeginOutputReadLine();
+                _process.BeginErrorReadLine();
+                for (DateTime end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(200))
                 {
-                    conn.Open();
-                    var items = new DataTable();
-                    new SQLiteDataAdapter("select * from t_bd_item_info order by item_no", conn).Fill(items);
-                    Assert.Equal(5, items.Rows.Count);
-                    Assert.Equal("全麦面包", items.Rows[0]["item_name"]);
-                    Assert.Equal(8m, Convert.ToDecimal(items.Rows[0]["sale_price"]));
-                    foreach (string col in new[] { "item_subno", "item_clsno", "price", "base_price", "vip_price", "build_date", "day_clean", "pro_code1", "item_englishname" })
-                        Assert.True(items.Columns.Contains(col), col);   // ImportItemInfo reads these
-                    Assert.True(Convert.ToInt64(new SQLiteCommand("select bk_flow from t_sys_cm_breakpoint", conn).ExecuteScalar()) > 0);
+                    Assert.False(_process.HasExited, "BackOffice stopped:\n" + output);
+                    Assert.True(DateTime.Now < end, "BackOffice did not listen on " + port + ":\n" + output);
+                    try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); break; } }
+                    catch (SocketException) { }
                 }
-
-                // the ts pages of the big-data path: the last page carries the maxTs asked for
-                string maxTs = ws.GetMaxTS("t_bd_item_info");
-                string page = ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "");
-                Assert.Equal(maxTs, page.Split('_')[3]);
-                Assert.False(ws.IsCmData("0001", "01", "t_bd_item_info", -1));
-
-                // member look-up, as ServerBll.GetSingleVipCard / GetListVipCard call it
-                var pos = new PosServiceClient { Url = serverUrl + "ProCode/Rtm/PosService.asmx" };
-                Assert.True(pos.TestConnection());
-                DataTable vip = pos.GetSingleVipCard("88000001", false, 0, "", "0001");
-                Assert.Single(vip.Rows);
-                Assert.Equal("张三", vip.Rows[0]["vip_name"]);
-                Assert.Equal("500.00", vip.Rows[0]["residual_amt"]);
-                DataTable byPhone = pos.GetListVipCard("13800000001", false, 0, "", "0001", true, "1|1|1|0|0|0", false);
-                Assert.Equal("88000001", byPhone.Rows[0]["card_id"]);
-
-                // stored value: a wrong password is refused, a payment takes the balance down, and the cancel gives it back
-                decimal remain = 0;
-                Assert.Contains("密码", pos.SavePayFun("1001", "0001", "0001012401010001", "88000001", "000000", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
-                Assert.Equal("", pos.SavePayFun("1001", "0001", "0001012401010001", "88000001", "123456", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
-                Assert.Equal(480m, remain);
-                Assert.True(pos.CheckSavPay("0001012401010001", "88000001", 20m));
-                Assert.Equal("", pos.SavPayBackFun4SC("1001", "0001", "0001012401010001", "88000001", "123456", 20m, 0, 0, 0, ref remain, "", "", 1, "", null, null, 0));
-                Assert.Equal(500m, remain);
-
-                // a cake order as PosBll.SavePosCusOrder1 sends it, found again and picked up
-                var order = new DataSet();
-                DataTable head = order.Tables.Add("t_rm_cusorder");
-                foreach (string col in new[] { "flow_no", "branch_no", "cust_name", "cust_tel" }) head.Columns.Add(col);
-                head.Columns.Add("order_amt", typeof(decimal));
-                head.Columns.Add("out_date", typeof(DateTime));
-                head.Rows.Add("0001012401010002", "0001", "李四", "13900000002", 98m, DateTime.Today.AddDays(1));
-                DataTable lines = order.Tables.Add("t_rm_saleflow");
-                lines.Columns.Add("flow_no"); lines.Columns.Add("flow_id", typeof(int)); lines.Columns.Add("branch_no"); lines.Columns.Add("item_no");
-                lines.Columns.Add("sale_qnty", typeof(decimal)); lines.Columns.Add("sale_price", typeof(decimal)); lines.Columns.Add("sale_money", typeof(decimal));
-                lines.Rows.Add("0001012401010002", 1, "0001", "000003", 1m, 98m, 98m);
-                DataTable pays = order.Tables.Add("t_rm_payflow");
-                pays.Columns.Add("flow_no"); pays.Columns.Add("flow_id", typeof(int)); pays.Columns.Add("branch_no"); pays.Columns.Add("pay_way"); pays.Columns.Add("pay_amount", typeof(decimal));
-                pays.Rows.Add("0001012401010002", 1, "0001", "RMB", 98m);
-                Assert.True(pos.SavePosCusOrder(order));
-                DataTable found = pos.GetPosCusOrder("0001012401010002", "0001");
-                Assert.Equal("奶油蛋糕", found.Rows.Cast<DataRow>().Single()["item_name"]);
-                Assert.True(pos.UpdateCusOrder("0001012401010003", "0001012401010002", DateTime.Now));
-                Assert.Empty(pos.GetPosCusOrder("0001012401010002", "0001").Rows);
-
-                // the new balance reaches the POS's item.db encrypted with the next incremental member package
-                string vipPkg = ws.GetZipVipInfo("0001", "01", false, 1);
-                Assert.EndsWith("0001_01_t_rm_vip_info.zip", vipPkg);
-            }
-            finally
-            {
-                if (!server.HasExited) server.Kill();
-                server.WaitForExit(5000);
-                try { Directory.Delete(data, true); } catch (IOException) { }
-            }
-        }
-
-        /// <summary>The PosService web methods this test calls, declared as the POS's proxy declares them.</summary>
-        [WebServiceBinding(Name = "PosServiceSoap", Namespace = Ns)]
-        class PosServiceClient : SoapHttpClientProtocol
-        {
-            const string Ns = "http://tempuri.org/";
-
-            [SoapDocumentMethod(Ns + "TestConnection", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public bool TestConnection() => (bool)Invoke("TestConnection", new object[0])[0];
-
-            [SoapDocumentMethod(Ns + "GetSingleVipCard", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public DataTable GetSingleVipCard(string cardNo, bool isVipManageByArea, int vipFlag, string vipAccDctType, string branchNo)
-                => (DataTable)Invoke("GetSingleVipCard", new object[] { cardNo, isVipManageByArea, vipFlag, vipAccDctType, branchNo })[0];
-
-            [SoapDocumentMethod(Ns + "GetListVipCard", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public DataTable GetListVipCard(string cardNo, bool isVipManageByArea, int vipFlag, string vipAccDctType, string branchNo, bool isVipLike, string vipLikeRange, bool isAll)
-                => (DataTable)Invoke("GetListVipCard", new object[] { cardNo, isVipManageByArea, vipFlag, vipAccDctType, branchNo, isVipLike, vipLikeRange, isAll })[0];
-
-            [SoapDocumentMethod(Ns + "SavePosCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public bool SavePosCusOrder(DataSet ds) => (bool)Invoke("SavePosCusOrder", new object[] { ds })[0];
-
-            [SoapDocumentMethod(Ns + "GetPosCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public DataTable GetPosCusOrder(string flow_no, string branchNo) => (DataTable)Invoke("GetPosCusOrder", new object[] { flow_no, branchNo })[0];
-
-            [SoapDocumentMethod(Ns + "UpdateCusOrder", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public bool UpdateCusOrder(string newFlowNo, string oldFlowNo, DateTime outDate) => (bool)Invoke("UpdateCusOrder", new object[] { newFlowNo, oldFlowNo, outDate })[0];
-
-            [SoapDocumentMethod(Ns + "CheckSavPay", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public bool CheckSavPay(string flowNo, string saveCard, decimal savePayAmt) => (bool)Invoke("CheckSavPay", new object[] { flowNo, saveCard, savePayAmt })[0];
-
-            [SoapDocumentMethod(Ns + "SavePayFun", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public string SavePayFun(string cashierNo, string operCashId, string flowNo, string cardNo, string password, decimal payAmt, decimal svpMoney,
-                decimal specMoney, decimal specMoneySend, ref decimal remainAmt, string memo, string other1, int payCardNum, string voucherNo,
-                DataTable dtTendVipInfo, DataTable dtSpecSav, int payType)
-            {
-                object[] r = Invoke("SavePayFun", new object[] { cashierNo, operCashId, flowNo, cardNo, password, payAmt, svpMoney, specMoney, specMoneySend, remainAmt, memo, other1, payCardNum, voucherNo, dtTendVipInfo, dtSpecSav, payType });
-                remainAmt = (decimal)r[1];
-                return (string)r[0];
             }
 
-            [SoapDocumentMethod(Ns + "SavPayBackFun4SC", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            public string SavPayBackFun4SC(string cashierNo, string operCashId, string flowNo, string cardNo, string password, decimal payAmt, decimal svpMoney,
-                decimal specMoney, decimal specMoneySend, ref decimal remainAmt, string memo, string other1, int payCardNum, string voucherNo,
-                DataTable dtTendVipInfo, DataTable dtSpecSav, int payType)
+            public void Dispose()
             {
-                object[] r = Invoke("SavPayBackFun4SC", new object[] { cashierNo, operCashId, flowNo, cardNo, password, payAmt, svpMoney, specMoney, specMoneySend, remainAmt, memo, other1, payCardNum, voucherNo, dtTendVipInfo, dtSpecSav, payType });
-                remainAmt = (decimal)r[1];
-                return (string)r[0];
+                if (!_process.HasExited) _process.Kill();
+                _process.WaitForExit(5000);
+                try { Directory.Delete(Data, true); } catch (IOException) { }
             }
-        }
 
-        static string RepoRoot([CallerFilePath] string file = "")
-        {
-            string dir = Path.GetDirectoryName(file);
-            while (!File.Exists(Path.Combine(dir, "eShop5POS.sln"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        static ProcessStartInfo Dotnet(string root, string args)
-        {
-            ProcessStartInfo psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            foreach (string key in psi.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
-                psi.EnvironmentVariables.Remove(key);
-            return psi;
-        }
-
-        static void Run(string root, string args)
-        {
-            using (Process p = Process.Start(Dotnet(root, args)))
+            static string RepoRoot([CallerFilePath] string file = "")
             {
-                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
+                string dir = Path.GetDirectoryName(file);
+                while (!File.Exists(Path.Combine(dir, "eShop5POS.sln"))) dir = Path.GetDirectoryName(dir);
+                return dir;
             }
-        }
 
-        static Process Start(string root, string args, StringBuilder output)
-        {
-            Process p = new Process { StartInfo = Dotnet(root, args) };
-            p.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            p.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            p.Start();
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            return p;
-        }
-
-        static void WaitForPort(Process server, int port, StringBuilder output)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(200))
+            static int FreePort()
             {
-                Assert.False(server.HasExited, "BackOffice stopped:\n" + output);
-                try
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                return port;
+            }
+
+            static ProcessStartInfo Dotnet(string root, string args)
+            {
+                var psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                foreach (string key in psi.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
+                    psi.EnvironmentVariables.Remove(key);
+                return psi;
+            }
+
+            static void Run(string root, string args)
+            {
+                using (Process p = Process.Start(Dotnet(root, args)))
                 {
-                    using (TcpClient c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return; }
+                    string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                    p.WaitForExit();
+                    Assert.True(p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
                 }
-                catch (SocketException) { }
             }
-            Assert.Fail("BackOffice did not listen on " + port + ":\n" + output);
         }
     }
 }

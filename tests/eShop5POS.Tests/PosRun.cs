@@ -1,0 +1,125 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace eShop5POS.Tests
+{
+    /// <summary>
+    /// Runs a POS test in a process of its own, as the program runs: the POS keeps its databases,
+    /// settings and logs beside its start file (Application.StartupPath), so each test gets a fresh
+    /// folder holding a copy of the build output, an Application.xml pointing at a fresh back-office
+    /// stand-in (stubs/BackOffice) on a free port of 127.0.0.1, and runs as
+    /// `mono eShop5POS.Tests.exe Class Method` there. A test starts with `if (PosRun.Parent()) return;`:
+    /// in the xunit process that runs the test in the child and returns true; in the child it
+    /// returns false and the test's body runs.
+    /// </summary>
+    public static class PosRun
+    {
+        public static bool InChild => Environment.GetEnvironmentVariable("ESHOP5POS_CHILD") == "1";
+
+        static readonly object BuildLock = new object();
+        static bool _built;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool Parent([CallerMemberName] string method = null)
+        {
+            if (InChild) return false;
+            Type type = new StackFrame(1).GetMethod().DeclaringType;
+            string root = RepoRoot();
+            lock (BuildLock)
+            {
+                if (!_built) Dotnet(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo", 300000);
+                _built = true;
+            }
+            int port = FreePort();
+            string work = Path.Combine(Path.GetTempPath(), "pos-" + method + "-" + port);
+            if (Directory.Exists(work)) Directory.Delete(work, true);
+            CopyDir(AppDomain.CurrentDomain.BaseDirectory, work);
+            File.WriteAllText(Path.Combine(work, "Application.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<applicationConfig>\n  <ServerUrl>http://127.0.0.1:" + port +
+                "/</ServerUrl>\n  <BranchNo>0001</BranchNo>\n  <PosId>01</PosId>\n</applicationConfig>\n");
+            var serverOut = new StringBuilder();
+            Process server = Start("dotnet", "\"" + Path.Combine(root, "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll") +
+                "\" --port " + port + " --data \"" + Path.Combine(work, "backoffice") + "\"", root, serverOut);
+            try
+            {
+                WaitForPort(server, port, serverOut);
+                var output = new StringBuilder();
+                Process child = Start("mono", "--debug eShop5POS.Tests.exe " + type.FullName + " " + method, work, output, true);
+                if (!child.WaitForExit(240000))
+                {
+                    child.Kill();
+                    Assert.Fail("the POS process did not end in time:\n" + output);
+                }
+                child.WaitForExit();
+                Assert.True(child.ExitCode == 0, "the POS process failed:\n" + output);
+            }
+            finally
+            {
+                if (!server.HasExited) server.Kill();
+            }
+            return true;
+        }
+
+        public static string RepoRoot([CallerFilePath] string file = null) => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public static void Dotnet(string root, string args, int timeout)
+        {
+            var output = new StringBuilder();
+            Process p = Start("dotnet", args, root, output);
+            Assert.True(p.WaitForExit(timeout) && p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
+        }
+
+        public static Process Start(string file, string args, string dir, StringBuilder output, bool child = false)
+        {
+            var psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            if (child)
+            {
+                psi.EnvironmentVariables["ESHOP5POS_CHILD"] = "1";
+                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            }
+            var p = new Process { StartInfo = psi };
+            p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+            p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+            p.Start();
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            return p;
+        }
+
+        public static void WaitForPort(Process server, int port, StringBuilder output)
+        {
+            for (int i = 0; i < 300 && !server.HasExited; i++)
+            {
+                try
+                {
+                    using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return; }
+                }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            Assert.Fail("the back office did not listen on " + port + ":\n" + output);
+        }
+
+        static void CopyDir(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(from)) CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+    }
+}
