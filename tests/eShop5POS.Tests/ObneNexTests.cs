@@ -52,7 +52,7 @@ namespace eShop5POS.Tests
                         System.Windows.Forms.Timer cashier = new System.Windows.Forms.Timer { Interval = 300 };
                         cashier.Tick += (s, e) =>
                         {
-                            Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FrmMain && f.Visible);
+                            Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ObneNex.FrmMain && f.Visible);
                             if (frm == null) return;
                             cashier.Stop();
                             frm.Controls.Find("txtBarCode", true)[0].Text = barcode;
