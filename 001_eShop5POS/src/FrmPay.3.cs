@@ -174,7 +174,7 @@ namespace eShop5POS
             dgvExchangeRate.DataPropertyName = "coin_rate";
             dgvExchangeRate.ReadOnly = true;
             dgvExchangeRate.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgvExchangeRate.Width = 0;
+            dgvExchangeRate.Width = 5; // 隐藏列：列宽不能小于 MinimumWidth(5)
             dgvExchangeRate.Resizable = DataGridViewTriState.False;
             dvs = new DataGridViewCellStyle();
             dvs.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -209,7 +209,7 @@ namespace eShop5POS
             dgvConvertAmt.DataPropertyName = "convert_amt";
             dgvConvertAmt.ReadOnly = true;
             dgvConvertAmt.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgvConvertAmt.Width = 0;
+            dgvConvertAmt.Width = 5; // 隐藏列：列宽不能小于 MinimumWidth(5)
             dgvConvertAmt.Resizable = DataGridViewTriState.False;
             dvs = new DataGridViewCellStyle();
             dvs.Alignment = DataGridViewContentAlignment.MiddleRight;

@@ -188,7 +188,7 @@ namespace eShop5POS
             coin_rate.SortMode = DataGridViewColumnSortMode.NotSortable;
             // Width 0 keeps the rate column in place without showing it; convert_amt below does
             // the same.
-            coin_rate.Width = 0;
+            coin_rate.Width = 5; // 隐藏列：列宽不能小于 MinimumWidth(5)
             coin_rate.Resizable = DataGridViewTriState.False;
             dataGridViewCellStyle = new DataGridViewCellStyle();
             dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -223,7 +223,7 @@ namespace eShop5POS
             convert_amt.DataPropertyName = "convert_amt";
             convert_amt.ReadOnly = true;
             convert_amt.SortMode = DataGridViewColumnSortMode.NotSortable;
-            convert_amt.Width = 0;
+            convert_amt.Width = 5; // 隐藏列：列宽不能小于 MinimumWidth(5)
             convert_amt.Resizable = DataGridViewTriState.False;
             dataGridViewCellStyle = new DataGridViewCellStyle();
             dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;

@@ -13,15 +13,15 @@ insert into t_bd_branch_info(branch_no,branch_name,branch_man,property,branch_cl
  ('0001','测试门店','store','1','01','测试路1号','010-00000001','1','0000','1');
 insert into t_sys_pos_status(flow_id,branch_no,pos_id,pos_desc,pos_store,status) values (1,'0001','01','收银机01','0001','0');
 insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate) values
- ('1001','店长','123','0','1','0001','1','1','111111111111111111111111111111',0.5,0.5,'11111',1000,1000,0.5),
- ('1002','收银员','123','0','2','0001','1','0','110000110100000000000000000000',1,1,'00000',0,0,1);
+ ('1001','店长','123','0','1','0001','1','1','1111111111111111111111111111111111111111111111111111111111111111',0.5,0.5,'11111',1000,1000,0.5),
+ ('1002','收银员','123','0','2','0001','1','0','1100001101000000000000000000000000000000000000000000000010000000',1,1,'00000',0,0,1);
 insert into t_rm_saleman(branch_no,sale_id,sale_name,sale_status,return_rate,sale_duty_rate) values ('0001','0001','营业员一','0',0,0);
 insert into t_sys_oper_data_grant(oper_id,data_type,data_no,data_grant) values ('1001','1','0001','1'),('1002','1','0001','1');
 insert into t_bd_base_code(type_no,code_id,code_name,code_type) values ('01','01','退货原因：质量','RT'),('02','01','赠送原因：促销','GV');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values
- ('RMB','0','人民币',1,0,'1','1','现金','1'),('CHG','0','找零',1,0,'1','1','找零','1'),
- ('CRD','0','银行卡',1,0,'1','1','','0'),('SAV','0','储值卡',1,0,'1','1','','0'),
- ('ZFB','0','支付宝',1,0,'1','1','','0'),('WXF','0','微信',1,0,'1','1','','0'),('GWQ','0','购物券',1,0,'1','0','','0');
+ ('RMB','0','人民币',1,0,'0','1','现金','1'),('CHG','0','找零',1,0,'0','1','找零','1'),
+ ('CRD','0','银行卡',1,0,'0','1','','0'),('SAV','0','储值卡',1,0,'0','1','','0'),
+ ('ZFB','0','支付宝',1,0,'0','1','','0'),('WXF','0','微信',1,0,'0','1','','0'),('GWQ','0','购物券',1,0,'0','0','','0');
 insert into t_bd_item_cls(item_clsno,item_clsname,item_flag,cls_parent,display_flag,item_order) values
  ('01','面包','0','','1',1),('02','蛋糕','0','','1',2),('03','饮料','0','','1',3);
 insert into t_bd_item_brand(item_brand,item_brandname,item_flag,display_flag) values ('01','自制','0','1');

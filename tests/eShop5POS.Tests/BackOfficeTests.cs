@@ -5,11 +5,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
+using System.Reflection;
 using System.Text;
-using System.Threading;
-using eShop5POS;
 using eShop5POS.WebServiceDownload;
 using eShop5POS.WebServicePosInfo;
 using Xunit;
@@ -17,7 +14,47 @@ using Xunit;
 namespace eShop5POS.Tests
 {
     /// <summary>
-    /// The POS's own web-service proxies (PosService, DownloadService) against the back-office
+    /// The POS's start against the back-office stand-in, in a POS process of its own (PosRun): the
+    /// settings from Application.xml, item.db opened, master data fetched, unzipped and imported by
+    /// PosBll's Import* as FrmDataExchange does it, and the seeded member found through ServerBll.
+    /// </summary>
+    public class BackOfficeStartTests
+    {
+        static long Step(string name) => Convert.ToInt64(typeof(Gfunc).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+
+        [Fact]
+        public void Start_ImportsTheMasterDataIntoItemDbAndFindsTheSeededMember()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(0, Step("InitBaseInfo"));      // opens item.db
+            Assert.Equal(1, Step("InitEnvironment"));   // Application.xml
+            Assert.True(RetailGlobal.IsConnectonServer = RetailGlobal.ServerBll.TestConnectionBDNoServer());
+            // the member is not in item.db yet, so what ServerBll finds comes from the back office
+            Assert.Equal("张三", RetailGlobal.ServerBll.GetSingleVipCard("88000001", 0, "").Rows.Cast<DataRow>().Single()["vip_name"]);
+            var ws = new DownloadService { Url = RetailGlobal.ServerBll.ServerUrl + RetailGlobal.WebDownloadServicePath };
+            string Fetch(string name)
+            {
+                Directory.CreateDirectory("zip");
+                string zip = Path.Combine("zip", name.Substring(32));
+                new WebClient().DownloadFile(RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + name.Substring(32), zip);
+                UnZipClass.UnZip(zip, "zip", "<zip-password>");
+                return Path.GetFullPath(zip.Substring(0, zip.Length - 4) + ".db");
+            }
+            RetailGlobal.Bll.ImportItemInfo(Fetch(ws.GetZipItemInfo("0001", "01", true, 0)), true);
+            RetailGlobal.Bll.ImportVipInfo(Fetch(ws.GetZipVipInfo("0001", "01", true, 0)), true, "");
+            var dt = new DataTable();
+            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+                new SQLiteDataAdapter("select a.item_name, b.card_id from t_bd_item_info a, t_rm_vip_info b where a.item_no='000001'", c).Fill(dt);
+            Assert.Equal("全麦面包", dt.Rows.Cast<DataRow>().Single()["item_name"]);
+            Assert.Equal("88000001", dt.Rows[0]["card_id"]);
+            // the ts pages of the big-data path: the last page carries the maxTs asked for
+            string maxTs = ws.GetMaxTS("t_bd_item_info");
+            Assert.Equal(maxTs, ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "").Split('_')[3]);
+        }
+    }
+
+    /// <summary>
+    /// The POS's own PosService proxy against the back-office
     /// stand-in (stubs/BackOffice), which the fixture builds and starts on a free port of 127.0.0.1
     /// with a fresh database seeded from its seed.sql. One test per job the POS does with it.
     /// </summary>
@@ -27,46 +64,6 @@ namespace eShop5POS.Tests
         public BackOfficeTests(Server server) { _server = server; }
 
         PosService Pos() => new PosService { Url = _server.Url + "ProCode/Rtm/PosService.asmx" };
-
-        [Fact]
-        public void Download_PackageIsTheSQLiteFileThePosImports()
-        {
-            // FrmDataExchange: GetZip* answers md5 + name, the zip is fetched from webservice/zip/, unzipped
-            // with the POS's password and the .db opened with PosDal.GetLocalConnStr's connection string.
-            var ws = new DownloadService { Url = _server.Url + "ProCode/Rtm/DownloadService.asmx" };
-            string zipDir = Path.Combine(_server.Data, "pos-zip");
-            string name = ws.GetZipItemInfo("0001", "01", true, 0);
-            Assert.Equal(32 + "0001_01_t_bd_item_info.zip".Length, name.Length);
-            string zipFile = Path.Combine(zipDir, name.Substring(32));
-            Directory.CreateDirectory(zipDir);
-            new WebClient().DownloadFile(_server.Url + "webservice/zip/" + name.Substring(32), zipFile);
-            UnZipClass.UnZip(zipFile, zipDir, "<zip-password>");
-            using (var conn = new SQLiteConnection("Data Source=" + zipFile.Substring(0, zipFile.Length - 4) + ".db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                conn.Open();
-                var items = new DataTable();
-                new SQLiteDataAdapter("select * from t_bd_item_info order by item_no", conn).Fill(items);
-                Assert.Equal(5, items.Rows.Count);
-                Assert.Equal("全麦面包", items.Rows[0]["item_name"]);
-                Assert.Equal(8m, Convert.ToDecimal(items.Rows[0]["sale_price"]));
-                foreach (string col in new[] { "item_subno", "item_clsno", "price", "base_price", "vip_price", "build_date", "day_clean", "pro_code1", "item_englishname" })
-                    Assert.True(items.Columns.Contains(col), col);   // ImportItemInfo reads these
-                Assert.True(Convert.ToInt64(new SQLiteCommand("select bk_flow from t_sys_cm_breakpoint", conn).ExecuteScalar()) > 0);
-            }
-            // the ts pages of the big-data path: the last page carries the maxTs asked for
-            string maxTs = ws.GetMaxTS("t_bd_item_info");
-            Assert.Equal(maxTs, ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "").Split('_')[3]);
-        }
-
-        [Fact]
-        public void MemberQuery_ReturnsTheSeededMember()
-        {
-            var pos = Pos();
-            DataTable vip = pos.GetSingleVipCard("88000001", false, 0, "", "0001");
-            Assert.Equal("张三", vip.Rows.Cast<DataRow>().Single()["vip_name"]);
-            Assert.Equal("500.00", vip.Rows[0]["residual_amt"]);
-            Assert.Equal("88000001", pos.GetListVipCard("13800000001", false, 0, "", "0001", true, "1|1|1|0|0|0", false).Rows[0]["card_id"]);
-        }
 
         [Fact]
         public void StoredValue_PaymentTakesTheBalanceDownAndTheRefundGivesItBack()
@@ -242,25 +239,14 @@ namespace eShop5POS.Tests
 
             public Server()
             {
-                string root = RepoRoot();
-                int port = FreePort();
+                string root = PosRun.RepoRoot();
+                int port = PosRun.FreePort();
                 Url = "http://127.0.0.1:" + port + "/";   // Application.xml ServerUrl
                 Data = Path.Combine(Path.GetTempPath(), "backoffice-" + port);
-                Run(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo");
+                PosRun.Dotnet(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo", 300000);
                 var output = new StringBuilder();
-                _process = new Process { StartInfo = Dotnet(root, "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll --port " + port + " --data \"" + Data + "\"") };
-                _process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                _process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                _process.Start();
-                _process.BeginOutputReadLine();
-                _process.BeginErrorReadLine();
-                for (DateTime end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(200))
-                {
-                    Assert.False(_process.HasExited, "BackOffice stopped:\n" + output);
-                    Assert.True(DateTime.Now < end, "BackOffice did not listen on " + port + ":\n" + output);
-                    try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); break; } }
-                    catch (SocketException) { }
-                }
+                _process = PosRun.Start("dotnet", "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll --port " + port + " --data \"" + Data + "\"", root, output);
+                PosRun.WaitForPort(_process, port, output);
             }
 
             public void Dispose()
@@ -268,40 +254,6 @@ namespace eShop5POS.Tests
                 if (!_process.HasExited) _process.Kill();
                 _process.WaitForExit(5000);
                 try { Directory.Delete(Data, true); } catch (IOException) { }
-            }
-
-            static string RepoRoot([CallerFilePath] string file = "")
-            {
-                string dir = Path.GetDirectoryName(file);
-                while (!File.Exists(Path.Combine(dir, "eShop5POS.sln"))) dir = Path.GetDirectoryName(dir);
-                return dir;
-            }
-
-            static int FreePort()
-            {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-                return port;
-            }
-
-            static ProcessStartInfo Dotnet(string root, string args)
-            {
-                var psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-                foreach (string key in psi.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
-                    psi.EnvironmentVariables.Remove(key);
-                return psi;
-            }
-
-            static void Run(string root, string args)
-            {
-                using (Process p = Process.Start(Dotnet(root, args)))
-                {
-                    string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                    p.WaitForExit();
-                    Assert.True(p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
-                }
             }
         }
     }

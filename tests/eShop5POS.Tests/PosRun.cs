@@ -54,6 +54,8 @@ namespace eShop5POS.Tests
                 Process child = Start("mono", "--debug eShop5POS.Tests.exe " + type.FullName + " " + method, work, output, true);
                 if (!child.WaitForExit(240000))
                 {
+                    Process.Start("kill", "-QUIT " + child.Id).WaitForExit();   // Mono prints every thread's stack
+                    Thread.Sleep(2000);
                     child.Kill();
                     Assert.Fail("the POS process did not end in time:\n" + output);
                 }

@@ -42,6 +42,50 @@ namespace eShop5POS.Tests
         public static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 
+        /// <summary>Types on the form's keyboard: digits, letters, '+', '-', '.', '*' and '\n' for Enter.</summary>
+        public static void Type(Control target, string keys)
+        {
+            foreach (char c in keys)
+                Key(target, c == '\n' ? Keys.Return : c == '+' ? Keys.Add : c == '-' ? Keys.Subtract : c == '.' ? Keys.Decimal : c == '*' ? Keys.Multiply
+                    : char.IsDigit(c) ? Keys.D0 + (c - '0') : (Keys)char.ToUpper(c));
+        }
+
+        public static void Key(Control target, Keys key) =>
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { new KeyEventArgs(key) });
+
+        /// <summary>Clicks the on-screen key whose Tag is tag (the pay form's keypad, …).</summary>
+        public static void Tap(Control root, params string[] tags)
+        {
+            foreach (string tag in tags)
+            {
+                Control key = Find(root, c => c.Tag != null && c.Tag.ToString() == tag) ?? throw new Exception("no key " + tag + " on " + root.Name);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(key, new object[] { EventArgs.Empty });
+            }
+        }
+
+        public static Control Find(Control root, Func<Control, bool> match)
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (match(c)) return c;
+                Control inner = Find(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        /// <summary>Lets the message loop run until the condition holds (the form's timers and threads finish their work).</summary>
+        public static void WaitUntil(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("waited " + seconds + " s");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
         public static void Check()
         {
             if (_failure != null) throw new Exception("a window's handler failed", _failure);
@@ -60,20 +104,26 @@ namespace eShop5POS.Tests
                     Console.WriteLine("message: " + text);
                     var buttons = f.Controls.OfType<Button>().ToList();
                     DialogResult want = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
-                    f.DialogResult = buttons.Any(b => b.DialogResult == want) || buttons.Count == 0 ? want
-                        : buttons.Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : buttons[0].DialogResult;
+                    Button button = buttons.FirstOrDefault(b => b.DialogResult == want) ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes) ?? buttons.FirstOrDefault();
+                    if (button != null) button.PerformClick();
+                    else f.Close();
                     continue;
                 }
                 var h = Handlers.FirstOrDefault(p => p.Key.IsInstanceOfType(f));
                 if (h.Value == null) continue;
                 Seen.Add(f);
-                try { h.Value(f); }
-                catch (Exception e)
+                // Run outside the tick: Mono's timer doesn't tick again while a tick runs, and the
+                // handler may open modal windows of its own.
+                f.BeginInvoke((Action)(() =>
                 {
-                    _failure = _failure ?? e;
-                    Console.WriteLine("handler of " + f.GetType().Name + " failed: " + e);
-                    f.Close();
-                }
+                    try { h.Value(f); }
+                    catch (Exception e)
+                    {
+                        _failure = _failure ?? e;
+                        Console.WriteLine("handler of " + f.GetType().Name + " failed: " + e);
+                        f.Close();
+                    }
+                }));
             }
         }
     }

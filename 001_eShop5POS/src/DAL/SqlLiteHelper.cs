@@ -78,6 +78,11 @@ namespace eShop5POS.DAL
 
         private SQLiteCommand CreateCommand(SQLiteTransaction trans, string sql, SQLiteParameter[] param)
         {
+            // 导入完成后调用方会先 CloseLite 再读断点，连接已关时重新打开
+            if (_conn == null)
+            {
+                OpenLite();
+            }
             SQLiteCommand cmd = new SQLiteCommand(sql, _conn);
             if (trans != null)
             {
