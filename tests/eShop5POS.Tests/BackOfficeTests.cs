@@ -243,7 +243,7 @@ namespace eShop5POS.Tests
                 int port = PosRun.FreePort();
                 Url = "http://127.0.0.1:" + port + "/";   // Application.xml ServerUrl
                 Data = Path.Combine(Path.GetTempPath(), "backoffice-" + port);
-                PosRun.Dotnet(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo", 300000);
+                PosRun.BuildBackOffice(root);
                 var output = new StringBuilder();
                 _process = PosRun.Start("dotnet", "stubs/BackOffice/bin/Debug/net10.0/BackOffice.dll --port " + port + " --data \"" + Data + "\"", root, output);
                 PosRun.WaitForPort(_process, port, output);

@@ -32,11 +32,7 @@ namespace eShop5POS.Tests
             if (InChild) return false;
             Type type = new StackFrame(1).GetMethod().DeclaringType;
             string root = RepoRoot();
-            lock (BuildLock)
-            {
-                if (!_built) Dotnet(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo", 300000);
-                _built = true;
-            }
+            BuildBackOffice(root);
             int port = FreePort();
             string work = Path.Combine(Path.GetTempPath(), "pos-" + method + "-" + port);
             if (Directory.Exists(work)) Directory.Delete(work, true);
@@ -67,6 +63,16 @@ namespace eShop5POS.Tests
                 if (!server.HasExited) server.Kill();
             }
             return true;
+        }
+
+        /// <summary>Builds the back-office stand-in once for the whole test run.</summary>
+        public static void BuildBackOffice(string root)
+        {
+            lock (BuildLock)
+            {
+                if (!_built) Dotnet(root, "build stubs/BackOffice/BackOffice.csproj -v q -nologo", 300000);
+                _built = true;
+            }
         }
 
         public static string RepoRoot([CallerFilePath] string file = null) => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
