@@ -117,6 +117,7 @@ namespace eShop5POS
             // 
             this.colItemNo.DataPropertyName = "item_no";
             this.colItemNo.HeaderText = "编码";
+            this.colItemNo.Name = "colItemNo";
             this.colItemNo.Width = 130;
             // 
             // colSubNo

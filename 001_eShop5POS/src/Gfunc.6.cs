@@ -531,11 +531,11 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 键的字符形式(与功能键表 pos_key 对照，小写)：字母、数字及常用符号；无字符形式的键为空
+        /// 键的字符形式(与功能键表 pos_key 对照，小写；Shift 加字母为大写，不对应功能键，录入助记码用)：字母、数字及常用符号；无字符形式的键为空
         /// </summary>
         public static string ParseKeyCode(bool shift, Keys key)
         {
-            if (key >= Keys.A && key <= Keys.Z) return ((char)('a' + (key - Keys.A))).ToString();
+            if (key >= Keys.A && key <= Keys.Z) return ((char)((shift ? 'A' : 'a') + (key - Keys.A))).ToString();
             if (key >= Keys.D0 && key <= Keys.D9) return shift ? ")!@#$%^&*(".Substring(key - Keys.D0, 1) : ((char)('0' + (key - Keys.D0))).ToString();
             if (key >= Keys.NumPad0 && key <= Keys.NumPad9) return ((char)('0' + (key - Keys.NumPad0))).ToString();
             switch (key)

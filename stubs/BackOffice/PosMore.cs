@@ -51,6 +51,30 @@ public class PosMore
                 from t_bd_item_info a join t_im_branch_stock s on s.item_no=a.item_no
                 where (@p0='' or a.item_no like '%'||@p0||'%') and (@p1='' or a.item_subno=@p1) and (@p2='' or s.branch_no=@p2) and (@p3='' or a.item_clsno like @p3||'%') and (@p4='' or a.item_brand=@p4)",
             c.Str("itemNo"), c.Str("subNo"), c.Str("branchNO"), c.Str("clsNo"), c.Str("ppNo"));
+        // F6 stock query: items of a store location matching a key (code, own code, name, mnemonic, barcode), at the branch's price
+        m["GetItemStockQueryByKey"] = c =>
+        {
+            var dt = _db.Query(@"select a.item_no, a.item_subno, a.item_rem, a.item_name, ifnull(p.sale_price,a.sale_price) as sale_price, ifnull(p.vip_price,a.vip_price) as vip_price,
+                    ifnull(p.price,a.price) as price, ifnull(p.base_price,a.base_price) as base_price, a.item_subname, a.item_clsno, a.item_size, a.product_area, a.main_supcust, a.unit_no,
+                    a.pro_code5, a.pro_code6, 0.0 as stock_qty
+                from t_bd_item_info a left join t_pc_branch_price p on p.item_no=a.item_no and p.branch_no=substr(@p0,1,4)
+                where @p1='' or a.item_no like '%'||@p1||'%' or a.item_subno=@p1 or a.item_name like '%'||@p1||'%' or ifnull(a.item_rem,'') like @p1||'%'
+                   or exists(select 1 from t_bd_item_barcode b where b.item_no=a.item_no and b.item_barcode=@p1) order by a.item_no", c.Str("stockNo"), c.Str("keyQuery"));
+            foreach (DataRow r in dt.Rows) r["stock_qty"] = Stock(c.Str("stockNo"), r["item_no"] as string);
+            return dt;
+        };
+        // promotion plans running in a period, one row a plan and item (an item plan's ITEM1, or the items of a class plan's CLS1)
+        m["GetPromotionPlanQuery"] = c => _db.Query(@"select m.plan_no, m.approve_flag, m.plan_name, m.plan_memo as plan_desc, r.rule_describe, m.begin_date, m.end_date, null as begin_time, null as end_time,
+                    i.item_no, i.item_name, i.item_subno, i.item_clsno, c.item_clsname, i.item_brand, i.item_brandname,
+                    case when r.rule_result like '%*R1' then d.r1 end as rate, null as amt, d.t1 as qty, null as ex_amt, d.t2 as 'limit', d.row_id as group_no, i.sale_price,
+                    case when r.rule_result like '%=R1' then d.r1 end as plan_price
+                from t_rm_plan_master m join t_rm_plan_rule r on r.rule_no=m.rule_no and r.range_flag=m.range_flag
+                join (select plan_no, row_id, max(case when rule_para='ITEM1' then rule_val end) as item1, max(case when rule_para='CLS1' then rule_val end) as cls1,
+                        max(case when rule_para='R1' then rule_val end) as r1, max(case when rule_para='T1' then rule_val end) as t1, max(case when rule_para='T2' then rule_val end) as t2
+                      from t_rm_plan_detail group by plan_no, row_id) d on d.plan_no=m.plan_no
+                join t_bd_item_info i on i.item_no=d.item1 or i.item_clsno=d.cls1 left join t_bd_item_cls c on c.item_clsno=i.item_clsno
+                where m.begin_date<=@p1 and m.end_date>=@p0 and (@p2='' or m.plan_no like '%'||@p2||'%') and (@p3='' or i.item_no=@p3)
+                order by m.plan_no, i.item_no", c.T("beginDate"), c.T("endDate"), c.Str("plan_no"), c.Str("item_no"));
         m["GetItemSupSaleWay"] = c => _db.Str("select ifnull(item_sup_flag,'') from t_bd_item_info where item_no=@p0", c.Str("itemNo"));
         m["IsExistItemSn"] = c => _db.Long("select count(1) from t_rm_saleflow where item_no=@p0 and item_sn=@p1 and sell_way<>'B'", c.Str("itemNo"), c.Str("snNo")) > 0;
 

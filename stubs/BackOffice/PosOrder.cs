@@ -41,6 +41,14 @@ public class PosOrder
         var order = ds?.Tables["t_rm_cusorder"];
         if (order == null || order.Rows.Count == 0) return false;
         var o = order.Rows[0];
+        // the POS sends its t_rm_cusorder object (CusNo, CusOrdAmt, OrdDate ...); the order's number is on its lines
+        var line = new[] { "t_rm_payflow", "t_rm_saleflow" }.Select(t => ds.Tables[t]).FirstOrDefault(t => t != null && t.Rows.Count > 0)?.Rows[0];
+        foreach (var (col, from) in new[] { ("flow_no", "order_flow_no"), ("cust_no", "CusNo"), ("cust_name", "CusName"), ("cust_tel", "CusTel"), ("cust_addr", "CusAddr"),
+                     ("order_amt", "CusOrdAmt"), ("sale_amt", "SaleAmount"), ("out_date", "OrdDate"), ("memo", "Memo"), ("oldTradeNo", "TradeNo") })
+        {
+            if (!order.Columns.Contains(col)) order.Columns.Add(col, order.Columns.Contains(from) ? order.Columns[from].DataType : typeof(string));
+            if (o[col] is DBNull or "") o[col] = V(o, from) ?? (col == "flow_no" && line != null ? V(line, "flow_no") : null) ?? DBNull.Value;
+        }
         string flow = V(o, "flow_no") as string ?? V(o, "sheet_no") as string ?? "";
         if (flow == "") return false;
         return _db.Tx(() =>
@@ -93,12 +101,13 @@ public class PosOrder
                     void Put(string col, object v) { if (!result.Columns.Contains(col)) result.Columns.Add(col); r[col] = v ?? DBNull.Value; }
                     foreach (DataColumn col in head.Table.Columns) Put(col.ColumnName, V(head, col.ColumnName));
                     if (line != null) foreach (DataColumn col in line.Table.Columns) if (!head.Table.Columns.Contains(col.ColumnName) || col.ColumnName == "flow_id") Put(col.ColumnName, V(line, col.ColumnName));
+                    if (line != null && line.Table.Columns.Contains("item_saleflag")) Put("sale_flag", V(line, "item_saleflag"));   // the POS's line object names it so
                     if (line != null && (!result.Columns.Contains("item_name") || r["item_name"] is DBNull))
                         Put("item_name", _db.Str("select item_name from t_bd_item_info where item_no=@p0", V(line, "item_no")));
                     foreach (var col in new[] { "pay_way", "pay_card", "card_id", "card_no" }) if (!result.Columns.Contains(col) || r[col] is DBNull) Put(col, pay == null ? null : V(pay, col));
                     foreach (var col in new[] { "cust_no", "cust_name", "cust_addr", "cust_tel", "order_amt", "out_date", "oldTradeNo", "oper_date", "item_barcode", "item_stock", "stock_type", "source_price", "sale_price", "sale_qnty", "sale_money", "sale_man", "item_no", "branch_no" })
                         if (!result.Columns.Contains(col)) Put(col, null);
-                    Put("Sheet_flag_text", "未取货");
+                    Put("Sheet_flag_text", "线下订单");   // 订单来源: orders taken at a till
                     result.Rows.Add(r);
                 }
             }

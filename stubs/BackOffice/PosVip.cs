@@ -54,6 +54,9 @@ public class PosVip
         return on.Count == 0 ? "a.mobile like '%'||@p0||'%'" : string.Join(" or ", on);
     }
 
+    /// <summary>The end of a date window, taken in: a bare date takes in its whole day.</summary>
+    static DateTime Upto(DateTime end) => end.TimeOfDay == TimeSpan.Zero ? end.AddDays(1) : end.AddSeconds(1);
+
     public decimal Balance(string card) => _db.Dec("select ifnull(residual_amt,0) from t_rm_vip_info where card_id=@p0", card);
 
     string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo);
@@ -105,12 +108,19 @@ public class PosVip
         });
     }
 
+    /// <summary>Answers as the POS reads SendVipInfo/UpdateSendVipInfo (FrmMakeVipCard, FrmInputVip): 0 saved, 1 the card id is taken
+    /// (on an edit: not there), 2 the mobile is registered to another member, 3 the father card is missing, 4 the ID document is registered, 6 no member type.</summary>
     int SaveVip(Dictionary<string, string> v, bool isNew)
     {
-        if (!v.TryGetValue("card_id", out string card) || string.IsNullOrEmpty(card)) return 0;
+        if (!v.TryGetValue("card_id", out string card) || string.IsNullOrEmpty(card)) return 1;
         bool exists = _db.Long("select count(1) from t_rm_vip_info where card_id=@p0", card) > 0;
-        if (isNew && exists) return -1;
-        if (!isNew && !exists) return 0;
+        if (isNew == exists) return 1;
+        string F(string k) => v.GetValueOrDefault(k) ?? "";
+        bool Taken(string col) => F(col) != "" && _db.Long($"select count(1) from t_rm_vip_info where {col}=@p0 and card_id<>@p1", F(col), card) > 0;
+        if (Taken("mobile")) return 2;
+        if (F("father_card") != "" && _db.Long("select count(1) from t_rm_vip_info where card_id=@p0", F("father_card")) == 0) return 3;
+        if (Taken("social_id")) return 4;
+        if (isNew && F("card_type") == "") return 6;
         string[] cols = { "card_no", "card_type", "vip_name", "vip_sex", "mobile", "vip_tel", "vip_email", "vip_add", "vip_zip", "vip_zjm", "social_id", "birthday",
             "bth_flag", "vip_start_date", "vip_end_date", "sav_start_date", "sav_end_date", "pass", "father_card", "source_card_id", "sale_id", "branch_no",
             "oper_id", "memo", "face_id", "use_num", "card_status" };
@@ -129,9 +139,9 @@ public class PosVip
             all.AddRange(set);
             void Def(string col, object val) { if (!all.Contains(col)) { all.Add(col); args.Add(val); } }
             Def("card_status", "0"); Def("residual_amt", "0.00"); Def("acc_num", 0); Def("dec_num", 0); Def("now_acc_num", 0); Def("consum_count", 0); Def("oper_date", DateTime.Now);
-            return _db.Exec($"insert into t_rm_vip_info({string.Join(",", all)}) values({string.Join(",", all.Select((x, i) => "@p" + i))})", args.ToArray());
+            return _db.Exec($"insert into t_rm_vip_info({string.Join(",", all)}) values({string.Join(",", all.Select((x, i) => "@p" + i))})", args.ToArray()) > 0 ? 0 : 1;
         }
-        return _db.Exec($"update t_rm_vip_info set {string.Join(",", set.Select((s, i) => $"{s}=@p{i + 1}"))}, modify_date=@p{set.Count + 1} where card_id=@p0", args.Append(DateTime.Now).ToArray());
+        return _db.Exec($"update t_rm_vip_info set {string.Join(",", set.Select((s, i) => $"{s}=@p{i + 1}"))}, modify_date=@p{set.Count + 1} where card_id=@p0", args.Append(DateTime.Now).ToArray()) > 0 ? 0 : 1;
     }
 
     public void Register(Dictionary<string, Handler> m)
@@ -158,12 +168,14 @@ public class PosVip
         m["SendVipInfo"] = c => SaveVip(c.Obj("mod"), true);
         m["UpdateSendVipInfo"] = c => SaveVip(c.Obj("mod"), false);
         m["VipBranch"] = c => _db.Str("select branch_no from t_rm_vip_info where card_id=@p0", c.Obj("mod").GetValueOrDefault("card_id"));
+        // as ServerBll.ChangeVipInfo documents it: 0 changed, 1 the old card is not there, 3 not saved (the new card is already held)
         m["ChangeCard"] = c => _db.Tx(() =>
         {
-            if (_db.Long("select count(1) from t_rm_vip_info where card_id=@p0", c.Str("newCard")) > 0) return -1;
-            int n = _db.Exec("update t_rm_vip_info set card_id=@p1, card_no=@p1, oper_id=@p2, modify_date=@p3 where card_id=@p0", c.Str("oldCard"), c.Str("newCard"), c.Str("operId"), DateTime.Now);
+            if (_db.Long("select count(1) from t_rm_vip_info where card_id=@p0", c.Str("oldCard")) == 0) return 1;
+            if (_db.Long("select count(1) from t_rm_vip_info where card_id=@p0 or card_no=@p0", c.Str("newCard")) > 0) return 3;
+            _db.Exec("update t_rm_vip_info set card_id=@p1, card_no=@p1, oper_id=@p2, modify_date=@p3 where card_id=@p0", c.Str("oldCard"), c.Str("newCard"), c.Str("operId"), DateTime.Now);
             _db.Exec("update t_rm_vip_savflow set card_id=@p1 where card_id=@p0", c.Str("oldCard"), c.Str("newCard"));
-            return n;
+            return 0;
         });
         m["AddScore"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Obj("model").GetValueOrDefault("card_id"), c.M("addScore"));
         // points after a sale: remainAcc is the card's new point balance, decNum the points used
@@ -235,11 +247,14 @@ public class PosVip
             c.SetOut("mess", n > 0 ? "" : "储值卡不存在");
             return n > 0;
         };
-        m["GetSavFlowQuery"] = c => _db.Query(@"select flow_id,card_id,card_no,branch_no,flow_no,oper_type,pay_way,pay_amt,add_amt,send_amt,before_amt,after_amt,oper_id,oper_date,memo
-                from t_rm_vip_savflow where oper_date>=@p0 and oper_date<@p1 and (@p2='' or card_id=@p2 or card_no=@p2) and (@p3='' or flow_no=@p3) and (@p4='' or branch_no=@p4) order by oper_date",
-            c.T("beginDate"), c.T("endDate").Date.AddDays(c.T("endDate").TimeOfDay == TimeSpan.Zero ? 1 : 0), c.Str("card_id"), c.Str("flow_no"), c.Str("branch_no"));
-        m["GetSavAmt"] = c => _db.Query(@"select oper_type,pay_way,count(1) as cnt,sum(pay_amt) as pay_amt,sum(add_amt) as add_amt,sum(send_amt) as send_amt from t_rm_vip_savflow
-                where branch_no=@p0 and oper_date>=@p1 and oper_date<@p2 group by oper_type,pay_way", c.Str("branchNo"), c.T("BeginDate"), c.T("EndDate").Date.AddDays(c.T("EndDate").TimeOfDay == TimeSpan.Zero ? 1 : 0));
+        // the flow grid's columns (FrmSavFlowQuery): ope_date, consum_amt (the amount of the bill), oper_des, vip_name
+        m["GetSavFlowQuery"] = c => _db.Query(@"select s.flow_id,s.card_id,s.card_no,s.branch_no,s.flow_no,s.oper_type,s.pay_way,s.pay_amt,s.add_amt,s.send_amt,s.before_amt,s.after_amt,s.oper_id,s.oper_date,s.memo,
+                s.oper_date as ope_date, s.add_amt as consum_amt, s.oper_type as oper_des, v.vip_name
+                from t_rm_vip_savflow s left join t_rm_vip_info v on v.card_id=s.card_id where s.oper_date>=@p0 and s.oper_date<@p1 and (@p2='' or s.card_id=@p2 or s.card_no=@p2) and (@p3='' or s.flow_no=@p3) and (@p4='' or s.branch_no=@p4) order by s.oper_date",
+            c.T("beginDate"), Upto(c.T("endDate")), c.Str("card_id"), c.Str("flow_no"), c.Str("branch_no"));
+        // one row: sav_amt, what the branch topped up (less reversals) in the window, as the top-up grant check reads it
+        m["GetSavAmt"] = c => _db.Query(@"select ifnull(sum(add_amt),0) as sav_amt from t_rm_vip_savflow
+                where branch_no=@p0 and oper_type in ('充值','冲正') and oper_date>=@p1 and oper_date<@p2", c.Str("branchNo"), c.T("BeginDate"), Upto(c.T("EndDate")));
         m["InsertVipAccList"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Str("card_id"), c.M("acc_num")) > 0;
     }
 }

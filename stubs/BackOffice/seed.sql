@@ -77,3 +77,58 @@ insert into t_rm_chorder(orderno,ch_branchno,ch_billno,ch_state,ch_payflag,ch_pa
  ('CH0001240101001','0001','MT100001','0','1','1','赵六','13900000006','测试路4号','2024-01-01 11:00:00',98);
 insert into t_rm_chorder_detail(orderno,flow_id,item_no,num_num,num_price) values ('CH0001240101001',1,'000003',1,98);
 update t_bd_payment_info set jk_flag='0' where pay_way='CHG';
+-- promotions: items 000011..000016 of their own classes 04..06, each with an active plan of one kind:
+-- PS special price 7.5 for at most 2 units; PE every second unit at 3; PQ 4 each from 3 units;
+-- DQ class 05 at 0.8 from 2 units; MS class 06 three for 20 (priced at the total)
+insert into t_bd_item_cls(item_clsno,item_clsname,item_flag,cls_parent,display_flag,item_order) values
+ ('04','促销单品','0','','1',4),('05','促销类别','0','','1',5),('06','组合价','0','','1',6);
+insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,change_price,en_dis,main_supcust,build_date,vip_acc_flag,vip_acc_num,scheme_price,day_clean) values
+ ('000011','11','特价吐司','04','01','自制','个','',5,5,10,10,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,10,'0'),
+ ('000012','12','蛋挞','04','01','自制','个','',2,2,6,6,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,6,'0'),
+ ('000013','13','酸奶','04','01','自制','杯','',2,2,5,5,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,5,'0'),
+ ('000014','14','曲奇','05','01','自制','盒','',4,4,10,10,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,10,'0'),
+ ('000015','15','果汁','05','01','自制','瓶','',8,8,20,20,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,20,'0'),
+ ('000016','16','手撕包','06','01','自制','个','',4,4,10,10,'0','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,10,'0');
+insert into t_bd_item_barcode(item_no,item_barcode) values
+ ('000011','6900000000110'),('000012','6900000000127'),('000013','6900000000134'),('000014','6900000000141'),('000015','6900000000158'),('000016','6900000000165');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values
+ ('0001','000011',5,5,10,10,10,0,0,0,0,'','0'),('0001','000012',2,2,6,6,6,0,0,0,0,'','0'),('0001','000013',2,2,5,5,5,0,0,0,0,'','0'),
+ ('0001','000014',4,4,10,10,10,0,0,0,0,'','0'),('0001','000015',8,8,20,20,20,0,0,0,0,'','0'),('0001','000016',4,4,10,10,10,0,0,0,0,'','0');
+insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values
+ ('0001','000011',100,'2024-01-01 00:00:00'),('0001','000012',100,'2024-01-01 00:00:00'),('0001','000013',100,'2024-01-01 00:00:00'),
+ ('0001','000014',100,'2024-01-01 00:00:00'),('0001','000015',100,'2024-01-01 00:00:00'),('0001','000016',100,'2024-01-01 00:00:00');
+insert into t_rm_plan_rule(rule_no,range_flag,rule_describe,rule_condition,rule_result,plu_flag) values
+ ('PS','I','单品特价','','ITEM1[AMT]=R1','0'),('PE','I','第二件特价','[QTY]ITEM1>=2','ITEM1[AMT]=R1','0'),
+ ('PQ','I','满数量特价','[QTY]ITEM1>=T1','ITEM1[AMT]=R1','0'),('DQ','C','类别满数量折扣','[QTY]CLS1>=T1','CLS1[AMT]=CLS1[AMT]*R1','0'),
+ ('MS','C','类别组合价','','CLS1[AMT]=R1','0');
+insert into t_rm_plan_master(plan_no,plan_name,plan_memo,begin_date,end_date,week,vip_type,oper_date,oper_man,confirm_date,confirm_man,approve_flag,rule_no,range_flag,other_para) values
+ ('PS00012401010001','吐司特价','','2024-01-01 00:00:00','2099-12-31 00:00:00','1111111','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','PS','I','0'),
+ ('PE00012401010001','蛋挞第二件3元','','2024-01-01 00:00:00','2099-12-31 00:00:00','1111111','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','PE','I','0'),
+ ('PQ00012401010001','酸奶三杯起4元','','2024-01-01 00:00:00','2099-12-31 00:00:00','1111111','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','PQ','I','0'),
+ ('DQ00012401010001','促销类别两件八折','','2024-01-01 00:00:00','2099-12-31 00:00:00','1111111','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','DQ','C','0'),
+ ('MS00012401010001','手撕包三个20元','','2024-01-01 00:00:00','2099-12-31 00:00:00','1111111','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','MS','C','0');
+insert into t_rm_plan_detail(plan_no,row_id,rule_para,rule_val) values
+ ('PS00012401010001',1,'ITEM1','000011'),('PS00012401010001',1,'R1','7.5'),('PS00012401010001',1,'T2','2'),
+ ('PE00012401010001',1,'ITEM1','000012'),('PE00012401010001',1,'R1','3'),
+ ('PQ00012401010001',1,'ITEM1','000013'),('PQ00012401010001',1,'T1','3'),('PQ00012401010001',1,'R1','4'),
+ ('DQ00012401010001',1,'CLS1','05'),('DQ00012401010001',1,'T1','2'),('DQ00012401010001',1,'R1','0.8'),
+ ('MS00012401010001',1,'CLS1','06'),('MS00012401010001',1,'T1','3'),('MS00012401010001',1,'R1','20');
+-- the till's registration date (the POS keeps its t_sys_pos_status only with oper_date, and takes its store number from there)
+update t_sys_pos_status set oper_date='2024-01-01 00:00:00' where oper_date is null;
+-- item entry: a bread sold by own code 2101 or mnemonic SNMB that may be discounted, repriced and given away;
+-- a loose biscuit weighed at 30.00 a kg whose five-digit number 21001 the scale prints into its barcodes
+insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,change_price,en_dis,en_gift,item_rem,main_supcust,build_date,vip_acc_flag,vip_acc_num,scheme_price,day_clean) values
+ ('000021','2101','酸奶面包','01','01','自制','个','',4,4,9,9,'0','0','1','0','1','1','1','1','SNMB','0','2024-01-01 00:00:00','1',1,9,'0'),
+ ('21001','2102','散称饼干','01','01','自制','kg','',12,12,30,30,'0','1','1','0','1','1','1','1','SCBG','0','2024-01-01 00:00:00','1',1,30,'0');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values
+ ('0001','000021',4,4,9,9,9,0,0,0,0,'','0'),('0001','21001',12,12,30,30,30,0,0,0,0,'','0');
+insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values ('0001','000021',100,'2024-01-01 00:00:00'),('0001','21001',100,'2024-01-01 00:00:00');
+-- a stopped manager (every grant) for the grant checks
+insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate) values
+ ('1003','停用店长','123','1','1','0001','1','1','1111111111111111111111111111111111111111111111111111111111111111',0.5,0.5,'11111',1000,1000,0.5);
+-- a second store location (warehouse) of branch 0001, with stock of its own, for changing the store location (F7)
+insert into t_bd_branch_info(branch_no,branch_name,branch_man,property,branch_clsno,address,branch_tel,trade_type,branch_header,com_grant) values
+ ('000102','测试门店后仓','store','1','01','测试路1号','010-00000001','1','0001','1');
+insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values ('000102','000001',30,'2024-01-01 00:00:00');
+-- the deposit tender: a cake order's deposit counts as paid (DJF) when the order is picked up
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values ('DJF','0','订金',1,0,'0','0','','0');
