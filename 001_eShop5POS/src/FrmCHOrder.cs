@@ -137,8 +137,9 @@ namespace eShop5POS
                 this.txtSearchKey.ForeColor = Color.Silver;
 
                 // The list starts at the first day of the current month, through today.
-                this.dtpFrom.Text = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-1";
-                this.dtpTo.Text = System.DateTime.Now.ToString();
+                // (as values: Mono's picker parses Text only in its own format)
+                this.dtpFrom.Value = Convert.ToDateTime(System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-1");
+                this.dtpTo.Value = System.DateTime.Now;
                 // Checking the new-order option sets the button states through its CheckedChanged
                 // handler. The three refund and slip buttons are then disabled again explicitly
                 // before the first search.

@@ -131,8 +131,8 @@ namespace eShop5POS
                     }
                     FunKeyWXF();
                     break;
+                case "gua": break;      // 挂账要授权并选客户：在付款界面(PayWayForGua)，同 FrmMainNew
                 case "csc":
-                case "gua":
                 case "sco":
                     if (!RetailGlobal.ServerBll.TestConnection())
                     {
@@ -140,7 +140,7 @@ namespace eShop5POS
                         MessageBox.Show(Language.GetString("#0111"), RetailGlobal.AppTitle);
                         break;
                     }
-                    FunKeyTOT(funcId == "csc" ? "SAV" : funcId == "gua" ? "GZH" : "VIP");
+                    FunKeyTOT(funcId == "csc" ? "SAV" : "VIP");
                     break;
                 case "gwq": FunKeyTOT("SHP"); break;
                 case "lgq": FunKeyLGQ(); break;
@@ -170,6 +170,8 @@ namespace eShop5POS
                 case "vsq": VipBillQuery(); break;
                 case "vel": FunKeyVEL(); break;
                 case "cfp": ValueTend(); break;
+                case "jccz": JiCiRecharge(); break;
+                case "jcxf": JiCiConsume(); break;
                 case "dy": FunKeyDm(); break;
                 case "jk": FunKeyJK(); break;
                 case "jc":

@@ -163,12 +163,12 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 发票信息：已开、作废的税控发票
+        /// 发票信息：开具、作废、打印、库存与查询税控发票
         /// </summary>
         public void FunKeyRTTFlow()
         {
             _needSpecial = false;
-            new FrmTaxTicketQuery().ShowDialog();
+            new FrmTaxTicket().ShowDialog();
         }
 
         /// <summary>

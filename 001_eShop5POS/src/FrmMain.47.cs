@@ -365,8 +365,8 @@ namespace eShop5POS
                     return;
                 lines.ForEach(item => _listSaleFlow.Add(isPickUp ? item.Clone() as t_rm_saleflow : item));
                 ResetSaleFlowData();
-                bindingSaleFlow.Position = bindingSaleFlow.Count - 1;   // before the reset: Mono's reset keeps position -1 on a list that was empty
                 bindingSaleFlow.ResetBindings(false);
+                bindingSaleFlow.Position = bindingSaleFlow.Count - 1;
                 GvSaleFlow.Refresh();
                 SetTotalAmt();
                 ShowMessage(_msgString);

@@ -100,6 +100,12 @@ namespace eShop5POS
                     ShowMessage("退货状态不能挂单！");
                     return;
                 }
+                // [pos] gd_maxnumber：最大挂单单数，0 为不限
+                if (RetailGlobal.HungBillMaxNo > 0 && RetailGlobal.Bll.GetHungBills().Count >= RetailGlobal.HungBillMaxNo)
+                {
+                    ShowMessage("挂单数已达上限(" + RetailGlobal.HungBillMaxNo + ")，请先取单！");
+                    return;
+                }
                 string flowNo = Gfunc.GetFlowNo();
                 foreach (t_rm_saleflow sale in _listSaleFlow)
                 {

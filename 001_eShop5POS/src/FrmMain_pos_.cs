@@ -399,6 +399,9 @@ namespace eShop5POS
 
         private void _bindingSaleFlow_PositionChanged(object sender, EventArgs e)
         {
+            // Mono fires it at position -1 on a filled list while a new DataSource is being set; the move to row 0 follows
+            if (bindingSaleFlow.Position < 0 && bindingSaleFlow.Count > 0)
+                return;
             DisplayMsg("ITEM", true);
             if (RetailGlobal.IsDoubleModule)
             {

@@ -524,7 +524,9 @@ namespace eShop5POS
             {
                 components.Dispose();
             }
-            base.Dispose(disposing);
+            // as FrmBase: Mono's Form.Dispose(false) on the finalizer thread lays out the owner, which may be gone
+            if (disposing)
+                base.Dispose(disposing);
         }
     }
 }

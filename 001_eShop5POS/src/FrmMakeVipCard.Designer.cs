@@ -1028,6 +1028,7 @@ namespace eShop5POS
 			groupBox3.PerformLayout();
 			groupBox4.ResumeLayout(false);
 			groupBox4.PerformLayout();
+			InitializeComponent_More();
 			ResumeLayout(false);
 			PerformLayout();
 		}

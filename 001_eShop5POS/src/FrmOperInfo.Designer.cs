@@ -75,6 +75,7 @@ namespace eShop5POS
             // colOperId
             // 
             this.colOperId.DataPropertyName = "oper_id";
+            this.colOperId.Name = "colOperId";
             this.colOperId.HeaderText = "编号";
             this.colOperId.Width = 120;
             // 
@@ -82,6 +83,7 @@ namespace eShop5POS
             // 
             this.colOperName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colOperName.DataPropertyName = "oper_name";
+            this.colOperName.Name = "colOperName";
             this.colOperName.HeaderText = "姓名";
             // 
             // btnOk

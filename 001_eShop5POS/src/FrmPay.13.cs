@@ -199,7 +199,7 @@ namespace eShop5POS
             {
                 pay.memo = "#挂账回款";
             }
-            if (isReturn)
+            if (isReturn || payWay == "DJF")   // a deposit used (DJF) names its cake order, as a return names its receipt
             {
                 pay.voucher_no = _frmMain.ReturnSrcFlowNo;
             }
@@ -339,7 +339,7 @@ namespace eShop5POS
             {
                 _frmMain._needSpecial = false;
                 frmGwq.ShowDialog();
-                if (frmGwq.IsCancel || frmGwq.ReturnMoney == 0)
+                if (frmGwq.DialogResult != DialogResult.OK || frmGwq.ReturnMoney == 0)
                 {
                     ShowMessage(Language.GetString("#0068"));
                     return false;
@@ -780,6 +780,15 @@ namespace eShop5POS
                 }
                 RetailGlobal.ServerBll.UpdateGZFlow(flowNo, dtGz, RetailGlobal.CashierNo, flows);
                 return;
+            }
+            // an online order settled at the till leaves the platform's open orders, as the paid ones do when taken in
+            if (_frmMain.IsWRD && !_frmMain._isWPayed)
+            {
+                RetailGlobal.Bll.UpdateWOrderNewState("2", _frmMain._wSheetNo, flowNo.Trim(), RetailGlobal.CashierNo);
+            }
+            if (_frmMain.IsCHRD && !_frmMain._isCHPayed && _frmMain.CurSaleWay == PosSaleWay.Sale)
+            {
+                RetailGlobal.Bll.UpdateCHOrderNewState("", _frmMain._cHSheetNo, flowNo.Trim(), RetailGlobal.CashierNo);
             }
             if (listPay.Exists(p => p.pay_way == "GZH") && _frmMain.gzcustomer_info != null)
             {

@@ -77,6 +77,7 @@ namespace eShop5POS
             // colPayWay
             // 
             this.colPayWay.DataPropertyName = "pay_way";
+            this.colPayWay.Name = "colPayWay";
             this.colPayWay.HeaderText = "编码";
             this.colPayWay.Width = 100;
             // 
@@ -84,11 +85,13 @@ namespace eShop5POS
             // 
             this.colPayName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colPayName.DataPropertyName = "pay_name";
+            this.colPayName.Name = "colPayName";
             this.colPayName.HeaderText = "名称";
             // 
             // colRate
             // 
             this.colRate.DataPropertyName = "rate";
+            this.colRate.Name = "colRate";
             this.colRate.HeaderText = "汇率";
             this.colRate.Width = 80;
             // 

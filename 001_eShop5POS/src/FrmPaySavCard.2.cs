@@ -90,13 +90,13 @@ namespace eShop5POS
                 if (tbxPass.Focused && tbxAmt.Enabled)
                     tbxAmt.Focus();
                 else
-                    Pay();
+                    PayCard();
             }
         }
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Pay();
+            PayCard();
         }
 
         private void SetVipInfo(EVMETOR.MODEL.t_rm_vip_info vipInfo)

@@ -962,7 +962,7 @@ namespace eShop5POS
         /// </summary>
         private void dgvOrderMaster_SelectionChanged(object sender, EventArgs e)
         {
-            if ((this.dgvOrderMaster != null) && (this.dgvOrderMaster.Rows.Count != 0))
+            if ((this.dgvOrderMaster != null) && (this.dgvOrderMaster.Rows.Count != 0) && this.dgvOrderMaster.CurrentRow != null)   // Mono selects before it sets the current row
             {
                 int i_current = this.dgvOrderMaster.CurrentRow.Index;
                 if (i_current != this._selectIndex)
@@ -1303,10 +1303,9 @@ namespace eShop5POS
             {
                 this.txtSearchKey.Text = this.TxtTitle;
                 this.txtSearchKey.ForeColor = Color.Silver;
-                // The text is parsed by the picker, for example "2024-5-1" becomes that date. This
-                // depends on the culture accepting a year-month-day order.
-                this.dtpFrom.Text = string.Concat(new object[] { DateTime.Now.Year, "-", DateTime.Now.Month, "-1" });
-                this.dtpTo.Text = DateTime.Now.ToString();
+                // From the first of this month to now (set as values: Mono's picker parses Text only in its own format).
+                this.dtpFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                this.dtpTo.Value = DateTime.Now;
                 this.btnSerch_Click(null, null);
             }
             else

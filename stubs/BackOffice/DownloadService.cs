@@ -2,7 +2,8 @@
 // SQLite file with the tables the matching PosDal Import* reads, plus the bookkeeping tables those
 // imports read (t_sys_cm_breakpoint: bk_flow/bk_datetime; t_sys_cm_ts: bk_ts; t_sys_cm_data: keys
 // deleted since the breakpoint), zips it with the POS's zip password and answers its file name:
-// "{md5 of the zip}{branch}_{pos}_{tag}.zip" for the breakpoint calls, and for the ts-paged *_New
+// "{md5 of the zip}{branch}_{pos}_{tag}.zip" for the breakpoint calls (without the md5 for the item,
+// branch-price and member packages, which the POS fetches by the name as given), and for the ts-paged *_New
 // calls "{branch}_{pos}_{n}_{ts of the page's last row}_{tag}.zip" without the md5, the last page
 // carrying the maxTs asked for. The zip holds one entry, the name with ".db" for ".zip".
 using System.Data;
@@ -102,8 +103,11 @@ public class DownloadService
     {
         string name = $"{branch}_{pos}_{tag}";
         byte[] zip = Build(name, branch, pos, p);
-        return Convert.ToHexString(MD5.HashData(zip)).ToLowerInvariant() + name + ".zip";
+        // FrmDataExchange and ThreadDataCheck fetch the item, branch-price and member packages by the name as given (no md5)
+        return (NoMd5.Contains(tag) ? "" : Convert.ToHexString(MD5.HashData(zip)).ToLowerInvariant()) + name + ".zip";
     }
+
+    static readonly HashSet<string> NoMd5 = new() { "t_bd_item_info", "t_pc_branch_price", "t_rm_vip_info" };
 
     string Paged(string branch, string pos, string tag, Pkg p, long pageTs)
     {

@@ -60,7 +60,8 @@ public class PosGift
         m["IsExistGiftCertNo"] = c => Certs(c.Str("giftCertNos"));
         m["GetGiftCertInfo"] = c => Certs(c.Str("strGiftCertNo"));
         m["GetGiftCertInfoList"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where (@p0='' or send_flow_no=@p0 or use_flow_no=@p0) and (@p1='' or card_id=@p1)", c.Str("flowNo"), c.Str("cardId"));
-        m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where send_flow_no=@p0", c.Str("saleFlowNo"));
+        // the return (FunKeyTOT) and FrmGiftCertShow pick the certificates still usable by giftcert_status '可用'
+        m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query($"select {Cols}, case when status='1' then '已使用' when end_date is not null and date(end_date)<date('now','localtime') then '已过期' else '可用' end as giftcert_status from t_rm_gift_certificate where send_flow_no=@p0", c.Str("saleFlowNo"));
         m["GetVipGiftCertInfo"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where card_id=@p0 and status<>'1' and (end_date is null or date(end_date)>=date('now','localtime'))", c.Str("cardId"));
         m["GetVipGiftCertInfoNew"] = m["GetVipGiftCertInfo"];
         m["GetVipCertificate"] = m["GetVipGiftCertInfo"];
@@ -82,7 +83,8 @@ public class PosGift
         m["CanalGiftTempNo"] = c => _db.Exec("delete from t_rm_gift_certificate where send_flow_no=@p0 and status<>'1'", c.Str("flowNo")) >= 0;
         m["UpdateGiftCertStatus"] = c => SetStatus(c.Str("strGiftCerts"), c.Str("status"));
         m["UpdateGiftCertSendFlow"] = c => { SetStatus(c.Str("strGiftCertNo"), "2", ", send_flow_no=@p1", c.Str("sendFlowNo")); return null; };
-        m["GetGiftInfo"] = c => Dto(One(c.Str("giftNo")));
+        // only a voucher that may still be used: the till takes any certificate it is given as valid
+        m["GetGiftInfo"] = c => { var g = One(c.Str("giftNo")); return g == null || (g["status"] as string) == "1" ? null : Dto(g); };
         m["GetGiftInfoDataSet"] = c => { var ds = new DataSet(); ds.Tables.Add(Certs(c.Str("giftNo"))); return ds; };
         m["GiftCertL"] = c =>
         {

@@ -92,7 +92,7 @@ public class PosMore
         m["InsertMombabySpecInfo"] = c => SaveMombaby(c, true);
         m["UpdateMombabySpecInfo"] = c => SaveMombaby(c, false);
         m["GetVipPlusInfo"] = c => _db.Query("select * from t_rm_vip_plusinfo where card_id=@p0 order by start_date desc", c.Str("cardId"));
-        m["GetVipRemainNum"] = c => _db.Dec("select ifnull(use_num,0) from t_rm_vip_info where card_id=@p0", c.Str("cardID"));
+        m["GetVipRemainNum"] = c => _db.Dec("select ifnull(acc_num,0)-ifnull(dec_num,0) from t_rm_vip_info where card_id=@p0", c.Str("cardID"));   // the points still held
 
         // notices for the branch or the operator
         const string Mail = "from t_sys_mailmsg_info where (ifnull(msg_branch,'')='' or ','||msg_branch||',' like '%,'||@p0||',%') and (ifnull(msg_oper,'')='' or ','||msg_oper||',' like '%,'||@p1||',%') and msg_flag='0'";

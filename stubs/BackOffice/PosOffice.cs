@@ -69,6 +69,14 @@ public class PosOffice
     {
         m["GetPayWay"] = c => _db.Query("select pay_way, pay_name, rate, pay_flag, pay_memo from t_bd_payment_info where (@p0='' or pay_way like '%'||@p0||'%' or pay_name like '%'||@p0||'%') order by pay_way", c.Str("keyword"));
         m["GetPayWayByWhere"] = c => _db.Query("Table", $"select pay_way, pay_name, rate, pay_flag, pay_memo, jk_flag from t_bd_payment_info where {(c.Str("where").Trim() == "" ? "1=1" : Db.Where(c.Str("where")))} order by pay_way", new object[0]);
+        // money taken in or paid out of the till outside a sale (非交易, sell_way '+' / '-'), kept as its pay flow
+        m["SaveFJYBill"] = c => _db.Tx(() =>
+        {
+            var dt = c.Table("dt");
+            if (dt == null || dt.Rows.Count == 0 || _db.Long("select count(1) from t_rm_payflow where flow_no=@p0", Convert.ToString(dt.Rows[0]["flow_no"])) > 0) return false;
+            PosOrder.Store(_db, dt, "t_rm_payflow");
+            return true;
+        });
         m["GetSealFlow"] = c => _db.Query(@"select a.flow_id, a.flow_no, a.item_no, i.item_name, a.source_price, a.sale_price, a.sale_man, a.card_id,
                 case when a.sell_way in ('B','D') then -a.sale_qnty else a.sale_qnty end as sale_qnty, case when a.sell_way in ('B','D') then -a.sale_money else a.sale_money end as sale_money,
                 a.item_barcode, a.item_sn, a.memo from t_rm_saleflow a left join t_bd_item_info i on i.item_no=a.item_no

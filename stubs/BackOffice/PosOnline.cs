@@ -26,7 +26,7 @@ public class PosOnline
         '' as cust_other1, '' as cust_other2
         from t_rm_worder A left join t_bd_branch_info b on b.branch_no=A.branch_no left join t_rm_vip_info v on v.card_id=A.card_id";
 
-    DataTable WLines(string where, params object[] a) => _db.Query("Table", $@"select M.*, d.flow_id, d.item_no, d.real_qty, d.price, d.amt, d.memo as item_memo, {ItemCols}
+    DataTable WLines(string where, params object[] a) => _db.Query("Table", $@"select M.*, d.flow_id, d.item_no, d.real_qty, d.price, d.amt, d.memo as item_memo, null as sale_id, {ItemCols}
         from ({W}) M join t_rm_worder_detail d on d.sheet_no=M.sheet_no left join t_bd_item_info i on i.item_no=d.item_no where {where} order by M.sheet_no, d.flow_id", a);
 
     const string CH = @"select A.orderno, A.ch_branchno, b.branch_name, A.ch_billno, substr(A.ch_billno,1,2) as BusinessType, A.ch_state, A.ch_payflag, A.ch_paymode,
@@ -37,6 +37,9 @@ public class PosOnline
 
     const string S = @"select o.orderno, o.orderno as sheet_no, o.branch_no, b.branch_name, o.adddate, o.check_status, o.orderman, o.ordertel, o.card_id, o.pay_type, o.paystatus, o.tot_amt, o.memo, o.flow_no
         from t_rm_sorder o left join t_bd_branch_info b on b.branch_no=o.branch_no left join t_rm_vip_info c on c.card_id=o.card_id";
+
+    DataTable CHLines(string where, params object[] a) => _db.Query("Table", $@"select M.*, d.flow_id, d.item_no, d.num_num, d.num_price, d.num_num*d.num_price as amt, d.note as item_note, {ItemCols}
+        from ({CH}) M join t_rm_chorder_detail d on d.orderno=M.orderno left join t_bd_item_info i on i.item_no=d.item_no where {where} order by M.dt_operdate desc, M.orderno, d.flow_id", a);
 
     /// <summary>The S orders a filter finds, with their lines as the second table.</summary>
     DataSet SOrders(string branch, string strwhere, string extra)
@@ -97,7 +100,8 @@ public class PosOnline
         m["CheckNewWOrder"] = c => (int)_db.Long("select count(1) from t_rm_worder where branch_no=@p0 and state='0'", c.Str("branchNo"));
         m["CheckNewWOrderNew"] = c => _db.Long("select count(1) from t_rm_worder where branch_no=@p0 and state='0'", c.Str("branchNo")).ToString(CultureInfo.InvariantCulture);
         m["CheckNewChOrderNew"] = c => _db.Long("select count(1) from t_rm_chorder where ch_branchno=@p0 and ch_state='0'", c.Str("branchNo")).ToString(CultureInfo.InvariantCulture);
-        m["GetWOrderNewByWhere"] = c => _db.Query("Table", W + $" where (@p0='' or A.branch_no=@p0) {Db.Where(c.Str("strwhere"))} order by A.oper_date desc", new object[] { c.Str("branchNo") });
+        // the open orders a filter finds, one row per line under its order's head (FrmWOrderNew and the auto print read it so)
+        m["GetWOrderNewByWhere"] = c => WLines($"(@p0='' or M.branch_no=@p0) and M.status='0' and M.sheet_no in (select A.sheet_no from t_rm_worder A where 1=1 {Db.Where(c.Str("strwhere"))})", c.Str("branchNo"));
         m["GetWOrderByWhere"] = c => WLines($"(@p0='' or M.branch_no=@p0) and M.sheet_no in (select A.sheet_no from t_rm_worder A where 1=1 {Db.Where(c.Str("strwhere"))})", c.Str("branchNo"));
         m["GetWOrderNewDetail"] = c => WLines("M.sheet_no=@p0", c.Str("sheet_no"));
         m["GetPosWOrder"] = c => WLines("M.sheet_no=@p0 and (@p1='' or M.branch_no=@p1)", c.Str("sheet_no"), c.Str("branchNo"));
@@ -122,10 +126,10 @@ public class PosOnline
             return _db.Exec("update t_rm_worder set delivery_man_name='达达', weight=@p1, dealtime=@p2 where sheet_no=@p0 and deal_type='1' and state<>'2'", d.GetValueOrDefault("orderno"), d.GetValueOrDefault("weight"), DateTime.Now) > 0;
         };
 
-        m["GetCHOrderNewByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) {Db.Where(c.Str("strwhere"))} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
-        m["GetToRetCHOrderByWhere"] = c => _db.Query("Table", CH + $" where (@p0='' or A.ch_branchno=@p0) and ifnull(A.ret_state,'0')<>'0' {Db.Where(c.Str("strwhere"))} order by A.dt_operdate desc", new object[] { c.Str("branchNo") });
-        m["GetCHOrderNewDetail"] = c => _db.Query($@"select M.*, d.flow_id, d.item_no, d.num_num, d.num_price, d.num_num*d.num_price as amt, d.note as item_note, {ItemCols}
-                from ({CH}) M join t_rm_chorder_detail d on d.orderno=M.orderno left join t_bd_item_info i on i.item_no=d.item_no where M.orderno=@p0 order by d.flow_id", c.Str("sheet_no"));
+        // one row per line under its order's head, as FrmCHOrder reads them
+        m["GetCHOrderNewByWhere"] = c => CHLines($"(@p0='' or M.ch_branchno=@p0) and M.orderno in (select A.orderno from t_rm_chorder A where 1=1 {Db.Where(c.Str("strwhere"))})", c.Str("branchNo"));
+        m["GetToRetCHOrderByWhere"] = c => CHLines($"(@p0='' or M.ch_branchno=@p0) and M.orderno in (select A.orderno from t_rm_chorder A where ifnull(A.ret_state,'0')<>'0' {Db.Where(c.Str("strwhere"))})", c.Str("branchNo"));
+        m["GetCHOrderNewDetail"] = c => CHLines("M.orderno=@p0", c.Str("sheet_no"));
         m["DealCHOrder"] = c => { _db.Exec("update t_rm_chorder set ch_state=@p1, back_reason=@p2 where orderno=@p0", c.Str("sheet_no"), c.Str("orderState"), c.Str("backReason")); return null; };
         m["SetCHOrderPrint"] = c => _db.Exec("update t_rm_chorder set is_printed='1' where orderno=@p0", c.Str("orderno")) > 0;
         m["checkCHOrderNewState"] = c => _db.Str("select ifnull(pos_state,'0') from t_rm_chorder where orderno=@p0", c.Str("sheet_no"));

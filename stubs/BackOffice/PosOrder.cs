@@ -142,8 +142,11 @@ public class PosOrder
             Store(_db, c.Table("dt"), "t_rm_payflow");
             return true;
         });
-        m["GetDepositQuery"] = c => _db.Query(@"select flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_addr,cust_tel,cust_other1,cust_other2,sale_amt,pay_way,oper_id,oper_date,pay_flag,pay_no,pay_amt,pay_oper,pay_date
-                from t_rm_salespe_info where branch_no=@p0 and flow_no like '%'||@p1||'%' and (@p2<>'DJ' or pay_flag='0') order by oper_date desc", c.Str("branch_no"), c.Str("flow_no"), c.Str("state"));
+        // a keyword of the number, customer number, name or phone (FrmDepositQuery's hint); as its grid reads it, with the
+        // amount paid back (ret_amt) and the collecting payment's rdm_no
+        m["GetDepositQuery"] = c => _db.Query(@"select flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_addr,cust_tel,cust_other1,cust_other2,sale_amt,pay_way,oper_id,oper_date,pay_flag,pay_no,pay_amt,pay_oper,pay_date,
+                case pay_flag when '2' then sale_amt else 0 end as ret_amt, (select p.rdm_no from t_rm_payflow p where p.flow_no=s.flow_no limit 1) as rdm_no
+                from t_rm_salespe_info s where branch_no=@p0 and (flow_no like '%'||@p1||'%' or temp_cust_no like '%'||@p1||'%' or cust_name like '%'||@p1||'%' or cust_tel like '%'||@p1||'%') and (@p2<>'DJ' or pay_flag='0') order by oper_date desc", c.Str("branch_no"), c.Str("flow_no"), c.Str("state"));
         m["UpdateDepositStatus"] = c => _db.Exec("update t_rm_salespe_info set pay_flag='1', pay_no=@p1, pay_amt=@p2, pay_oper=@p3, pay_date=@p4 where flow_no=@p0 and pay_flag='0'",
             c.Str("sheetno"), c.Str("payno"), c.M("payamount"), c.Str("operid"), DateTime.Now) > 0;
         m["IsMorePayToOrder"] = c => _db.Long("select count(1) from t_rm_payflow where flow_no=@p0", c.Str("flow_no")) > 1;

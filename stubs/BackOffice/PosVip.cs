@@ -162,7 +162,8 @@ public class PosVip
         m["CheckVipExistByOther"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.mobile=@p0 or a.vip_tel=@p0 or a.social_id=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("strInput"));
         m["FaceCardId"] = c => _db.Str("select card_id from t_rm_vip_info where face_id=@p0 limit 1", c.Str("Faceid"));
         m["GetOneVipComflag"] = c => _db.Str("select com_flag from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
-        m["GetVipTypeInfo"] = c => _db.Query("select * from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
+        // the types here pay points at one rate (multiaccamt_flag 0, no tiers) against the points still held (quota_type '')
+        m["GetVipTypeInfo"] = c => _db.Query("select *, '0' as multiaccamt_flag, '' as quota_type from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
         m["CheckVipTypeIsValid"] = c => _db.Long("select count(1) from t_rm_vip_type b where type_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("typeId"), c.Str("branchNo")) > 0;
         m["CheckVipTypeIsValidByCardId"] = c => _db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("cardId"), c.Str("branchNo")) > 0;
         m["SendVipInfo"] = c => SaveVip(c.Obj("mod"), true);
@@ -178,8 +179,8 @@ public class PosVip
             return 0;
         });
         m["AddScore"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Obj("model").GetValueOrDefault("card_id"), c.M("addScore"));
-        // points after a sale: remainAcc is the card's new point balance, decNum the points used
-        m["UpdateVipInfo"] = c => _db.Exec("update t_rm_vip_info set acc_num=@p1+ifnull(dec_num,0)+@p2, dec_num=ifnull(dec_num,0)+@p2, now_acc_num=@p1, memo=ifnull(@p3,memo), modify_date=@p4 where card_id=@p0",
+        // points paid or taken off: remainAcc is the card's point balance the till saw, decNum the points used (negative: given back)
+        m["UpdateVipInfo"] = c => _db.Exec("update t_rm_vip_info set dec_num=ifnull(dec_num,0)+@p2, now_acc_num=@p1-@p2, memo=ifnull(@p3,memo), modify_date=@p4 where card_id=@p0",
             c.Str("cardId"), c.M("remainAcc"), c.M("decNum"), c.S("memo"), DateTime.Now) > 0;
         m["UpdateVipChangeAmt"] = c =>
         {

@@ -26,6 +26,8 @@ new PosJiCi(db).Register(soap.Pos);
 new PosTend(db).Register(soap.Pos);
 new PosOnline(db).Register(soap.Pos);
 new PosOffice(db).Register(soap.Pos);
+new PosDmSheet(db).Register(soap.Pos);
+new PosSend(db).Register(soap.Pos);
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");

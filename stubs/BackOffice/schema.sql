@@ -886,3 +886,11 @@ create table if not exists t_rm_chorder_detail (orderno varchar(30), flow_id int
 create table if not exists t_rm_sorder (orderno varchar(30), branch_no varchar(8), flow_no varchar(30), adddate datetime, check_status varchar(1) default '0', check_oper varchar(6), orderman varchar(40),
   ordertel varchar(20), card_id varchar(20), pay_type varchar(3), paystatus varchar(1), tot_amt numeric(16,4), memo varchar(200));
 create table if not exists t_rm_sorder_detail (orderno varchar(30), flow_id int, itemno varchar(40), ordernum numeric(16,4), saleprice numeric(16,4), amount numeric(16,4), refund_qty numeric(16,4) default 0);
+-- requisitions the till makes for the branch (要货单, trans_no DY)
+create table if not exists t_pm_sheet_master (sheet_no varchar(30), trans_no varchar(2), branch_no varchar(8), oper_id varchar(6), oper_date datetime, approve_flag varchar(1) default '0',
+  confirm_man varchar(6), approve_date datetime, memo varchar(200));
+create table if not exists t_pm_sheet_detail (sheet_no varchar(30), flow_id int, item_no varchar(40), real_qty numeric(16,4));
+-- home deliveries (外送): pay_flag '0' out with the courier, '1' settled or sent back
+create table if not exists t_rm_salecust_send (flow_no varchar(30), branch_no varchar(8), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100), cust_tel varchar(20),
+  cust_other1 varchar(60), cust_other2 varchar(60), cust_other3 varchar(60), take_change numeric(16,4), send_oper varchar(6), sale_amt numeric(16,4), pay_flag varchar(1) default '0',
+  oper_id varchar(20), oper_date datetime, real_date datetime);

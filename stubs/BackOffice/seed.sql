@@ -123,6 +123,12 @@ insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,it
 insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values
  ('0001','000021',4,4,9,9,9,0,0,0,0,'','0'),('0001','21001',12,12,30,30,30,0,0,0,0,'','0');
 insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values ('0001','000021',100,'2024-01-01 00:00:00'),('0001','21001',100,'2024-01-01 00:00:00');
+-- the bill memo (整单备注, key 做法 on the sale form) is printed on the receipt
+insert into t_sys_system(sys_var_id,sys_var_value) values ('pos_open_ipmemo','1');
+-- a shift leader with every grant but narrow limits: prices at least 80%, at most 5.00 off a unit, 10.00 off a bill
+insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate) values
+ ('1004','领班','123','0','1','0001','1','1','1111111111111111111111111111111111111111111111111111111111111111',0.8,0.8,'11111',5,10,0.8);
+insert into t_sys_oper_data_grant(oper_id,data_type,data_no,data_grant) values ('1004','1','0001','1');
 -- a stopped manager (every grant) for the grant checks
 insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate) values
  ('1003','停用店长','123','1','1','0001','1','1','1111111111111111111111111111111111111111111111111111111111111111',0.5,0.5,'11111',1000,1000,0.5);
@@ -132,3 +138,8 @@ insert into t_bd_branch_info(branch_no,branch_name,branch_man,property,branch_cl
 insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values ('000102','000001',30,'2024-01-01 00:00:00');
 -- the deposit tender: a cake order's deposit counts as paid (DJF) when the order is picked up
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values ('DJF','0','订金',1,0,'0','0','','0');
+-- tenders: shopping vouchers 礼券 (SHP), charge to account 挂账 (GZH), member points 积分 (VIP); a 10.00 voucher for any store
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values
+ ('SHP','0','礼券',1,0,'0','0','','0'),('GZH','0','挂账',1,0,'0','0','','0'),('VIP','0','积分',1,0,'0','0','','0');
+insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date,oper_date) values
+ ('GC0000000001','0',10,'0','','','','','','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00');

@@ -1,7 +1,10 @@
 /* Stands in for the two ini-file calls of Windows' kernel32 (GetPrivateProfileString,
  * WritePrivateProfileString) that the POS P/Invokes to read and write its settings files, so they
  * run under Mono on Linux: POS.net.exe.config maps "kernel32" to this library. Backslashes in
- * paths become slashes; keys and sections match without regard to case, as on Windows. */
+ * paths become slashes; keys and sections match without regard to case, as on Windows. Mono hands
+ * the strings over as UTF-8; the files are kept in GBK, the ANSI code page of a Chinese Windows,
+ * which the POS's own ini code (SIIniFile) reads and writes too. */
+#include <iconv.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -13,6 +16,18 @@ static void unixpath(const char *in, char *out, size_t n)
     size_t i;
     for (i = 0; in[i] && i + 1 < n; i++) out[i] = in[i] == '\\' ? '/' : in[i];
     out[i] = 0;
+}
+
+/* s converted between encodings (malloc'd); a copy of s when it can't be converted. */
+static char *conv(const char *s, const char *from, const char *to)
+{
+    size_t in = strlen(s), out = in * 4 + 1;
+    char *buf = malloc(out), *src = (char *)s, *dst = buf;
+    iconv_t cd = iconv_open(to, from);
+    if (cd == (iconv_t)-1 || iconv(cd, &src, &in, &dst, &out) == (size_t)-1) { strcpy(buf, s); dst = buf + strlen(s); }
+    *dst = 0;
+    if (cd != (iconv_t)-1) iconv_close(cd);
+    return buf;
 }
 
 static char *trim(char *s)
@@ -62,18 +77,34 @@ static int lookup(char *text, const char *section, const char *key, char *val, s
 int GetPrivateProfileString(const char *section, const char *key, const char *def,
                             char *ret, int size, const char *file)
 {
-    char path[4096], *text;
+    char path[4096], *text, val[8192], *s = NULL, *k = NULL, *u;
     int found = 0;
     if (size <= 0) return 0;
     unixpath(file ? file : "", path, sizeof path);
     text = (section && key) ? readall(path) : NULL;
-    if (text) { found = lookup(text, section, key, ret, (size_t)size); free(text); }
-    if (!found) snprintf(ret, (size_t)size, "%s", def ? def : "");
+    if (text) {
+        s = conv(section, "UTF-8", "GBK"); k = conv(key, "UTF-8", "GBK");
+        found = lookup(text, s, k, val, sizeof val);
+        free(text); free(s); free(k);
+    }
+    if (found) { u = conv(val, "GBK", "UTF-8"); snprintf(ret, (size_t)size, "%s", u); free(u); }
+    else snprintf(ret, (size_t)size, "%s", def ? def : "");
     return (int)strlen(ret);
 }
 
+static long write_gbk(const char *section, const char *key, const char *value, const char *file);
+
 long WritePrivateProfileString(const char *section, const char *key, const char *value,
                                const char *file)
+{
+    char *s = section ? conv(section, "UTF-8", "GBK") : NULL, *k = key ? conv(key, "UTF-8", "GBK") : NULL,
+         *v = value ? conv(value, "UTF-8", "GBK") : NULL;
+    long r = write_gbk(s, k, v, file);
+    free(s); free(k); free(v);
+    return r;
+}
+
+static long write_gbk(const char *section, const char *key, const char *value, const char *file)
 {
     char path[4096], *text, *p, *out;
     size_t cap;

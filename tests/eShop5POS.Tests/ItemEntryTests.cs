@@ -53,13 +53,46 @@ namespace eShop5POS.Tests
             return saved;
         }
 
-        /// <summary>Answers a dialog of type T: its text box gets the text, then OK.</summary>
-        static void Answer<T>(string box, string text) where T : Form =>
-            Ui.When<T>(f =>
+        static readonly Dictionary<Type, Queue<Action<Form>>> Answers = new Dictionary<Type, Queue<Action<Form>>>();
+
+        /// <summary>Answers the next window of type T shown (windows of one type are answered in turn).</summary>
+        static void Next<T>(Action<T> answer) where T : Form
+        {
+            if (!Answers.ContainsKey(typeof(T)))
             {
-                Ui.Field<Control>(f, box).Text = text;
-                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
-            });
+                Answers[typeof(T)] = new Queue<Action<Form>>();
+                Ui.When<T>(f => Answers[typeof(T)].Dequeue()(f));
+            }
+            Answers[typeof(T)].Enqueue(f => answer((T)f));
+        }
+
+        /// <summary>Answers the next dialog of type T: its box gets the text, then OK.</summary>
+        static void Answer<T>(string box, string text) where T : Form => Next<T>(f =>
+        {
+            Ui.Field<Control>(f, box).Text = text;
+            Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
+        });
+
+        static Queue<KeyValuePair<string, string>> _grants;
+
+        /// <summary>Answers the next grant window (Gfunc.PosCheckGrant's, a plain Form) with an operator and password.</summary>
+        static void Grant(string oper, string pwd)
+        {
+            if (_grants == null)
+            {
+                _grants = new Queue<KeyValuePair<string, string>>();
+                Ui.When<Form>(f =>
+                {
+                    if (!f.Text.Contains("需要授权")) return;
+                    KeyValuePair<string, string> g = _grants.Dequeue();
+                    TextBox[] boxes = f.Controls.OfType<TextBox>().ToArray();
+                    boxes[0].Text = g.Key;
+                    boxes[1].Text = g.Value;
+                    f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+            }
+            _grants.Enqueue(new KeyValuePair<string, string>(oper, pwd));
+        }
 
         /// <summary>Types letters with Shift held, as a mnemonic is typed (plain letters are function keys).</summary>
         static void Shifted(Control target, string letters)
@@ -108,20 +141,123 @@ namespace eShop5POS.Tests
                 Answer<FrmPriceInput>("tbxInput", "8");
                 Ui.Type(main, "w");                               // price 8.00
                 Assert.Equal(24m, Lines(main)[0].sale_money);
-                Ui.Type(main, "j");                               // 其它 → 恢复商品售价: back to 9.00
+                Ui.Tap(main, "qt");                               // 其它 → 恢复商品售价: back to 9.00
                 Ui.WaitUntil(() => Application.OpenForms.OfType<FrmOtherFunc>().Any());
+                Click(Application.OpenForms.OfType<FrmOtherFunc>().First(), "更多");
                 Click(Application.OpenForms.OfType<FrmOtherFunc>().First(), "恢复商品售价");
+                Assert.Equal(27m, Lines(main)[0].sale_money);
                 Ui.Type(main, "6900000000011\n");                // 8.00 at 50%
                 Answer<FrmPriceInput>("tbxInput", "50");
                 Ui.Type(main, "o");
-                Ui.Type(main, "6900000000028\ns");               // given free
+                Ui.Type(main, "000021\ns");                      // another given free
                 Ui.Type(main, "6900000000042\nu");               // deleted
             }, "item_no, sale_qnty, sale_price, sale_money, sell_way", pay =>
             {
                 Answer<FrmPriceInput>("tbxInput", "90");          // the whole bill at 90%
                 Ui.Tap(pay, "dct");
             });
-            Assert.Equal(new[] { "000021 3 8.1 24.3 A", "000001 1 4 4 A", "000002 1 0 0 C" }, saved);
+            // the bill's rate replaces the line's 50% (8.00 × 90%); the free line stays free
+            Assert.Equal(new[] { "000021 3 8.1 24.3 A", "000001 1 7.2 7.2 A", "000021 1 0 0 C" }, saved);
+        }
+    
+
+        [Fact]
+        public void WeighGoods_FromTheScaleAndByScaleBarcode()
+        {
+            if (PosRun.Parent()) return;
+            Environment.SetEnvironmentVariable("ESHOP5POS_SCALE_WEIGHT", "0.75");                  // on the plate
+            Gfunc.SetLocalSysParam("PricingScale", "com_machine", "托利多iSmart", Application.StartupPath + "\\sxebakPOS.ini");
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "21001\nq");                       // the weighed biscuit, then 取重
+                Ui.WaitUntil(() => Lines(main)[0].sale_qnty == 0.75m);
+                Ui.Type(main, "2221001015000\n");                // the scale's label: 22, item 21001, 15.00
+            });
+            Assert.Equal(new[] { "21001 0.75 30 22.5 A", "21001 0.5 30 15 A" }, saved);
+        }
+    
+
+        [Fact]
+        public void Salesperson_ItemMemoAndBillMemo()
+        {
+            if (PosRun.Parent()) return;
+            string[] saved = Sell(main =>
+            {
+                Answer<FrmInputSaler>("txtSaleMan", "0001");
+                Ui.Type(main, "l");                               // 营业员 0001 for this bill
+                Ui.Type(main, "6900000000011\n");
+                Answer<FrmMemo>("txtMemo", "少糖");
+                Ui.Type(main, "g");                               // the line's memo
+                Answer<FrmMemo>("txtMemo", "下午三点取");
+                Ui.Tap(main, "mmo");                              // the bill's memo
+            }, "item_no, sale_man, memo");
+            Assert.Equal(new[] { "000001 0001 少糖" }, saved);
+            Assert.Contains("备注:下午三点取", System.IO.File.ReadAllText(RetailGlobal.BillFile));   // the receipt as printed
+        }
+    
+
+        [Fact]
+        public void CashierWithoutPriceGrant_AsksForAManager()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Login("1002");                                    // a cashier: no grant to change prices
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "000021\n");
+                Answer<FrmPriceInput>("tbxInput", "7");            // (registered before the grant window's answers)
+                Grant("1002", "123");
+                Ui.Type(main, "w");                               // the cashier can't grant it to himself
+                Assert.Contains("没有", Ui.Field<Label>(main, "lbMessage").Text);
+                Assert.Equal(9m, Lines(main)[0].sale_price);
+                Grant("1001", "123");
+                Ui.Type(main, "w");                               // the manager can
+                Grant("1001", "123");                             // and lets the bill be totalled (BillTOT) too
+            }, "item_no, sale_price, oper_id");
+            Assert.Equal(new[] { "000021 7 1002" }, saved);
+        }
+    
+
+        /// <summary>Shift leader 1004 may take at most 5.00 off a unit and sell at no less than 80%.</summary>
+        [Fact]
+        public void PriceAndDiscount_BeyondTheCashiersLimits_AreRefused()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Login("1004");
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "6900000000035\n");                // 奶油蛋糕 98.00
+                Answer<FrmPriceInput>("tbxInput", "90");
+                Ui.Answers.Enqueue(DialogResult.No);              // 8.00 off: "choose another cashier?" no
+                Ui.Type(main, "w");
+                Assert.Equal(98m, Lines(main)[0].sale_price);
+                Answer<FrmPriceInput>("tbxInput", "95");
+                Ui.Type(main, "w");                               // 3.00 off is his to give
+                Ui.Type(main, "000021\n");                        // 9.00
+                Answer<FrmPriceInput>("tbxInput", "70");
+                Ui.Answers.Enqueue(DialogResult.No);              // below his 80%: "another cashier?" no
+                Ui.Type(main, "o");
+                Assert.Equal(9m, Lines(main)[1].sale_price);
+                Answer<FrmPriceInput>("tbxInput", "80");
+                Ui.Type(main, "o");
+            }, "item_no, sale_price, sale_money");
+            Assert.Equal(new[] { "000003 95 95", "000021 7.2 7.2" }, saved);
+            Assert.Equal(2, Ui.Messages.Count(m => m.Contains("#0038") || m.Contains("#0061")));
+        }
+
+        [Fact]
+        public void Quantity_OutsideItsLimitsOrOfAWeighedItem_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "000021\n1000*");                  // the limit is below 1000 (pos_max_sale_qty)
+                Ui.Type(main, "0*");
+                Assert.Equal(1m, Lines(main)[0].sale_qnty);
+                Ui.Type(main, "999*");
+                Ui.Type(main, "21001\n2*");                       // a weighed item's quantity comes from the scale
+                Assert.Equal(1m, Lines(main)[1].sale_qnty);
+            }, "item_no, sale_qnty");
+            Assert.Equal(new[] { "000021 999", "21001 1" }, saved);
         }
     }
 }

@@ -21,13 +21,15 @@ namespace eShop5POS.Tests
         static void NewSaleForm() =>
             Gfunc.SetLocalSysParam("pos", "pos_start_oldfrommain", "0", Application.StartupPath + "\\sxebakPOS.ini");
 
-        /// <summary>A system parameter as the back office serves it, for this test's run only (before Pos.Start).</summary>
-        static void SysParam(string id, string value)
+        /// <summary>A system parameter (t_sys_system) or, with branch, a branch option (t_sys_branch_option) of branch 0001,
+        /// as the back office serves it, for this test's run only (before Pos.Start).</summary>
+        static void SysParam(string id, string value, bool branch = false)
         {
             using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
             {
                 c.Open();
-                var cmd = new SQLiteCommand("insert or replace into t_sys_system(sys_var_id,sys_var_value) values (@id,@v)", c);
+                var cmd = new SQLiteCommand(branch ? "insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001',@id,@v)"
+                    : "insert or replace into t_sys_system(sys_var_id,sys_var_value) values (@id,@v)", c);
                 cmd.Parameters.Add(new SQLiteParameter("@id", id));
                 cmd.Parameters.Add(new SQLiteParameter("@v", value));
                 cmd.ExecuteNonQuery();
@@ -45,25 +47,25 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             SysParam("new_pay_kezhi", "1");
-            Gfunc.SetLocalSysParam("pos", "PrinterName", "EPSON", Application.StartupPath + "\\sxebakPOS.ini");
+            Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", Application.StartupPath + "\\sxebakPOS.ini");
             Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", Application.StartupPath + "\\sxebakPOS.ini");
             Ui.When<EVMETOR.ESHOP5.Kezhi.FormMain>(f =>
             {
-                Ui.Call(f, "ucKezhiBtnPrint_Click", f, System.EventArgs.Empty);
-                f.Close();
+                Ui.Field<Button>(f, "ucKezhiBtnPrint").PerformClick();
+                Ui.Field<Button>(f, "ucKezhiBtnExit").PerformClick();
             });
             Pos.Sale<FrmMain>(main =>
             {
                 Assert.True(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi);
                 // the mall order the test window prints (its fixed flow number), as a stored bill
                 Exec("insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date) values (@f,1,'0001','000001',2,8,8,16,'A','1001',datetime('now','localtime'))");
-                Exec("insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,pay_amount,oper_id,oper_date,kz_no) values (@f,1,'0001','A',16,'KMP',16,'1001',datetime('now','localtime'),'KZ0001')");
+                Exec("insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_rate,pay_amount,oper_id,oper_date,kz_no) values (@f,1,'0001','A',16,'KMP',1,16,'1001',datetime('now','localtime'),'KZ0001')");
                 new FrmOtherFunc(main).CallOtherFunc("客至测试");
+                Ui.Key(main, Keys.Escape);                // leaves the bill on view
             });
             string receipt = System.IO.File.ReadAllText(System.IO.Directory.GetFiles("DeviceOutput", "*COM1*")[0], System.Text.Encoding.UTF8);
-            System.Console.WriteLine(receipt);
+            Assert.Contains("NO.6001600118122000031", receipt);
             Assert.Contains("客至自提", receipt);
-            Assert.Contains("000001", receipt);
         }
 
         static void Exec(string sql)
@@ -75,6 +77,135 @@ namespace eShop5POS.Tests
                 cmd.Parameters.Add(new SQLiteParameter("@f", "6001600118122000031"));
                 cmd.ExecuteNonQuery();
             }
+        }
+
+        static void PayCash(string amount) => Ui.When<FrmPay>(pay =>
+        {
+            Ui.Tap(pay, amount.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+            Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+            Ui.Tap(pay, "enter");
+        });
+
+        static DataTable Grid(Form f) => (DataTable)Ui.Field<DataGridView>(f, "dgvList").DataSource;
+
+        [Fact]
+        public void Recovery_ListsTheLoggedStepsOfTheUnsavedBill()
+        {
+            if (PosRun.Parent()) return;
+            SysParam("cashier_rec_data", "1");
+            string state = null;
+            DataTable steps = null;
+            Ui.When<FrmRecoverySaleData>(f =>
+            {
+                state = Ui.Field<Label>(f, "lblState").Text;
+                steps = Grid(f);
+                f.Close();
+            });
+            int payForms = 0;
+            Ui.When<FrmPay>(pay =>
+            {
+                if (payForms++ == 0) { Ui.Tap(pay, "pes"); return; }       // the bill is left unpaid
+                Ui.Tap(pay, "8", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n+");
+                Ui.WaitUntil(() => Logged("进入结算") > 0);
+                Menu(main, "数据恢复");
+                Ui.Type(main, "+");
+            });
+            Assert.Equal("该单未保存到销售流水，请按以下记录重新录入", state);
+            Assert.Equal("进入结算", steps.Rows.Cast<DataRow>().Single()["memo"]);
+        }
+
+        /// <summary>Operator-log rows with this memo (the log is written by a queue).</summary>
+        static long Logged(string memo)
+        {
+            using (var c = new SQLiteConnection("Data Source=salelog.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand("select count(*) from t_rm_operator_log where memo = @m", c);
+                cmd.Parameters.Add(new SQLiteParameter("@m", memo));
+                return (long)cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void LogQuery_ListsTodaysOperations()
+        {
+            if (PosRun.Parent()) return;
+            DataTable rows = null;
+            Ui.When<FrmLogQuery>(f =>
+            {
+                rows = Grid(f);
+                f.Close();
+            });
+            PayCash("8");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n+");
+                Ui.WaitUntil(() => Logged("结算完成") > 0);
+                Menu(main, "日志查询");
+            });
+            Assert.Contains(rows.Rows.Cast<DataRow>(), r => r["memo"].ToString() == "结算完成");
+        }
+
+        [Fact]
+        public void TaxInvoice_IsIssuedForTheSaleAndPrinted()
+        {
+            if (PosRun.Parent()) return;
+            SysParam("jstaxs_taxticket", "1", true);
+            int port = PosRun.FreePort();
+            Stubs.Devices.TaxDisk.Start(port);                              // the tax disk on this till
+            Gfunc.SetLocalSysParam("JSTAXS", "ht_port", port.ToString(), Application.StartupPath + "\\sxebakPOS.ini");
+            string flowNo = null;
+            PayCash("8");
+            Ui.When<FrmTaxTicket>(f =>
+            {
+                Ui.Field<Button>(f, "btnCreate").PerformClick();
+                f.Close();
+            });
+            Ui.When<lbFrmTaxTicketCreate>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtFlowNo").Text = flowNo;
+                Ui.Field<TextBox>(f, "txtBuyer").Text = "测试公司";
+                Ui.Field<Button>(f, "btnCreate").PerformClick();
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n+");
+                flowNo = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
+                Upload();
+                Menu(main, "发票信息");
+            });
+            DataTable tickets = Query("backoffice/backoffice.db", "select ticket_code, ticket_no, amount, printed_times from t_rpt_tax_ticket_master");
+            DataRow t = tickets.Rows.Cast<DataRow>().Single();
+            Assert.Equal(8m, System.Convert.ToDecimal(t["amount"]));
+            Assert.Equal(1L, System.Convert.ToInt64(t["printed_times"]));
+            Assert.Contains("发票号码:" + t["ticket_no"] + "\r\n单据号:" + flowNo, System.IO.File.ReadAllText("DeviceOutput/TaxDisk.txt"));
+        }
+
+        /// <summary>What the uploader does: the till's sales reach the back office.</summary>
+        static void Upload()
+        {
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                new SQLiteCommand(@"attach 'sale.db' as pos;
+                    insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id) select flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id from pos.t_rm_saleflow;
+                    insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date) select flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date from pos.t_rm_payflow;", c).ExecuteNonQuery();
+            }
+        }
+
+        static DataTable Query(string db, string sql)
+        {
+            var dt = new DataTable();
+            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+                new SQLiteDataAdapter(sql, c).Fill(dt);
+            return dt;
         }
 
         [Fact]

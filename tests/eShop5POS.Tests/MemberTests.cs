@@ -6,7 +6,11 @@ using Xunit;
 
 namespace eShop5POS.Tests
 {
-    /// <summary>The member jobs on the sale form the POS opens by default (FrmMain): a member for the sale, member query, cards, stored value, points.</summary>
+    /// <summary>
+    /// The member jobs on the sale form the POS opens by default (FrmMain): a member for the sale (its
+    /// prices and points), member query, issuing and changing cards, topping up stored value; then the
+    /// rules they rest on. What the back office keeps is read from its own database beside the POS.
+    /// </summary>
     public class MemberTests
     {
         static DataTable Query(string db, string sql)
@@ -17,9 +21,11 @@ namespace eShop5POS.Tests
             return dt;
         }
 
-        /// <summary>The back office's own database (stubs/BackOffice), beside the test's POS.</summary>
         static DataTable Server(string sql) => Query("backoffice/backoffice.db", sql);
 
+        static object Vip(string column, string card = "88000001") => Server("select " + column + " from t_rm_vip_info where card_id='" + card + "'").Rows.Cast<DataRow>().Select(r => r[0]).FirstOrDefault();
+
+        /// <summary>Sets up the back office (before the POS starts and downloads), as its own screens would.</summary>
         static void ServerExec(string sql)
         {
             using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
@@ -29,58 +35,39 @@ namespace eShop5POS.Tests
             }
         }
 
-        static void EnterVip(FrmInputVip frm, string input)
+        static void PayCash(string amount)
         {
-            Ui.Field<TextBox>(frm, "txtInput").Text = input;
-            Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
-        }
-
-        [Fact]
-        public void VipKey_ByPhone_MemberPriceAndPoints()
-        {
-            if (PosRun.Parent()) return;
-            ServerExec("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vip_IsLike','0')");   // the store looks members up by phone too
-            Ui.When<FrmInputVip>(frm => EnterVip(frm, "13800000001"));
             Ui.When<FrmPay>(pay =>
             {
-                Ui.Tap(pay, "2", "0", "enter");
+                Ui.Tap(pay, amount.Select(ch => ch.ToString()).Concat(new[] { "enter" }).ToArray());
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
-            Pos.Sale<FrmMain>(main =>
-            {
-                Ui.Type(main, "6900000000011\n");
-                Ui.Type(main, "M");
-                Ui.WaitUntil(() => main._vipSaleState);
-                var line = main._listSaleFlow[0];
-                System.Console.WriteLine("line: price " + line.sale_price + " money " + line.sale_money + " vip " + main._vipInfo.card_id);
-                Ui.Type(main, "6900000000028\n");
-                Ui.Type(main, "+");
-            });
-            foreach (DataRow r in Query("sale.db", "select * from t_rm_saleflow").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
-            foreach (DataRow r in Query("sale.db", "select * from t_rm_payflow").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
-            foreach (DataRow r in Server("select card_id,acc_num,now_acc_num,dec_num,consum_amt from t_rm_vip_info").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
         }
 
         [Fact]
-        public void TopUp_StoredValue_RisesOnTheServer()
+        public void VipKey_ByPhone_MemberPricesAndPoints()
         {
             if (PosRun.Parent()) return;
-            Ui.When<FrmSavCardAdd>(frm =>
+            ServerExec("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vip_IsLike','0')");   // members are also found by phone
+            Ui.When<FrmInputVip>(frm =>
             {
-                var card = Ui.Field<TextBox>(frm, "tbxCardNo");
-                card.Text = "88000001";
-                card.Focus();
-                Ui.Key(frm, Keys.Return);
-                Ui.Field<TextBox>(frm, "tbxSavAmt").Text = "100";
-                Ui.Field<TextBox>(frm, "tbxAmt").Text = "100";
-                Ui.Call(frm, "btnOk_Click", null, null);
-                System.Console.WriteLine("info: " + Ui.Field<Label>(frm, "lbInfo").Text);
-                frm.Close();
+                Ui.Field<TextBox>(frm, "txtInput").Text = "13800000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
             });
-            Pos.Sale<FrmMain>(main => main.CallKeyFunc(main.GetKeyFunc("chz")));
-            foreach (DataRow r in Server("select card_id,residual_amt,save_amt,acc_num from t_rm_vip_info").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
-            foreach (DataRow r in Server("select * from t_rm_vip_savflow").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
+            PayCash("20");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                Ui.Type(main, "M");                                   // the vip key
+                Ui.WaitUntil(() => main._vipSaleState);
+                Assert.Equal(7.5m, main._listSaleFlow[0].sale_price);  // the member price, not 8
+                Ui.Type(main, "6900000000028\n+");
+            });
+            DataTable lines = Query("sale.db", "select item_no, sale_price, card_id from t_rm_saleflow order by flow_id");
+            Assert.Equal(new[] { "000001|7.5|88000001", "000002|5.5|88000001" },
+                lines.Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]) + "|" + r[2].ToString().Trim()));
+            Assert.Equal(120m + 13m, System.Convert.ToDecimal(Vip("acc_num")));   // a point a yuan of the 13 paid
         }
 
         [Fact]
@@ -89,7 +76,8 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             ServerExec("insert into t_rm_vip_savflow(card_id,card_no,branch_no,flow_no,oper_type,pay_way,add_amt,pay_amt,before_amt,after_amt,oper_id,oper_date) " +
                 "values ('88000001','88000001','0001','SAV0001','充值','RMB',50,50,450,500,'1001',datetime('now','localtime'))");
-            int flows = -1, menu = 0;
+            int menu = 0;
+            DataTable flows = null;
             Ui.When<FrmVipQueryChoose>(frm => Ui.Key(frm, menu++ == 0 ? Keys.F2 : Keys.F1));   // 查询会员卡信息, then 储值卡流水
             Ui.When<FrmVipQuery>(frm =>
             {
@@ -101,16 +89,17 @@ namespace eShop5POS.Tests
             {
                 Ui.Field<TextBox>(frm, "txtcard_id").Text = "88000001";
                 Ui.Key(frm, Keys.Return);
-                flows = Ui.Field<DataGridView>(frm, "dgvFlowMaster").Rows.Count;
+                flows = (DataTable)Ui.Field<DataGridView>(frm, "dgvFlowMaster").DataSource;
                 frm.Close();
             });
             Pos.Sale<FrmMain>(main =>
             {
                 Ui.Key(main, Keys.F4);
-                System.Console.WriteLine("vip " + main._vipSaleState + " " + main._vipInfo.card_id);
+                Assert.True(main._vipSaleState);
+                Assert.Equal("88000001", main._vipInfo.card_id);
                 Ui.Key(main, Keys.F4);
-                System.Console.WriteLine("flows " + flows);
             });
+            Assert.Equal(new[] { "SAV0001|50" }, flows.Rows.Cast<DataRow>().Select(r => r["flow_no"] + "|" + System.Convert.ToDecimal(r["consum_amt"])));
         }
 
         [Fact]
@@ -129,7 +118,8 @@ namespace eShop5POS.Tests
                 frm.Close();
             });
             Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F4));
-            foreach (DataRow r in Server("select card_id,card_no,vip_name,mobile,card_type,card_status,residual_amt,branch_no from t_rm_vip_info").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
+            Assert.Contains("会员信息保存成功！", Ui.Messages);
+            Assert.Equal("李四|13800000002|01|0001", string.Join("|", Server("select vip_name,mobile,card_type,branch_no from t_rm_vip_info where card_id='88000002'").Rows[0].ItemArray));
         }
 
         [Fact]
@@ -148,8 +138,126 @@ namespace eShop5POS.Tests
                 frm.Close();
             });
             Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F4));
-            System.Console.WriteLine(string.Join(";", Ui.Messages));
-            foreach (DataRow r in Server("select card_id,card_no,vip_name,mobile,residual_amt,acc_num from t_rm_vip_info").Rows) System.Console.WriteLine(string.Join("|", r.ItemArray));
+            Assert.Contains("换卡成功！", Ui.Messages);
+            Assert.Null(Vip("card_id"));
+            Assert.Equal("张三|500.00|120", string.Join("|", Vip("vip_name", "88000009"), Vip("residual_amt", "88000009"), Vip("acc_num", "88000009")));
+        }
+
+        [Fact]
+        public void TopUp_StoredValue_RisesOnTheServer()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmSavCardAdd>(frm =>
+            {
+                var card = Ui.Field<TextBox>(frm, "tbxCardNo");
+                card.Text = "88000001";
+                card.Focus();
+                Ui.Key(frm, Keys.Return);
+                Ui.Field<TextBox>(frm, "tbxSavAmt").Text = "100";
+                Ui.Field<TextBox>(frm, "tbxAmt").Text = "100";
+                Ui.Call(frm, "btnOk_Click", null, null);
+                frm.Close();
+            });
+            Pos.Sale<FrmMain>(main => main.CallKeyFunc(main.GetKeyFunc("chz")));   // the top-up key
+            Assert.Equal("600.00", Vip("residual_amt"));
+            Assert.Equal("充值|100|600", string.Join("|", Server("select oper_type, add_amt, after_amt from t_rm_vip_savflow where card_id='88000001'").Rows[0].ItemArray));
+        }
+
+        static EVMETOR.MODEL.t_rm_saleflow Line(string cls = "0102", string allowDiscount = "1") => new EVMETOR.MODEL.t_rm_saleflow
+        {
+            item_clsno = cls, allowDiscount = allowDiscount, source_price = 10m, sale_price = 10m, vip_price = 9m, vip_price2 = 8.5m, vip_price3 = 8m
+        };
+
+        static decimal MemberPrice(string saleWay, string priceType, EVMETOR.MODEL.t_rm_saleflow line, params (string cls, decimal disc)[] clsDiscounts) =>
+            PromotionHelper.GetVipPriceInfo(new EVMETOR.MODEL.t_rm_vip_info { sale_way = saleWay, price_type = priceType, discount = 0.95m }, line,
+                clsDiscounts.Select(d => new EVMETOR.MODEL.t_rm_vip_cls_discount { vip_type = "01", cls_no = d.cls, discount = d.disc }).ToList());
+
+        [Fact]
+        public void MemberPrice_FollowsThePriceType_ThenFallsBack()
+        {
+            RetailGlobal.VipDctItem = false;
+            Assert.Equal(8m, MemberPrice("1", "3", Line()));                                      // price type 3: the third member price
+            var noThird = Line(); noThird.vip_price3 = 0;
+            Assert.Equal(9m, MemberPrice("1", "3", noThird));                                     // unset: the first member price
+            var none = Line(); none.vip_price = 0; none.vip_price3 = 0;
+            Assert.Equal(10m, MemberPrice("1", "3", none));                                       // none set: the sale price
+            Assert.Equal(0m, MemberPrice("1", "2", Line(allowDiscount: "0")));                    // no member price on an item that takes no discount
+        }
+
+        [Fact]
+        public void MemberDiscount_ByClass_WalksUpTheClasses()
+        {
+            RetailGlobal.VipDctItem = false;
+            Assert.Equal(8.5m * 0.8m, MemberPrice("2", "2", Line(), ("01", 0.8m)));              // member price times the discount of the item's parent class
+            Assert.Equal(10m * 0.7m, MemberPrice("0", "1", Line(), ("0102", 0.7m), ("01", 0.8m))); // discount sale: the nearest class wins
+            Assert.Equal(10m * 0.95m, MemberPrice("0", "1", Line("0301"), ("01", 0.8m)));        // no class of its own: the member type's discount
+        }
+
+        [Fact]
+        public void VipKey_LostCard_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            ServerExec("update t_rm_vip_info set card_status='2' where card_id='88000001'");   // reported lost
+            Ui.When<FrmInputVip>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
+                Ui.Call(frm, "btnCancel_Click", null, null);
+            });
+            PayCash("10");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                Ui.Type(main, "M");
+                Ui.WaitUntil(() => Ui.Messages.Any(m => m.Contains("挂失")));
+                Assert.False(main._vipSaleState);
+                Assert.Equal(8m, main._listSaleFlow[0].sale_price);
+                Ui.Type(main, "+");
+            });
+        }
+
+        [Fact]
+        public void IssueCard_MobileAlreadyRegistered_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmVipQueryChoose>(frm => Ui.Key(frm, Keys.F6));
+            Ui.When<FrmMakeVipCard>(frm =>
+            {
+                Ui.Key(frm, Keys.F5);
+                Ui.Field<TextBox>(frm, "txtCardID").Text = "88000003";
+                Ui.Field<TextBox>(frm, "txtCardNO").Text = "88000003";
+                Ui.Field<TextBox>(frm, "txtName").Text = "王五";
+                Ui.Field<TextBox>(frm, "txtMobile").Text = "13800000001";   // 张三's
+                Ui.Key(frm, Keys.F6);
+                frm.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F4));
+            Assert.Contains("手机号(13800000001)已注册过", Ui.Messages);
+            Assert.Null(Vip("card_id", "88000003"));
+        }
+
+        [Fact]
+        public void TopUp_OverTheBranchGrant_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            ServerExec("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','saving_grant_set','1');" +    // top-ups limited by the branch's grant
+                "update t_sys_saving_grant set grant_amt=150 where branch_no='0001';" +
+                "insert into t_rm_vip_savflow(card_id,card_no,branch_no,flow_no,oper_type,pay_way,add_amt,pay_amt,before_amt,after_amt,oper_id,oper_date) " +
+                "values ('88000001','88000001','0001','SAV0001','充值','RMB',100,100,400,500,'1001',datetime('now','localtime'))");   // 100 of it used this year
+            Ui.When<FrmSavCardAdd>(frm =>
+            {
+                var card = Ui.Field<TextBox>(frm, "tbxCardNo");
+                card.Text = "88000001";
+                card.Focus();
+                Ui.Key(frm, Keys.Return);
+                Ui.Field<TextBox>(frm, "tbxSavAmt").Text = "100";
+                Ui.Field<TextBox>(frm, "tbxAmt").Text = "100";
+                Ui.Call(frm, "btnOk_Click", null, null);
+                frm.Close();
+            });
+            Pos.Sale<FrmMain>(main => main.CallKeyFunc(main.GetKeyFunc("chz")));
+            Assert.Contains("充值金额已经超过授权金额，请在总部增加余额！", Ui.Messages);
+            Assert.Equal("500.00", Vip("residual_amt"));
         }
     }
 }

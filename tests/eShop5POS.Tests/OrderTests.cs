@@ -24,14 +24,38 @@ namespace eShop5POS.Tests
         static DataTable Bo(string sql) => Db("backoffice/backoffice.db", sql);
         static DataTable Sales(string sql) => Db("sale.db", sql);
 
+        /// <summary>Sets up the back office before the POS starts, as its own screens would.</summary>
+        static void BoExec(string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                new SQLiteCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
         static void Text(Form f, string field, string text) => Ui.Field<TextBox>(f, field).Text = text;
+
+        static void Press(Control button) =>
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { System.EventArgs.Empty });
+
+        static void Press(Form f, string button) => Press(Ui.Field<Control>(f, button));
+
+        /// <summary>Picks the row of a list dialog whose cell holds the value, then its OK button.</summary>
+        static void Pick(Form f, string grid, string column, string value)
+        {
+            DataGridView list = Ui.Field<DataGridView>(f, grid);
+            Ui.WaitUntil(() => list.Rows.Count > 0);
+            DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().First(r => System.Convert.ToString(r.Cells[column].Value).Trim() == value);
+            list.CurrentCell = row.Cells[column];
+            Press(f, "btnOk");
+        }
 
         /// <summary>Clicks the button of that caption on the open form of type T (the other-functions menus).</summary>
         static void Click<T>(string caption) where T : Form
         {
             T menu = Application.OpenForms.OfType<T>().Last();
-            Control button = Ui.Find(menu, c => c.Text == caption) ?? throw new System.Exception("no " + caption + " on " + typeof(T).Name);
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { System.EventArgs.Empty });
+            Press(Ui.Find(menu, c => c.Text == caption) ?? throw new System.Exception("no " + caption + " on " + typeof(T).Name));
         }
 
         /// <summary>The sale form's 其它 (other functions) key, then the function's button (in a sub-menu when given two).</summary>
@@ -39,7 +63,8 @@ namespace eShop5POS.Tests
         {
             Ui.Tap(main, "qt");
             Click<FrmOtherFunc>(caption);
-            if (sub != null) Click<FrmOtherFuncMore>(sub);
+            if (caption == "更多") Click<FrmOtherFunc>(sub);                    // the functions not on the first page
+            else if (sub != null) Click<FrmOtherFuncMore>(sub);
         }
 
         [Fact]
@@ -57,7 +82,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmCusOrderDetail>(f => Ui.Type(f, "\n"));           // the order just taken
             Ui.When<FrmPay>(pay =>
             {
-                Ui.Tap(pay, "enter");                                      // the rest (98 - 50) in cash
+                Ui.Tap(pay, "4", "8", "enter");                            // the rest (98 - 50) in cash
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
@@ -67,11 +92,283 @@ namespace eShop5POS.Tests
                 Assert.Equal("0", Bo("select status from bo_cus_order").Rows[0][0]);
                 Other(main, "蛋糕取货");                                  // opu
             });
-            DataTable order = Bo("select order_amt, status, new_flow_no from bo_cus_order");
+            DataTable order = Bo("select flow_no, order_amt from bo_cus_order");
             Assert.Equal(50m, System.Convert.ToDecimal(order.Rows[0]["order_amt"]));
-            Assert.Equal("1", order.Rows[0]["status"]);
-            DataTable pays = Sales("select flow_no, pay_way, pay_amount from t_rm_payflow where sell_way='A'");
-            Assert.Contains(pays.Rows.Cast<DataRow>(), r => r["pay_way"].ToString() == "RMB" && System.Convert.ToDecimal(r["pay_amount"]) == 48m);
+            // the pick-up sale: the deposit counts as paid (DJF, naming the order) and the rest in cash
+            DataTable pays = Sales("select pay_way, pay_amount, voucher_no from t_rm_payflow where sell_way='A' order by flow_id");
+            Assert.Equal(new[] { "DJF 50 " + order.Rows[0]["flow_no"], "RMB 48 " }, pays.Rows.Cast<DataRow>().Select(r => r["pay_way"] + " " + System.Convert.ToDecimal(r["pay_amount"]).ToString("0") + " " + r["voucher_no"]));
+        }
+
+        [Fact]
+        public void Deposit_Collected_ShownInTheQuery_PaidBack()
+        {
+            if (PosRun.Parent()) return;
+            string flow = null;
+            Ui.When<FrmDepositCollect>(f =>
+            {
+                if (Ui.Field<bool>(f, "_isReturn")) { Ui.Type(f, "\n"); return; }   // paying back: the deposit as found
+                Text(f, "txtCustName", "李雷");
+                Text(f, "txtCustTel", "13900000010");
+                Text(f, "txtAmt", "30");
+                Ui.Type(f, "\n");
+            });
+            Ui.When<FrmCustOrderPayWay>(f => Ui.Type(f, "\n"));              // collected in cash
+            Ui.When<FrmCustOrderPayWayByCancel>(f => Ui.Type(f, "\n"));      // paid back in cash
+            Ui.When<FrmDepositQuery>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dgItem");
+                Text(f, "txtkeywords", "13900000010");
+                Ui.Key(f, Keys.F2);                                             // 查询 by the customer's phone
+                flow = grid.Rows[0].Cells["flow_no"].Value.ToString();
+                Assert.Equal("李雷", grid.Rows[0].Cells["cust_name"].Value);
+                f.Close();
+            });
+            Ui.When<FrmRetInputFlowNo>(f => { Text(f, "txtFlowNo", flow); Press(f, "btnOk"); });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Other(main, "订金管理", "订金收取");
+                Assert.Equal("0", Bo("select pay_flag from t_rm_salespe_info").Rows[0][0]);
+                Other(main, "订金管理", "订金查询");
+                Assert.NotNull(flow);
+                Other(main, "订金管理", "订金返还");
+            });
+            DataTable deposit = Bo("select flow_no, sale_amt, pay_flag from t_rm_salespe_info");
+            Assert.Equal(flow, deposit.Rows[0]["flow_no"]);
+            Assert.Equal("2", deposit.Rows[0]["pay_flag"]);                  // paid back
+            DataTable pays = Sales("select pay_way, pay_amount, sell_way, memo from t_rm_payflow order by flow_no");
+            Assert.Equal(new[] { "RMB 30 A #订金收取", "RMB 30 B #订金返还" }, pays.Rows.Cast<DataRow>().Select(r => r["pay_way"] + " " + System.Convert.ToDecimal(r["pay_amount"]).ToString("0") + " " + r["sell_way"] + " " + r["memo"]));
+        }
+
+        [Fact]
+        public void OpenDrawer_KicksTheDrawer()
+        {
+            if (PosRun.Parent()) return;
+            // the setup form's drawer page: a drawer of its own on COM2 with the usual kick command
+            string ini = Application.StartupPath + "\\sxebakPOS.ini";
+            Gfunc.SetLocalSysParam("pos", "drawer", "COM2", ini);
+            Gfunc.SetLocalSysParam("pos", "drawer_ord", "27,112,0,60,255", ini);
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "x"));                       // 开钱箱 (opd)
+            Assert.Contains("drawer open", System.IO.File.ReadAllText("DeviceOutput/CashBox-COM2.txt"));
+        }
+
+        [Fact]
+        public void Requisition_WrittenAndApprovedOnTheBackOffice()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmDmSheetDetail>(f =>
+            {
+                TextBox item = Ui.Field<TextBox>(f, "txtItem");
+                foreach (string code in new[] { "6900000000035", "6900000000035", "000001" })
+                {
+                    item.Text = code;
+                    Ui.Key(item, Keys.Return);
+                }
+                Ui.Key(f, Keys.F8);                                             // 保存
+            });
+            Ui.When<FrmDmSheet>(f =>
+            {
+                Ui.Key(f, Keys.F3);                                             // 新增
+                Assert.Equal(1, Ui.Field<DataGridView>(f, "dgvList").Rows.Count);
+                Ui.Key(f, Keys.F5);                                             // 审核
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "i"));                       // 要货单 (dy)
+            DataTable sheet = Bo("select m.sheet_no, m.approve_flag, d.item_no, d.real_qty from t_pm_sheet_master m join t_pm_sheet_detail d on d.sheet_no=m.sheet_no order by d.flow_id");
+            Assert.Equal(new[] { "000003 2", "000001 1" }, sheet.Rows.Cast<DataRow>().Select(r => r["item_no"] + " " + System.Convert.ToDecimal(r["real_qty"]).ToString("0")));
+            Assert.Equal("1", sheet.Rows[0]["approve_flag"]);
+            Assert.Contains("保存成功，单号：" + sheet.Rows[0]["sheet_no"], Ui.Messages);
+        }
+
+        [Fact]
+        public void PaymentInSlip_WrittenAndApprovedOnTheBackOffice()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmOperInfo>(f => Pick(f, "dgvList", "colOperId", "1002"));
+            Ui.When<FrmPayInfo>(f => Pick(f, "dgvList", "colPayWay", "RMB"));
+            Ui.When<FrmJKSheetInfo>(f =>
+            {
+                Ui.Key(f, Keys.F1);                                             // the cashier
+                Ui.Key(f, Keys.F2);                                             // the pay way
+                Text(f, "txtPayinAmt", "500");
+                Ui.Key(f, Keys.F5);
+            });
+            Ui.When<FrmJKSheetDetail>(f =>
+            {
+                Ui.Key(f, Keys.F5);                                             // a line
+                Ui.Key(f, Keys.F6);                                             // 保存
+                Ui.Key(f, Keys.F7);                                             // 审核
+                f.Close();
+            });
+            Ui.When<FrmJKSheet>(f => { Ui.Key(f, Keys.F3); f.Close(); });
+            Pos.Sale<FrmMain>(main => Other(main, "缴款单"));                   // jk
+            DataTable sheet = Bo("select m.sheet_amt, m.approve_flag, d.casher_id, d.pay_way, d.par_value from t_rm_payin_master m join t_rm_payin_detail d on d.sheet_no=m.sheet_no");
+            Assert.Equal("500 1 1002 RMB", string.Join(" ", System.Convert.ToDecimal(sheet.Rows[0]["sheet_amt"]).ToString("0"), sheet.Rows[0]["approve_flag"], sheet.Rows[0]["casher_id"], sheet.Rows[0]["pay_way"]));
+            Assert.Contains("审核成功！", Ui.Messages);
+        }
+
+        [Fact]
+        public void NonSaleReceipt_KeptOnTheBackOfficeAndInTheTill()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmFJYBill>(f =>
+            {
+                Ui.Key(f, Keys.F2);                                             // 支出
+                Text(f, "txtMemo", "购买文具");
+                Text(f, "txtAmt", "12.5");
+                Ui.Type(f, "\n");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.OemSemicolon));         // 非交易 (fjy)
+            string Row(DataTable t) => string.Join(" ", t.Rows[0]["sell_way"], t.Rows[0]["pay_way"], System.Convert.ToDecimal(t.Rows[0]["pay_amount"]).ToString("0.0"), t.Rows[0]["memo"]);
+            const string sql = "select flow_no, sell_way, pay_way, pay_amount, memo from t_rm_payflow";
+            DataTable till = Sales(sql), server = Bo(sql);
+            Assert.Equal("- RMB 12.5 购买文具", Row(till));
+            Assert.Equal(Row(till), Row(server));
+            Assert.Equal(till.Rows[0]["flow_no"], server.Rows[0]["flow_no"]);
+        }
+
+        [Fact]
+        public void AccountRepayment_PaysPartOfASaleOnAccount()
+        {
+            if (PosRun.Parent()) return;
+            // 测试公司 bought 120 on account earlier
+            BoExec("insert into t_rm_gzcustomer(flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_tel,sale_amt,pay_amt,pay_flag,oper_id,oper_date) " +
+                   "values ('00010124010100001','0001','GZ00012401010001','测试公司','王五','010-00000002',120,0,'0','1001','2024-01-01 10:00:00')");
+            Ui.When<FrmGZCusFlow>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dgvOrderMaster");
+                Ui.WaitUntil(() => grid.Rows.Count == 1);
+                grid.Rows[0].Cells[0].Value = true;                                // ticked,
+                grid.Rows[0].Cells["pay_amt0"].Value = 50m;                        // 50 of the 120 now
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "5", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "挂账回款"));                  // gsh
+            DataTable gz = Bo("select g.pay_amt, g.pay_flag, p.pay_amt as paid from t_rm_gzcustomer g join t_rm_gzcustomer_pay p on p.flow_no=g.flow_no");
+            Assert.Equal("50 0 50", string.Join(" ", System.Convert.ToDecimal(gz.Rows[0]["pay_amt"]).ToString("0"), gz.Rows[0]["pay_flag"], System.Convert.ToDecimal(gz.Rows[0]["paid"]).ToString("0")));
+            DataTable pays = Sales("select pay_way, pay_amount, memo from t_rm_payflow");
+            Assert.Equal("RMB 50 #挂账回款", string.Join(" ", pays.Rows[0]["pay_way"], System.Convert.ToDecimal(pays.Rows[0]["pay_amount"]).ToString("0"), pays.Rows[0]["memo"]));
+        }
+
+        [Fact]
+        public void MicroOrder_TakenIntoASale_PaidInCash()
+        {
+            if (PosRun.Parent()) return;
+            // an unpaid WeChat-shop order of today, to be picked up at the store: 3 croissants at 6
+            BoExec("insert into t_rm_worder(sheet_no,branch_no,orderman,ordertel,send_address,oper_date,dealtime,card_id,deal_type,pay_type,paystatus,state) values " +
+                   "('W00019999010100000000002','0001','韩梅梅','13900000011','',datetime('now','localtime'),datetime('now','localtime'),'','0','','0','0');" +
+                   "insert into t_rm_worder_detail(sheet_no,flow_id,item_no,real_qty,price,amt) values ('W00019999010100000000002',1,'000002',3,6,18)");
+            Ui.When<FrmWOrderNew>(f =>
+            {
+                Ui.WaitUntil(() => Ui.Field<DataGridView>(f, "dgvOrderMaster").Rows.Count == 1);
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "y"));                       // 微订单 (wrd)
+            DataTable lines = Sales("select flow_no, item_no, sale_qnty, sale_money from t_rm_saleflow");
+            Assert.Equal("000002 3 18", string.Join(" ", lines.Rows[0]["item_no"], System.Convert.ToDecimal(lines.Rows[0]["sale_qnty"]).ToString("0"), System.Convert.ToDecimal(lines.Rows[0]["sale_money"]).ToString("0")));
+            // the platform's order is taken (no longer open) by this sale
+            DataTable order = Bo("select state, flow_no from t_rm_worder where sheet_no='W00019999010100000000002'");
+            Assert.Equal("1 " + lines.Rows[0]["flow_no"], order.Rows[0]["state"] + " " + order.Rows[0]["flow_no"]);
+        }
+
+        [Fact]
+        public void TakeawayOrder_TakenIntoASale_PaidOnDelivery()
+        {
+            if (PosRun.Parent()) return;
+            // a 美团 order of today to be paid on delivery: 2 bottles of water and a croissant
+            BoExec("insert into t_rm_chorder(orderno,ch_branchno,ch_billno,ch_state,ch_payflag,ch_paymode,contact,mobile,vch_address,dt_operdate,diningtime,payAmt) values " +
+                   "('CH0001999901002','0001','MT100002','0','N','2','钱七','13900000012','测试路5号',datetime('now','localtime'),datetime('now','localtime'),10);" +
+                   "insert into t_rm_chorder_detail(orderno,flow_id,item_no,num_num,num_price) values ('CH0001999901002',1,'000004',2,2),('CH0001999901002',2,'000002',1,6)");
+            Ui.When<FrmCHOrder>(f =>
+            {
+                Ui.WaitUntil(() => Ui.Field<DataGridView>(f, "dgvOrderMaster").Rows.Count == 1);
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "1", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Other(main, "更多", "外卖单");                                   // chd: the order's lines come into the sale
+                Ui.Type(main, "+");                                             // 结算
+            });
+            DataTable lines = Sales("select flow_no, item_no, sale_qnty from t_rm_saleflow order by flow_id");
+            Assert.Equal(new[] { "000004 2", "000002 1" }, lines.Rows.Cast<DataRow>().Select(r => r["item_no"] + " " + System.Convert.ToDecimal(r["sale_qnty"]).ToString("0")));
+            DataTable order = Bo("select pos_state, flow_no from t_rm_chorder where orderno='CH0001999901002'");
+            Assert.Equal(lines.Rows[0]["flow_no"], order.Rows[0]["flow_no"]);            // the order is taken by this sale
+        }
+
+        /// <summary>What the uploader (EVMETOR.bakbsTransfer.exe, outside this tree) does: the till's sales go to the back office.</summary>
+        static void Upload()
+        {
+            const string sale = "flow_no,flow_id,branch_no,item_no,sale_price,source_price,sale_qnty,sale_money,sell_way,oper_id,oper_date,card_id,sale_man";
+            const string pay = "flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,card_id,oper_date,oper_id,memo,voucher_no";
+            BoExec("attach database 'sale.db' as s; insert into t_rm_saleflow(" + sale + ") select " + sale + " from s.t_rm_saleflow; " +
+                   "insert into t_rm_payflow(" + pay + ") select " + pay + " from s.t_rm_payflow; detach database s");
+        }
+
+        [Fact]
+        public void StoredGoods_LeftFromAReceipt_HandedBack()
+        {
+            if (PosRun.Parent()) return;
+            string flow = null;
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Ui.When<FrmJCModeSelect>(f => Ui.Key(f, Keys.F1));                 // 原单寄存
+            Ui.When<FrmRetInputCusNo>(f => { Ui.Field<MaskedTextBox>(f, "mtbxFlowNo").Text = flow; Ui.Type(f, "\n"); });
+            Ui.When<FrmJCSelect>(f => Press(f, "btnAll"));                    // 全寄存 / 全提
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n+");             // bought 8 + 6, paid 20
+                flow = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
+                Upload();
+                Ui.Type(main, "t");                                             // 寄存 (jc): the customer leaves both here
+                Assert.Equal(2, Bo("select * from t_rm_luggage where flow_no='" + flow + "' and limit_qty=1 and real_qty=0").Rows.Count);
+                Ui.Type(main, "h");                                             // 取货 (qh): and takes them back
+            });
+            Assert.Equal(2, Bo("select * from t_rm_luggage where flow_no='" + flow + "' and real_qty=1").Rows.Count);
+        }
+
+        [Fact]
+        public void HomeDelivery_SaleGoesOutWithTheCourier()
+        {
+            if (PosRun.Parent()) return;
+            BoExec("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','cust_send','1')");   // the branch delivers
+            Ui.When<FrmCustSendInfo>(f =>
+            {
+                Text(f, "txtCustName", "周八");
+                Text(f, "txtCustTel", "13900000013");
+                Text(f, "txtCustAddr", "测试路6号");
+                Text(f, "txtTakeChange", "2");
+                Ui.Type(f, "\n");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000035\n");
+                Press(Ui.Find(main, c => c.Tag != null && c.Tag.ToString().Split(' ')[0] == "外送"));   // the side menu's 外送
+            });
+            DataTable pay = Sales("select flow_no, pay_way, pay_amount, memo from t_rm_payflow");
+            Assert.Equal("RMB -2 外送零钱", string.Join(" ", pay.Rows[0]["pay_way"], System.Convert.ToDecimal(pay.Rows[0]["pay_amount"]).ToString("0"), pay.Rows[0]["memo"]));
+            DataTable send = Bo("select flow_no, sale_amt, take_change, pay_flag, cust_tel from t_rm_salecust_send");
+            Assert.Equal(pay.Rows[0]["flow_no"] + " 98 2 0 13900000013", string.Join(" ", send.Rows[0]["flow_no"], System.Convert.ToDecimal(send.Rows[0]["sale_amt"]).ToString("0"),
+                System.Convert.ToDecimal(send.Rows[0]["take_change"]).ToString("0"), send.Rows[0]["pay_flag"], send.Rows[0]["cust_tel"]));
         }
     }
 }

@@ -56,7 +56,14 @@ namespace eShop5POS.Tests
             Ui.When<T>(f =>
             {
                 try { job(f); }
-                finally { f.Close(); }
+                catch (Exception e)
+                {
+                    // A sale form with lines on it won't close, so a failed job ends the process here.
+                    Console.WriteLine(e);
+                    Console.Out.Flush();
+                    Environment.Exit(1);
+                }
+                f.Close();
             });
             Ui.Call(LoginForm, "SetupSelectedEnter");
             Ui.Check();

@@ -19,8 +19,11 @@ namespace eShop5POS.Tests
     /// </summary>
     public class RuleTests
     {
-        /// <summary>Scans on the sale form, totals, pays the rest in cash and gives the sale lines saved.</summary>
-        static List<string> Sell(string scans, string cash, Action<FrmMain> check = null)
+        /// <summary>The line prices on the sale form after each scan of the last Sell.</summary>
+        static readonly List<string> Steps = new List<string>();
+
+        /// <summary>Scans the barcodes (or types the keys of a short entry; "\b" is Backspace) on the sale form, totals, pays in cash and gives the sale lines saved.</summary>
+        static List<string> Sell(string cash, params string[] barcodes)
         {
             Ui.When<FrmPay>(pay =>
             {
@@ -30,9 +33,12 @@ namespace eShop5POS.Tests
             });
             Pos.Sale<FrmMain>(main =>
             {
-                Ui.Type(main, scans);
-                Console.WriteLine(Lines(main));
-                check?.Invoke(main);
+                foreach (string barcode in barcodes)
+                {
+                    if (barcode == "\b") Ui.Key(main, Keys.Back);
+                    else Ui.Type(main, barcode.Length > 6 ? barcode + "\n" : barcode);
+                    Steps.Add(string.Join(" ", main._listSaleFlow.Select(s => s.sale_price.ToString("0.00"))));
+                }
                 Ui.Type(main, "+");
             });
             var dt = new DataTable();
@@ -42,43 +48,68 @@ namespace eShop5POS.Tests
                 + Convert.ToDecimal(r["sale_price"]).ToString("0.00") + "=" + Convert.ToDecimal(r["sale_money"]).ToString("0.00")).ToList();
         }
 
-        static string Lines(FrmMain main) =>
-            string.Join(" ", main._listSaleFlow.Select(s => s.item_no.Trim() + ":" + s.sale_qnty.ToString("0.##") + "x" + s.sale_price.ToString("0.00") + "=" + s.sale_money.ToString("0.00")));
-
         [Fact]
-        public void Promotion_SpecialPrice_StopsAtItsLimit()
+        public void Promotion_SpecialPrice_UpToItsLimit()
         {
             if (PosRun.Parent()) return;
-            Assert.Equal(new[] { "000011:1x7.50=7.50", "000011:1x7.50=7.50", "000011:1x10.00=10.00" },
-                Sell("6900000000110\n6900000000110\n6900000000110\n", "50"));
+            // 3 on the special-price line is refused (2 an order), 2 is taken; a third unit sells at its price
+            Assert.Equal(new[] { "000011:2x7.50=15.00", "000011:1x10.00=10.00" }, Sell("50", "6900000000110", "3*", "\b", "2*", "6900000000110"));
+            Assert.Contains(Ui.Messages, m => m.Contains("每单限量2"));
         }
 
         [Fact]
-        public void Promotion_SecondUnit_AtItsPrice()
+        public void Promotion_EverySecondUnit_AtItsPrice()
         {
             if (PosRun.Parent()) return;
-            Console.WriteLine(string.Join(" ", Sell("6900000000127\n6900000000127\n6900000000127\n", "50")));
+            Assert.Equal(new[] { "000012:1x3.00=3.00", "000012:1x3.00=3.00", "000012:1x6.00=6.00", "000012:1x6.00=6.00" },
+                Sell("50", "6900000000127", "6900000000127", "6900000000127", "6900000000127"));
+            Assert.Equal(new[] { "6.00", "3.00 6.00", "3.00 6.00 6.00", "3.00 3.00 6.00 6.00" }, Steps);
         }
 
         [Fact]
         public void Promotion_QuantityPrice_FromItsQuantity()
         {
             if (PosRun.Parent()) return;
-            Console.WriteLine(string.Join(" ", Sell("6900000000134\n6900000000134\n6900000000134\n", "50")));
+            // the third cup brings all to 4; deleting one (u) takes them back to 5
+            Assert.Equal(new[] { "000013:1x5.00=5.00", "000013:1x5.00=5.00" }, Sell("50", "6900000000134", "6900000000134", "6900000000134", "u"));
+            Assert.Equal(new[] { "5.00", "5.00 5.00", "4.00 4.00 4.00", "5.00 5.00" }, Steps);
         }
 
         [Fact]
         public void Promotion_ClassDiscount_FromItsQuantity()
         {
             if (PosRun.Parent()) return;
-            Console.WriteLine(string.Join(" ", Sell("6900000000141\n6900000000158\n", "50")));
+            Assert.Equal(new[] { "000014:1x8.00=8.00", "000015:1x16.00=16.00" }, Sell("50", "6900000000141", "6900000000158"));
+            Assert.Equal(new[] { "10.00", "8.00 16.00" }, Steps);
         }
 
         [Fact]
         public void Promotion_GroupPrice_AtTheTotal()
         {
             if (PosRun.Parent()) return;
-            Console.WriteLine(string.Join(" ", Sell("6900000000165\n6900000000165\n6900000000165\n", "50")));
+            // three for 20 is shared out at the total, the cent left over on one unit; the fourth sells at 10
+            Assert.Equal(new[] { "000016:1x10.00=10.00", "000016:1x6.66=6.66", "000016:1x6.67=6.67", "000016:1x6.67=6.67" },
+                Sell("50", "6900000000165", "6900000000165", "6900000000165", "6900000000165"));
+        }
+
+        [Fact]
+        public void Promotion_MemberDay_ClassDiscount()
+        {
+            if (PosRun.Parent()) return;
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();   // today is a member day (by day of month) for every card type, class 05 at 0.7
+                new SQLiteCommand("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vipday_dis','1/2/" + DateTime.Today.Day.ToString("00") +
+                    "'),('0001','pos_vipday_cardtype','ALL'); insert into t_rm_vipday_itemcls(item_clsno,discount) values ('05',0.7)", c).ExecuteNonQuery();
+            }
+            Ui.When<FrmInputVip>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
+            });
+            // the member (M) gets class 05 at 0.7 instead of its member price 10; class 01 keeps its member price
+            Assert.Equal(new[] { "000014:1x7.00=7.00", "000001:1x7.50=7.50" }, Sell("50", "6900000000141", "6900000000011", "M"));
+            Assert.Equal(new[] { "10.00", "10.00 8.00", "7.00 7.50" }, Steps);
         }
 
         [Fact]
@@ -87,7 +118,6 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             File.WriteAllText("flowno.isf", DateTime.Today.ToString("yyyy-MM-dd") + "||7");
             Pos.Start();
-            Console.WriteLine("dbg " + File.ReadAllText("flowno.isf") + " " + RetailGlobal.FlowNo + " " + RetailGlobal.FlowNoFile + " " + Gfunc.GetFlowNo());
             Assert.EndsWith(DateTime.Today.ToString("yyMMdd") + "00008", Gfunc.GetFlowNo());
         }
 
@@ -114,9 +144,9 @@ namespace eShop5POS.Tests
             var logins = new Queue<string[]>(new[] { new[] { "1003", "123" }, new[] { "1001", "123" } });
             Ui.When<Form>(f => Authorise(f, logins.Dequeue()));
             string cashier = "1002", msg = "";
-            Assert.False(Gfunc.PosCheckGrant(ref cashier, PosGrant.OpenDraw, ref msg));
+            Assert.False(Gfunc.PosCheckGrant(ref cashier, PosGrant.OpenDraw, ref msg));   // a stopped authoriser
             Assert.Equal("1002", cashier);
-            Ui.When<Form>(f => Authorise(f, logins.Dequeue()));
+            Assert.Contains("停用", msg);
             Assert.True(Gfunc.PosCheckGrant(ref cashier, PosGrant.OpenDraw, ref msg));
             Assert.Equal("1001", cashier);
         }

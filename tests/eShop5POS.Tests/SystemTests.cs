@@ -30,7 +30,46 @@ namespace eShop5POS.Tests
         static void When(string form, Action<Form> handler) =>
             typeof(Ui).GetMethod("When").MakeGenericMethod(typeof(FrmMain).Assembly.GetType("eShop5POS." + form, true)).Invoke(null, new object[] { handler });
 
+        /// <summary>其它 (qt) on the sale form, then the named button of the other-functions window.</summary>
+        static void Other(FrmMain main, string func)
+        {
+            Ui.Tap(main, "qt");
+            Form other = Application.OpenForms.OfType<FrmOtherFunc>().Last(f => f.Visible);
+            Control button = Ui.Find(other, c => c.Text == func) ?? throw new Exception("no " + func + " on " + other.Name);
+            Click(button);
+        }
+
+        static void Click(Control c) =>
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+
+        static object BackOfficeValue(string sql, params object[] args)
+        {
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;"))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand(sql, c);
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>Puts functions on the sale form's quick keys (slot → func_id), as the setup form's 快捷键 page saves them.</summary>
+        static void QuickKeys(params string[] slotFunc)
+        {
+            var keys = new System.Collections.Generic.List<eShop5POS.MODEL.t_rm_function_diy> { new eShop5POS.MODEL.t_rm_function_diy { flow_id = "21", func_id = "num", func_name = "数量" } };
+            foreach (string sf in slotFunc)
+            {
+                string[] a = sf.Split('=');
+                var f = RetailGlobal.FunKeys.Values.First(k => k.func_id == a[1]);
+                keys.Add(new eShop5POS.MODEL.t_rm_function_diy { flow_id = a[0], func_id = a[1], func_name = f.func_name, pos_key = f.pos_key });
+            }
+            RetailGlobal.Bll.SetDiyKey(keys);
+        }
+
         static t_rm_saleflow Line(FrmMain main, int i) => (t_rm_saleflow)Ui.Field<BindingSource>(main, "bindingSaleFlow")[i];
+
+        /// <summary>A log's text; the code writes both log\ and Log\, one folder on Windows, two under Mono.</summary>
+        static string Logs(string name) => string.Concat(Directory.GetFiles(".", name, SearchOption.AllDirectories).Select(File.ReadAllText));
 
         /// <summary>The POS as a user starts it (POS.net.exe's Program.Main), the cashier answering its messages; run by Start_StopsAtTheSecurityGate.</summary>
         public void RunPos()
@@ -45,11 +84,27 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             var output = new StringBuilder();
             Process pos = PosRun.Start("mono", "--debug eShop5POS.Tests.exe " + GetType().FullName + " RunPos", Environment.CurrentDirectory, output, true);
-            Assert.True(pos.WaitForExit(120000), "the POS did not stop:\n" + output);
-            pos.WaitForExit();
-            Console.WriteLine(output);
-            Console.WriteLine("exit " + pos.ExitCode);
-            throw new Exception("look");
+            try
+            {
+                Assert.True(pos.WaitForExit(120000), "the POS did not stop:\n" + output);
+                pos.WaitForExit();
+            }
+            finally
+            {
+                if (!pos.HasExited) pos.Kill();
+            }
+            // the security component can't start without checkcwg.dll: the POS says so and kills itself
+            Assert.Contains("message: 安全组件异常(checkcwg.dll 缺失)", output.ToString());
+            Assert.Equal(137, pos.ExitCode);
+            Assert.Contains("安全组件异常(checkcwg.dll 缺失)", Logs("安全日志.txt"));
+            Assert.DoesNotContain("许可证", output.ToString());                  // the login was never reached
+            // the steps before the gate ran: base info and databases, Application.xml, the online and update checks
+            Assert.Contains("检测联网及版本结束", Logs("StartLog.txt"));
+            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                Assert.Equal(0L, new SQLiteCommand("select count(*) from t_bd_item_info", c).ExecuteScalar());   // the download comes after the gate
+            }
         }
 
         [Fact]
@@ -73,11 +128,11 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             Pos.Sale<FrmMain>(main =>
             {
-                Ui.Tap(main, "qt", "网络切换");                       // 其它 → 网络切换, answered Yes
+                Other(main, "网络切换");                              // answered Yes
                 Assert.False(RetailGlobal.IsConnectonServer);
                 Ui.Type(main, "d");                                  // dwn needs the server
                 Assert.Equal("#0111", Ui.Messages.Last());
-                Ui.Tap(main, "qt", "网络切换");
+                Other(main, "网络切换");
                 Assert.True(RetailGlobal.IsConnectonServer);
             });
         }
@@ -139,10 +194,171 @@ namespace eShop5POS.Tests
                 plans = (DataTable)Ui.Field<DataGridView>(q, "dgItem").DataSource;
                 q.Close();
             });
-            Pos.Sale<FrmMain>(main => Ui.Tap(main, "qt", "商品促销查询"));
+            Pos.Sale<FrmMain>(main => Other(main, "商品促销查询"));
             DataRow plan = plans.Rows.Cast<DataRow>().Single();
             Assert.Equal("PS00012401010001", plan["plan_no"]);
             Assert.Equal("7.5", plan["plan_price"].ToString());
+        }
+            [Fact]
+        public void Setup_FromTheLogin_SavesASettingAndAQuickKey_WhichTheSaleFormThenUses()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Ui.When<FrmLoginSelectSetup>(s => Ui.Key(s, Keys.F1));                 // POS前台设置
+            Ui.When<FrmkeyDiy>(k =>
+            {
+                Ui.Tap(k, "jccz|计次充值");
+                Ui.Key(k, Keys.Enter);
+            });
+            Ui.When<FrmSetupEx>(f =>
+            {
+                Ui.Field<CheckBox>(f, "chkSaleNumAdd").Checked = true;               // 销售数量累加
+                Click(Ui.Field<Control>(f, "btnVerHot8"));                          // the 8th quick key → 计次充值
+                Ui.Field<Button>(f, "btnSave").PerformClick();
+            });
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F1);                                                 // F1: log in to the settings
+            Ui.Check();
+            Assert.Equal("1", eShop5POS.Gfunc.GetLocalSysParam("pos", "sum_item", "0", RetailGlobal.InitFile));
+            Assert.True(RetailGlobal.IsSumItem);
+            Pos.LoginForm = login;
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000011\n");                   // one line of two
+                Assert.Equal(2m, Line(main, 0).sale_qnty);
+                Assert.Equal("jccz", Ui.Field<Control>(main, "btnFast8").Tag);
+                Ui.Type(main, "u");
+            });
+        }
+            [Fact]
+        public void CountCard_ConsumesOneUseOfTheMembersCard()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            QuickKeys("29=jcxf");
+            string remain = null;
+            When("FrmJiCiSheetList", l => Click(Ui.Field<Control>(l, "btnOk")));   // the member's one card
+            Ui.When<FrmJiCiConsume>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbQTxt").Text = "13800000001";
+                Click(Ui.Field<Control>(f, "btnQuery"));
+                Click(Ui.Field<Control>(f, "btnSaleMan"));                        // the branch's one salesman
+                Click(Ui.Field<Control>(f, "btnOk"));                             // one use
+                remain = Ui.Field<Label>(f, "tbRemainCount").Text;
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Tap(main, "jcxf"));
+            Assert.Contains("计次消费成功！", Ui.Messages);
+            Assert.Equal("9", remain);
+            Assert.Equal(9L, Convert.ToInt64(BackOfficeValue("select ret_num from t_rm_vip_stored where sheet_no='JC00012401010001'")));
+        }
+            [Fact]
+        public void CountCard_TopUp_ApprovesANewCardForTheMember()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            QuickKeys("28=jccz");
+            When("FrmJiCiPlanList", l => Ui.Key(l, Keys.F2));                       // the type's first plan: 咖啡十次卡
+            Ui.When<FrmJiCiRecharge>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbCustNo1").Text = "88000001";
+                Ui.Key(f, Keys.F2);                                                 // the member
+                Ui.Key(f, Keys.F3);                                                 // the plan
+                Click(Ui.Field<Control>(f, "btnSaleMan"));
+                Ui.Key(f, Keys.F6);                                                 // save the sheet
+                Ui.Key(f, Keys.F5);                                                 // approve, paid in cash
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Tap(main, "jccz"));
+            Assert.Contains("审核成功！", Ui.Messages);
+            Assert.Equal(2L, BackOfficeValue("select count(*) from t_rm_vip_stored where card_id='88000001' and server_no='P001' and approve_flag='1' and ret_num=10"));
+        }
+            [Fact]
+        public void StoredValueItems_ConsumesTwoOfTheMembersStoredWaters()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputVip>(v =>
+            {
+                Ui.Field<TextBox>(v, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(v, "txtInput"), Keys.Return);
+            });
+            When("FrmTendValueSelect", c => Ui.Key(c, Keys.D1));                    // 1 消费
+            Ui.When<FrmInputPwd>(p =>
+            {
+                Ui.Field<TextBox>(p, "txtPwd").Text = "123456";                      // the member's password
+                Ui.Field<Button>(p, "btnOk").PerformClick();
+            });
+            When("FrmTendSaleList", l =>
+            {
+                var grid = Ui.Field<DataGridView>(l, "dataGridView1");
+                ((DataTable)grid.DataSource).Rows[0]["use_qty"] = 2;                // 000004 矿泉水, 10 stored
+                grid.Rows[0].Selected = true;
+                Ui.Key(l, Keys.Return);
+                l.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "b"));                          // cfp 项目储值
+            Assert.Contains("消费成功!", Ui.Messages);
+            Assert.Equal(2L, Convert.ToInt64(BackOfficeValue("select real_qty from t_rm_tend_vip_info where card_id='88000001' and item_no='000004'")));
+            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                Assert.Equal(2m, Convert.ToDecimal(new SQLiteCommand("select sum(sale_qnty) from t_rm_saleflow where item_no='000004'", c).ExecuteScalar()));
+            }
+        }
+            /// <summary>The settings files through the kernel32 stand-in (Gfunc) and the POS's managed ini (SIIniFile), which share them.</summary>
+        [Fact]
+        public void Ini_ChineseSectionsKeysAndValues_BackslashPaths_ReadBackByBothWriters()
+        {
+            if (PosRun.Parent()) return;
+            string file = Application.StartupPath + "\\配置\\测试.ini";
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "配置"));
+            Assert.Equal("默认", eShop5POS.Gfunc.GetLocalSysParam("打印", "名称", "默认", file));          // no file yet
+            eShop5POS.Gfunc.SetLocalSysParam("打印", "名称", "前台\\一号", file);
+            eShop5POS.Gfunc.SetLocalSysParam("pos", "名称", "二", file);                                  // same key, other section
+            eShop5POS.Commen.SIIniFile.SetLocalSysParam("pos", "is_manually_edit_sales_shortcuts", "1", file);
+            eShop5POS.Gfunc.SetLocalSysParam("打印", "名称", "前台\\三号", file);                         // overwritten in place
+            Assert.Equal("前台\\三号", eShop5POS.Gfunc.GetLocalSysParam("打印", "名称", "", file));
+            Assert.Equal("前台\\三号", eShop5POS.Commen.SIIniFile.GetLocalSysParam("打印", "名称", "", file));
+            Assert.Equal("二", eShop5POS.Gfunc.GetLocalSysParam("POS", "名称", "", file));
+            Assert.Equal("1", eShop5POS.Gfunc.GetLocalSysParam("pos", "is_manually_edit_sales_shortcuts", "0", file));
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(Application.StartupPath, "配置", "测试.ini")).Count(l => l.StartsWith("[")));
+        }
+            static string Items()
+        {
+            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                var dt = new DataTable();
+                new SQLiteDataAdapter("select i.item_no||':'||ifnull(p.sale_price,i.sale_price) from t_bd_item_info i left join t_pc_branch_price p on p.item_no=i.item_no ", c).Fill(dt);
+                return string.Join(" ", dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(i => i, StringComparer.Ordinal));
+            }
+        }
+
+        static void DownloadChanges()
+        {
+            Ui.When<FrmDataExchange>(dx => Ui.Key(dx, Keys.F2));                    // 增量下传
+            using (var dx = new FrmDataExchange(false, false)) dx.ShowDialog();
+            Ui.Check();
+        }
+
+        /// <summary>Incremental downloads: what changed since the breakpoints comes, deleted items go, the rest stays.</summary>
+        [Fact]
+        public void Download_Incremental_BringsNewChangedAndDeletedItems_AndKeepsTheRest()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            string before = Items();
+            BackOffice("insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,unit_no,price,sale_price,vip_price,status,sale_flag,display_flag) values('000099','99','新品','01','个',1,3,3,'1','0','1')");
+            BackOffice("insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,sale_flag) values('0001','000099',1,1,3,3,'0')");
+            BackOffice("update t_pc_branch_price set sale_price=7 where branch_no='0001' and item_no='000002'");
+            BackOffice("delete from t_bd_item_info where item_no='000005'");
+            DownloadChanges();
+            string after = Items();
+            Assert.Equal(string.Join(" ", (before.Replace("000002:6", "000002:7").Replace("000005:48 ", "") + " 000099:3").Split(' ').OrderBy(i => i, StringComparer.Ordinal)), after);
+            DownloadChanges();                                                       // nothing changed since
+            Assert.Equal(after, Items());
         }
     }
 }

@@ -66,14 +66,15 @@ namespace eShop5POS.Tests
 
         static decimal Balance() => Convert.ToDecimal(Query("backoffice/backoffice.db", "select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0]);
 
-        /// <summary>The cashier swipes member 88000001 on the stored-value pay window and types the password.</summary>
-        static void SavCard(FrmPaySavCard f, string password)
+        /// <summary>The cashier swipes member 88000001 on the stored-value pay window and types the password (and the amount).</summary>
+        static void SavCard(FrmPaySavCard f, string password, string amount = null)
         {
             Ui.Field<TextBox>(f, "tbxCardNo").Text = "88000001";
             Ui.Key(Ui.Field<TextBox>(f, "tbxCardNo"), Keys.Return);
             Ui.Field<TextBox>(f, "tbxPass").Text = password;
+            if (amount != null) Ui.Field<TextBox>(f, "tbxAmt").Text = amount;
             Click(Ui.Field<Button>(f, "btnOk"));
-            if (f.Visible) f.DialogResult = DialogResult.Cancel;      // refused: the cashier gives up
+            if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;      // refused: the cashier gives up
         }
 
         [Fact]
@@ -98,12 +99,180 @@ namespace eShop5POS.Tests
             {
                 Ui.Tap(pay, "csc");
                 Assert.Equal(PosOpState.PAY, Ui.Field<FrmMain>(pay, "_frmMain")._posState);
-                Ui.Tap(pay, "pes");                                  // back to the sale
+                Ui.Tap(pay, "can");                                  // 整单取消
             });
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n+"));
             Assert.Contains("储值卡密码错误", Ui.Messages);
             Assert.Empty(Pays());
             Assert.Equal(500m, Balance());
+        }
+
+        [Fact]
+        public void WholeBillCancel_AfterAStoredValuePart_GivesTheMoneyBackToTheCard()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmPaySavCard>(f =>
+            {
+                if (Ui.Field<TextBox>(f, "tbxCardNo").Enabled) SavCard(f, "123456", "5");
+                else Click(Ui.Field<Button>(f, "btnOk"));           // 储值卡取消付款: the card is given
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "csc");
+                Assert.Equal(495m, Balance());
+                Ui.Tap(pay, "can");                                  // takes the card payment back
+                Assert.Empty(Ui.Field<FrmMain>(pay, "_frmMain")._listPayFlow);
+                Ui.Tap(pay, "can");                                  // cancels the bill
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n+");
+                Assert.Equal(PosOpState.PLU, main._posState);
+                Assert.Empty(main._listSaleFlow);
+            });
+            Assert.Equal(500m, Balance());
+            Assert.Empty(Pays());
+            Assert.Equal(0, Query("sale.db", "select * from t_rm_saleflow").Rows.Count);
+        }
+
+        [Fact]
+        public void GiftCertificate_PaysPart_ThenIsUsedUpOnTheServer()
+        {
+            if (PosRun.Parent()) return;
+            BackOffice("insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_check_shp','1')");   // 启用代金券
+            Ui.When<FrmPayGWQ>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbxInput").Text = "GC0000000001";
+                Click(Ui.Field<Control>(f, "btnOk"));
+                if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;
+            });
+            int sale = 0;
+            Ui.When<FrmPay>(pay =>
+            {
+                if (++sale == 1)
+                {
+                    Settle(pay, () => Ui.Tap(pay, "gwq", "4", "enter"));   // the voucher, then 4 cash
+                    return;
+                }
+                Ui.Tap(pay, "gwq");                                      // the same voucher again
+                Assert.Empty(Ui.Field<FrmMain>(pay, "_frmMain")._listPayFlow);
+                Ui.Tap(pay, "can");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n+");
+                Ui.Type(main, "6900000000011\n6900000000028\n+");
+            });
+            List<DataRow> pays = Pays();
+            Assert.Equal(new[] { "SHP 10.00 A", "RMB 4.00 A" }, pays.Select(Pay));
+            Assert.Equal("GC0000000001", pays[0]["pay_card"].ToString().Trim());
+            DataRow cert = Query("backoffice/backoffice.db", "select status, use_flow_no from t_rm_gift_certificate where giftcert_no='GC0000000001'").Rows[0];
+            Assert.Equal("1", cert["status"].ToString());
+            Assert.Contains(Ui.Messages, m => m.Contains("GC0000000001") && m.Contains("非有效购物券"));
+        }
+
+        /// <summary>The cashier picks a tender on the other-tenders window (付款方式) and confirms the amount on FrmPayWay (the amounts in turn; none: the rest).</summary>
+        static void OtherTender(string payWay, params string[] amounts)
+        {
+            var next = new Queue<string>(amounts);
+            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith(payWay + "|"))));
+            Ui.When<FrmPayWay>(f =>
+            {
+                if (next.Count > 0) Ui.Field<TextBox>(f, "tbxInput").Text = next.Dequeue();
+                Click(Ui.Field<Button>(f, "btnOk"));
+            });
+        }
+
+        [Fact]
+        public void CustomTender_OnItsOwnKey_PaysTheBill()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            DataTable keys = Query("item.db", "select func_id, func_name, func_udname, pos_key from t_rm_function");
+            keys.Select("func_id='#GWQ'")[0]["pos_key"] = "'";            // 系统设置：自定义付款键 #GWQ 设为 '
+            RetailGlobal.Bll.SetFuncKeys(keys);
+            Gfunc.InitSysVar(InitParamType.LocalParam, true);
+            Ui.When<FrmPay>(pay => Settle(pay, () => { }));
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n");
+                Ui.Key(main, Keys.OemQuotes);
+            });
+            Assert.Equal(new[] { "GWQ 14.00 A" }, Pays().Select(Pay));
+        }
+
+        [Fact]
+        public void Refusals_BlockedPayWayAndOverpayByANonCashTender_PayNothing()
+        {
+            if (PosRun.Parent()) return;
+            BackOffice("update t_bd_payment_info set acc_flag='1' where pay_way='CRD'");          // the head office stops bank cards
+            OtherTender("GZH", "20");
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "cdt", "enter");
+                Assert.Contains("#00701", Ui.Field<Control>(pay, "lbMsg").Text);
+                Ui.Tap(pay, "cdt", "fkf");                                // 20 on account for 14
+                Assert.Empty(Ui.Field<FrmMain>(pay, "_frmMain")._listPayFlow);
+                Ui.Tap(pay, "can");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Assert.Contains("挂账金额不能大于剩余应付金额！", Ui.Messages);
+            Assert.Empty(Pays());
+        }
+
+        [Fact]
+        public void ChargeToAccount_OnTheSeededCustomer_IsBookedOnTheServer()
+        {
+            if (PosRun.Parent()) return;
+            OtherTender("GZH");
+            Ui.When<FrmCustomerGua>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtKey").Text = "GZ00012401010001";
+                Ui.Call(f, "btnSearch_Click", null, EventArgs.Empty);
+                DataGridView list = Ui.Field<DataGridView>(f, "dgvList");
+                list.CurrentCell = list.Rows[0].Cells[0];
+                Click(Ui.Field<Button>(f, "btnOk"));
+            });
+            Ui.When<FrmPay>(pay => Settle(pay, () => Ui.Tap(pay, "fkf")));
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            DataRow gz = Pays().Single();
+            Assert.Equal("GZH 14.00 A", Pay(gz));
+            // the amount follows on the server once the uploader has sent the sale (not run here)
+            DataRow flow = Query("backoffice/backoffice.db", "select flow_no, temp_cust_no, pay_flag from t_rm_gzcustomer").Rows.Cast<DataRow>().Single();
+            Assert.Equal(Query("sale.db", "select flow_no from t_rm_payflow").Rows[0][0].ToString(), flow["flow_no"].ToString());
+            Assert.Equal("GZ00012401010001", flow["temp_cust_no"].ToString());
+            Assert.Equal("0", flow["pay_flag"].ToString());
+        }
+
+        [Fact]
+        public void PointsPay_PartOfTheBill_PointsFallOnTheServer()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputVip>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
+            });
+            OtherTender("VIP");
+            Ui.When<FrmPayScore>(f =>
+            {
+                Ui.Field<TextBox>(f, "tBxNeedPay").Text = "5";
+                Click(Ui.Field<Button>(f, "btnOk"));
+            });
+            Ui.When<FrmPay>(pay => Settle(pay, () =>
+            {
+                Ui.Tap(pay, "fkf");                                                     // 5 in points
+                FrmMain m = Ui.Field<FrmMain>(pay, "_frmMain");
+                Ui.Tap(pay, (m.BalancePayAmt - m.GetTotalPayedAmt()).ToString("0.##").Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());   // the rest cash
+            }));
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\nm");
+                Ui.WaitUntil(() => main._vipSaleState);
+                Ui.Type(main, "+");
+            });
+            Assert.Equal(new[] { "VIP 5.00 A", "RMB 8.00 A" }, Pays().Select(Pay));     // member prices 7.50 + 5.50
+            Assert.Equal(115m, Convert.ToDecimal(Query("backoffice/backoffice.db", "select acc_num - dec_num from t_rm_vip_info where card_id='88000001'").Rows[0][0]));
         }
 
         [Fact]

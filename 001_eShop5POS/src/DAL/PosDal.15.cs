@@ -591,6 +591,7 @@ namespace eShop5POS.DAL
                     throw ex;
                 }
             }
+            AddBillNames(dt);
 
             return dt;
         }
@@ -675,7 +676,31 @@ namespace eShop5POS.DAL
                 }
             }
 
+            AddBillNames(dt);
             return dt;
+        }
+
+        /// <summary>
+        /// 交易查询的列表另显示付款方式名称与会员姓名、手机(付款流水里只有编码)
+        /// </summary>
+        private void AddBillNames(DataTable dt)
+        {
+            if (dt == null || dt.Columns.Contains("vip_name")) return;
+            bool payName = !dt.Columns.Contains("pay_name");
+            if (payName) dt.Columns.Add("pay_name");
+            dt.Columns.Add("vip_name");
+            dt.Columns.Add("mobile");
+            foreach (DataRow row in dt.Rows)
+            {
+                if (payName) row["pay_name"] = GetPayName(row["pay_way"].ToString().Trim());
+                string cardId = row["card_id"].ToString().Trim();
+                t_rm_vip_info vip = cardId != "" && RetailGlobal.IsConnectonServer ? CommonMethod.GetVipInfo(cardId, 0, RetailGlobal.VipdctType) : null;
+                if (vip != null)
+                {
+                    row["vip_name"] = vip.vip_name;
+                    row["mobile"] = vip.mobile;
+                }
+            }
         }
 
         /// <summary>
@@ -812,6 +837,13 @@ namespace eShop5POS.DAL
                     }
                 }
                 #endregion
+            }
+            // 本地销售流水不存品名，查询界面按货号取
+            if (dt != null && !dt.Columns.Contains("item_name"))
+            {
+                dt.Columns.Add("item_name");
+                foreach (DataRow row in dt.Rows)
+                    row["item_name"] = GetItemName(row["item_no"].ToString().Trim());
             }
 
             return dt;

@@ -647,7 +647,7 @@ namespace eShop5POS.DAL
             // 'A' adds, 'B' and 'D' subtract, and every other sell_way adds nothing. For example,
             // A 100 at rate 1 plus B 30 at rate 1 gives 70.
             string strSql = @"select (sum((case sell_way when 'A' then pay_amount when 'B' then -pay_amount when 'D' then -pay_amount else 0 end) * coin_rate) 
-                           )  from t_rm_payflow where oper_id = @oper_id and  oper_date between '" + dtStart.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + dtEnd.ToString("yyyy-MM-dd HH:mm:ss") +
+                           )  from t_rm_payflow where oper_id = @oper_id and  datetime(oper_date) between '" + dtStart.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + dtEnd.ToString("yyyy-MM-dd HH:mm:ss") +
                           "'  and branch_no like @branch_like and pay_way <> 'DJF' and pay_way <> 'GZH' ";
 
             decimal sumAmount = 0;

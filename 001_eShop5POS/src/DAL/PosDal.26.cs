@@ -512,9 +512,8 @@ namespace eShop5POS.DAL {
                 sps.Add(new SQLiteParameter("@memo", "%" + memo + "%"));
             }
 
-            // The range is inclusive at both ends. The dates are written as text in the current
-            // culture's DateTime format and compared against the stored oper_date text.
-            sb.AppendFormat(" and oper_date between '{0}' and '{1}' ", beginDate, endDate);
+            // The range is inclusive at both ends, compared as text with the stored oper_date.
+            sb.AppendFormat(" and oper_date between '{0}' and '{1}' ", beginDate.ToString("yyyy-MM-dd HH:mm:ss"), endDate.ToString("yyyy-MM-dd HH:mm:ss"));
             string sqlText = sb.ToString();
             return dbPosSaleLog.GetData(sqlText, sps.ToArray());
         }
