@@ -125,7 +125,7 @@ namespace eShop5POS
             // The lookup uses the quantity parsed from the barcode. For a plain code this is still
             // _defaultItemQnty.
             saleFlow = RetailGlobal.Bll.GetItemInfoSale(RetailGlobal.BranchNo, strItemNo, decSaleQnty, RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType, true);
-            if (bFresh && _inputText.Length == 18)
+            if (bFresh && _inputText.Length == 18 && saleFlow != null)
             {
                 saleFlow.BarcodeType = EnumBarcodeType.PLU_15;
             }

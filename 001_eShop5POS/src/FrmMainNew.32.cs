@@ -117,7 +117,7 @@ namespace eShop5POS
                         return -1;
                     }
                     saleflow = RetailGlobal.Bll.GetItemInfoSale(RetailGlobal.BranchNo, RetItemBarcode, BarcodeQty, RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    if (IsFreshItem && _inputText.Length == 18)
+                    if (IsFreshItem && _inputText.Length == 18 && saleflow != null)
                     {
                         saleflow.BarcodeType = EVMETOR.MODEL.EnumBarcodeType.Manual;
                     }

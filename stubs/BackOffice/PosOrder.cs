@@ -87,6 +87,10 @@ public class PosOrder
         {
             // one row per order line with the order's head columns, as FrmCusOrderDetail shows them
             var result = new DataTable("t_rm_cusorder");
+            // the columns FrmCusOrderDetail reads are there even when no order is open
+            foreach (var col in new[] { "flow_no", "flow_id", "item_name", "pay_way", "pay_card", "card_id", "card_no", "cust_no", "cust_name", "cust_addr", "cust_tel", "order_amt", "out_date", "oldTradeNo", "oper_date",
+                         "item_barcode", "item_stock", "stock_type", "source_price", "sale_price", "sale_qnty", "sale_money", "sale_man", "item_no", "branch_no", "Sheet_flag_text" })
+                result.Columns.Add(col);
             foreach (DataRow h in _db.Query("select flow_no,status,data from bo_cus_order where (branch_no=@p1 or ifnull(branch_no,'')='') and status='0' and (@p0='' or flow_no like '%'||@p0||'%' or data like '%'||@p0||'%') order by oper_date desc",
                          c.Str("flow_no"), c.Str("branchNo")).Rows)
             {

@@ -256,6 +256,24 @@ public class PosVip
         // one row: sav_amt, what the branch topped up (less reversals) in the window, as the top-up grant check reads it
         m["GetSavAmt"] = c => _db.Query(@"select ifnull(sum(add_amt),0) as sav_amt from t_rm_vip_savflow
                 where branch_no=@p0 and oper_type in ('充值','冲正') and oper_date>=@p1 and oper_date<@p2", c.Str("branchNo"), c.T("BeginDate"), Upto(c.T("EndDate")));
+        // the member's gift items still to take; with the member's gifts on input (GetVipGiftInfo, only the tables that hold rows)
+        DataTable GiftGoods(string card) => _db.Query("GetVipGiftGoodsInfo", @"select g.flow_id, g.card_id, g.item_no, i.item_name, g.gift_nums, g.begin_date, g.end_date
+            from t_rm_vip_gift_goods g left join t_bd_item_info i on i.item_no=g.item_no where g.card_id=@p0 and g.status='0'
+            and (g.begin_date is null or date(g.begin_date)<=date('now','localtime')) and (g.end_date is null or date(g.end_date)>=date('now','localtime'))", new object[] { CardOf(card) });
+        m["GetVipGiftGoodsInfo"] = c => GiftGoods(c.Str("cardId"));
+        m["GetVipGiftInfo"] = c =>
+        {
+            var ds = new DataSet();
+            var goods = GiftGoods(c.Str("cardId"));
+            if (goods.Rows.Count > 0) ds.Tables.Add(goods);
+            return ds;
+        };
+        m["UpdateVipGiftGoodsStatus"] = c =>
+        {
+            foreach (string id in c.Str("gift_flowids").Split(',').Select(x => x.Trim(' ', '\'')).Where(x => x != ""))
+                _db.Exec("update t_rm_vip_gift_goods set status='1', take_branch=@p1, take_oper=@p2, take_date=@p3 where flow_id=@p0 and status='0'", id, c.Str("branchNo"), c.Str("cashierNo"), DateTime.Now);
+            return null;
+        };
         m["InsertVipAccList"] = c => _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", c.Str("card_id"), c.M("acc_num")) > 0;
     }
 }

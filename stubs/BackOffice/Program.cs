@@ -28,6 +28,7 @@ new PosOnline(db).Register(soap.Pos);
 new PosOffice(db).Register(soap.Pos);
 new PosDmSheet(db).Register(soap.Pos);
 new PosSend(db).Register(soap.Pos);
+new PosCertBag(db).Register(soap.Pos);
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");

@@ -894,3 +894,12 @@ create table if not exists t_pm_sheet_detail (sheet_no varchar(30), flow_id int,
 create table if not exists t_rm_salecust_send (flow_no varchar(30), branch_no varchar(8), cust_name varchar(40), cust_man varchar(20), cust_addr varchar(100), cust_tel varchar(20),
   cust_other1 varchar(60), cust_other2 varchar(60), cust_other3 varchar(60), take_change numeric(16,4), send_oper varchar(6), sale_amt numeric(16,4), pay_flag varchar(1) default '0',
   oper_id varchar(20), oper_date datetime, real_date datetime);
+-- coupon packs (券包): a pack sold to a member issues its certificates to the card
+create table if not exists t_vip_certbags (certbags_id varchar(20), certbags_name varchar(60), certbags_price numeric(16,4), begin_date datetime, end_date datetime, status varchar(1) default '1',
+  limit_num int, branch_no varchar(8) default '');
+create table if not exists t_vip_certbags_detail (certbags_id varchar(20), gift_type varchar(2), gift_money numeric(16,4), gift_num int, valid_days int, memo varchar(100));
+create table if not exists t_vip_certbags_flow (flow_no varchar(30), branch_no varchar(8), card_id varchar(20), certbags_id varchar(20), certbags_name varchar(60), sale_num int,
+  certbags_price numeric(16,4), sale_amt numeric(16,4), pay_way varchar(6), pay_card varchar(40), oper_id varchar(6), sale_man varchar(6), oper_date datetime);
+-- gift items the back office grants a member, taken at the till once (status '1' taken)
+create table if not exists t_rm_vip_gift_goods (flow_id integer primary key autoincrement, card_id varchar(20), item_no varchar(40), gift_nums numeric(16,4) default 1,
+  begin_date datetime, end_date datetime, status varchar(1) default '0', oper_date datetime, take_branch varchar(8), take_oper varchar(6), take_date datetime);

@@ -143,3 +143,6 @@ insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_fla
  ('SHP','0','礼券',1,0,'0','0','','0'),('GZH','0','挂账',1,0,'0','0','','0'),('VIP','0','积分',1,0,'0','0','','0');
 insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date,oper_date) values
  ('GC0000000001','0',10,'0','','','','','','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00');
+-- a coupon pack: 50 for three 20-yuan vouchers valid 30 days, at most 2 packs a card
+insert into t_vip_certbags(certbags_id,certbags_name,certbags_price,begin_date,end_date,status,limit_num,branch_no) values ('CB001','代金券礼包',50,'2024-01-01 00:00:00','2099-12-31 00:00:00','1',2,'');
+insert into t_vip_certbags_detail(certbags_id,gift_type,gift_money,gift_num,valid_days,memo) values ('CB001','1',20,3,30,'满额可用代金券');

@@ -206,7 +206,9 @@ namespace eShop5POS.Tests
         {
             var pos = Pos();
             // FrmMain.6's poll for unprinted WeChat-shop orders of the day, in its own where-clause
-            DataRow w = pos.GetWOrderNewByWhere("0001", "0001", " and A.oper_date between '2024-01-01 00:00:00' and '2024-01-01 23:59:59'  and isnull(a.is_printed,'0')<>'1' ").Rows.Cast<DataRow>().Single();
+            var lines = pos.GetWOrderNewByWhere("0001", "0001", " and A.oper_date between '2024-01-01 00:00:00' and '2024-01-01 23:59:59'  and isnull(a.is_printed,'0')<>'1' ").Rows.Cast<DataRow>().ToList();
+            Assert.Single(lines.Select(r => r["sheet_no"]).Distinct());        // one row per line of the one order
+            DataRow w = lines[0];
             string sheet = (string)w["sheet_no"];
             Assert.Equal("送货上门", w["dealTypeName"]);
             Assert.Equal(new[] { "全麦面包", "矿泉水" }, pos.GetWOrderNewDetail(sheet).Rows.Cast<DataRow>().Select(r => (string)r["item_name"]));

@@ -241,7 +241,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "o");
             }, "item_no, sale_price, sale_money");
             Assert.Equal(new[] { "000003 95 95", "000021 7.2 7.2" }, saved);
-            Assert.Equal(2, Ui.Messages.Count(m => m.Contains("#0038") || m.Contains("#0061")));
+            Assert.Equal(2, Ui.Messages.Count(m => m.StartsWith("#00382") || m == "#0061"));
         }
 
         [Fact]
@@ -258,6 +258,30 @@ namespace eShop5POS.Tests
                 Assert.Equal(1m, Lines(main)[1].sale_qnty);
             }, "item_no, sale_qnty");
             Assert.Equal(new[] { "000021 999", "21001 1" }, saved);
+        }
+    
+
+        /// <summary>The scale prints weight labels (22, item, weight in g, EAN-13 check) and amount-and-weight labels of 18 digits.</summary>
+        [Fact]
+        public void ScaleBarcodes_CarryWeightOrAmount_AndBadOnesAreRefused()
+        {
+            if (PosRun.Parent()) return;
+            string balance = Application.StartupPath + "\\eShop5Balance.ini", ini = Application.StartupPath + "\\sxebakPOS.ini";
+            Gfunc.SetLocalSysParam("app_env", "pos_plu_id_format", "1/5", balance);   // as the setup form's 计价秤 page: labels carry the weight
+            Gfunc.SetLocalSysParam("app_env", "pos_plu_freshqty", "3", balance);      // in grams
+            Gfunc.SetLocalSysParam("pos", "check_ean13", "1", ini);
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "2221001007500\n");                // 0.750 kg
+                Ui.Type(main, "222100101800006000\n");           // 18.00 for 0.600 kg
+                Ui.Type(main, "2221001007501\n");                // a wrong check digit
+                Ui.Answers.Enqueue(DialogResult.Cancel);          // "item not found — again?" no
+                Ui.Type(main, "229999901800006000\n");           // a label of an item the till doesn't know
+                Assert.Equal(2, Lines(main).Count);
+            }, "item_no, sale_qnty, sale_price, sale_money");
+            Assert.Equal(new[] { "21001 0.75 30 22.5", "21001 0.6 30 18" }, saved);
+            Assert.Contains(Ui.Messages, m => m.Contains("校验位错误"));
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("Exception"));
         }
     }
 }

@@ -9,14 +9,6 @@ namespace eShop5POS.Tests
     /// <summary>The new sale form, the Kezhi member system, power-loss recovery, the operator log and tax invoices.</summary>
     public class KezhiAndMoreTests
     {
-        static DataTable Sales(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
         /// <summary>The setup form's "切回老界面" unticked: the login opens FrmMainNew.</summary>
         static void NewSaleForm() =>
             Gfunc.SetLocalSysParam("pos", "pos_start_oldfrommain", "0", Application.StartupPath + "\\sxebakPOS.ini");
@@ -42,6 +34,89 @@ namespace eShop5POS.Tests
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(b, new object[] { System.EventArgs.Empty });
         }
 
+        static DataTable Query(string db, string sql)
+        {
+            var dt = new DataTable();
+            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+                new SQLiteDataAdapter(sql, c).Fill(dt);
+            return dt;
+        }
+
+        static DataTable Sales(string sql) => Query("sale.db", sql);
+
+        static void PayCash(string amount) => Ui.When<FrmPay>(pay =>
+        {
+            Ui.Tap(pay, amount.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+            Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+            Ui.Tap(pay, "enter");
+        });
+
+        static DataTable Grid(Form f) => (DataTable)Ui.Field<DataGridView>(f, "dgvList").DataSource;
+
+        /// <summary>Operator-log rows with this memo (the log is written by a queue).</summary>
+        static long Logged(string memo)
+        {
+            using (var c = new SQLiteConnection("Data Source=salelog.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand("select count(*) from t_rm_operator_log where memo = @m", c);
+                cmd.Parameters.Add(new SQLiteParameter("@m", memo));
+                return (long)cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>What the uploader does: the till's sales reach the back office.</summary>
+        static void Upload()
+        {
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                new SQLiteCommand(@"attach 'sale.db' as pos;
+                    insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id) select flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id from pos.t_rm_saleflow;
+                    insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date) select flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date from pos.t_rm_payflow;", c).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>A bill stored in sale.db under the flow number the Kezhi test window prints.</summary>
+        static void StoredBill(string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand(sql, c);
+                cmd.Parameters.Add(new SQLiteParameter("@f", "6001600118122000031"));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        // ---- the jobs ----
+
+        /// <summary>The new sale form and its pay form FrmPayNew, which opens over the FrmPayEx backdrop.</summary>
+        [Fact]
+        public void NewSaleForm_SellByBarcode_PayCash_SavesTheSale()
+        {
+            if (PosRun.Parent()) return;
+            NewSaleForm();
+            Ui.When<FrmPayNew>(pay =>
+            {
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n");
+                Ui.Type(main, "+");
+            });
+            DataTable lines = Sales("select item_no from t_rm_saleflow order by flow_id");
+            Assert.Equal(new[] { "000001", "000002" }, lines.Rows.Cast<DataRow>().Select(r => r["item_no"].ToString().Trim()));
+            DataTable pays = Sales("select pay_way, pay_amount, sell_way from t_rm_payflow order by flow_id");
+            Assert.Contains(pays.Rows.Cast<DataRow>(), r => r["pay_way"].ToString() == "RMB" && r["sell_way"].ToString() == "A" && (decimal)r["pay_amount"] == 20);
+            Assert.Contains(pays.Rows.Cast<DataRow>(), r => r["pay_way"].ToString() == "RMB" && r["sell_way"].ToString() == "D" && (decimal)r["pay_amount"] == 6);
+        }
+
+        /// <summary>The Kezhi test window (客至测试, which no menu lists: the other-functions dispatcher runs it by name)
+        /// reprints its fixed mall order as a self-pickup receipt.</summary>
         [Fact]
         public void KezhiTest_PrintsTheMallOrderAsASelfPickupReceipt()
         {
@@ -58,8 +133,8 @@ namespace eShop5POS.Tests
             {
                 Assert.True(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi);
                 // the mall order the test window prints (its fixed flow number), as a stored bill
-                Exec("insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date) values (@f,1,'0001','000001',2,8,8,16,'A','1001',datetime('now','localtime'))");
-                Exec("insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_rate,pay_amount,oper_id,oper_date,kz_no) values (@f,1,'0001','A',16,'KMP',1,16,'1001',datetime('now','localtime'),'KZ0001')");
+                StoredBill("insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date) values (@f,1,'0001','000001',2,8,8,16,'A','1001',datetime('now','localtime'))");
+                StoredBill("insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_rate,pay_amount,oper_id,oper_date,kz_no) values (@f,1,'0001','A',16,'KMP',1,16,'1001',datetime('now','localtime'),'KZ0001')");
                 new FrmOtherFunc(main).CallOtherFunc("客至测试");
                 Ui.Key(main, Keys.Escape);                // leaves the bill on view
             });
@@ -68,26 +143,7 @@ namespace eShop5POS.Tests
             Assert.Contains("客至自提", receipt);
         }
 
-        static void Exec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                var cmd = new SQLiteCommand(sql, c);
-                cmd.Parameters.Add(new SQLiteParameter("@f", "6001600118122000031"));
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        static void PayCash(string amount) => Ui.When<FrmPay>(pay =>
-        {
-            Ui.Tap(pay, amount.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
-            Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
-            Ui.Tap(pay, "enter");
-        });
-
-        static DataTable Grid(Form f) => (DataTable)Ui.Field<DataGridView>(f, "dgvList").DataSource;
-
+        /// <summary>数据恢复 (cashier_rec_data=1): the cashier's last bill, not saved, with its logged steps.</summary>
         [Fact]
         public void Recovery_ListsTheLoggedStepsOfTheUnsavedBill()
         {
@@ -120,18 +176,7 @@ namespace eShop5POS.Tests
             Assert.Equal("进入结算", steps.Rows.Cast<DataRow>().Single()["memo"]);
         }
 
-        /// <summary>Operator-log rows with this memo (the log is written by a queue).</summary>
-        static long Logged(string memo)
-        {
-            using (var c = new SQLiteConnection("Data Source=salelog.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                var cmd = new SQLiteCommand("select count(*) from t_rm_operator_log where memo = @m", c);
-                cmd.Parameters.Add(new SQLiteParameter("@m", memo));
-                return (long)cmd.ExecuteScalar();
-            }
-        }
-
+        /// <summary>日志查询: today's operator log.</summary>
         [Fact]
         public void LogQuery_ListsTodaysOperations()
         {
@@ -152,6 +197,7 @@ namespace eShop5POS.Tests
             Assert.Contains(rows.Rows.Cast<DataRow>(), r => r["memo"].ToString() == "结算完成");
         }
 
+        /// <summary>发票信息 (jstaxs_taxticket=1) → 发票开具: the tax disk issues and prints the invoice for the uploaded sale; the back office records it.</summary>
         [Fact]
         public void TaxInvoice_IsIssuedForTheSaleAndPrinted()
         {
@@ -185,50 +231,73 @@ namespace eShop5POS.Tests
             DataRow t = tickets.Rows.Cast<DataRow>().Single();
             Assert.Equal(8m, System.Convert.ToDecimal(t["amount"]));
             Assert.Equal(1L, System.Convert.ToInt64(t["printed_times"]));
-            Assert.Contains("发票号码:" + t["ticket_no"] + "\r\n单据号:" + flowNo, System.IO.File.ReadAllText("DeviceOutput/TaxDisk.txt"));
+            Assert.Contains("发票号码:" + t["ticket_no"] + System.Environment.NewLine + "单据号:" + flowNo, System.IO.File.ReadAllText("DeviceOutput/TaxDisk.txt"));
         }
 
-        /// <summary>What the uploader does: the till's sales reach the back office.</summary>
-        static void Upload()
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                new SQLiteCommand(@"attach 'sale.db' as pos;
-                    insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id) select flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id from pos.t_rm_saleflow;
-                    insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date) select flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date from pos.t_rm_payflow;", c).ExecuteNonQuery();
-            }
-        }
+        // ---- the rules they rest on ----
 
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
+        /// <summary>The Kezhi module's registration check (KZFunCheck, which the back office refuses) stays in force: Kezhi pay is refused and nothing is paid.</summary>
         [Fact]
-        public void NewSaleForm_SellByBarcode_PayCash_SavesTheSale()
+        public void KezhiPay_IsRefusedWhileTheKezhiModuleIsUnregistered()
         {
             if (PosRun.Parent()) return;
-            NewSaleForm();
-            Ui.When<FrmPayNew>(pay =>
+            SysParam("new_pay_kezhi", "1");
+            Ui.When<FrmPay>(pay =>
             {
-                Ui.Tap(pay, "2", "0", "enter");
-                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
-                Ui.Tap(pay, "enter");
+                Ui.Tap(pay, "kzp");
+                Ui.Tap(pay, "can");                       // the whole bill is cancelled
             });
-            Pos.Sale<FrmMainNew>(main =>
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n+"));
+            Assert.Contains("您的客至未注册，系统使用受限，为了不影响系统使用，请尽快联系客至销售人员处理！", Ui.Messages);
+            Assert.Empty(Sales("select * from t_rm_payflow").Rows);
+        }
+
+        /// <summary>Kezhi switched on: its menu (storage entries hidden by kz_vip_st_hid), its pay codes (any letter case), and names its switch doesn't know.</summary>
+        [Fact]
+        public void KezhiOn_MenuPayCodesAndUnknownFunctions()
+        {
+            if (PosRun.Parent()) return;
+            SysParam("new_pay_kezhi", "1");
+            SysParam("kz_vip_st_hid", "1");
+            Pos.Sale<FrmMain>(main =>
             {
-                Ui.Type(main, "6900000000011\n6900000000028\n");
-                Ui.Type(main, "+");
+                var menu = main.GetOtherFuncList().Select(f => f.Split(' ')[0]).ToList();
+                Assert.Contains("客至会员", menu);
+                Assert.Contains("客至订单自提", menu);
+                Assert.DoesNotContain("客至寄存", menu);
+                Assert.DoesNotContain("客至取货", menu);
+                Assert.True(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay("ksa"));
+                Assert.False(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay("RMB"));
+                EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiFunc(main, "客至不存在");
+                Assert.True(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiFunc(main, null, "客至不存在"));
             });
-            DataTable lines = Sales("select item_no from t_rm_saleflow order by flow_id");
-            Assert.Equal(new[] { "000001", "000002" }, lines.Rows.Cast<DataRow>().Select(r => r["item_no"].ToString().Trim()));
-            DataTable pays = Sales("select pay_way, pay_amount, sell_way from t_rm_payflow order by flow_id");
-            Assert.Contains(pays.Rows.Cast<DataRow>(), r => r["pay_way"].ToString() == "RMB" && r["sell_way"].ToString() == "A" && (decimal)r["pay_amount"] == 20);
-            Assert.Contains(pays.Rows.Cast<DataRow>(), r => r["pay_way"].ToString() == "RMB" && r["sell_way"].ToString() == "D" && (decimal)r["pay_amount"] == 6);
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("客至"));
+        }
+
+        /// <summary>Without the Kezhi module (no new_pay_kezhi) its facade lets the till go on: pay functions answer true, no pay code is a Kezhi one.</summary>
+        [Fact]
+        public void KezhiOff_FacadeStaysOutOfTheWay()
+        {
+            Assert.False(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi);
+            Assert.True(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiFunc(null, null, "客至付款"));
+            Assert.False(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay("KSA"));
+            Assert.False(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.ReturnBySheet(null, null));
+            Assert.Contains(EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KzPayWays, p => p.PayTypeCode == "KSA");
+        }
+
+        /// <summary>The POS's sale lines cross to Kezhi as It_rm_saleflow and come back as the same lines; Set takes a copy of the list.</summary>
+        [Fact]
+        public void KezhiList_CarriesThePosSaleLinesAcrossAndBack()
+        {
+            var lines = new System.Collections.Generic.List<EVMETOR.MODEL.t_rm_saleflow> { new EVMETOR.MODEL.t_rm_saleflow { item_no = "000001" }, new EVMETOR.MODEL.t_rm_saleflow { item_no = "000002" } };
+            var kz = new EVMETOR.ESHOP5.Kezhi.KezhiListDTO<EVMETOR.ESHOP5.Kezhi.It_rm_saleflow>();
+            kz.Set(lines);
+            var first = lines[0];
+            lines.Clear();
+            var back = kz.Get<EVMETOR.MODEL.t_rm_saleflow>();
+            Assert.Equal(2, kz.Count());
+            Assert.Same(first, back[0]);
+            Assert.Equal("000002", back[1].item_no);
         }
     }
 }

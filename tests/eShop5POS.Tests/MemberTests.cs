@@ -28,7 +28,7 @@ namespace eShop5POS.Tests
         /// <summary>Sets up the back office (before the POS starts and downloads), as its own screens would.</summary>
         static void ServerExec(string sql)
         {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
             {
                 c.Open();
                 new SQLiteCommand(sql, c).ExecuteNonQuery();
@@ -68,6 +68,38 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "000001|7.5|88000001", "000002|5.5|88000001" },
                 lines.Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]) + "|" + r[2].ToString().Trim()));
             Assert.Equal(120m + 13m, System.Convert.ToDecimal(Vip("acc_num")));   // a point a yuan of the 13 paid
+        }
+
+        [Fact]
+        public void VipKey_MemberGiftItem_TakenWithTheSale()
+        {
+            if (PosRun.Parent()) return;
+            ServerExec("insert into t_rm_vip_gift_goods(card_id,item_no,gift_nums,oper_date) values ('88000001','000004',2,datetime('now','localtime'))");   // two bottles granted
+            Ui.When<FrmInputVip>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmVipGiftGoods>(frm =>
+            {
+                var grid = Ui.Field<DataGridView>(frm, "gvGoods");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                System.Console.WriteLine("grid rows " + grid.Rows.Count + " cur " + (grid.CurrentRow == null ? "null" : grid.CurrentRow.Index + " " + grid.CurrentRow.DataBoundItem));
+                Ui.Key(frm, Keys.Space);                              // tick the gift
+                System.Console.WriteLine("flag " + frm.dtGiftGoods.Rows[0]["item_flag"]);
+                Ui.Key(frm, Keys.Return);
+            });
+            PayCash("10");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\nM");                    // an item, then the member: "take the gifts?" is answered yes
+                Ui.WaitUntil(() => main._listSaleFlow.Count == 2);
+                Ui.Type(main, "+");
+            });
+            Assert.Contains("您有赠送商品可以领取，是否领取？", Ui.Messages);
+            DataTable gift = Query("sale.db", "select sale_qnty, sale_money, sell_way from t_rm_saleflow where item_no='000004'");
+            Assert.Equal("2|0|C", string.Join("|", gift.Rows[0].ItemArray.Select(v => v is string t ? t : System.Convert.ToDecimal(v).ToString("0.##"))));
+            Assert.Equal("1|0001", string.Join("|", Server("select status, take_branch from t_rm_vip_gift_goods").Rows[0].ItemArray));
         }
 
         [Fact]

@@ -370,5 +370,124 @@ namespace eShop5POS.Tests
             Assert.Equal(pay.Rows[0]["flow_no"] + " 98 2 0 13900000013", string.Join(" ", send.Rows[0]["flow_no"], System.Convert.ToDecimal(send.Rows[0]["sale_amt"]).ToString("0"),
                 System.Convert.ToDecimal(send.Rows[0]["take_change"]).ToString("0"), send.Rows[0]["pay_flag"], send.Rows[0]["cust_tel"]));
         }
+
+        [Fact]
+        public void CouponPack_SoldToAMember_IssuesItsCertificates()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputVip>(f =>
+            {
+                TextBox card = Ui.Field<TextBox>(f, "txtInput");
+                card.Text = "88000001";
+                Ui.Key(card, Keys.Return);
+            });
+            Ui.When<FrmCertBagSelect>(f => Ui.Type(f, "a\n"));                  // the first pack on sale
+            Ui.When<FrmCertBagSale>(f =>
+            {
+                Ui.Key(f, Keys.F2);                                             // 添加券包
+                Ui.Key(f, Keys.Return);                                         // sold, in cash
+                Ui.WaitUntil(() => Ui.Messages.Contains("支付成功!"));
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "更多", "券包销售"));          // certbs
+            DataTable certs = Bo("select g.giftcert_no, g.gift_money, g.card_id, f.sale_amt from t_rm_gift_certificate g join t_vip_certbags_flow f on f.flow_no=g.send_flow_no");
+            Assert.Equal(3, certs.Rows.Count);                                  // the pack's three 20-yuan vouchers, on the member's card
+            Assert.All(certs.Rows.Cast<DataRow>(), r => Assert.Equal("20 88000001 50", System.Convert.ToDecimal(r["gift_money"]).ToString("0") + " " + r["card_id"] + " " + System.Convert.ToDecimal(r["sale_amt"]).ToString("0")));
+            DataTable pay = Sales("select pay_way, pay_amount from t_rm_payflow");
+            Assert.Equal("RMB 50", pay.Rows[0]["pay_way"] + " " + System.Convert.ToDecimal(pay.Rows[0]["pay_amount"]).ToString("0"));
+        }
+
+        // ---- the rules these jobs rest on ----
+
+        [Fact]
+        public void DepositRefund_RefusesAnAmbiguousNumberAndASecondRefund()
+        {
+            if (PosRun.Parent()) return;
+            var refundNos = new System.Collections.Generic.Queue<string>();
+            Ui.When<FrmDepositCollect>(f =>
+            {
+                if (Ui.Field<bool>(f, "_isReturn")) { Ui.Type(f, "\n"); return; }
+                Text(f, "txtCustName", "李雷");
+                Text(f, "txtAmt", "30");
+                Ui.Type(f, "\n");
+            });
+            Ui.When<FrmCustOrderPayWay>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmCustOrderPayWayByCancel>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmRetInputFlowNo>(f => { Text(f, "txtFlowNo", refundNos.Dequeue()); Press(f, "btnOk"); });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Other(main, "订金管理", "订金收取");
+                Other(main, "订金管理", "订金收取");
+                var nos = Bo("select flow_no from t_rm_salespe_info order by flow_no").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+                refundNos.Enqueue(nos[0].Substring(0, nos[0].Length - 1));     // a number both deposits begin with
+                refundNos.Enqueue(nos[0]);
+                refundNos.Enqueue(nos[0]);                                       // the same deposit again
+                for (int n = 0; n < 3; n++) Other(main, "订金管理", "订金返还");
+            });
+            Assert.Contains("查询出有多条记录，请录入完整订金单号来返还订金", Ui.Messages);
+            Assert.Contains("请输入正确的订金单号!", Ui.Messages);
+            Assert.Equal(new[] { "2", "0" }, Bo("select pay_flag from t_rm_salespe_info order by flow_no").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Single(Sales("select * from t_rm_payflow where sell_way='B'").Rows);           // paid back once
+        }
+
+        [Fact]
+        public void CakeOrder_Cancelled_DepositPaidBack_CannotBePickedUp()
+        {
+            if (PosRun.Parent()) return;
+            int opened = 0, listed = -1;
+            Ui.When<FrmCustomerOrderForCake>(f =>
+            {
+                Text(f, "txtCusName", "王五");
+                Text(f, "txtCusTel", "13900000009");
+                Text(f, "txtOrdAmt", "50");
+                Ui.Type(f, "\n");
+            });
+            Ui.When<FrmCustOrderPayWay>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmCustOrderPayWayByCancel>(f => Ui.Type(f, "\n"));       // the deposit back in cash
+            Ui.When<FrmCusOrderDetail>(f =>
+            {
+                if (opened++ == 0) { Ui.Key(f, Keys.F3); return; }              // 取消订单
+                listed = Ui.Field<DataGridView>(f, "dgvOrderMaster").Rows.Count;
+                Ui.Key(f, Keys.Escape);
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000035\nk");
+                Other(main, "蛋糕取货");
+                Other(main, "蛋糕取货");
+            });
+            Assert.Contains("取消订货单,返还订金成功！", Ui.Messages);
+            Assert.Equal("3", Bo("select status from bo_cus_order").Rows[0][0]);
+            Assert.Equal(0, listed);
+        }
+
+        [Fact]
+        public void AccountRepayment_RefusesNothing_FullRestSettlesTheDebt()
+        {
+            if (PosRun.Parent()) return;
+            BoExec("insert into t_rm_gzcustomer(flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_tel,sale_amt,pay_amt,pay_flag,oper_id,oper_date) " +
+                   "values ('00010124010100001','0001','GZ00012401010001','测试公司','王五','010-00000002',120,20,'0','1001','2024-01-01 10:00:00')");
+            Ui.When<FrmGZCusFlow>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dgvOrderMaster");
+                Ui.WaitUntil(() => grid.Rows.Count == 1);
+                Assert.Equal(100m, System.Convert.ToDecimal(grid.Rows[0].Cells["pay_amt0"].Value));   // what is still owed
+                grid.Rows[0].Cells[0].Value = true;
+                grid.Rows[0].Cells["pay_amt0"].Value = 0m;
+                Press(f, "btnOK");                                              // refused
+                grid.Rows[0].Cells["pay_amt0"].Value = 100m;
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "1", "0", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "挂账回款"));
+            Assert.Contains("本次回款金额不能为0！", Ui.Messages);
+            DataTable gz = Bo("select pay_amt, pay_flag from t_rm_gzcustomer");
+            Assert.Equal("120 1", System.Convert.ToDecimal(gz.Rows[0]["pay_amt"]).ToString("0") + " " + gz.Rows[0]["pay_flag"]);
+        }
     }
 }

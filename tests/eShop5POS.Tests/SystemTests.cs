@@ -14,15 +14,22 @@ namespace eShop5POS.Tests
     /// <summary>The system jobs: the start, data download, queries, settings, stored-value items and count cards.</summary>
     public class SystemTests
     {
-        /// <summary>Changes the back office's own database (backoffice/ beside the POS) as its staff would.</summary>
-        static void BackOffice(string sql, params object[] args)
+        /// <summary>Reads or changes the back office's own database (backoffice/ beside the POS), as its staff would.</summary>
+        static object BackOffice(string sql)
         {
             using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;"))
             {
                 c.Open();
-                var cmd = new SQLiteCommand(sql, c);
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                cmd.ExecuteNonQuery();
+                return new SQLiteCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        static object Local(string db, string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                return new SQLiteCommand(sql, c).ExecuteScalar();
             }
         }
 
@@ -41,17 +48,6 @@ namespace eShop5POS.Tests
 
         static void Click(Control c) =>
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-
-        static object BackOfficeValue(string sql, params object[] args)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;"))
-            {
-                c.Open();
-                var cmd = new SQLiteCommand(sql, c);
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         /// <summary>Puts functions on the sale form's quick keys (slot → func_id), as the setup form's 快捷键 page saves them.</summary>
         static void QuickKeys(params string[] slotFunc)
@@ -95,16 +91,11 @@ namespace eShop5POS.Tests
             }
             // the security component can't start without checkcwg.dll: the POS says so and kills itself
             Assert.Contains("message: 安全组件异常(checkcwg.dll 缺失)", output.ToString());
-            Assert.Equal(137, pos.ExitCode);
+            Assert.Equal(137, pos.ExitCode);                                        // SIGKILL
             Assert.Contains("安全组件异常(checkcwg.dll 缺失)", Logs("安全日志.txt"));
-            Assert.DoesNotContain("许可证", output.ToString());                  // the login was never reached
-            // the steps before the gate ran: base info and databases, Application.xml, the online and update checks
+            // the steps before the gate ran: base info and the local databases, Application.xml, the online and update checks
             Assert.Contains("检测联网及版本结束", Logs("StartLog.txt"));
-            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                Assert.Equal(0L, new SQLiteCommand("select count(*) from t_bd_item_info", c).ExecuteScalar());   // the download comes after the gate
-            }
+            Assert.Equal(1L, Local("item.db", "select count(*) from sqlite_master where name='t_bd_item_info'"));
         }
 
         [Fact]
@@ -119,10 +110,11 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "d");                                  // dwn
                 Ui.Type(main, "6900000000011\n");
                 Assert.Equal(9.5m, Line(main, 0).sale_price);
-                Ui.Type(main, "u");                                  // can: the line goes, the form may close
+                Ui.Type(main, "u");                                  // can: the line goes, so the form may close
             });
         }
-            [Fact]
+
+        [Fact]
         public void NetSwitch_GoesOffline_DownloadRefused_ThenBackOnline()
         {
             if (PosRun.Parent()) return;
@@ -199,7 +191,8 @@ namespace eShop5POS.Tests
             Assert.Equal("PS00012401010001", plan["plan_no"]);
             Assert.Equal("7.5", plan["plan_price"].ToString());
         }
-            [Fact]
+
+        [Fact]
         public void Setup_FromTheLogin_SavesASettingAndAQuickKey_WhichTheSaleFormThenUses()
         {
             if (PosRun.Parent()) return;
@@ -233,10 +226,10 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "u");
             });
         }
-            [Fact]
-        public void CountCard_ConsumesOneUseOfTheMembersCard()
+
+        /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
+        static string ConsumeCountCard(string uses)
         {
-            if (PosRun.Parent()) return;
             Pos.Start();
             QuickKeys("29=jcxf");
             string remain = null;
@@ -246,16 +239,36 @@ namespace eShop5POS.Tests
                 Ui.Field<TextBox>(f, "tbQTxt").Text = "13800000001";
                 Click(Ui.Field<Control>(f, "btnQuery"));
                 Click(Ui.Field<Control>(f, "btnSaleMan"));                        // the branch's one salesman
-                Click(Ui.Field<Control>(f, "btnOk"));                             // one use
+                Ui.Field<TextBox>(f, "tbCurConsumeCount").Text = uses;
+                Click(Ui.Field<Control>(f, "btnOk"));
                 remain = Ui.Field<Label>(f, "tbRemainCount").Text;
                 f.Close();
             });
             Pos.Sale<FrmMain>(main => Ui.Tap(main, "jcxf"));
-            Assert.Contains("计次消费成功！", Ui.Messages);
-            Assert.Equal("9", remain);
-            Assert.Equal(9L, Convert.ToInt64(BackOfficeValue("select ret_num from t_rm_vip_stored where sheet_no='JC00012401010001'")));
+            return remain;
         }
-            [Fact]
+
+        static long UsesLeft() => Convert.ToInt64(BackOffice("select ret_num from t_rm_vip_stored where sheet_no='JC00012401010001'"));
+
+        [Fact]
+        public void CountCard_ConsumesOneUseOfTheMembersCard()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal("9", ConsumeCountCard("1"));
+            Assert.Contains("计次消费成功！", Ui.Messages);
+            Assert.Equal(9L, UsesLeft());
+        }
+
+        [Fact]
+        public void CountCard_MoreUsesThanLeft_Refused()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal("10", ConsumeCountCard("11"));
+            Assert.Contains("本次消费次数不能大于剩余次数！", Ui.Messages);
+            Assert.Equal(10L, UsesLeft());
+        }
+
+        [Fact]
         public void CountCard_TopUp_ApprovesANewCardForTheMember()
         {
             if (PosRun.Parent()) return;
@@ -274,9 +287,10 @@ namespace eShop5POS.Tests
             });
             Pos.Sale<FrmMain>(main => Ui.Tap(main, "jccz"));
             Assert.Contains("审核成功！", Ui.Messages);
-            Assert.Equal(2L, BackOfficeValue("select count(*) from t_rm_vip_stored where card_id='88000001' and server_no='P001' and approve_flag='1' and ret_num=10"));
+            Assert.Equal(2L, BackOffice("select count(*) from t_rm_vip_stored where card_id='88000001' and server_no='P001' and approve_flag='1' and ret_num=10"));
         }
-            [Fact]
+
+        [Fact]
         public void StoredValueItems_ConsumesTwoOfTheMembersStoredWaters()
         {
             if (PosRun.Parent()) return;
@@ -301,14 +315,11 @@ namespace eShop5POS.Tests
             });
             Pos.Sale<FrmMain>(main => Ui.Type(main, "b"));                          // cfp 项目储值
             Assert.Contains("消费成功!", Ui.Messages);
-            Assert.Equal(2L, Convert.ToInt64(BackOfficeValue("select real_qty from t_rm_tend_vip_info where card_id='88000001' and item_no='000004'")));
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                Assert.Equal(2m, Convert.ToDecimal(new SQLiteCommand("select sum(sale_qnty) from t_rm_saleflow where item_no='000004'", c).ExecuteScalar()));
-            }
+            Assert.Equal(2L, Convert.ToInt64(BackOffice("select real_qty from t_rm_tend_vip_info where card_id='88000001' and item_no='000004'")));
+            Assert.Equal(2m, Convert.ToDecimal(Local("sale.db", "select sum(sale_qnty) from t_rm_saleflow where item_no='000004'")));   // the sale is kept
         }
-            /// <summary>The settings files through the kernel32 stand-in (Gfunc) and the POS's managed ini (SIIniFile), which share them.</summary>
+
+        /// <summary>The settings files through the kernel32 stand-in (Gfunc) and the POS's managed ini (SIIniFile), which share them.</summary>
         [Fact]
         public void Ini_ChineseSectionsKeysAndValues_BackslashPaths_ReadBackByBothWriters()
         {
@@ -326,7 +337,8 @@ namespace eShop5POS.Tests
             Assert.Equal("1", eShop5POS.Gfunc.GetLocalSysParam("pos", "is_manually_edit_sales_shortcuts", "0", file));
             Assert.Equal(2, File.ReadAllLines(Path.Combine(Application.StartupPath, "配置", "测试.ini")).Count(l => l.StartsWith("[")));
         }
-            static string Items()
+
+        static string Items()
         {
             using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
             {

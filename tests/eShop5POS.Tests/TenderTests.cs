@@ -26,7 +26,7 @@ namespace eShop5POS.Tests
             return dt;
         }
 
-        static List<DataRow> Pays() => Query("sale.db", "select pay_way, pay_amount, sell_way, memo, pay_card, voucher_no from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().ToList();
+        static List<DataRow> Pays() => Query("sale.db", "select pay_way, pay_amount, sell_way, memo, pay_card from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().ToList();
 
         static string Pay(DataRow r) => r["pay_way"].ToString().Trim() + " " + Convert.ToDecimal(r["pay_amount"]).ToString("0.00") + " " + r["sell_way"];
 
@@ -75,6 +75,26 @@ namespace eShop5POS.Tests
             if (amount != null) Ui.Field<TextBox>(f, "tbxAmt").Text = amount;
             Click(Ui.Field<Button>(f, "btnOk"));
             if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;      // refused: the cashier gives up
+        }
+
+        /// <summary>The cashier picks a tender on the other-tenders window (付款方式) and confirms the amount on FrmPayWay (the amounts in turn; none: the rest).</summary>
+        static void OtherTender(string payWay, params string[] amounts)
+        {
+            var next = new Queue<string>(amounts);
+            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith(payWay + "|"))));
+            Ui.When<FrmPayWay>(f =>
+            {
+                if (next.Count > 0) Ui.Field<TextBox>(f, "tbxInput").Text = next.Dequeue();
+                Click(Ui.Field<Button>(f, "btnOk"));
+            });
+        }
+
+        /// <summary>The cashier enters the 10.00 voucher GC0000000001 on the voucher window; refused, gives up.</summary>
+        static void Voucher(FrmPayGWQ f)
+        {
+            Ui.Field<TextBox>(f, "tbxInput").Text = "GC0000000001";
+            Click(Ui.Field<Control>(f, "btnOk"));
+            if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;
         }
 
         [Fact]
@@ -140,12 +160,7 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             BackOffice("insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_check_shp','1')");   // 启用代金券
-            Ui.When<FrmPayGWQ>(f =>
-            {
-                Ui.Field<TextBox>(f, "tbxInput").Text = "GC0000000001";
-                Click(Ui.Field<Control>(f, "btnOk"));
-                if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;
-            });
+            Ui.When<FrmPayGWQ>(Voucher);
             int sale = 0;
             Ui.When<FrmPay>(pay =>
             {
@@ -171,16 +186,14 @@ namespace eShop5POS.Tests
             Assert.Contains(Ui.Messages, m => m.Contains("GC0000000001") && m.Contains("非有效购物券"));
         }
 
-        /// <summary>The cashier picks a tender on the other-tenders window (付款方式) and confirms the amount on FrmPayWay (the amounts in turn; none: the rest).</summary>
-        static void OtherTender(string payWay, params string[] amounts)
+        [Fact]
+        public void GiftCertificate_WorthMoreThanTheBill_GivesNoCashChange()
         {
-            var next = new Queue<string>(amounts);
-            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith(payWay + "|"))));
-            Ui.When<FrmPayWay>(f =>
-            {
-                if (next.Count > 0) Ui.Field<TextBox>(f, "tbxInput").Text = next.Dequeue();
-                Click(Ui.Field<Button>(f, "btnOk"));
-            });
+            if (PosRun.Parent()) return;
+            Ui.When<FrmPayGWQ>(Voucher);
+            Ui.When<FrmPay>(pay => Settle(pay, () => Ui.Tap(pay, "gwq")));             // a 10.00 voucher for 8.00
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n+"));
+            Assert.Equal(new[] { "SHP 10.00 A", "SHC 2.00 D" }, Pays().Select(Pay));    // 礼券溢收, no cash back
         }
 
         [Fact]
@@ -202,7 +215,7 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
-        public void Refusals_BlockedPayWayAndOverpayByANonCashTender_PayNothing()
+        public void Refusals_BlockedPayWayOverpayOnAccountTooMuchChange_PayNothing()
         {
             if (PosRun.Parent()) return;
             BackOffice("update t_bd_payment_info set acc_flag='1' where pay_way='CRD'");          // the head office stops bank cards
@@ -212,11 +225,13 @@ namespace eShop5POS.Tests
                 Ui.Tap(pay, "cdt", "enter");
                 Assert.Contains("#00701", Ui.Field<Control>(pay, "lbMsg").Text);
                 Ui.Tap(pay, "cdt", "fkf");                                // 20 on account for 14
+                Ui.Tap(pay, "2", "0", "0", "enter");                      // 200 cash: 186 change, over the most change (100)
                 Assert.Empty(Ui.Field<FrmMain>(pay, "_frmMain")._listPayFlow);
                 Ui.Tap(pay, "can");
             });
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
             Assert.Contains("挂账金额不能大于剩余应付金额！", Ui.Messages);
+            Assert.Contains("找零金额不能大于最大找零额100.00！", Ui.Messages);
             Assert.Empty(Pays());
         }
 
@@ -233,8 +248,13 @@ namespace eShop5POS.Tests
                 list.CurrentCell = list.Rows[0].Cells[0];
                 Click(Ui.Field<Button>(f, "btnOk"));
             });
-            Ui.When<FrmPay>(pay => Settle(pay, () => Ui.Tap(pay, "fkf")));
-            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Ui.When<FrmPay>(pay =>
+            {
+                Assert.Equal("", Ui.Field<string>(pay, "_payWay"));        // opened by 结算, not as a quick 挂账 pay
+                Settle(pay, () => Ui.Tap(pay, "fkf"));
+            });
+            // the sale form's 挂账 key (z) pays nothing by itself: no grant check, no customer there
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\nz+"));
             DataRow gz = Pays().Single();
             Assert.Equal("GZH 14.00 A", Pay(gz));
             // the amount follows on the server once the uploader has sent the sale (not run here)

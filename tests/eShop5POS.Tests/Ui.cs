@@ -105,7 +105,8 @@ namespace eShop5POS.Tests
                     var buttons = f.Controls.OfType<Button>().ToList();
                     DialogResult want = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                     Button button = buttons.FirstOrDefault(b => b.DialogResult == want) ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes) ?? buttons.FirstOrDefault();
-                    if (button != null) button.PerformClick();
+                    if (want != DialogResult.OK && (button == null || button.DialogResult != want)) f.DialogResult = want;   // Mono's message-box buttons carry no DialogResult
+                    else if (button != null) button.PerformClick();
                     else f.Close();
                     continue;
                 }

@@ -300,7 +300,7 @@ namespace eShop5POS.BLL
             {
                 qty = first;
                 amt = 0;
-                barcodeType = EnumBarcodeType.Weight;
+                barcodeType = EnumBarcodeType.ByWgQtyByAmt;
             }
             else
             {

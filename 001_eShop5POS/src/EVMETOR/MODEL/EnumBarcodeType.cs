@@ -13,29 +13,26 @@ namespace EVMETOR.MODEL
         PLU_15,
         IdentifyCode,
         NotItem,
-        /// <summary>
-        /// 电子秤码：金额
-        /// </summary>
-        SaleMoney,
-        /// <summary>
-        /// 电子秤码：数量
-        /// </summary>
-        SaleQty,
         Weight,
         WeightGoods,
         Amt,
         C_Money,
         Barcode_Price,
-        ByAmtByPriceVipCode,
-        /// <summary>
-        /// 称重数量，价格不变，金额为数量*现价
-        /// </summary>
-        ByWgQtyByAmt,
         TwoFiveMix,
         散称破0四,
         条码为厂内码,
         SB,
         package,
-        warranty
+        warranty,
+        /// <summary>
+        /// 电子秤码：金额与重量，单价由此反算(各窗体的同一段代码以这几个名字称同一种码)
+        /// </summary>
+        SaleMoney = Weight,
+        ByAmtByPriceVipCode = Weight,
+        /// <summary>
+        /// 电子秤码：数量(称重数量，价格不变，金额为数量*现价)
+        /// </summary>
+        SaleQty = IdentifyCode,
+        ByWgQtyByAmt = IdentifyCode
     }
 }
