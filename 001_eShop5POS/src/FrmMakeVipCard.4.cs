@@ -43,8 +43,8 @@ namespace eShop5POS
             var bottom = new Panel { Location = new Point(12, 405), Size = new Size(712, 54) };
             Controls.Add(bottom);
             ClientSize = new Size(ClientSize.Width, 462);
-            lbVipZJM = Add(bottom, new Label(), 0, 6, 50, "助记码");
-            txtVipZJM = Add(bottom, new TextBoxEx(), 52, 3, 100);
+            lbVipZJM = Add(bottom, new Label(), 0, 6, 56, "助记码");
+            txtVipZJM = Add(bottom, new TextBoxEx(), 58, 3, 96);
             lbAddress = Add(bottom, new Label(), 160, 6, 36, "地址");
             txtAddress = Add(bottom, new TextBoxEx(), 198, 3, 220);
             labReferrer_id = Add(bottom, new Label(), 426, 6, 50, "推荐人");

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace eShop5POS
 {
     /// <summary>
-    /// 好友邦会员发卡：录入（或读取）卡号和会员资料，选会员类型后送后台建会员（SendVipInfo：0 成功，2 卡号已存在，6 会员类型为空）
+    /// 好友邦会员发卡：录入（或读取）卡号和会员资料，选会员类型后送后台建会员（SendVipInfo 如 FrmMakeVipCard 所读：0 成功，1 卡号已存在，6 会员类型为空）
     /// </summary>
     public partial class FrmVELREVIAMakeCard : FrmBase
     {
@@ -99,7 +99,7 @@ namespace eShop5POS
                 MessageBox.Show("发卡成功，会员卡号：" + cardNo, RetailGlobal.AppTitle);
                 this.DialogResult = DialogResult.OK;
             }
-            else if (ret == 2)
+            else if (ret == 1)
             {
                 MessageBox.Show("卡号[" + cardNo + "]已存在！", RetailGlobal.AppTitle);
             }

@@ -64,8 +64,10 @@ public class PosCertBag
             }
             return true;
         });
-        // the certificates a sale issued, as the pack receipt prints them
-        m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query(@"select g.giftcert_no, g.gift_money, g.gift_type as cert_type, ifnull(d.memo,'') as memo,
+        // the certificates a sale handed out, as the pack receipt prints them and a return of the sale (FrmGiftCertShow) lists them to stop
+        m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query(@"select '0' as cert_flag, case g.status when '0' then case when g.end_date<datetime('now','localtime') then '已过期' else '可用' end
+                when '1' then '已使用' else '已终止' end as giftcert_status, g.giftcert_no, g.gift_type, g.gift_type as giftTypeName, g.gift_type as cert_type, g.cert_code, g.gift_money,
+                ifnull(d.memo,'') as memo, g.begin_date as startDate, g.end_date as endDate,
                 strftime('%Y-%m-%d',g.begin_date)||'至'||strftime('%Y-%m-%d',g.end_date) as giftcert_day, '' as week, 0 as consume_amt, g.card_id
                 from t_rm_gift_certificate g left join t_vip_certbags_detail d on d.certbags_id=g.cert_code and d.gift_money=g.gift_money where g.send_flow_no=@p0 order by g.giftcert_no", c.Str("saleFlowNo"));
     }

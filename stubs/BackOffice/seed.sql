@@ -123,8 +123,6 @@ insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,it
 insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values
  ('0001','000021',4,4,9,9,9,0,0,0,0,'','0'),('0001','21001',12,12,30,30,30,0,0,0,0,'','0');
 insert into t_im_branch_stock(branch_no,item_no,stock_qty,oper_date) values ('0001','000021',100,'2024-01-01 00:00:00'),('0001','21001',100,'2024-01-01 00:00:00');
--- the bill memo (整单备注, key 做法 on the sale form) is printed on the receipt
-insert into t_sys_system(sys_var_id,sys_var_value) values ('pos_open_ipmemo','1');
 -- a shift leader with every grant but narrow limits: prices at least 80%, at most 5.00 off a unit, 10.00 off a bill
 insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate) values
  ('1004','领班','123','0','1','0001','1','1','1111111111111111111111111111111111111111111111111111111111111111',0.8,0.8,'11111',5,10,0.8);

@@ -35,8 +35,8 @@ namespace eShop5POS.Tests
             string Fetch(string name)
             {
                 Directory.CreateDirectory("zip");
-                string zip = Path.Combine("zip", name.Substring(32));
-                new WebClient().DownloadFile(RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + name.Substring(32), zip);
+                string zip = Path.Combine("zip", name);   // the item and member packages come by the name as given (FrmDataExchange: hasMD5 false)
+                new WebClient().DownloadFile(RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + name, zip);
                 UnZipClass.UnZip(zip, "zip", "<zip-password>");
                 return Path.GetFullPath(zip.Substring(0, zip.Length - 4) + ".db");
             }

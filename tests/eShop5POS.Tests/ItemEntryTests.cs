@@ -94,6 +94,20 @@ namespace eShop5POS.Tests
             _grants.Enqueue(new KeyValuePair<string, string>(oper, pwd));
         }
 
+        /// <summary>Sets a head-office parameter (t_sys_system, or the branch's t_sys_branch_option) in this run's back office, before the POS downloads it.</summary>
+        static void HeadOffice(string id, string value, bool branch = false)
+        {
+            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand(branch ? "insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001',@id,@v)"
+                    : "insert or replace into t_sys_system(sys_var_id,sys_var_value) values (@id,@v)", c);
+                cmd.Parameters.Add(new SQLiteParameter("@id", id));
+                cmd.Parameters.Add(new SQLiteParameter("@v", value));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         /// <summary>Types letters with Shift held, as a mnemonic is typed (plain letters are function keys).</summary>
         static void Shifted(Control target, string letters)
         {
@@ -129,7 +143,6 @@ namespace eShop5POS.Tests
             }, "item_no, sale_qnty");
             Assert.Equal(new[] { "000001 1", "000021 1", "000021 1", "000003 1", "000003 1" }, saved);
         }
-    
 
         [Fact]
         public void ChangeLines_QuantityPriceRestoreDiscountGiveDeleteAndBillDiscount()
@@ -159,7 +172,6 @@ namespace eShop5POS.Tests
             // the bill's rate replaces the line's 50% (8.00 × 90%); the free line stays free
             Assert.Equal(new[] { "000021 3 8.1 24.3 A", "000001 1 7.2 7.2 A", "000021 1 0 0 C" }, saved);
         }
-    
 
         [Fact]
         public void WeighGoods_FromTheScaleAndByScaleBarcode()
@@ -175,12 +187,12 @@ namespace eShop5POS.Tests
             });
             Assert.Equal(new[] { "21001 0.75 30 22.5 A", "21001 0.5 30 15 A" }, saved);
         }
-    
 
         [Fact]
         public void Salesperson_ItemMemoAndBillMemo()
         {
             if (PosRun.Parent()) return;
+            HeadOffice("pos_open_ipmemo", "1");                   // the bill memo is printed on the receipt
             string[] saved = Sell(main =>
             {
                 Answer<FrmInputSaler>("txtSaleMan", "0001");
@@ -194,7 +206,6 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "000001 0001 少糖" }, saved);
             Assert.Contains("备注:下午三点取", System.IO.File.ReadAllText(RetailGlobal.BillFile));   // the receipt as printed
         }
-    
 
         [Fact]
         public void CashierWithoutPriceGrant_AsksForAManager()
@@ -215,7 +226,6 @@ namespace eShop5POS.Tests
             }, "item_no, sale_price, oper_id");
             Assert.Equal(new[] { "000021 7 1002" }, saved);
         }
-    
 
         /// <summary>Shift leader 1004 may take at most 5.00 off a unit and sell at no less than 80%.</summary>
         [Fact]
@@ -259,7 +269,6 @@ namespace eShop5POS.Tests
             }, "item_no, sale_qnty");
             Assert.Equal(new[] { "000021 999", "21001 1" }, saved);
         }
-    
 
         /// <summary>The scale prints weight labels (22, item, weight in g, EAN-13 check) and amount-and-weight labels of 18 digits.</summary>
         [Fact]
@@ -282,6 +291,26 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "21001 0.75 30 22.5", "21001 0.6 30 18" }, saved);
             Assert.Contains(Ui.Messages, m => m.Contains("校验位错误"));
             Assert.DoesNotContain(Ui.Messages, m => m.Contains("Exception"));
+        }
+
+        /// <summary>A weight is kept to the gram; the store drops the fen of a bill (pos_dct_max 0.1, 角抹零) as a 抹零 row.</summary>
+        [Fact]
+        public void Rounding_OfWeighedAmountsAndOfTheBill()
+        {
+            if (PosRun.Parent()) return;
+            HeadOffice("pos_dct_max", "0.1", true);
+            Environment.SetEnvironmentVariable("ESHOP5POS_SCALE_WEIGHT", "0.3333");
+            Gfunc.SetLocalSysParam("PricingScale", "com_machine", "托利多iSmart", Application.StartupPath + "\\sxebakPOS.ini");
+            decimal due = 0;
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "21001\nq");
+                Ui.WaitUntil(() => Lines(main)[0].sale_qnty != 1m);
+                Ui.Type(main, "000021\n");
+            }, "item_no, sale_qnty, sale_money", pay => due = decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val")));
+            Assert.Equal(new[] { "21001 0.333 9.99", "000021 1 9" }, saved);
+            Assert.Equal(18.9m, due);                             // 18.99 due as 18.90
+            Assert.Equal(new[] { "RMB 19 A", "RMB 0.1 D", "CHG 0.09 A" }, Rows(Saved("select pay_way, pay_amount, sell_way from t_rm_payflow order by flow_id")));
         }
     }
 }

@@ -97,6 +97,7 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             NewSaleForm();
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());     // no memo for the sale (pos_open_ipmemo)
             Ui.When<FrmPayNew>(pay =>
             {
                 Ui.Tap(pay, "2", "0", "enter");

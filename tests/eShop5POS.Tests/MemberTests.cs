@@ -84,9 +84,7 @@ namespace eShop5POS.Tests
             {
                 var grid = Ui.Field<DataGridView>(frm, "gvGoods");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
-                System.Console.WriteLine("grid rows " + grid.Rows.Count + " cur " + (grid.CurrentRow == null ? "null" : grid.CurrentRow.Index + " " + grid.CurrentRow.DataBoundItem));
                 Ui.Key(frm, Keys.Space);                              // tick the gift
-                System.Console.WriteLine("flag " + frm.dtGiftGoods.Rows[0]["item_flag"]);
                 Ui.Key(frm, Keys.Return);
             });
             PayCash("10");

@@ -77,13 +77,20 @@ namespace eShop5POS.Tests
 
         public static string RepoRoot([CallerFilePath] string file = null) => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
 
+        static readonly System.Collections.Generic.HashSet<int> Taken = new System.Collections.Generic.HashSet<int>();
+
+        /// <summary>A free port of 127.0.0.1 that no other test of this run has been given.</summary>
         public static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
+            lock (Taken)
+                while (true)
+                {
+                    var l = new TcpListener(IPAddress.Loopback, 0);
+                    l.Start();
+                    int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                    l.Stop();
+                    if (Taken.Add(port)) return port;
+                }
         }
 
         public static void Dotnet(string root, string args, int timeout)
