@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -24,7 +22,7 @@ namespace eShop5POS.Tests
         public void ObneNex_PaysQueriesAndRefundsOneTradeThroughPayServer()
         {
             string root = RepoRoot();
-            int port = FreePort();
+            int port = PosRun.FreePort();
             GParam.serverPort = port.ToString();   // the POS sets it in ObneNex.ini, [ObneNex] server_port
             string data = Path.Combine(Path.GetTempPath(), "obnenex-trades-" + port + ".json");
 
@@ -33,7 +31,7 @@ namespace eShop5POS.Tests
             Process server = Start(root, "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host 127.0.0.1 --port " + port + " --data \"" + data + "\"", serverOut);
             try
             {
-                WaitForPort(server, port, serverOut);
+                PosRun.WaitForPort(server, port, serverOut);
                 Ali2ReturnToProduct paid = null, queried = null, refunded = null, after = null;
                 Exception error = null;
                 const string barcode = "281234567890123456";
@@ -138,15 +136,6 @@ namespace eShop5POS.Tests
             return dir;
         }
 
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static ProcessStartInfo Dotnet(string root, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
@@ -175,20 +164,6 @@ namespace eShop5POS.Tests
             p.BeginOutputReadLine();
             p.BeginErrorReadLine();
             return p;
-        }
-
-        static void WaitForPort(Process server, int port, StringBuilder output)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(200))
-            {
-                Assert.False(server.HasExited, "PayServer stopped:\n" + output);
-                try
-                {
-                    using (TcpClient c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return; }
-                }
-                catch (SocketException) { }
-            }
-            Assert.Fail("PayServer did not listen on " + port + ":\n" + output);
         }
     }
 }

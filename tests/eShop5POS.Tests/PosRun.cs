@@ -56,7 +56,7 @@ namespace eShop5POS.Tests
                     Assert.Fail("the POS process did not end in time:\n" + output);
                 }
                 child.WaitForExit();
-                Assert.True(child.ExitCode == 0, "the POS process failed:\n" + output);
+                Assert.True(child.ExitCode == 0, "the POS process failed:\n" + output + "\nthe back office said:\n" + serverOut);
             }
             finally
             {
@@ -117,17 +117,16 @@ namespace eShop5POS.Tests
             return p;
         }
 
+        /// <summary>
+        /// Waits until the server says it listens on the port. A connect to a free port of the
+        /// ephemeral range can meet itself on Linux and succeed, holding the port the server wants.
+        /// </summary>
         public static void WaitForPort(Process server, int port, StringBuilder output)
         {
-            for (int i = 0; i < 300 && !server.HasExited; i++)
-            {
-                try
-                {
-                    using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return; }
-                }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
-            Assert.Fail("the back office did not listen on " + port + ":\n" + output);
+            for (int i = 0; i < 600 && !server.HasExited; i++, Thread.Sleep(100))
+                lock (output)
+                    if (output.ToString().Contains("listening on http://127.0.0.1:" + port + "/")) return;
+            Assert.Fail("the server did not listen on " + port + ":\n" + output);
         }
 
         static void CopyDir(string from, string to)
