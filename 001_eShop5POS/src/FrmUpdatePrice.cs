@@ -39,7 +39,7 @@ namespace eShop5POS
 
         #region --- 私有变量定义
         string _zipPath = string.Empty;
-        string _zipPassword = "ZIP_PASSWORD";
+        string _zipPassword = "<zip-password>";
         WebServiceDownload.DownloadService _ws = new WebServiceDownload.DownloadService();
         
         private string _theCurrentZipFile = string.Empty;

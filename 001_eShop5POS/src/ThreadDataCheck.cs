@@ -103,7 +103,7 @@ namespace eShop5POS
 
             string _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
             // Password used to extract the downloaded zip databases.
-            var pwd = "ZIP_PASSWORD_PLACEHOLDER";
+            var pwd = "<zip-password>";
 
             // The keys of this map decide which tables are fetched. A table without a stored break
             // point is never requested by this loop.
@@ -227,7 +227,7 @@ namespace eShop5POS
         private bool DownloadBranchItemInfo_new(DownloadService _ws, bool isGetAll)
         {
             // The all-zero timestamp is the starting point used when no break point is known.
-            string minTS = "0x0000000000000000", pwd = "ZIP_PASSWORD_PLACEHOLDER", strZipFile1 = string.Empty, strZipFile = string.Empty;
+            string minTS = "0x0000000000000000", pwd = "<zip-password>", strZipFile1 = string.Empty, strZipFile = string.Empty;
             string _zipDownFilePath = string.Empty;
 
             try
@@ -370,7 +370,7 @@ namespace eShop5POS
         private bool DownloadItemInfo_New(DownloadService _ws, bool isGetAll)
         {
             // The all-zero timestamp marks "no timestamp break point yet".
-            string minTS = "0x0000000000000000", pwd = "ZIP_PASSWORD_PLACEHOLDER";
+            string minTS = "0x0000000000000000", pwd = "<zip-password>";
             long minRecordNo = 0;
             string zipFile = string.Empty;
             string fileName = string.Empty;
@@ -541,7 +541,7 @@ namespace eShop5POS
                 string strZipFile = string.Empty, strZipFile1 = string.Empty, fileName = string.Empty;
                 string _zipDownFilePath = string.Empty;
                 string _zipFilePath = string.Empty;
-                string pwd = "ZIP_PASSWORD_PLACEHOLDER";
+                string pwd = "<zip-password>";
                 WriteBackGround(string.Format("下载【{0}】数据：时间{1}", "操作员权限", RetailGlobal.DefDateTime));
 
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
@@ -653,7 +653,7 @@ namespace eShop5POS
                 string strZipFile = string.Empty, strZipFile1 = string.Empty, fileName = string.Empty;
                 string _zipDownFilePath = string.Empty;
                 string _zipFilePath = string.Empty;
-                string pwd = "ZIP_PASSWORD_PLACEHOLDER";
+                string pwd = "<zip-password>";
                 WriteBackGround(string.Format("下载【{0}】数据：时间{1}", "废止数据", RetailGlobal.DefDateTime));
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 _ws.Timeout = 480000;

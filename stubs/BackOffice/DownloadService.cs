@@ -15,7 +15,7 @@ namespace BackOffice;
 
 public class DownloadService
 {
-    const string ZipPassword = "<zip-password>";   // FrmDataExchange._zipPassword, as written in the POS source
+    const string ZipPassword = "<zip-password>";   // the POS downloads (FrmDataExchange, FrmUpdatePrice, ThreadDataCheck) unzip with it
     const int PageRows = 5000;
     readonly Db _db;
     readonly string _zipDir;
@@ -103,11 +103,12 @@ public class DownloadService
     {
         string name = $"{branch}_{pos}_{tag}";
         byte[] zip = Build(name, branch, pos, p);
-        // FrmDataExchange and ThreadDataCheck fetch the item, branch-price and member packages by the name as given (no md5)
+        // FrmDataExchange and ThreadDataCheck fetch the item and member packages by the name as given (no md5); the
+        // branch prices keep it, as FrmUpdatePrice strips it (those two take their paged package, GetZipBranchPrice_Ts)
         return (NoMd5.Contains(tag) ? "" : Convert.ToHexString(MD5.HashData(zip)).ToLowerInvariant()) + name + ".zip";
     }
 
-    static readonly HashSet<string> NoMd5 = new() { "t_bd_item_info", "t_pc_branch_price", "t_rm_vip_info" };
+    static readonly HashSet<string> NoMd5 = new() { "t_bd_item_info", "t_rm_vip_info" };
 
     string Paged(string branch, string pos, string tag, Pkg p, long pageTs)
     {
@@ -196,7 +197,8 @@ public class DownloadService
         Z("GetZipPromotionInfo", "t_rm_plan_master", c =>
         {
             bool full = c.B("isGetAll") || c.L("breakPoint") <= 0;
-            var p = new Pkg { BkFlow = _db.Seq(), BkTs = _db.Seq() }.Add("t_rm_plan_rule");
+            // PosDal_Import.ImportPromotionRule replaces the rules and the DM sheets whole
+            var p = new Pkg { BkFlow = _db.Seq(), BkTs = _db.Seq() }.Add("t_rm_plan_rule").Add("t_dm_sheet_master").Add("t_dm_sheet_detail");
             return full ? p.Add("t_rm_plan_master").Add("t_rm_plan_detail")
                 : p.Add("t_rm_plan_master", "ts>@p0", c.L("breakPoint")).Add("t_rm_plan_detail", "plan_no in (select plan_no from t_rm_plan_master where ts>@p0)", c.L("breakPoint"));
         });
@@ -219,6 +221,9 @@ public class DownloadService
             p.Add("t_rm_plan_rule").Add("t_rm_plan_detail", "plan_no in (select plan_no from t_rm_plan_master where ts>@p0 and ts<=@p1)", min, max));
         Pg("GetZipDMPromotionInfo", "t_dm_sheet_master", (p, min, max) =>
             p.Add("t_dm_sheet_detail", "sheet_no in (select sheet_no from t_dm_sheet_master where ts>@p0 and ts<=@p1)", min, max));
+
+        // item pictures changed after the till's com_no (PosDal.GetItemDataPic); bk_flow is the last com_no sent
+        Z("GetDataPic", "t_sys_cm_datapic", c => new Pkg { BkFlow = _db.Long("select ifnull(max(com_no),0) from t_sys_cm_datapic"), BkTs = _db.Seq() }.Add("t_sys_cm_datapic", "com_no>@p0", c.L("comNo")));
 
         m["GetMaxTS"] = c => MaxTs(c.Str("tableName"));
         // the ts to start a table's ts pages from, for a POS that has only a date breakpoint

@@ -64,7 +64,6 @@ public class PosGift
         m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query($"select {Cols}, case when status='1' then '已使用' when end_date is not null and date(end_date)<date('now','localtime') then '已过期' else '可用' end as giftcert_status from t_rm_gift_certificate where send_flow_no=@p0", c.Str("saleFlowNo"));
         m["GetVipGiftCertInfo"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where card_id=@p0 and status<>'1' and (end_date is null or date(end_date)>=date('now','localtime'))", c.Str("cardId"));
         m["GetVipGiftCertInfoNew"] = m["GetVipGiftCertInfo"];
-        m["GetVipCertificate"] = m["GetVipGiftCertInfo"];
         // records "no|cert_code|card_id|amount|cert_type|branch|start|end|cashier" joined by ','
         m["SaveGiftCertNo"] = c => _db.Tx(() =>
         {

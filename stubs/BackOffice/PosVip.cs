@@ -162,8 +162,8 @@ public class PosVip
         m["CheckVipExistByOther"] = c => (int)_db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where (a.mobile=@p0 or a.vip_tel=@p0 or a.social_id=@p0)" + (c.B("isSav") ? " and b.saving_flag='1'" : ""), c.Str("strInput"));
         m["FaceCardId"] = c => _db.Str("select card_id from t_rm_vip_info where face_id=@p0 limit 1", c.Str("Faceid"));
         m["GetOneVipComflag"] = c => _db.Str("select com_flag from t_rm_vip_info where card_id=@p0", c.Str("cardId"));
-        // the types here pay points at one rate (multiaccamt_flag 0, no tiers) against the points still held (quota_type '')
-        m["GetVipTypeInfo"] = c => _db.Query("select *, '0' as multiaccamt_flag, '' as quota_type from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
+        // a type pays points by tiers (multiaccamt_flag 1) once t_rm_vip_multiacc holds tiers for it, else at one rate; against the points still held (quota_type '')
+        m["GetVipTypeInfo"] = c => _db.Query("select *, case when exists(select 1 from t_rm_vip_multiacc x where x.vip_type=t_rm_vip_type.type_id) then '1' else '0' end as multiaccamt_flag, '' as quota_type from t_rm_vip_type where (@p0='' or type_id=@p0)", c.Str("strType"));
         m["CheckVipTypeIsValid"] = c => _db.Long("select count(1) from t_rm_vip_type b where type_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("typeId"), c.Str("branchNo")) > 0;
         m["CheckVipTypeIsValidByCardId"] = c => _db.Long("select count(1) from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0" + AreaWhere(c.B("isVipManageByArea")), c.Str("cardId"), c.Str("branchNo")) > 0;
         m["SendVipInfo"] = c => SaveVip(c.Obj("mod"), true);

@@ -903,3 +903,84 @@ create table if not exists t_vip_certbags_flow (flow_no varchar(30), branch_no v
 -- gift items the back office grants a member, taken at the till once (status '1' taken)
 create table if not exists t_rm_vip_gift_goods (flow_id integer primary key autoincrement, card_id varchar(20), item_no varchar(40), gift_nums numeric(16,4) default 1,
   begin_date datetime, end_date datetime, status varchar(1) default '0', oper_date datetime, take_branch varchar(8), take_oper varchar(6), take_date datetime);
+-- rentals (物品租赁): the items a branch lends out (qty owned, cost_amt deposit and rent_amt rent a unit) and each lending (status '0' out, '1' back)
+create table if not exists t_is_lend_info (trans_no varchar(20), trans_name varchar(60), branch_no varchar(8), qty numeric(16,4) default 0, cost_amt numeric(16,4) default 0,
+  rent_amt numeric(16,4) default 0, memo varchar(200));
+create table if not exists t_is_lend_flow (flow_no varchar(30), branch_no varchar(8), status varchar(1) default '0', trans_no varchar(20), c_name varchar(40), c_address varchar(100),
+  c_tel varchar(20), memo varchar(200), oper_date datetime, oper_id varchar(6), sale_qty numeric(16,4), rent_price numeric(16,4), rent_amt numeric(16,4), cost_price numeric(16,4),
+  cost_amt numeric(16,4), com_flag varchar(1) default '0');
+-- value-added services (增值服务) sold by service type (pay_way), and the lines sold
+create table if not exists t_is_payment_detail (pay_way varchar(6), trans_no varchar(20), trans_name varchar(60), df_price numeric(16,4) default 0, branch_no varchar(8) default '');
+create table if not exists t_rm_payflow_is (com_no integer primary key autoincrement, flow_no varchar(30), branch_no varchar(8), trans_no varchar(20), c_name varchar(40), c_tel varchar(20),
+  c_address varchar(100), memo varchar(200), oper_date datetime, pay_way varchar(6), oper_id varchar(6), sale_qty numeric(16,4), price numeric(16,4), com_flag varchar(1) default '1');
+-- batches of items kept by expiry (批次/有效期): the batch number is the item_barcode of t_im_branch_stock and t_rm_saleflow
+create table if not exists t_bd_item_batch (item_no varchar(40), item_barcode varchar(40), batch_type varchar(10) default '', produce_date datetime, valid_date datetime, memo varchar(100));
+-- orders paid with points in the online shop (线上积分订单), handed over at a branch: status '0' waiting, '1' handed over
+create table if not exists t_rm_olscore_order (flow_no varchar(30), flow_id int, card_id varchar(20), item_no varchar(40), item_barcode varchar(40), sale_qnty numeric(16,4), score numeric(16,4),
+  status varchar(1) default '0', branch_no varchar(8), oper_id varchar(6), send_date datetime, oper_date datetime);
+-- item pictures changed (商品图片), numbered by com_no, fetched by GetDataPic from a till's breakpoint
+create table if not exists t_sys_cm_datapic (com_no integer primary key autoincrement, com_table varchar(50) default 't_bd_item_info', change_type char(1) default 'I', key1 varchar(60),
+  key2 varchar(60) default '', item_picture varchar(255), update_date datetime, ts integer not null default 0, ts_time datetime);
+-- PLUS membership plans (card_type '' any type, else a comma list), what a plan gives (stored value give_amt, points give_score,
+-- cert_num certificates of type cert_code), the gift budget the gifts come out of (bal_type 'A' stored value, 'S' points; no row, no limit),
+-- and each purchase (sell_way 'A') and refund (sell_way 'B'; ret_flag '1' on the purchases it ended)
+create table if not exists t_rm_vip_plus_plan (plus_no varchar(4), plus_name varchar(60), valid_days int, sale_price numeric(16,4), source_price numeric(16,4),
+  limit_consume numeric(16,4) default 0, card_type varchar(200) default '', give_amt numeric(16,4) default 0, give_score numeric(16,4) default 0, cert_code varchar(20),
+  cert_num int default 0, memo varchar(200), status varchar(1) default '1', begin_date datetime, end_date datetime);
+create table if not exists t_rm_plus_cert_bal (bal_type varchar(1), bal_amt numeric(16,4) default 0);
+create table if not exists t_rm_vip_plus_flow (flow_no varchar(30), card_id varchar(20), plus_no varchar(4), plus_name varchar(60), sell_way varchar(1) default 'A', sale_amt numeric(16,4),
+  valid_days int, start_date datetime, end_date datetime, ret_flag varchar(1) default '0', branch_no varchar(8), oper_id varchar(6), sale_man varchar(6), oper_date datetime);
+-- certificate types (券类型) behind t_rm_gift_certificate.cert_code: gift_type '0' voucher, '1' claim, '2' discount; week one '1'/'0' a day from Monday;
+-- limits of use (limituse_day a day, limit_use_num a sale, limit_usebranch '1' only at t_rm_cert_usebranch, limit_goods '1' only on t_rm_cert_limitgoods of
+-- limit_goodstype C class/B brand/I item, consume_amt spend needed), of issue (pre_send_nums in all, or a branch's own quota in t_rm_cert_sendbranch when
+-- limit_sendbranch '1'; limitget_all/limitget_day a member) and how numbers are made (gen_type '0' here, else typed at the till)
+create table if not exists t_rm_cert_type (cert_code varchar(20), cert_name varchar(60), gift_type varchar(2) default '0', gift_money numeric(16,4) default 0, valid_days int default 30,
+  begin_date datetime, end_date datetime, week varchar(7) default '1111111', limituse_day int default 0, limit_use_num int default 0, limit_usebranch varchar(1) default '0',
+  limit_goods varchar(1) default '0', limit_goodstype varchar(1) default '', consume_amt numeric(16,4) default 0, limit_sendbranch varchar(1) default '0', pre_send_nums int default 0,
+  limitget_all int default 0, limitget_day int default 0, gen_type varchar(1) default '0', memo varchar(200));
+create table if not exists t_rm_cert_usebranch (cert_code varchar(20), branch_no varchar(8));
+create table if not exists t_rm_cert_sendbranch (cert_code varchar(20), branch_no varchar(8), pre_send_nums int default 0);
+create table if not exists t_rm_cert_limitgoods (cert_code varchar(20), code_id varchar(40));
+-- members' cumulative-spend gifts (会员累计买满赠): each full_amt spent by a card in the period earns gift_nums of the sheet's items; what was taken
+create table if not exists t_rm_vip_cumfull_master (sheet_no varchar(30), sheet_name varchar(60), card_type varchar(200) default '', branch_no varchar(200) default '', begin_date datetime,
+  end_date datetime, full_amt numeric(16,4), gift_nums numeric(16,4) default 1, approve_flag varchar(1) default '1');
+create table if not exists t_rm_vip_cumfull_detail (sheet_no varchar(30), item_no varchar(40));
+create table if not exists t_rm_vip_cumfull_flow (flow_id integer primary key autoincrement, sheet_no varchar(30), card_id varchar(20), item_no varchar(40), get_nums numeric(16,4),
+  branch_no varchar(8), oper_id varchar(6), sale_man varchar(6), oper_date datetime);
+-- lucky draws at the till (typeflag '1' by the sale's amount, else by the items in t_wx_relevance_info): up to six steps fullmoneyN → numN draws of award_idN
+create table if not exists t_wx_lottery_draw_info (id integer primary key autoincrement, shopid varchar(20), typeflag varchar(1) default '1', begin_date datetime, end_date datetime,
+  status varchar(1) default '1', fullmoney numeric(16,4) default 0, fullmoney2 numeric(16,4) default 0, fullmoney3 numeric(16,4) default 0, fullmoney4 numeric(16,4) default 0,
+  fullmoney5 numeric(16,4) default 0, fullmoney6 numeric(16,4) default 0, num int default 0, num2 int default 0, num3 int default 0, num4 int default 0, num5 int default 0, num6 int default 0,
+  award_id bigint default 0, award_id2 bigint default 0, award_id3 bigint default 0, award_id4 bigint default 0, award_id5 bigint default 0, award_id6 bigint default 0);
+create table if not exists t_wx_relevance_info (awardorder_id bigint, item_no varchar(40));
+-- stored-value payment limits (储值消费限额) by card type and branch ('' any): once_amt a payment, day_amt a card a day; 0 no limit
+create table if not exists t_rm_vip_sav_limit (card_type varchar(2) default '', branch_no varchar(8) default '', once_amt numeric(16,4) default 0, day_amt numeric(16,4) default 0);
+
+-- recharge promotions (储值充值优惠): a top-up of start_amt or more, for the card type (vip_type '' = all) at the branch
+-- ('' or ALL = all), gives send_amt, points (acc_type '0': send_acc points, '1': send_acc points a yuan), counts,
+-- certificates, a coupon pack (t_vip_certbags), count-card services (sends_list 'no|no') and gift items (sendg_list 'item$qty|...')
+create table if not exists t_rm_vip_saveset (flow_id integer primary key autoincrement, vip_type varchar(2) default '', branch_no varchar(8) default '',
+  start_amt numeric(16,4) default 0, send_amt numeric(16,4) default 0, send_acc numeric(16,4) default 0, acc_type varchar(1) default '0', send_cnt numeric(16,4) default 0,
+  send_cert_code varchar(20) default '', send_cert_name varchar(60) default '', send_cert_amt numeric(16,4) default 0, send_cert_card_type varchar(20) default '',
+  send_cert_memo varchar(100) default '', send_cert_perqty int default 0, send_cert_cnt int default 0,
+  send_certbag_id varchar(20) default '', send_certbag_perqty int default 0, send_certbag_cnt int default 0,
+  sends_list varchar(500) default '', sendg_list varchar(500) default '', sendg_timetype varchar(1) default '1', sendg_daynum int default 0,
+  sendg_startdate datetime, sendg_enddate datetime, begin_date datetime, end_date datetime, status varchar(1) default '1');
+
+-- points paid at tiers (积分多级额度): acc_val points pay amt_val yuan, for a member type
+create table if not exists t_rm_vip_multiacc (vip_type varchar(2), acc_val numeric(16,4), amt_val numeric(16,4));
+
+-- members' health records (会员健康信息)
+create table if not exists t_rm_vip_health (flow_id integer primary key autoincrement, card_id varchar(20), check_date datetime, health_item varchar(40),
+  health_value varchar(100), memo varchar(200), oper_id varchar(6));
+
+-- the birthday discounts taken (one a year a member)
+create table if not exists t_vip_birthday_plan_flow (plan_no varchar(20), card_id varchar(20), branch_no varchar(8), flow_no varchar(30), oper_date datetime);
+
+-- sales at a member special price (会员特价, spec_flag 'vs'): what each card bought on each special-price sheet, for its limits
+create table if not exists t_rm_vip_speprice_saleflow (sheet_no varchar(20), card_id varchar(20), item_no varchar(40), qty numeric(16,4) default 0, sale_date datetime,
+  flow_no varchar(30), branch_no varchar(8));
+-- pre-sale orders (预售单) taken before the till: one voucher_no an order, its lines; flag '1' once rung up at the till
+create table if not exists t_rm_pdj_saleflow (flow_no varchar(30), flow_id int, voucher_no varchar(30), branch_no varchar(8), card_id varchar(20), item_no varchar(40),
+  sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0, is_saleprice varchar(1) default '0', is_giv varchar(1) default '0', sale_man varchar(6),
+  sell_way varchar(1) default 'A', oper_date datetime, flag varchar(1) default '0');

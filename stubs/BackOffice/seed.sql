@@ -144,3 +144,7 @@ insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branch
 -- a coupon pack: 50 for three 20-yuan vouchers valid 30 days, at most 2 packs a card
 insert into t_vip_certbags(certbags_id,certbags_name,certbags_price,begin_date,end_date,status,limit_num,branch_no) values ('CB001','代金券礼包',50,'2024-01-01 00:00:00','2099-12-31 00:00:00','1',2,'');
 insert into t_vip_certbags_detail(certbags_id,gift_type,gift_money,gift_num,valid_days,memo) values ('CB001','1',20,3,30,'满额可用代金券');
+-- a PLUS plan any card type may buy (a year for 99, two 10-yuan vouchers with it) and the voucher type it gives
+insert into t_rm_vip_plus_plan(plus_no,plus_name,valid_days,sale_price,source_price,limit_consume,card_type,give_amt,give_score,cert_code,cert_num,memo,status) values
+ ('P001','PLUS年卡',365,99,199,0,'',0,0,'QT01',2,'购买即享PLUS会员价，赠送10元代金券2张','1');
+insert into t_rm_cert_type(cert_code,cert_name,gift_type,gift_money,valid_days,week,gen_type,memo) values ('QT01','10元代金券','0',10,30,'1111111','0','全场通用');

@@ -222,6 +222,8 @@ namespace eShop5POS.Tests
             Pos.Sale<FrmMain>(main =>
             {
                 Ui.Call(main, "getMsg");                  // the poll the form's timer makes
+                Ui.Key(main, Keys.F10);                   // until the background download has brought the promotions,
+                Ui.Call(main, "getMsg");                  // the message first brings them (FrmUpdatePrice closes when done)
                 Ui.Key(main, Keys.F10);
             });
             Assert.Equal("今晚闭店后盘点", shown);
