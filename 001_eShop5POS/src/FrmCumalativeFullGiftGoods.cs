@@ -63,7 +63,7 @@ namespace eShop5POS
         {
             DataRowView row = this.gvGoods.CurrentRow == null ? null : this.gvGoods.CurrentRow.DataBoundItem as DataRowView;
             if (row != null)
-                row["item_flag"] = SIString.TryStr(row["item_flag"]) == "1" ? "0" : "1";
+                row.Row["item_flag"] = SIString.TryStr(row["item_flag"]) == "1" ? "0" : "1";
         }
 
         private void gvGoods_CellClick(object sender, DataGridViewCellEventArgs e)

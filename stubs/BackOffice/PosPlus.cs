@@ -1,6 +1,6 @@
 // PosService.asmx: PLUS memberships (plans t_rm_vip_plus_plan, the card's period t_rm_vip_plusinfo as PosMore and the
 // GetZipVipPlusInfo package read it, purchases and refunds t_rm_vip_plus_flow), certificate types and their limits (t_rm_cert_*,
-// behind the t_rm_gift_certificate rows PosGift keeps), members' gift goods and cumulative-spend gifts, lucky draws, stored-value
+// behind the t_rm_gift_certificate rows PosGift keeps), members' gift goods and cumulative-spend gifts, stored-value
 // payment limits, branch prices and whether the promotion plans changed.
 using System.Data;
 using System.Globalization;
@@ -115,7 +115,7 @@ public class PosPlus
     /// <summary>The card's purchases not refunded whose days are not all spent, with what is left of each, by days (the refund form's reference).</summary>
     DataTable Flows(string card) => _db.Query("GetVipPlusFlow", @"select flow_no, plus_no, plus_name, sale_amt, valid_days, start_date, end_date, DF,
             round(case when valid_days>0 then sale_amt*min(DF,valid_days)/valid_days else 0 end, 2) as RetRealAmt
-        from (select f.*, cast(max(0, julianday(end_date)-julianday(max(start_date, datetime('now','localtime')))) as int) as DF from t_rm_vip_plus_flow f
+        from (select f.*, cast(max(0, julianday(date(end_date))-julianday(date(max(start_date, datetime('now','localtime'))))) as int) as DF from t_rm_vip_plus_flow f
               where f.card_id=@p0 and f.sell_way='A' and f.ret_flag='0' and f.end_date>datetime('now','localtime')) order by start_date", new object[] { card });
 
     bool Refund(Call c)
@@ -289,6 +289,20 @@ public class PosPlus
 
         // "sheet|gifts left" of the cumulative-spend sheets the card has earned from, joined by '&'
         m["GetVipCumalativeFullGiftGoodsDic"] = c => CumulativeDic(c.Str("cardId"), c.Str("cardType"), c.Str("branchNo"));
+        // the member's gifts on input also carry the cumulative-spend sheets earned (one row, the string above), when there are any
+        if (m.TryGetValue("GetVipGiftInfo", out var gifts))
+            m["GetVipGiftInfo"] = c =>
+            {
+                var ds = gifts(c) as DataSet ?? new DataSet();
+                string dic = CumulativeDic(c.Str("cardId"), c.Str("cardType"), c.Str("branchNo"));
+                if (dic != "")
+                {
+                    var dt = ds.Tables.Add("GetVipCumalativeFullGiftGoodsDic");
+                    dt.Columns.Add("sheets");
+                    dt.Rows.Add(dic);
+                }
+                return ds;
+            };
         m["GetVipCumalativeFullGiftGoodsInfo"] = c =>
         {
             var nos = PosGift.Nos(c.Str("sheets"));
@@ -309,15 +323,6 @@ public class PosPlus
             return (object)null;
         });
 
-        // the draw running now (table 0) and the items it counts (table 1)
-        m["GetDrawInfo"] = c =>
-        {
-            var ds = new DataSet();
-            var draw = _db.Query("Draw", @"select * from t_wx_lottery_draw_info where status='1' and (begin_date is null or begin_date<=@p0) and (end_date is null or end_date>=@p0) order by id desc limit 1", new object[] { DateTime.Now });
-            ds.Tables.Add(draw);
-            ds.Tables.Add(_db.Query("Relevance", "select awardorder_id, item_no from t_wx_relevance_info where awardorder_id=@p0", new object[] { draw.Rows.Count > 0 ? draw.Rows[0]["id"] : -1L }));
-            return ds;
-        };
         // stored-value payment limits: "" when the card may pay payAmt here
         m["IsLimit"] = c =>
         {

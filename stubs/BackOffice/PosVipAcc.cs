@@ -68,31 +68,22 @@ public class PosVipAcc
         return ds;
     }
 
-    // ---- a held sale's points: per item, the points a unit earned (lines of the flow at the branch, the member's type)
-    (decimal Points, decimal Amount, Dictionary<string, (decimal Qty, decimal Points)> Items) Order(string flow, string branch, string card)
+    // ---- a held sale's points: what its lines earned at the member type's rate, in the share paid with ways that earn
+    decimal Order(string flow, string branch, string card)
     {
-        var items = new Dictionary<string, (decimal, decimal)>();
-        var lines = _db.Query(@"select s.item_no, s.sale_qnty, s.sale_money, s.sell_way, s.card_id, i.vip_acc_flag, i.vip_acc_num from t_rm_saleflow s
+        var lines = _db.Query(@"select s.sale_money, s.sell_way, s.card_id, i.vip_acc_flag, i.vip_acc_num from t_rm_saleflow s
                 left join t_bd_item_info i on i.item_no=s.item_no where s.flow_no=@p0 and s.branch_no like @p1||'%'", flow ?? "", branch ?? "");
         if (string.IsNullOrEmpty(card))
             card = lines.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["card_id"])?.Trim()).FirstOrDefault(x => !string.IsNullOrEmpty(x)) ?? "";
         var type = _db.Row("select b.acc_flag, b.acc_amt from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0 or a.card_no=@p0", card);
         decimal perPoint = type != null && Num(type["acc_amt"]) > 0 ? Num(type["acc_amt"]) : 1, points = 0;
         foreach (DataRow r in lines.Rows)
-        {
-            int sign = Convert.ToString(r["sell_way"]) == "B" ? -1 : 1;
-            decimal p = type?["acc_flag"] as string == "1" && r["vip_acc_flag"] as string == "1" ? sign * Num(r["sale_money"]) * (r["vip_acc_num"] is DBNull ? 1 : Num(r["vip_acc_num"])) / perPoint : 0;
-            string item = Convert.ToString(r["item_no"]);
-            var had = items.GetValueOrDefault(item);
-            items[item] = (had.Item1 + sign * Math.Abs(Num(r["sale_qnty"])), had.Item2 + p);
-            points += p;
-        }
+            if (type?["acc_flag"] as string == "1" && r["vip_acc_flag"] as string == "1")
+                points += (Convert.ToString(r["sell_way"]) == "B" ? -1 : 1) * Num(r["sale_money"]) * (r["vip_acc_num"] is DBNull ? 1 : Num(r["vip_acc_num"])) / perPoint;
         var pays = _db.Query(@"select case when a.sell_way='B' then -a.pay_amount else a.pay_amount end as amt, ifnull(p.jf_flag,'1') as jf from t_rm_payflow a
                 left join t_bd_payment_info p on p.pay_way=a.pay_way where a.flow_no=@p0 and a.branch_no like @p1||'%' and a.pay_way<>'CHG'", flow ?? "", branch ?? "");
         decimal total = pays.Rows.Cast<DataRow>().Sum(r => Num(r["amt"])), earning = pays.Rows.Cast<DataRow>().Where(r => r["jf"] as string != "0").Sum(r => Num(r["amt"]));
-        decimal share = total != 0 ? earning / total : 1;
-        foreach (var k in items.Keys.ToList()) items[k] = (items[k].Item1, items[k].Item2 * share);
-        return (Math.Round(points * share, 2), total != 0 ? total : lines.Rows.Cast<DataRow>().Sum(r => (Convert.ToString(r["sell_way"]) == "B" ? -1 : 1) * Num(r["sale_money"])), items);
+        return Math.Round(points * (total != 0 ? earning / total : 1), 2);
     }
 
     // ---- the member bill query (FrmVipBillQueryFlowNo): the bills (sales by payment, top-ups) of the members matching;
@@ -137,32 +128,10 @@ public class PosVipAcc
         m["GetVipMultiAcc"] = c => _db.Query("select acc_val, amt_val from t_rm_vip_multiacc where vip_type=@p0 and amt_val=@p1 order by acc_val limit 1", c.Str("strTypeID"), Num(c.Str("strAmtVal")));
 
         // a bill's points on a reprint: earned, the card's points left, points spent on items
-        m["GetVipPayPoint"] = c => Order(c.Str("strFlowNo"), c.Str("strStoreNo"), c.Str("strCardNo")).Points;
+        m["GetVipPayPoint"] = c => Order(c.Str("strFlowNo"), c.Str("strStoreNo"), c.Str("strCardNo"));
         m["GetVipPayRemainPoint"] = c => _db.Dec("select ifnull(acc_num,0)-ifnull(dec_num,0) from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", c.Str("strCardNo"));
         m["GetVipPVpoint"] = c => _db.Dec("select ifnull(sum(case when sell_way='B' then -ifnull(vip_acc,0) else ifnull(vip_acc,0) end),0) from t_rm_saleflow where flow_no=@p0 and branch_no like @p1||'%'",
             c.Str("strFlowNo"), c.Str("strStoreNo"));
-
-        // points taken back on a return, from the original sale (voucher_no): the returned items' share of what they earned
-        // (negative); retAll: the return takes back the whole sale
-        m["VipaccRebyOrder"] = c =>
-        {
-            var o = Order(c.Str("voucher_no"), "", c.Str("card_id"));
-            var ret = c.Table("dtSaleFlow");
-            var back = new Dictionary<string, decimal>();
-            foreach (DataRow r in ret?.Rows.Cast<DataRow>() ?? Enumerable.Empty<DataRow>())
-                back[Convert.ToString(r["item_no"])] = back.GetValueOrDefault(Convert.ToString(r["item_no"])) + Math.Abs(Num(r["sale_qnty"]));
-            decimal pts = back.Sum(b => o.Items.TryGetValue(b.Key, out var it) && it.Qty > 0 ? it.Points * Math.Min(1, b.Value / it.Qty) : 0);
-            c.SetOut("retAll", o.Items.Count > 0 && o.Items.All(it => it.Value.Qty <= back.GetValueOrDefault(it.Key)));
-            return -Math.Round(pts, 2);
-        };
-        // points taken back on a return in the ratio of the amount returned to the original sale's
-        m["VipaccRebyRate"] = c =>
-        {
-            var o = Order(c.Str("voucher_no"), "", c.Str("card_id"));
-            var pay = c.Table("dtPayFlow");
-            decimal back = pay?.Rows.Cast<DataRow>().Where(r => Convert.ToString(r["pay_way"]) != "CHG").Sum(r => Math.Abs(Num(r["pay_amount"]))) ?? 0;
-            return o.Amount == 0 ? 0m : -Math.Round(o.Points * Math.Min(1, back / Math.Abs(o.Amount)), 2);
-        };
 
         // stored value paid from the card by the special DTO (a negative payAmt gives back);
         // the answer is the balance after, mess "" or why not; in study mode nothing is written

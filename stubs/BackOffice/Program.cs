@@ -8,7 +8,6 @@
 // Usage: dotnet BackOffice.dll [--port 8097] [--data <folder>]   (listens on 127.0.0.1 only)
 using System.Net;
 using System.Text;
-using System.Text.Json;
 using BackOffice;
 
 string port = Arg("--port", "8097");
@@ -80,17 +79,6 @@ void Handle(HttpListenerContext ctx)
         Console.WriteLine($"{DateTime.Now:HH:mm:ss} GET zip/{file} {(File.Exists(local) ? 200 : 404)}");
         if (File.Exists(local)) Reply(ctx, 200, "application/zip", File.ReadAllBytes(local));
         else Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
-        return;
-    }
-    // SpePriceBll.seveSpeSaleFlow sends a paid bill's member special-price lines, which GetOldSaleFlowNew reads back for the limits
-    if (path.EndsWith("/api/VS/SaveSpeSaleFlow", StringComparison.OrdinalIgnoreCase))
-    {
-        static string J(JsonElement e, string n) => e.TryGetProperty(n, out var v) && v.ValueKind != JsonValueKind.Null ? v.ToString() : null;
-        foreach (var f in JsonDocument.Parse(ctx.Request.QueryString["data"] ?? "[]").RootElement.EnumerateArray())
-            db.Exec("insert into t_rm_vip_speprice_saleflow(sheet_no, card_id, item_no, qty, sale_date, flow_no) values(@p0,@p1,@p2,@p3,@p4,@p5)",
-                J(f, "sheet_no"), J(f, "card_id"), J(f, "item_no"), decimal.Parse(J(f, "qty") ?? "0", System.Globalization.CultureInfo.InvariantCulture), J(f, "saleDate"), J(f, "flow_no"));
-        Console.WriteLine($"{DateTime.Now:HH:mm:ss} GET api/VS/SaveSpeSaleFlow 200");
-        Reply(ctx, 200, "text/plain", Encoding.UTF8.GetBytes("ok"));
         return;
     }
     Console.WriteLine($"{DateTime.Now:HH:mm:ss} {ctx.Request.HttpMethod} {path} 404");

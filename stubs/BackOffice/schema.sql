@@ -947,12 +947,6 @@ create table if not exists t_rm_vip_cumfull_master (sheet_no varchar(30), sheet_
 create table if not exists t_rm_vip_cumfull_detail (sheet_no varchar(30), item_no varchar(40));
 create table if not exists t_rm_vip_cumfull_flow (flow_id integer primary key autoincrement, sheet_no varchar(30), card_id varchar(20), item_no varchar(40), get_nums numeric(16,4),
   branch_no varchar(8), oper_id varchar(6), sale_man varchar(6), oper_date datetime);
--- lucky draws at the till (typeflag '1' by the sale's amount, else by the items in t_wx_relevance_info): up to six steps fullmoneyN → numN draws of award_idN
-create table if not exists t_wx_lottery_draw_info (id integer primary key autoincrement, shopid varchar(20), typeflag varchar(1) default '1', begin_date datetime, end_date datetime,
-  status varchar(1) default '1', fullmoney numeric(16,4) default 0, fullmoney2 numeric(16,4) default 0, fullmoney3 numeric(16,4) default 0, fullmoney4 numeric(16,4) default 0,
-  fullmoney5 numeric(16,4) default 0, fullmoney6 numeric(16,4) default 0, num int default 0, num2 int default 0, num3 int default 0, num4 int default 0, num5 int default 0, num6 int default 0,
-  award_id bigint default 0, award_id2 bigint default 0, award_id3 bigint default 0, award_id4 bigint default 0, award_id5 bigint default 0, award_id6 bigint default 0);
-create table if not exists t_wx_relevance_info (awardorder_id bigint, item_no varchar(40));
 -- stored-value payment limits (储值消费限额) by card type and branch ('' any): once_amt a payment, day_amt a card a day; 0 no limit
 create table if not exists t_rm_vip_sav_limit (card_type varchar(2) default '', branch_no varchar(8) default '', once_amt numeric(16,4) default 0, day_amt numeric(16,4) default 0);
 

@@ -1783,6 +1783,16 @@ namespace eShop5POS.DAL
                     if (cmd != null)
                     { cmd.ExecuteNonQuery(); }
 
+                    //物品租赁/保管流水（PosDal.SaveRentProjectFlow、LendReturn）
+                    strSql = @"create table if not exists t_is_lend_flow(
+                            flow_no varchar(20) not NULL collate nocase, branch_no varchar(6) NULL collate nocase, status varchar(1) null default '0',
+                            trans_no varchar(20) NULL collate nocase, c_name varchar(40) NULL, c_address varchar(100) NULL, c_tel varchar(20) NULL,
+                            memo varchar(200) NULL, oper_date datetime null, oper_id varchar(6) NULL collate nocase, sale_qty numeric(16,4) null,
+                            rent_price numeric(16,4) null, rent_amt numeric(16,4) null, cost_price numeric(16,4) null, cost_amt numeric(16,4) null,
+                            com_flag varchar(1) null default '0')";
+                    cmd = new SQLiteCommand(strSql, _dbPosSale);
+                    cmd.ExecuteNonQuery();
+
                     strSql = @"create table if not exists t_rm_payflow_error(
                             com_no               integer primary key autoincrement,
                             flow_no              varchar(20)          not NULL collate nocase,

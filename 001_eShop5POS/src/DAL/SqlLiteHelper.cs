@@ -14,6 +14,11 @@ namespace eShop5POS.DAL
         private SQLiteConnection _conn;
         private string _sqliteFile = "item.db";
 
+        static SqlLiteHelper()
+        {
+            SQLiteFunction.RegisterFunction(typeof(SqlLiteGetDate));
+        }
+
         /// <summary>
         /// 默认实例（本地商品资料库 item.db）
         /// </summary>
