@@ -145,7 +145,10 @@ namespace eShop5POS
 
             dataGridView1.AutoGenerateColumns = false;
             dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            dataGridView1.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Mono's checkbox cell reads only bool values into its editor, not TrueValue "1", so a row
+            // arriving ticked would be committed unticked ("False") when the cell leaves edit mode.
+            if (Type.GetType("Mono.Runtime") == null)
+                dataGridView1.EditMode = DataGridViewEditMode.EditOnEnter;
 
             dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
             dataGridView1.ScrollBars = ScrollBars.Both;

@@ -58,7 +58,18 @@ public class PosGift
     public void Register(Dictionary<string, Handler> m)
     {
         m["IsExistGiftCertNo"] = c => Certs(c.Str("giftCertNos"));
-        m["GetGiftCertInfo"] = c => Certs(c.Str("strGiftCertNo"));
+        // the coupon slip printed with a sale also reads the type's memo, kind (cert_type '2' a discount), validity, days of use ("1,2,") and minimum spend
+        m["GetGiftCertInfo"] = c =>
+        {
+            var nos = Nos(c.Str("strGiftCertNo"));
+            var dt = _db.Query("Table", $@"select g.*, ifnull(t.memo,'') as memo, ifnull(t.gift_type,g.gift_type) as cert_type, strftime('%Y-%m-%d',g.begin_date)||'至'||strftime('%Y-%m-%d',g.end_date) as giftcert_day,
+                ifnull(t.week,'1111111') as week, ifnull(t.consume_amt,0) as consume_amt from (select {Cols} from t_rm_gift_certificate where giftcert_no in ({In(0, nos.Length)})) g
+                left join t_rm_cert_type t on t.cert_code=g.cert_code", nos);
+            foreach (DataRow r in dt.Rows)
+                r["week"] = string.Concat(Enumerable.Range(0, 7).Where(i => (r["week"] as string ?? "").Length > i && ((string)r["week"])[i] == '1').Select(i => (i + 1) + ","));
+            dt.AcceptChanges();
+            return dt;
+        };
         m["GetGiftCertInfoList"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where (@p0='' or send_flow_no=@p0 or use_flow_no=@p0) and (@p1='' or card_id=@p1)", c.Str("flowNo"), c.Str("cardId"));
         // the return (FunKeyTOT) and FrmGiftCertShow pick the certificates still usable by giftcert_status '可用'
         m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query($"select {Cols}, case when status='1' then '已使用' when end_date is not null and date(end_date)<date('now','localtime') then '已过期' else '可用' end as giftcert_status from t_rm_gift_certificate where send_flow_no=@p0", c.Str("saleFlowNo"));

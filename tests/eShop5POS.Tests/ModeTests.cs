@@ -1,0 +1,42 @@
+using System.Data;
+using System.Data.SQLite;
+using System.Windows.Forms;
+using Xunit;
+
+namespace eShop5POS.Tests
+{
+    /// <summary>The POS's modes: training (study) mode.</summary>
+    public class ModeTests
+    {
+        static long Count(string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
+            {
+                c.Open();
+                return (long)new SQLiteCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        /// <summary>The setup form's "POS进入培训状态" ticked: the login warns, a sale is rung up and paid, but nothing is saved to be sent.</summary>
+        [Fact]
+        public void TrainingMode_SaleIsPaidButNotSaved()
+        {
+            if (PosRun.Parent()) return;
+            Gfunc.SetLocalSysParam("pos", "studyDisplay", "1", Application.StartupPath + "\\sxebakPOS.ini");
+            bool paid = false;
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                paid = true;
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Assert.True(RetailGlobal.IsStudyFlag);
+            Assert.Contains("#0254", Ui.Messages);            // the login's training-mode warning
+            Assert.True(paid);
+            Assert.Equal(0, Count("select count(*) from t_rm_saleflow"));
+            Assert.Equal(0, Count("select count(*) from t_rm_payflow"));
+        }
+    }
+}
