@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -42,9 +41,7 @@ namespace eShop5POS.Tests
             }
             RetailGlobal.Bll.ImportItemInfo(Fetch(ws.GetZipItemInfo("0001", "01", true, 0)), true);
             RetailGlobal.Bll.ImportVipInfo(Fetch(ws.GetZipVipInfo("0001", "01", true, 0)), true, "");
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter("select a.item_name, b.card_id from t_bd_item_info a, t_rm_vip_info b where a.item_no='000001'", c).Fill(dt);
+            var dt = Sqlite.Query("item.db", "select a.item_name, b.card_id from t_bd_item_info a, t_rm_vip_info b where a.item_no='000001'");
             Assert.Equal("全麦面包", dt.Rows.Cast<DataRow>().Single()["item_name"]);
             Assert.Equal("88000001", dt.Rows[0]["card_id"]);
             // the ts pages of the big-data path: the last page carries the maxTs asked for

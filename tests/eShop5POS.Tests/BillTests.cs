@@ -14,13 +14,7 @@ namespace eShop5POS.Tests
     /// </summary>
     public class BillTests
     {
-        static DataTable Sales(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         static long Count(string sql) => System.Convert.ToInt64(Sales(sql).Rows[0][0]);
 
@@ -207,11 +201,7 @@ namespace eShop5POS.Tests
         public void Notices_ShowTheHeadOfficeMessage()
         {
             if (PosRun.Parent()) return;
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db"))     // the head office posts a notice
-            {
-                c.Open();
-                new SQLiteCommand("insert into t_sys_mailmsg_info(msg_from,msg_branch,msg_oper,msg_subject,msg_detail,msg_type,msg_flag,oper_id,oper_date) values ('1001','0001','','盘点通知','今晚闭店后盘点','0','0','1001',datetime('now','localtime'))", c).ExecuteNonQuery();
-            }
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_sys_mailmsg_info(msg_from,msg_branch,msg_oper,msg_subject,msg_detail,msg_type,msg_flag,oper_id,oper_date) values ('1001','0001','','盘点通知','今晚闭店后盘点','0','0','1001',datetime('now','localtime'))");   // the head office posts a notice
             string shown = null;
             Ui.When<FrmMsgSelect>(f => Ui.Call(f, "btnNotice_Click", null, System.EventArgs.Empty));
             Ui.When<FrmSysMsg>(f =>

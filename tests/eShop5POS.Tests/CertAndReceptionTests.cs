@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -13,24 +12,9 @@ namespace eShop5POS.Tests
     /// </summary>
     public class CertAndReceptionTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static string Server(string sql) => string.Join(";", Sqlite.Query(Sqlite.BackOffice, sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 
-        static string Server(string sql) => string.Join(";", Query("backoffice/backoffice.db", sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-
-        static void ServerExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void ServerExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         [Fact]
         public void FullBillCertificate_HandedOutAtTheTotal_RecordedWithTheSale()
@@ -53,7 +37,7 @@ namespace eShop5POS.Tests
             });
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));   // 14 for a plan from 10
             Assert.DoesNotContain(Ui.Messages, m => m.StartsWith("结算过程出现异常错误"));   // the certificate slip prints
-            string flowNo = Query("sale.db", "select flow_no from t_rm_payflow").Rows[0][0].ToString().Trim();
+            string flowNo = Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString().Trim();
             Assert.Equal("QT01|10|2|" + flowNo, Server("select cert_code, cast(gift_money as int), status, send_flow_no from t_rm_gift_certificate where cert_code='QT01'"));
         }
 
@@ -92,7 +76,7 @@ namespace eShop5POS.Tests
             });
             Assert.Equal("JD0001240101001|导游甲", listed);
             Assert.Contains("选择成功，当前接待记录号为【JD0001240101001】", Ui.Messages);
-            DataRow line = Query("sale.db", "select record_no, sale_price from t_rm_saleflow").Rows[0];
+            DataRow line = Sqlite.Query(Sqlite.Sale, "select record_no, sale_price from t_rm_saleflow").Rows[0];
             Assert.Equal("JD0001240101001 4.00", line["record_no"].ToString().Trim() + " " + Convert.ToDecimal(line["sale_price"]).ToString("0.00"));
         }
     }

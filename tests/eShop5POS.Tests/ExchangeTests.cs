@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,13 +8,7 @@ namespace eShop5POS.Tests
     /// <summary>The exchange (换货), which only the new sale form FrmMainNew has.</summary>
     public class ExchangeTests
     {
-        static DataTable Sales(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         static string Rows(string sql) => string.Join(";", Sales(sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : v.ToString().Trim()))));
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
@@ -14,25 +13,10 @@ namespace eShop5POS.Tests
     /// </summary>
     public class FlowTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
-        static DataTable Sales(string sql) => Query("sale.db", sql);
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         /// <summary>Sets up the back office, as its own screens (or an earlier upload) would.</summary>
-        static void ServerExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void ServerExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         static void Menu(Form main, string name)
         {
@@ -114,7 +98,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "+");
             });
             Assert.Equal("000002|2|5|1001", Lines("select item_no, sale_qnty, sale_price, sale_man from t_rm_saleflow"));
-            Assert.Equal("YS0001", Query("backoffice/backoffice.db", "select voucher_no from t_rm_pdj_saleflow").Rows.Cast<DataRow>().Single()[0]);
+            Assert.Equal("YS0001", Sqlite.Query(Sqlite.BackOffice, "select voucher_no from t_rm_pdj_saleflow").Rows.Cast<DataRow>().Single()[0]);
         }
 
         /// <summary>序列号 (is_must_item_sn): a return against the receipt takes only a serial the back office has on it as sold.</summary>
@@ -174,15 +158,14 @@ namespace eShop5POS.Tests
             {
                 Ui.Type(main, "6900000000011\n6900000000028\n+");             // 8 + 6
                 flow = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
-                const string cols = "flow_no,flow_id,branch_no,item_no,sale_price,source_price,sale_qnty,sale_money,sell_way,oper_id,oper_date";
-                ServerExec("attach database 'sale.db' as s; insert into t_rm_saleflow(" + cols + ") select " + cols + " from s.t_rm_saleflow; detach database s");   // uploaded
+                Sqlite.Upload();
                 Ui.Type(main, "t");                                             // 寄存
                 ServerExec($@"insert into t_rm_gzcustomer(flow_no,branch_no,temp_cust_no,cust_name,sale_amt,pay_amt,pay_flag,oper_id,oper_date) values ('{flow}','0001','GZ0001','测试公司',14,10,'0','1001',datetime('now','localtime'));
                     insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_price,source_price,sale_qnty,sale_money,sell_way,oper_id,oper_date,memo) values ('R{flow}',1,'0001','000001',8,8,1,8,'B','1001',datetime('now','localtime'),'{flow}')");
                 Ui.Type(main, "h");                                             // 取货
             });
             Assert.Contains(Ui.Messages, m => m.StartsWith("本次所提商品对应单号存在未回款金额"));
-            Assert.Equal(0, Query("backoffice/backoffice.db", $"select * from t_rm_luggage where flow_no='{flow}' and real_qty<>0").Rows.Count);
+            Assert.Equal(0, Sqlite.Query(Sqlite.BackOffice, $"select * from t_rm_luggage where flow_no='{flow}' and real_qty<>0").Rows.Count);
         }
     }
 }

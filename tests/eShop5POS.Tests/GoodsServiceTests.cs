@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -10,22 +9,9 @@ namespace eShop5POS.Tests
     /// <summary>The goods and service jobs: rentals, value-added services, online points orders, batches and the top-up offered at payment.</summary>
     public class GoodsServiceTests
     {
-        static object BackOffice(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db"))
-            {
-                c.Open();
-                return new SQLiteCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object BackOffice(string sql) => Sqlite.Scalar(Sqlite.BackOffice, sql);
 
-        static DataTable Sales(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         /// <summary>Types a value into a grid cell as the cashier does, so the grid's CellEndEdit runs.</summary>
         static void Edit(DataGridView dgv, int row, string col, string value)

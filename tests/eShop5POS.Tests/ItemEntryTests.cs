@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using EVMETOR.MODEL;
@@ -21,13 +20,7 @@ namespace eShop5POS.Tests
         static string Show(FrmMain main) => string.Join(" | ", Lines(main).Select(l => l.item_no + " x" + l.sale_qnty + " @" + l.sale_price + " =" + l.sale_money
             + " " + l.sell_way + " dct" + l.discount + " m" + l.sale_man + " " + l.memo)) + " MSG " + Ui.Field<Label>(main, "lbMessage").Text.Trim();
 
-        static DataTable Saved(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static DataTable Saved(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         static string[] Rows(DataTable dt) => dt.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.###") : v is double f ? f.ToString("0.###") : v.ToString().Trim()))).ToArray();
 
@@ -92,20 +85,6 @@ namespace eShop5POS.Tests
                 });
             }
             _grants.Enqueue(new KeyValuePair<string, string>(oper, pwd));
-        }
-
-        /// <summary>Sets a head-office parameter (t_sys_system, or the branch's t_sys_branch_option) in this run's back office, before the POS downloads it.</summary>
-        static void HeadOffice(string id, string value, bool branch = false)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                var cmd = new SQLiteCommand(branch ? "insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001',@id,@v)"
-                    : "insert or replace into t_sys_system(sys_var_id,sys_var_value) values (@id,@v)", c);
-                cmd.Parameters.Add(new SQLiteParameter("@id", id));
-                cmd.Parameters.Add(new SQLiteParameter("@v", value));
-                cmd.ExecuteNonQuery();
-            }
         }
 
         /// <summary>Types letters with Shift held, as a mnemonic is typed (plain letters are function keys).</summary>
@@ -192,7 +171,7 @@ namespace eShop5POS.Tests
         public void Salesperson_ItemMemoAndBillMemo()
         {
             if (PosRun.Parent()) return;
-            HeadOffice("pos_open_ipmemo", "1");                   // the bill memo is printed on the receipt
+            Sqlite.HeadOffice("pos_open_ipmemo", "1");                   // the bill memo is printed on the receipt
             string[] saved = Sell(main =>
             {
                 Answer<FrmInputSaler>("txtSaleMan", "0001");
@@ -298,7 +277,7 @@ namespace eShop5POS.Tests
         public void Rounding_OfWeighedAmountsAndOfTheBill()
         {
             if (PosRun.Parent()) return;
-            HeadOffice("pos_dct_max", "0.1", true);
+            Sqlite.HeadOffice("pos_dct_max", "0.1", true);
             Environment.SetEnvironmentVariable("ESHOP5POS_SCALE_WEIGHT", "0.3333");
             Gfunc.SetLocalSysParam("PricingScale", "com_machine", "托利多iSmart", Application.StartupPath + "\\sxebakPOS.ini");
             decimal due = 0;

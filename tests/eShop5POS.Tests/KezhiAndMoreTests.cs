@@ -13,36 +13,13 @@ namespace eShop5POS.Tests
         static void NewSaleForm() =>
             Gfunc.SetLocalSysParam("pos", "pos_start_oldfrommain", "0", Application.StartupPath + "\\sxebakPOS.ini");
 
-        /// <summary>A system parameter (t_sys_system) or, with branch, a branch option (t_sys_branch_option) of branch 0001,
-        /// as the back office serves it, for this test's run only (before Pos.Start).</summary>
-        static void SysParam(string id, string value, bool branch = false)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                var cmd = new SQLiteCommand(branch ? "insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001',@id,@v)"
-                    : "insert or replace into t_sys_system(sys_var_id,sys_var_value) values (@id,@v)", c);
-                cmd.Parameters.Add(new SQLiteParameter("@id", id));
-                cmd.Parameters.Add(new SQLiteParameter("@v", value));
-                cmd.ExecuteNonQuery();
-            }
-        }
-
         static void Menu(Form main, string name)
         {
             Control b = Ui.Find(main, c => c.Tag != null && c.Tag.ToString().Split(' ')[0] == name) ?? throw new System.Exception("no menu " + name);
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(b, new object[] { System.EventArgs.Empty });
         }
 
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
-        static DataTable Sales(string sql) => Query("sale.db", sql);
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         static void PayCash(string amount) => Ui.When<FrmPay>(pay =>
         {
@@ -62,18 +39,6 @@ namespace eShop5POS.Tests
                 var cmd = new SQLiteCommand("select count(*) from t_rm_operator_log where memo = @m", c);
                 cmd.Parameters.Add(new SQLiteParameter("@m", memo));
                 return (long)cmd.ExecuteScalar();
-            }
-        }
-
-        /// <summary>What the uploader does: the till's sales reach the back office.</summary>
-        static void Upload()
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                new SQLiteCommand(@"attach 'sale.db' as pos;
-                    insert into t_rm_saleflow(flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id) select flow_no,flow_id,branch_no,item_no,sale_qnty,source_price,sale_price,sale_money,sell_way,oper_id,oper_date,card_id from pos.t_rm_saleflow;
-                    insert into t_rm_payflow(flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date) select flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,oper_id,oper_date from pos.t_rm_payflow;", c).ExecuteNonQuery();
             }
         }
 
@@ -122,7 +87,7 @@ namespace eShop5POS.Tests
         public void KezhiTest_PrintsTheMallOrderAsASelfPickupReceipt()
         {
             if (PosRun.Parent()) return;
-            SysParam("new_pay_kezhi", "1");
+            Sqlite.HeadOffice("new_pay_kezhi", "1");
             Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", Application.StartupPath + "\\sxebakPOS.ini");
             Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", Application.StartupPath + "\\sxebakPOS.ini");
             Ui.When<EVMETOR.ESHOP5.Kezhi.FormMain>(f =>
@@ -149,7 +114,7 @@ namespace eShop5POS.Tests
         public void Recovery_ListsTheLoggedStepsOfTheUnsavedBill()
         {
             if (PosRun.Parent()) return;
-            SysParam("cashier_rec_data", "1");
+            Sqlite.HeadOffice("cashier_rec_data", "1");
             string state = null;
             DataTable steps = null;
             Ui.When<FrmRecoverySaleData>(f =>
@@ -203,7 +168,7 @@ namespace eShop5POS.Tests
         public void TaxInvoice_IsIssuedForTheSaleAndPrinted()
         {
             if (PosRun.Parent()) return;
-            SysParam("jstaxs_taxticket", "1", true);
+            Sqlite.HeadOffice("jstaxs_taxticket", "1", true);
             int port = PosRun.FreePort();
             Stubs.Devices.TaxDisk.Start(port);                              // the tax disk on this till
             Gfunc.SetLocalSysParam("JSTAXS", "ht_port", port.ToString(), Application.StartupPath + "\\sxebakPOS.ini");
@@ -225,10 +190,10 @@ namespace eShop5POS.Tests
             {
                 Ui.Type(main, "6900000000011\n+");
                 flowNo = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
-                Upload();
+                Sqlite.Upload();
                 Menu(main, "发票信息");
             });
-            DataTable tickets = Query("backoffice/backoffice.db", "select ticket_code, ticket_no, amount, printed_times from t_rpt_tax_ticket_master");
+            DataTable tickets = Sqlite.Query(Sqlite.BackOffice, "select ticket_code, ticket_no, amount, printed_times from t_rpt_tax_ticket_master");
             DataRow t = tickets.Rows.Cast<DataRow>().Single();
             Assert.Equal(8m, System.Convert.ToDecimal(t["amount"]));
             Assert.Equal(1L, System.Convert.ToInt64(t["printed_times"]));
@@ -242,7 +207,7 @@ namespace eShop5POS.Tests
         public void KezhiPay_IsRefusedWhileTheKezhiModuleIsUnregistered()
         {
             if (PosRun.Parent()) return;
-            SysParam("new_pay_kezhi", "1");
+            Sqlite.HeadOffice("new_pay_kezhi", "1");
             Ui.When<FrmPay>(pay =>
             {
                 Ui.Tap(pay, "kzp");
@@ -258,8 +223,8 @@ namespace eShop5POS.Tests
         public void KezhiOn_MenuPayCodesAndUnknownFunctions()
         {
             if (PosRun.Parent()) return;
-            SysParam("new_pay_kezhi", "1");
-            SysParam("kz_vip_st_hid", "1");
+            Sqlite.HeadOffice("new_pay_kezhi", "1");
+            Sqlite.HeadOffice("kz_vip_st_hid", "1");
             Pos.Sale<FrmMain>(main =>
             {
                 var menu = main.GetOtherFuncList().Select(f => f.Split(' ')[0]).ToList();

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -13,25 +12,10 @@ namespace eShop5POS.Tests
     /// </summary>
     public class MemberAccountTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
-        static DataTable Server(string sql) => Query("backoffice/backoffice.db", sql);
+        static DataTable Server(string sql) => Sqlite.Query(Sqlite.BackOffice, sql);
 
         /// <summary>Sets up the back office (before the POS starts and downloads), as its own screens would.</summary>
-        static void ServerExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void ServerExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         [Fact]
         public void TopUp_UnderARechargePromotion_TheBonusLandsOnTheCard()
@@ -114,7 +98,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "+");
             });
             Assert.Equal(new[] { "100|2", "50|0.5" }, tiers.Select(t => string.Join("|", t.Split('|').Select(v => System.Convert.ToDecimal(v).ToString("0.##")))));   // 200 points: more than the card holds
-            Assert.Equal(new[] { "VIP|2", "RMB|11" }, Query("sale.db", "select pay_way, pay_amount from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]).ToString("0.##")));
+            Assert.Equal(new[] { "VIP|2", "RMB|11" }, Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]).ToString("0.##")));
             Assert.Equal(20m, System.Convert.ToDecimal(Server("select acc_num - dec_num from t_rm_vip_info where card_id='88000001'").Rows[0][0]));
         }
             static void PayCash(string amount) => Ui.When<FrmPay>(pay =>
@@ -170,7 +154,7 @@ namespace eShop5POS.Tests
                 Ui.WaitUntil(() => main._vipSaleState);
                 Ui.Type(main, "+");
                 Ui.WaitUntil(() => main._listSaleFlow.Count == 0);
-                sold = Query("sale.db", "select flow_no from t_rm_payflow").Rows[0][0].ToString();
+                sold = Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString();
                 afterSale = System.Convert.ToDecimal(Server("select acc_num from t_rm_vip_info where card_id='88000001'").Rows[0][0]);
                 Ui.Type(main, "am");                                                         // the return, for the member
                 Ui.WaitUntil(() => main._vipSaleState);

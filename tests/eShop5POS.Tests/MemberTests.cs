@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -13,27 +12,12 @@ namespace eShop5POS.Tests
     /// </summary>
     public class MemberTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
-        static DataTable Server(string sql) => Query("backoffice/backoffice.db", sql);
+        static DataTable Server(string sql) => Sqlite.Query(Sqlite.BackOffice, sql);
 
         static object Vip(string column, string card = "88000001") => Server("select " + column + " from t_rm_vip_info where card_id='" + card + "'").Rows.Cast<DataRow>().Select(r => r[0]).FirstOrDefault();
 
         /// <summary>Sets up the back office (before the POS starts and downloads), as its own screens would.</summary>
-        static void ServerExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void ServerExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         static void PayCash(string amount)
         {
@@ -64,7 +48,7 @@ namespace eShop5POS.Tests
                 Assert.Equal(7.5m, main._listSaleFlow[0].sale_price);  // the member price, not 8
                 Ui.Type(main, "6900000000028\n+");
             });
-            DataTable lines = Query("sale.db", "select item_no, sale_price, card_id from t_rm_saleflow order by flow_id");
+            DataTable lines = Sqlite.Query(Sqlite.Sale, "select item_no, sale_price, card_id from t_rm_saleflow order by flow_id");
             Assert.Equal(new[] { "000001|7.5|88000001", "000002|5.5|88000001" },
                 lines.Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]) + "|" + r[2].ToString().Trim()));
             Assert.Equal(120m + 13m, System.Convert.ToDecimal(Vip("acc_num")));   // a point a yuan of the 13 paid
@@ -95,7 +79,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "+");
             });
             Assert.Contains("您有赠送商品可以领取，是否领取？", Ui.Messages);
-            DataTable gift = Query("sale.db", "select sale_qnty, sale_money, sell_way from t_rm_saleflow where item_no='000004'");
+            DataTable gift = Sqlite.Query(Sqlite.Sale, "select sale_qnty, sale_money, sell_way from t_rm_saleflow where item_no='000004'");
             Assert.Equal("2|0|C", string.Join("|", gift.Rows[0].ItemArray.Select(v => v is string t ? t : System.Convert.ToDecimal(v).ToString("0.##"))));
             Assert.Equal("1|0001", string.Join("|", Server("select status, take_branch from t_rm_vip_gift_goods").Rows[0].ItemArray));
         }

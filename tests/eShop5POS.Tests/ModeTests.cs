@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,14 +7,7 @@ namespace eShop5POS.Tests
     /// <summary>The POS's modes: training (study) mode.</summary>
     public class ModeTests
     {
-        static long Count(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                return (long)new SQLiteCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static long Count(string sql) => (long)Sqlite.Scalar(Sqlite.Sale, sql);
 
         /// <summary>The setup form's "POS进入培训状态" ticked: the login warns, a sale is rung up and paid, but nothing is saved to be sent.</summary>
         [Fact]

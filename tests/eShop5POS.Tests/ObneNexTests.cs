@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,14 +20,14 @@ namespace eShop5POS.Tests
         [Fact]
         public void ObneNex_PaysQueriesAndRefundsOneTradeThroughPayServer()
         {
-            string root = RepoRoot();
+            string root = PosRun.RepoRoot();
             int port = PosRun.FreePort();
             GParam.serverPort = port.ToString();   // the POS sets it in ObneNex.ini, [ObneNex] server_port
             string data = Path.Combine(Path.GetTempPath(), "obnenex-trades-" + port + ".json");
 
-            Run(root, "build stubs/PayServer/PayServer.csproj -v q -nologo");
+            PosRun.Dotnet(root, "build stubs/PayServer/PayServer.csproj -v q -nologo", 300000);
             StringBuilder serverOut = new StringBuilder();
-            Process server = Start(root, "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host 127.0.0.1 --port " + port + " --data \"" + data + "\"", serverOut);
+            Process server = PosRun.Start("dotnet", "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host 127.0.0.1 --port " + port + " --data \"" + data + "\"", root, serverOut);
             try
             {
                 PosRun.WaitForPort(server, port, serverOut);
@@ -127,43 +126,6 @@ namespace eShop5POS.Tests
                 branch_no = "0001",
                 server_ip = "127.0.0.1"
             };
-        }
-
-        static string RepoRoot([CallerFilePath] string file = "")
-        {
-            string dir = Path.GetDirectoryName(file);
-            while (!File.Exists(Path.Combine(dir, "eShop5POS.sln"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
-
-        static ProcessStartInfo Dotnet(string root, string args)
-        {
-            ProcessStartInfo psi = new ProcessStartInfo("dotnet", args) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            // The test host runs under `dotnet test`; its MSBuild settings must not leak into the child.
-            foreach (string key in psi.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
-                psi.EnvironmentVariables.Remove(key);
-            return psi;
-        }
-
-        static void Run(string root, string args)
-        {
-            using (Process p = Process.Start(Dotnet(root, args)))
-            {
-                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
-            }
-        }
-
-        static Process Start(string root, string args, StringBuilder output)
-        {
-            Process p = new Process { StartInfo = Dotnet(root, args) };
-            p.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            p.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            p.Start();
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            return p;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -12,27 +11,12 @@ namespace eShop5POS.Tests
     /// </summary>
     public class OrderTests
     {
-        static DataTable Db(string file, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + file + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
         /// <summary>The back office's database (what the POS wrote to the server).</summary>
-        static DataTable Bo(string sql) => Db("backoffice/backoffice.db", sql);
-        static DataTable Sales(string sql) => Db("sale.db", sql);
+        static DataTable Bo(string sql) => Sqlite.Query(Sqlite.BackOffice, sql);
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         /// <summary>Sets up the back office before the POS starts, as its own screens would.</summary>
-        static void BoExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void BoExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         static void Text(Form f, string field, string text) => Ui.Field<TextBox>(f, field).Text = text;
 
@@ -311,15 +295,6 @@ namespace eShop5POS.Tests
             Assert.Equal(lines.Rows[0]["flow_no"], order.Rows[0]["flow_no"]);            // the order is taken by this sale
         }
 
-        /// <summary>What the uploader (EVMETOR.bakbsTransfer.exe, outside this tree) does: the till's sales go to the back office.</summary>
-        static void Upload()
-        {
-            const string sale = "flow_no,flow_id,branch_no,item_no,sale_price,source_price,sale_qnty,sale_money,sell_way,oper_id,oper_date,card_id,sale_man";
-            const string pay = "flow_no,flow_id,branch_no,sell_way,sale_amount,pay_way,coin_no,coin_rate,pay_amount,card_id,oper_date,oper_id,memo,voucher_no";
-            BoExec("attach database 'sale.db' as s; insert into t_rm_saleflow(" + sale + ") select " + sale + " from s.t_rm_saleflow; " +
-                   "insert into t_rm_payflow(" + pay + ") select " + pay + " from s.t_rm_payflow; detach database s");
-        }
-
         [Fact]
         public void StoredGoods_LeftFromAReceipt_HandedBack()
         {
@@ -338,7 +313,7 @@ namespace eShop5POS.Tests
             {
                 Ui.Type(main, "6900000000011\n6900000000028\n+");             // bought 8 + 6, paid 20
                 flow = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
-                Upload();
+                Sqlite.Upload();
                 Ui.Type(main, "t");                                             // 寄存 (jc): the customer leaves both here
                 Assert.Equal(2, Bo("select * from t_rm_luggage where flow_no='" + flow + "' and limit_qty=1 and real_qty=0").Rows.Count);
                 Ui.Type(main, "h");                                             // 取货 (qh): and takes them back

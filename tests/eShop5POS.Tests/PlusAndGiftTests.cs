@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -12,24 +11,9 @@ namespace eShop5POS.Tests
     /// </summary>
     public class PlusAndGiftTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static string Server(string sql) => string.Join(";", Sqlite.Query(Sqlite.BackOffice, sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 
-        static string Server(string sql) => string.Join(";", Query("backoffice/backoffice.db", sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-
-        static void ServerExec(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;Default Timeout=10;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void ServerExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         /// <summary>On the PLUS form: the member's card, then Enter looks it up and shows the plans (the first one picked).</summary>
         static void Card(Form frm, string fieldName = "tbxCardNo")
@@ -61,7 +45,7 @@ namespace eShop5POS.Tests
             Assert.Contains("购买成功！", Ui.Messages);
             Assert.Equal("88000001|P001|99|A|365", Server("select card_id, plus_no, sale_amt, sell_way, valid_days from t_rm_vip_plus_flow"));
             Assert.Equal("2|10", Server("select count(1), max(gift_money) from t_rm_gift_certificate where cert_code='QT01' and card_id='88000001'"));
-            var local = Query("item.db", "select end_date from t_rm_vip_plusinfo where card_id='88000001'");
+            var local = Sqlite.Query("item.db", "select end_date from t_rm_vip_plusinfo where card_id='88000001'");
             Assert.Equal(System.DateTime.Today.AddDays(365), System.Convert.ToDateTime(local.Rows[0][0]).Date);
         }
     
@@ -91,7 +75,7 @@ namespace eShop5POS.Tests
             Assert.Equal("A|1;B|0", Server("select sell_way, ret_flag from t_rm_vip_plus_flow order by sell_way"));
             Assert.Equal("1", Server("select stop_flag from t_rm_vip_plusinfo where card_id='88000001'"));
             Assert.Equal("3;0", Server("select status from t_rm_gift_certificate where cert_code='QT01' order by giftcert_no"));
-            var local = Query("item.db", "select end_date from t_rm_vip_plusinfo where card_id='88000001'");
+            var local = Sqlite.Query("item.db", "select end_date from t_rm_vip_plusinfo where card_id='88000001'");
             Assert.True(System.Convert.ToDateTime(local.Rows[0][0]) < System.DateTime.Now);
         }
     
@@ -128,7 +112,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "+");
             });
             Assert.Contains(Ui.Messages, m => m.Contains("您有可领取的赠品"));
-            Assert.Equal("1|0|C", string.Join(";", Query("sale.db", "select sale_qnty, sale_money, sell_way from t_rm_saleflow where item_no='000004'").Rows.Cast<DataRow>()
+            Assert.Equal("1|0|C", string.Join(";", Sqlite.Query(Sqlite.Sale, "select sale_qnty, sale_money, sell_way from t_rm_saleflow where item_no='000004'").Rows.Cast<DataRow>()
                 .Select(r => System.Convert.ToDecimal(r[0]).ToString("0.##") + "|" + System.Convert.ToDecimal(r[1]).ToString("0.##") + "|" + r[2])));
             Assert.Equal("LJ001|88000001|000004|1", Server("select sheet_no, card_id, item_no, cast(get_nums as int) from t_rm_vip_cumfull_flow"));
         }

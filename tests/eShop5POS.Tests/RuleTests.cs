@@ -41,9 +41,7 @@ namespace eShop5POS.Tests
                 }
                 Ui.Type(main, "+");
             });
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter("select item_no, sale_qnty, sale_price, sale_money from t_rm_saleflow order by flow_id", c).Fill(dt);
+            var dt = Sqlite.Query(Sqlite.Sale, "select item_no, sale_qnty, sale_price, sale_money from t_rm_saleflow order by flow_id");
             return dt.Rows.Cast<DataRow>().Select(r => r["item_no"].ToString().Trim() + ":" + Convert.ToDecimal(r["sale_qnty"]).ToString("0.##") + "x"
                 + Convert.ToDecimal(r["sale_price"]).ToString("0.00") + "=" + Convert.ToDecimal(r["sale_money"]).ToString("0.00")).ToList();
         }
@@ -96,12 +94,9 @@ namespace eShop5POS.Tests
         public void Promotion_MemberDay_ClassDiscount()
         {
             if (PosRun.Parent()) return;
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();   // today is a member day (by day of month) for every card type, class 05 at 0.7
-                new SQLiteCommand("insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vipday_dis','1/2/" + DateTime.Today.Day.ToString("00") +
-                    "'),('0001','pos_vipday_cardtype','ALL'); insert into t_rm_vipday_itemcls(item_clsno,discount) values ('05',0.7)", c).ExecuteNonQuery();
-            }
+            // today is a member day (by day of month) for every card type, class 05 at 0.7
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vipday_dis','1/2/" + DateTime.Today.Day.ToString("00") +
+                "'),('0001','pos_vipday_cardtype','ALL'); insert into t_rm_vipday_itemcls(item_clsno,discount) values ('05',0.7)");
             Ui.When<FrmInputVip>(frm =>
             {
                 Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";

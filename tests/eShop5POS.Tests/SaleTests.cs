@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,13 +8,7 @@ namespace eShop5POS.Tests
     /// <summary>The sale jobs on the sale form the POS opens by default (FrmMain) and its pay form.</summary>
     public class SaleTests
     {
-        static DataTable Sales(string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=sale.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
+        static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
 
         [Fact]
         public void SellByBarcode_PayCash_SavesTheSale()

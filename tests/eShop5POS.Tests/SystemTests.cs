@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,23 +14,9 @@ namespace eShop5POS.Tests
     public class SystemTests
     {
         /// <summary>Reads or changes the back office's own database (backoffice/ beside the POS), as its staff would.</summary>
-        static object BackOffice(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;"))
-            {
-                c.Open();
-                return new SQLiteCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object BackOffice(string sql) => Sqlite.Scalar(Sqlite.BackOffice, sql);
 
-        static object Local(string db, string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                c.Open();
-                return new SQLiteCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Local(string db, string sql) => Sqlite.Scalar(db, sql);
 
         /// <summary>Ui.When for a form the POS keeps internal.</summary>
         static void When(string form, Action<Form> handler) =>
@@ -340,12 +325,8 @@ namespace eShop5POS.Tests
 
         static string Items()
         {
-            using (var c = new SQLiteConnection("Data Source=item.db;NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-            {
-                var dt = new DataTable();
-                new SQLiteDataAdapter("select i.item_no||':'||ifnull(p.sale_price,i.sale_price) from t_bd_item_info i left join t_pc_branch_price p on p.item_no=i.item_no ", c).Fill(dt);
-                return string.Join(" ", dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(i => i, StringComparer.Ordinal));
-            }
+            var dt = Sqlite.Query("item.db", "select i.item_no||':'||ifnull(p.sale_price,i.sale_price) from t_bd_item_info i left join t_pc_branch_price p on p.item_no=i.item_no ");
+            return string.Join(" ", dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(i => i, StringComparer.Ordinal));
         }
 
         static void DownloadChanges()

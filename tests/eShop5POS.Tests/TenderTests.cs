@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,27 +17,12 @@ namespace eShop5POS.Tests
     /// </summary>
     public class TenderTests
     {
-        static DataTable Query(string db, string sql)
-        {
-            var dt = new DataTable();
-            using (var c = new SQLiteConnection("Data Source=" + db + ";NewDatabase=False;Emulator=True;Encoding=UTF8;"))
-                new SQLiteDataAdapter(sql, c).Fill(dt);
-            return dt;
-        }
-
-        static List<DataRow> Pays() => Query("sale.db", "select pay_way, pay_amount, sell_way, memo, pay_card from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().ToList();
+        static List<DataRow> Pays() => Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, sell_way, memo, pay_card from t_rm_payflow order by flow_id").Rows.Cast<DataRow>().ToList();
 
         static string Pay(DataRow r) => r["pay_way"].ToString().Trim() + " " + Convert.ToDecimal(r["pay_amount"]).ToString("0.00") + " " + r["sell_way"];
 
         /// <summary>Changes the back office's own database (backoffice/ beside the POS) as its staff would.</summary>
-        static void BackOffice(string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=backoffice/backoffice.db;"))
-            {
-                c.Open();
-                new SQLiteCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void BackOffice(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
         static JArray Trades() => File.Exists(TradeStore.FilePath) ? JArray.Parse(File.ReadAllText(TradeStore.FilePath)) : new JArray();
 
@@ -64,7 +48,7 @@ namespace eShop5POS.Tests
 
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
 
-        static decimal Balance() => Convert.ToDecimal(Query("backoffice/backoffice.db", "select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0]);
+        static decimal Balance() => Convert.ToDecimal(Sqlite.Query(Sqlite.BackOffice, "select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0]);
 
         /// <summary>The cashier swipes member 88000001 on the stored-value pay window and types the password (and the amount).</summary>
         static void SavCard(FrmPaySavCard f, string password, string amount = null)
@@ -152,7 +136,7 @@ namespace eShop5POS.Tests
             });
             Assert.Equal(500m, Balance());
             Assert.Empty(Pays());
-            Assert.Equal(0, Query("sale.db", "select * from t_rm_saleflow").Rows.Count);
+            Assert.Equal(0, Sqlite.Query(Sqlite.Sale, "select * from t_rm_saleflow").Rows.Count);
         }
 
         [Fact]
@@ -181,7 +165,7 @@ namespace eShop5POS.Tests
             List<DataRow> pays = Pays();
             Assert.Equal(new[] { "SHP 10.00 A", "RMB 4.00 A" }, pays.Select(Pay));
             Assert.Equal("GC0000000001", pays[0]["pay_card"].ToString().Trim());
-            DataRow cert = Query("backoffice/backoffice.db", "select status, use_flow_no from t_rm_gift_certificate where giftcert_no='GC0000000001'").Rows[0];
+            DataRow cert = Sqlite.Query(Sqlite.BackOffice, "select status, use_flow_no from t_rm_gift_certificate where giftcert_no='GC0000000001'").Rows[0];
             Assert.Equal("1", cert["status"].ToString());
             Assert.Contains(Ui.Messages, m => m.Contains("GC0000000001") && m.Contains("非有效购物券"));
         }
@@ -201,7 +185,7 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             Pos.Start();
-            DataTable keys = Query("item.db", "select func_id, func_name, func_udname, pos_key from t_rm_function");
+            DataTable keys = Sqlite.Query("item.db", "select func_id, func_name, func_udname, pos_key from t_rm_function");
             keys.Select("func_id='#GWQ'")[0]["pos_key"] = "'";            // 系统设置：自定义付款键 #GWQ 设为 '
             RetailGlobal.Bll.SetFuncKeys(keys);
             Gfunc.InitSysVar(InitParamType.LocalParam, true);
@@ -258,8 +242,8 @@ namespace eShop5POS.Tests
             DataRow gz = Pays().Single();
             Assert.Equal("GZH 14.00 A", Pay(gz));
             // the amount follows on the server once the uploader has sent the sale (not run here)
-            DataRow flow = Query("backoffice/backoffice.db", "select flow_no, temp_cust_no, pay_flag from t_rm_gzcustomer").Rows.Cast<DataRow>().Single();
-            Assert.Equal(Query("sale.db", "select flow_no from t_rm_payflow").Rows[0][0].ToString(), flow["flow_no"].ToString());
+            DataRow flow = Sqlite.Query(Sqlite.BackOffice, "select flow_no, temp_cust_no, pay_flag from t_rm_gzcustomer").Rows.Cast<DataRow>().Single();
+            Assert.Equal(Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString(), flow["flow_no"].ToString());
             Assert.Equal("GZ00012401010001", flow["temp_cust_no"].ToString());
             Assert.Equal("0", flow["pay_flag"].ToString());
         }
@@ -292,7 +276,7 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "+");
             });
             Assert.Equal(new[] { "VIP 5.00 A", "RMB 8.00 A" }, Pays().Select(Pay));     // member prices 7.50 + 5.50
-            Assert.Equal(115m, Convert.ToDecimal(Query("backoffice/backoffice.db", "select acc_num - dec_num from t_rm_vip_info where card_id='88000001'").Rows[0][0]));
+            Assert.Equal(115m, Convert.ToDecimal(Sqlite.Query(Sqlite.BackOffice, "select acc_num - dec_num from t_rm_vip_info where card_id='88000001'").Rows[0][0]));
         }
 
         [Fact]
