@@ -84,6 +84,14 @@ public class Db
     public object Scalar(string sql, params object[] args) { lock (Lock) using (var c = Cmd(sql, args)) { var v = c.ExecuteScalar(); return v is DBNull ? null : v; } }
     public string Str(string sql, params object[] args) => Convert.ToString(Scalar(sql, args), CultureInfo.InvariantCulture) ?? "";
     public long Long(string sql, params object[] args) { var v = Scalar(sql, args); return v == null ? 0 : Convert.ToInt64(v, CultureInfo.InvariantCulture); }
+    /// <summary>A number from a cell or a sent text (invariant culture); null, DBNull or text that isn't one → 0.</summary>
+    public static decimal Num(object v) => v switch
+    {
+        null or DBNull => 0,
+        string s => decimal.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var d) ? d : 0,
+        _ => Convert.ToDecimal(v, CultureInfo.InvariantCulture)
+    };
+
     public decimal Dec(string sql, params object[] args) { var v = Scalar(sql, args); return v == null || v as string == "" ? 0 : Convert.ToDecimal(v, CultureInfo.InvariantCulture); }
     public long Seq() => Long("select v from bo_seq");
 

@@ -10,12 +10,8 @@ namespace BackOffice;
 public class PosGoods
 {
     readonly Db _db;
-    public PosGoods(Db db) { _db = db; }
-
-    // the same reckoning as PosMore's GetItemStockQty / GetItemBarcodeStockQty
-    decimal Stock(string branch, string item, string barcode = null) => _db.Dec(@"select ifnull(sum(s.stock_qty),0) - ifnull((select sum(case when f.sell_way='B' then -f.sale_qnty else f.sale_qnty end)
-            from t_rm_saleflow f where f.branch_no=@p0 and f.item_no=@p1 and f.oper_date>=ifnull((select min(oper_date) from t_im_branch_stock where branch_no=@p0 and item_no=@p1),'')),0)
-            from t_im_branch_stock s where s.branch_no=@p0 and s.item_no=@p1 and (@p2 is null or ifnull(s.item_barcode,'') in ('',@p2))", branch, item, barcode);
+    readonly PosMore _more;
+    public PosGoods(Db db) { _db = db; _more = new PosMore(db); }
 
     /// <summary>Goods in (+) or out (-) of a branch's stock.</summary>
     void Move(string branch, string item, decimal qty, string barcode = null)
@@ -76,7 +72,7 @@ public class PosGoods
                 where b.item_no=@p0 and (@p1='' or b.item_barcode=@p1) and b.valid_date is not null order by b.valid_date, b.item_barcode", c.Str("itemNo"), c.Str("itemBarCode"), c.Str("branchNo"));
             foreach (DataRow r in dt.Rows)
             {
-                r["stock_qty"] = Stock(c.Str("branchNo"), (string)r["item_no"], (string)r["item_barcode"]);
+                r["stock_qty"] = _more.Stock(c.Str("branchNo"), (string)r["item_no"], (string)r["item_barcode"]);
                 if (r["produce_date"] is DBNull) r["produce_date"] = r["valid_date"];   // the POS reads both as dates
             }
             if (!c.B("blEmpty")) foreach (var r in dt.Rows.Cast<DataRow>().Where(r => (decimal)r["stock_qty"] <= 0).ToList()) dt.Rows.Remove(r);

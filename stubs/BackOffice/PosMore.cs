@@ -11,7 +11,7 @@ public class PosMore
     readonly Db _db;
     public PosMore(Db db) { _db = db; }
 
-    decimal Stock(string branch, string item, string barcode = null) => _db.Dec(@"select ifnull(sum(s.stock_qty),0) - ifnull((select sum(case when f.sell_way='B' then -f.sale_qnty else f.sale_qnty end)
+    public decimal Stock(string branch, string item, string barcode = null) => _db.Dec(@"select ifnull(sum(s.stock_qty),0) - ifnull((select sum(case when f.sell_way='B' then -f.sale_qnty else f.sale_qnty end)
             from t_rm_saleflow f where f.branch_no=@p0 and f.item_no=@p1 and f.oper_date>=ifnull((select min(oper_date) from t_im_branch_stock where branch_no=@p0 and item_no=@p1),'')),0)
             from t_im_branch_stock s where s.branch_no=@p0 and s.item_no=@p1 and (@p2 is null or ifnull(s.item_barcode,'') in ('',@p2))", branch, item, barcode);
 

@@ -10,12 +10,11 @@ namespace BackOffice;
 public class PosPlus
 {
     readonly Db _db;
-    public PosPlus(Db db) { _db = db; }
+    readonly PosVip _vip;
+    public PosPlus(Db db) { _db = db; _vip = new PosVip(db); }
 
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static readonly Dictionary<string, int> _lastNo = new();
-
-    string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo ?? "");
 
     /// <summary>A card type or branch in a comma list column ('' = all).</summary>
     static string InList(string col, string p) => $"(ifnull({col},'')='' or ','||{col}||',' like '%,'||{p}||',%')";
@@ -79,7 +78,7 @@ public class PosPlus
 
     bool Buy(Call c)
     {
-        string card = CardOf(c.Str("cardId")), flow = c.Str("flowNo"), branch = c.Str("branchNo");
+        string card = _vip.CardOf(c.Str("cardId")), flow = c.Str("flowNo"), branch = c.Str("branchNo");
         var vip = _db.Row("select card_id, card_type, card_status from t_rm_vip_info where card_id=@p0", card);
         if (vip == null || (vip["card_status"] as string ?? "0") != "0") return false;
         var plan = _db.Row(Plans + " and plus_no=@p0 and " + InList("card_type", "@p2"), c.Str("plusNo"), DateTime.Now, (vip["card_type"] as string ?? "").Trim());
@@ -102,7 +101,7 @@ public class PosPlus
         SavePayFlows(c.Table("dtPayFlow"), branch, c.Str("casherNo"), c.Str("saleId"));
         // the plan's gifts: stored value, points and certificates issued with the purchase
         decimal amt = Take("A", Convert.ToDecimal(plan["give_amt"] ?? 0m)), score = Take("S", Convert.ToDecimal(plan["give_score"] ?? 0m));
-        if (amt > 0) new PosVip(_db).Move(card, amt, "赠送", branch, flow, c.Str("casherNo"), memo: "PLUS会员购买赠送", saleMan: c.Str("saleId"));
+        if (amt > 0) _vip.Move(card, amt, "赠送", branch, flow, c.Str("casherNo"), memo: "PLUS会员购买赠送", saleMan: c.Str("saleId"));
         if (score > 0) _db.Exec("update t_rm_vip_info set acc_num=ifnull(acc_num,0)+@p1, now_acc_num=ifnull(now_acc_num,0)+@p1 where card_id=@p0", card, score);
         var ct = _db.Row("select cert_code, gift_type, gift_money, valid_days from t_rm_cert_type where cert_code=@p0", plan["cert_code"] as string ?? "");
         if (ct != null)
@@ -120,7 +119,7 @@ public class PosPlus
 
     bool Refund(Call c)
     {
-        string card = CardOf(c.Str("cardId")), flow = c.Str("flowNo");
+        string card = _vip.CardOf(c.Str("cardId")), flow = c.Str("flowNo");
         if (card == "" || flow == "" || _db.Long("select count(1) from t_rm_vip_plusinfo where card_id=@p0", card) == 0
             || _db.Long("select count(1) from t_rm_vip_plus_flow where flow_no=@p0", flow) > 0) return false;
         var ds = c.Set("dsRet");
@@ -193,7 +192,7 @@ public class PosPlus
 
     string CumulativeDic(string card, string cardType, string branch)
     {
-        var v = _db.Row("select card_id, card_no, card_type from t_rm_vip_info where card_id=@p0", CardOf(card));
+        var v = _db.Row("select card_id, card_no, card_type from t_rm_vip_info where card_id=@p0", _vip.CardOf(card));
         if (v == null) return "";
         var parts = new List<string>();
         foreach (DataRow s in _db.Query($@"select sheet_no, begin_date, end_date, full_amt, gift_nums from t_rm_vip_cumfull_master where approve_flag='1' and full_amt>0
@@ -214,7 +213,7 @@ public class PosPlus
         // plans the card's type may buy (table 0) and the card's PLUS period (table 1)
         m["GetVipPlusPlanAndInfo"] = c =>
         {
-            string card = CardOf(c.Str("cardId")), type = c.Str("cardType");
+            string card = _vip.CardOf(c.Str("cardId")), type = c.Str("cardType");
             if (type == "") type = _db.Str("select card_type from t_rm_vip_info where card_id=@p0", card);
             var ds = new DataSet();
             ds.Tables.Add(_db.Query("PlusPlan", Plans + " and " + InList("card_type", "@p0") + " order by plus_no", new object[] { type.Trim(), DateTime.Now }));
@@ -223,15 +222,15 @@ public class PosPlus
         };
         m["PlusCertValidate"] = c => CertValidate(c.Str("plusNo"));
         m["BuyVipPlus"] = c => _db.Tx(() => Buy(c));
-        m["GetVipPlusFlow"] = c => { var ds = new DataSet(); ds.Tables.Add(Flows(CardOf(c.Str("cardId")))); return ds; };
+        m["GetVipPlusFlow"] = c => { var ds = new DataSet(); ds.Tables.Add(Flows(_vip.CardOf(c.Str("cardId")))); return ds; };
         m["RefundVipPlus"] = c => _db.Tx(() => Refund(c));
         // an ended period (lapsed, not stopped by a refund) asks the cashier to renew unless the card is marked not to be reminded (tip_flag '1')
         m["CheckPlusTipsByFlow"] = c => _db.Long("select count(1) from t_rm_vip_plusinfo where card_id=@p0 and ifnull(stop_flag,'0')<>'1' and end_date<datetime('now','localtime') and ifnull(tip_flag,'0')<>'1'",
-            CardOf(c.Str("cardId"))) > 0;
+            _vip.CardOf(c.Str("cardId"))) > 0;
         // what the card bought at PLUS prices (lines VPS) this month, against limit_consume
         m["GetPlusCurrentMonthAmount"] = c =>
         {
-            string card = CardOf(c.Str("cardId"));
+            string card = _vip.CardOf(c.Str("cardId"));
             return _db.Dec(@"select ifnull(sum(case when sell_way='B' then -sale_money else sale_money end),0) from t_rm_saleflow where spec_flag='VPS'
                 and card_id in (@p0, (select card_no from t_rm_vip_info where card_id=@p0)) and strftime('%Y-%m',oper_date)=strftime('%Y-%m','now','localtime')", card);
         };
@@ -273,7 +272,7 @@ public class PosPlus
         // the card's certificates as the face-pay terminal lists them when the member is entered
         m["GetNewCardSendCouponInfo"] = c => _db.Query($@"select g.giftcert_no, g.gift_money, strftime('%Y-%m-%d',g.begin_date) as effect_date, strftime('%Y-%m-%d',g.end_date) as expire_date,
                 ifnull(t.cert_name,'') as desc_short, ifnull(t.memo,'') as desc_detail, case when ifnull(t.consume_amt,0)>0 then '满'||printf('%.2f',t.consume_amt)||'元可用' else '' end as condition_use
-            from t_rm_gift_certificate g left join t_rm_cert_type t on t.cert_code=g.cert_code where g.card_id=@p0 and {Usable} order by g.giftcert_no", CardOf(c.Str("cardId")));
+            from t_rm_gift_certificate g left join t_rm_cert_type t on t.cert_code=g.cert_code where g.card_id=@p0 and {Usable} order by g.giftcert_no", _vip.CardOf(c.Str("cardId")));
         // the PLUS refund form lists the certificates the card's PLUS purchases gave, with their type's name
         m["GetVipCertificate"] = c => _db.Query(@"select g.giftcert_no, ifnull(t.cert_name,'') as gift_type_name, g.gift_money, ifnull(t.memo,'') as memo, g.oper_date, g.status
             from t_rm_gift_certificate g left join t_rm_cert_type t on t.cert_code=g.cert_code
@@ -282,7 +281,7 @@ public class PosPlus
         m["SendGiftGoodsVip"] = c =>
         {
             DateTime? D(string s) => DateTime.TryParse(s, Inv, DateTimeStyles.None, out var d) ? d : null;
-            _db.Exec("insert into t_rm_vip_gift_goods(card_id,item_no,gift_nums,begin_date,end_date,status,oper_date) values(@p0,@p1,@p2,@p3,@p4,'0',@p5)", CardOf(c.Str("selCardID")),
+            _db.Exec("insert into t_rm_vip_gift_goods(card_id,item_no,gift_nums,begin_date,end_date,status,oper_date) values(@p0,@p1,@p2,@p3,@p4,'0',@p5)", _vip.CardOf(c.Str("selCardID")),
                 c.Str("selItemNo"), decimal.TryParse(c.Str("num"), NumberStyles.Any, Inv, out var n) ? n : 1m, D(c.Str("startDate")), D(c.Str("endDate")), DateTime.Now);
             return null;
         };
@@ -317,7 +316,7 @@ public class PosPlus
             {
                 var f = rec.Split('|');
                 if (f.Length < 4) continue;
-                _db.Exec("insert into t_rm_vip_cumfull_flow(sheet_no,card_id,item_no,get_nums,branch_no,oper_id,sale_man,oper_date) values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", f[1], CardOf(f[0]), f[2],
+                _db.Exec("insert into t_rm_vip_cumfull_flow(sheet_no,card_id,item_no,get_nums,branch_no,oper_id,sale_man,oper_date) values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", f[1], _vip.CardOf(f[0]), f[2],
                     decimal.TryParse(f[3], NumberStyles.Any, Inv, out var q) ? q : 1m, c.Str("branchNo"), c.Str("cashierNo"), c.Str("saleMan"), DateTime.Now);
             }
             return (object)null;
@@ -326,7 +325,7 @@ public class PosPlus
         // stored-value payment limits: "" when the card may pay payAmt here
         m["IsLimit"] = c =>
         {
-            var v = _db.Row("select card_id, card_type from t_rm_vip_info where card_id=@p0", CardOf(c.Str("cardNo")));
+            var v = _db.Row("select card_id, card_type from t_rm_vip_info where card_id=@p0", _vip.CardOf(c.Str("cardNo")));
             if (v == null) return "";
             decimal amt = c.M("payAmt"), today = _db.Dec(@"select ifnull(sum(case when oper_type='消费' then pay_amt else -pay_amt end),0) from t_rm_vip_savflow
                 where card_id=@p0 and oper_type in ('消费','退款') and date(oper_date)=date('now','localtime')", v["card_id"]);

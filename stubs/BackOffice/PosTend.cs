@@ -31,7 +31,7 @@ public class PosTend
         foreach (var d in lines)
         {
             object item = d.GetValueOrDefault("item_no");
-            decimal qty = Num(d.GetValueOrDefault("real_qty")) * sign, amt = Num(d.GetValueOrDefault("num1")) * sign;
+            decimal qty = Db.Num(d.GetValueOrDefault("real_qty")) * sign, amt = Db.Num(d.GetValueOrDefault("num1")) * sign;
             if (_db.Long("select count(1) from t_rm_tend_vip_info where card_id=@p0 and item_no=@p1", card, item) == 0)
                 _db.Insert("t_rm_tend_vip_info", new Dictionary<string, object> { ["card_id"] = card, ["card_no"] = cardNo, ["item_no"] = item, ["limit_qty"] = 0m, ["real_qty"] = 0m, ["limit_amt"] = 0m, ["com_flag"] = "0" });
             _db.Exec(@"update t_rm_tend_vip_info set limit_qty=limit_qty+@p2, limit_amt=ifnull(limit_amt,0)+@p3, sale_price=ifnull(@p4,sale_price), comments=ifnull(@p5,comments),
@@ -40,32 +40,25 @@ public class PosTend
         }
     }
 
-    static decimal Num(object v) => v switch
-    {
-        null or DBNull => 0,
-        string s => decimal.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var d) ? d : 0,
-        _ => Convert.ToDecimal(v, CultureInfo.InvariantCulture)
-    };
-
     /// <summary>A sale using the card's items (sign 1) or a return giving them back (sign -1); lines carry item_no, real_qty, sale_price.</summary>
     bool Use(Call c, int sign) => _db.Tx(() =>
     {
         string card = c.Str("cardId");
         var lines = c.Table("dtTendVipInfo");
         if (lines == null) return false;
-        var rows = lines.Rows.Cast<DataRow>().Where(r => Num(r["real_qty"]) != 0).ToList();
+        var rows = lines.Rows.Cast<DataRow>().Where(r => Db.Num(r["real_qty"]) != 0).ToList();
         // every line must be covered: what is left for a use, what was used for a return
         if (rows.GroupBy(r => Convert.ToString(r["item_no"])).Any(g => _db.Dec($"select ifnull(max({(sign > 0 ? "limit_qty-real_qty" : "real_qty")}),-1) from t_rm_tend_vip_info where card_id=@p0 and item_no=@p1",
-                card, g.Key) < g.Sum(r => Num(r["real_qty"])))) return false;
+                card, g.Key) < g.Sum(r => Db.Num(r["real_qty"])))) return false;
         foreach (DataRow r in rows)
         {
             string item = Convert.ToString(r["item_no"]);
-            decimal qty = Num(r["real_qty"]);
+            decimal qty = Db.Num(r["real_qty"]);
             _db.Exec("update t_rm_tend_vip_info set real_qty=real_qty+@p2 where card_id=@p0 and item_no=@p1", card, item, sign * qty);
             _db.Insert("t_rm_tend_vip_flow", new Dictionary<string, object>
             {
                 ["flow_no"] = c.Str("flowNo"), ["branch_no"] = c.Str("branchNo"), ["card_id"] = card, ["card_no"] = c.Str("cardNo"), ["item_no"] = item, ["sale_qnty"] = qty,
-                ["sale_price"] = r.Table.Columns.Contains("sale_price") ? Num(r["sale_price"]) : 0m, ["sell_way"] = sign > 0 ? "A" : "B", ["oper_id"] = c.Str("cashierNo"),
+                ["sale_price"] = r.Table.Columns.Contains("sale_price") ? Db.Num(r["sale_price"]) : 0m, ["sell_way"] = sign > 0 ? "A" : "B", ["oper_id"] = c.Str("cashierNo"),
                 ["sale_man"] = c.Str("saleMan"), ["memo"] = r.Table.Columns.Contains("memo") ? r["memo"] : null, ["oper_date"] = DateTime.Now,
             });
         }
@@ -80,18 +73,18 @@ public class PosTend
     {
         var type = _db.Row("select b.acc_flag, b.acc_amt from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0", card);
         if (type == null || type["acc_flag"] as string != "1") return 0;
-        decimal perPoint = Num(type["acc_amt"]) > 0 ? Num(type["acc_amt"]) : 1, points = 0, total = 0, earning = 0;
+        decimal perPoint = Db.Num(type["acc_amt"]) > 0 ? Db.Num(type["acc_amt"]) : 1, points = 0, total = 0, earning = 0;
         static int Sign(DataRow r) => r.Table.Columns.Contains("sell_way") && "BD".Contains(Convert.ToString(r["sell_way"]) is { Length: 1 } s ? s : "A") ? -1 : 1;
         foreach (DataRow r in sale.Rows)
         {
             var item = _db.Row("select vip_acc_flag, vip_acc_num from t_bd_item_info where item_no=@p0", Convert.ToString(r["item_no"]));
             if (item == null || item["vip_acc_flag"] as string != "1") continue;
-            points += Sign(r) * Num(r["sale_money"]) * (item["vip_acc_num"] == null ? 1 : Num(item["vip_acc_num"])) / perPoint;
+            points += Sign(r) * Db.Num(r["sale_money"]) * (item["vip_acc_num"] == null ? 1 : Db.Num(item["vip_acc_num"])) / perPoint;
         }
         foreach (DataRow r in pay?.Rows.Cast<DataRow>() ?? Enumerable.Empty<DataRow>())
         {
             if (Convert.ToString(r["pay_way"]) == "CHG") continue;
-            decimal amt = Num(r["pay_amount"]);
+            decimal amt = Db.Num(r["pay_amount"]);
             total += amt;
             if (_db.Str("select ifnull(jf_flag,'1') from t_bd_payment_info where pay_way=@p0", Convert.ToString(r["pay_way"])) != "0") earning += amt;
         }
@@ -138,7 +131,7 @@ public class PosTend
             if (card == "" || lines.Count == 0) return "";
             string no = _db.NextNo("TD" + (branch.Length > 4 ? branch.Substring(0, 4) : branch), "t_rm_tend_vip_conver_master", "sheet_no");
             mst["sheet_no"] = no;
-            mst["sheet_amt"] = lines.Sum(d => Num(d.GetValueOrDefault("num1")));
+            mst["sheet_amt"] = lines.Sum(d => Db.Num(d.GetValueOrDefault("num1")));
             mst["oper_date"] = DateTime.Now;
             _db.Insert("t_rm_tend_vip_conver_master", mst);
             foreach (var d in lines) { d["sheet_no"] = no; _db.Insert("t_rm_tend_vip_conver_detail", d); }
@@ -156,7 +149,7 @@ public class PosTend
             Fill(old["card_id"] as string, old["card_no"] as string, oldLines, -1);
             var lines = c.ValsList("detailList");
             mst.Remove("sheet_no");
-            mst["sheet_amt"] = lines.Sum(d => Num(d.GetValueOrDefault("num1")));
+            mst["sheet_amt"] = lines.Sum(d => Db.Num(d.GetValueOrDefault("num1")));
             _db.Update("t_rm_tend_vip_conver_master", mst, "sheet_no=@p0", no);
             _db.Exec("delete from t_rm_tend_vip_conver_detail where sheet_no=@p0", no);
             foreach (var d in lines) { d["sheet_no"] = no; _db.Insert("t_rm_tend_vip_conver_detail", d); }

@@ -59,7 +59,7 @@ public class PosVip
 
     public decimal Balance(string card) => _db.Dec("select ifnull(residual_amt,0) from t_rm_vip_info where card_id=@p0", card);
 
-    string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo);
+    public string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo);
 
     /// <summary>Moves stored value: delta is added to the balance; the flow is logged with the balance before and after.</summary>
     public decimal Move(string card, decimal delta, string type, string branch, string flowNo, string oper, string payWay = "", string payCard = "",

@@ -12,16 +12,7 @@ public class PosVipAcc
     readonly PosVip _vip;
     public PosVipAcc(Db db) { _db = db; _vip = new PosVip(db); }
 
-    static decimal Num(object v) => v switch
-    {
-        null or DBNull => 0,
-        string s => decimal.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var d) ? d : 0,
-        _ => Convert.ToDecimal(v, CultureInfo.InvariantCulture)
-    };
-
     static bool Yes(string s) => s != null && (s.Trim() == "1" || s.Trim().Equals("true", StringComparison.OrdinalIgnoreCase));
-
-    string CardOf(string cardIdOrNo) => _db.Str("select card_id from t_rm_vip_info where card_id=@p0 or card_no=@p0 order by card_id=@p0 desc limit 1", cardIdOrNo ?? "");
 
     const string Area = " and (b.branch_clsno='ALL' or b.branch_clsno in (select substr(branch_clsno,1,2) from t_bd_branch_info where branch_no=@p1))";
 
@@ -38,7 +29,7 @@ public class PosVipAcc
             amt, branch ?? "", type ?? "", send > 0 ? "1" : "", send);
     }
 
-    static decimal Acc(Dictionary<string, object> s, decimal amt) => s == null ? 0 : s["acc_type"] as string == "1" ? Math.Round(Num(s["send_acc"]) * amt, 2) : Num(s["send_acc"]);
+    static decimal Acc(Dictionary<string, object> s, decimal amt) => s == null ? 0 : s["acc_type"] as string == "1" ? Math.Round(Db.Num(s["send_acc"]) * amt, 2) : Db.Num(s["send_acc"]);
 
     static DataTable One(string name, string col, object v)
     {
@@ -59,9 +50,9 @@ public class PosVipAcc
                 from t_rm_vip_saveset s left join t_vip_certbags b on b.certbags_id=s.send_certbag_id where s.flow_id=@p0", new object[] { id }));
         ds.Tables.Add(_db.Query("dtGetSaveBag", @"select s.send_certbag_id, b.certbags_name as send_certbag_name, s.send_certbag_perqty, s.send_certbag_cnt
                 from t_rm_vip_saveset s left join t_vip_certbags b on b.certbags_id=s.send_certbag_id where s.flow_id=@p0 and ifnull(s.send_certbag_id,'')<>''", new object[] { id }));
-        ds.Tables.Add(One("GetRechargeSentAmt", "send_amt", s == null ? 0m : Num(s["send_amt"])));
+        ds.Tables.Add(One("GetRechargeSentAmt", "send_amt", s == null ? 0m : Db.Num(s["send_amt"])));
         ds.Tables.Add(One("GetRechargeSentAcc", "send_acc", Acc(s, real > 0 ? real : c.M("rechareAmt"))));
-        ds.Tables.Add(One("GetRechargeSentCnt", "send_cnt", s == null ? 0m : Num(s["send_cnt"])));
+        ds.Tables.Add(One("GetRechargeSentCnt", "send_cnt", s == null ? 0m : Db.Num(s["send_cnt"])));
         ds.Tables.Add(_db.Query("GetRechargeSet", @"select send_cert_code as SendCertCode, send_cert_name as SendCertName, send_cert_amt as SendCertAmt, send_cert_card_type as SendCertCardType,
                 send_cert_memo as SendCertMemo, send_cert_perqty as SendCertQty, send_cert_cnt as SendCertCnt from t_rm_vip_saveset where flow_id=@p0", new object[] { id }));
         ds.AcceptChanges();
@@ -76,13 +67,13 @@ public class PosVipAcc
         if (string.IsNullOrEmpty(card))
             card = lines.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["card_id"])?.Trim()).FirstOrDefault(x => !string.IsNullOrEmpty(x)) ?? "";
         var type = _db.Row("select b.acc_flag, b.acc_amt from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type) where a.card_id=@p0 or a.card_no=@p0", card);
-        decimal perPoint = type != null && Num(type["acc_amt"]) > 0 ? Num(type["acc_amt"]) : 1, points = 0;
+        decimal perPoint = type != null && Db.Num(type["acc_amt"]) > 0 ? Db.Num(type["acc_amt"]) : 1, points = 0;
         foreach (DataRow r in lines.Rows)
             if (type?["acc_flag"] as string == "1" && r["vip_acc_flag"] as string == "1")
-                points += (Convert.ToString(r["sell_way"]) == "B" ? -1 : 1) * Num(r["sale_money"]) * (r["vip_acc_num"] is DBNull ? 1 : Num(r["vip_acc_num"])) / perPoint;
+                points += (Convert.ToString(r["sell_way"]) == "B" ? -1 : 1) * Db.Num(r["sale_money"]) * (r["vip_acc_num"] is DBNull ? 1 : Db.Num(r["vip_acc_num"])) / perPoint;
         var pays = _db.Query(@"select case when a.sell_way='B' then -a.pay_amount else a.pay_amount end as amt, ifnull(p.jf_flag,'1') as jf from t_rm_payflow a
                 left join t_bd_payment_info p on p.pay_way=a.pay_way where a.flow_no=@p0 and a.branch_no like @p1||'%' and a.pay_way<>'CHG'", flow ?? "", branch ?? "");
-        decimal total = pays.Rows.Cast<DataRow>().Sum(r => Num(r["amt"])), earning = pays.Rows.Cast<DataRow>().Where(r => r["jf"] as string != "0").Sum(r => Num(r["amt"]));
+        decimal total = pays.Rows.Cast<DataRow>().Sum(r => Db.Num(r["amt"])), earning = pays.Rows.Cast<DataRow>().Where(r => r["jf"] as string != "0").Sum(r => Db.Num(r["amt"]));
         return Math.Round(points * (total != 0 ? earning / total : 1), 2);
     }
 
@@ -124,8 +115,8 @@ public class PosVipAcc
     {
         // points paid at tiers: keyname/keyvalue "points|yuan" (FrmPayScoreMulti splits the item's text on '|')
         m["GetVipMultiAccAmtInfo"] = c => _db.Query(@"select acc_val||'|'||amt_val as keyname, acc_val||'|'||amt_val as keyvalue, acc_val, amt_val from t_rm_vip_multiacc
-                where vip_type=@p0 and acc_val<=@p1 and amt_val<=@p2 order by amt_val desc", c.Str("strTypeID"), Num(c.Str("strAccVal")), Num(c.Str("strAmtVal")));
-        m["GetVipMultiAcc"] = c => _db.Query("select acc_val, amt_val from t_rm_vip_multiacc where vip_type=@p0 and amt_val=@p1 order by acc_val limit 1", c.Str("strTypeID"), Num(c.Str("strAmtVal")));
+                where vip_type=@p0 and acc_val<=@p1 and amt_val<=@p2 order by amt_val desc", c.Str("strTypeID"), Db.Num(c.Str("strAccVal")), Db.Num(c.Str("strAmtVal")));
+        m["GetVipMultiAcc"] = c => _db.Query("select acc_val, amt_val from t_rm_vip_multiacc where vip_type=@p0 and amt_val=@p1 order by acc_val limit 1", c.Str("strTypeID"), Db.Num(c.Str("strAmtVal")));
 
         // a bill's points on a reprint: earned, the card's points left, points spent on items
         m["GetVipPayPoint"] = c => Order(c.Str("strFlowNo"), c.Str("strStoreNo"), c.Str("strCardNo"));
@@ -138,17 +129,17 @@ public class PosVipAcc
         m["SavCardPlusAmtBySpecial"] = c => _db.Tx(() =>
         {
             var d = c.Obj("dto");
-            string card = CardOf(d.GetValueOrDefault("cardId") is { Length: > 0 } id ? id : d.GetValueOrDefault("cardNo"));
-            decimal amt = Num(d.GetValueOrDefault("payAmt"));
+            string card = _vip.CardOf(d.GetValueOrDefault("cardId") is { Length: > 0 } id ? id : d.GetValueOrDefault("cardNo"));
+            decimal amt = Db.Num(d.GetValueOrDefault("payAmt"));
             var v = _db.Row(@"select a.pass, a.use_num, a.card_status, ifnull(a.residual_amt,0) as bal from t_rm_vip_info a join t_rm_vip_type b on trim(b.type_id)=trim(a.card_type)
                     where a.card_id=@p0 and b.saving_flag='1' and a.sav_start_date<=datetime('now','localtime') and a.sav_end_date>=datetime('now','localtime')", card);
             string why = v == null || (v["card_status"] as string ?? "0") != "0" ? "储值卡不存在或者有效期不对"
                 : amt > 0 && Yes(d.GetValueOrDefault("bPayNeedPass")) && (v["pass"] as string ?? "") != (d.GetValueOrDefault("password") ?? "") ? "储值卡密码错误"
                 : amt > 0 && v["use_num"] != null && Convert.ToInt64(v["use_num"]) <= 0 ? "已达到限制的消费次数,不能再消费"
-                : amt > 0 && Num(v["bal"]) < amt ? "储值卡余额不足" : "";
+                : amt > 0 && Db.Num(v["bal"]) < amt ? "储值卡余额不足" : "";
             c.SetOut("mess", why);
-            if (why != "") return v == null ? 0m : Num(v["bal"]);
-            if (Yes(d.GetValueOrDefault("bIsStudy"))) return Num(v["bal"]) - amt;
+            if (why != "") return v == null ? 0m : Db.Num(v["bal"]);
+            if (Yes(d.GetValueOrDefault("bIsStudy"))) return Db.Num(v["bal"]) - amt;
             if (amt > 0) _db.Exec("update t_rm_vip_info set use_num=use_num-1, consum_amt=ifnull(consum_amt,0)+@p1, consum_count=ifnull(consum_count,0)+1 where card_id=@p0 and use_num is not null", card, amt);
             return _vip.Move(card, -amt, amt > 0 ? "消费" : "退款", d.GetValueOrDefault("branchNo"), d.GetValueOrDefault("flowNO"), d.GetValueOrDefault("cashierNo"), "SAV",
                 d.GetValueOrDefault("PayCardNum"), Math.Abs(amt), 0, d.GetValueOrDefault("memo") ?? "", d.GetValueOrDefault("saleId") ?? "");
