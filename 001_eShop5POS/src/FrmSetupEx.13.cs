@@ -361,12 +361,12 @@ namespace eShop5POS
         {
             try
             {
-                // Both paths are normalised with GetFullPath and end with a backslash, so ".."
+                // Both paths are normalised with GetFullPath and end with a separator, so ".."
                 // segments are resolved first and a sibling folder such as "C:\Shop2" is not taken
                 // as lying under "C:\Shop". Any path that cannot be resolved is treated as
                 // outside.
-                string basePath = Path.GetFullPath(Application.StartupPath).TrimEnd('\\') + "\\";
-                string fullPath = Path.GetFullPath(localPath).TrimEnd('\\') + "\\";
+                string basePath = Path.GetFullPath(Application.StartupPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+                string fullPath = Path.GetFullPath(localPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                 return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)

@@ -206,9 +206,10 @@ namespace eShop5POS
                     }
                 }
                 showMsgProg(Language.GetString("#040A"), 100);
-                // Set even when some files failed, so the next EventThreadStart call closes the
+                // Set even when some files failed; the EventThreadStart call after it closes the
                 // form.
                 _isSucces = true;
+                retEvent(true);
             }
             else
             {

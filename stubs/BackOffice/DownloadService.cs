@@ -252,11 +252,9 @@ public class DownloadService
         };
         // no monitor-style whole-database package is kept
         m["GetMonDataZipInfo"] = c => "";
-        // second-screen adverts and pictures: the files the back office holds for a type/branch
+        // second-screen adverts and pictures: the files the back office holds for a type/branch (GetBFFilesInfo, GetFileListByPic: SiteFiles)
         m["GetComnoInfo"] = c => _db.Str("select ifnull(max(com_no),'') from bo_ad_file where type=@p0", c.Str("type"));
         m["GetComnoInfoOther"] = c => _db.Str("select ifnull(max(com_no),'') from bo_ad_file where type=@p0 and branch_no in (@p1,'ALL')", c.Str("type"), c.Str("branchNo"));
         m["GetBFNameInfoOther"] = c => string.Join("&", _db.Query("select file_name from bo_ad_file where type=@p0 and branch_no in (@p1,'ALL')", c.Str("type"), c.Str("branchNo")).Rows.Cast<DataRow>().Select(r => r[0]));
-        m["GetBFFilesInfo"] = c => string.Join("&", _db.Query("select file_name from bo_ad_file where file_name=@p0", c.Str("fileName")).Rows.Cast<DataRow>().Select(r => r[0]));
-        m["GetFileListByPic"] = c => string.Join("&", _db.Query("select file_name from bo_ad_file where type='pic'").Rows.Cast<DataRow>().Select(r => r[0]));
     }
 }

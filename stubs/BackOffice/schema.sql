@@ -978,3 +978,7 @@ create table if not exists t_rm_vip_speprice_saleflow (sheet_no varchar(20), car
 create table if not exists t_rm_pdj_saleflow (flow_no varchar(30), flow_id int, voucher_no varchar(30), branch_no varchar(8), card_id varchar(20), item_no varchar(40),
   sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0, is_saleprice varchar(1) default '0', is_giv varchar(1) default '0', sale_man varchar(6),
   sell_way varchar(1) default 'A', oper_date datetime, flag varchar(1) default '0');
+
+-- the web shop's function menus opened at a till (POST api/wshop/UpdateMenuHitCount): one row a hit
+create table if not exists t_wshop_menu_hit (flow_id integer primary key autoincrement, menu_code varchar(10), branch_no varchar(8), pos_id varchar(4),
+  oper_id varchar(6), hit_time datetime);

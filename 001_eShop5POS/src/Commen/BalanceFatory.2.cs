@@ -247,14 +247,14 @@ namespace eShop5POS.Commen
                 {
                     if (item == BalanceType.ACSSY)
                     {
-                        // ACSSY opens without the port-fixing step. ACS_40D_XB is never opened
-                        // here.
+                        // ACSSY opens without the port-fixing step. ACS_40D_XB and ACS_L (read
+                        // over TCP) are never opened here.
                         if (!bll.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits))
                         {
                             return false;
                         }
                     }
-                    else if (item == BalanceType.ACS_40D_XB)
+                    else if (item == BalanceType.ACS_40D_XB || item == BalanceType.ACS_L)
                     {
                     }
                     else
@@ -559,7 +559,7 @@ namespace eShop5POS.Commen
                                     {
                                         Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);
                                     }
-                                    else if (Balance == BalanceType.ACS_40D_XB || Balance == BalanceType.PBXOS2X)
+                                    else if (Balance == BalanceType.ACS_40D_XB || Balance == BalanceType.PBXOS2X || Balance == BalanceType.ACS_L)
                                     {
                                     }
                                     else
@@ -735,7 +735,7 @@ namespace eShop5POS.Commen
                                 {
                                     Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);//开启端口
                                 }
-                                else if (Balance == BalanceType.ACS_40D_XB)
+                                else if (Balance == BalanceType.ACS_40D_XB || Balance == BalanceType.ACS_L)
                                 {
                                 }
                                 else
