@@ -111,7 +111,7 @@ namespace eShop5POS
             string mob = tBxVipNo.Text.Trim();    
             string postData = "{\"timestamp\":\"" + timestamp + "\",\"params\":{\"p_mobile\":" + JsonConvert.ToString(mob) + "},\"sign\":\"" + text1 + "\"}";
 
-            string url = "http://203.0.113.10:8080/datahub/cmd/9001?appid=YOUR_APP_ID&ACCESS_TOKEN=" + access_tokens;
+            string url = Gfunc.GetLocalSysParam("pos", "galtevo_datahub_url", "http://203.0.113.10:8080", RetailGlobal.InitFile) + "/datahub/cmd/9001?appid=YOUR_APP_ID&ACCESS_TOKEN=" + access_tokens;
             
             HttpWebRequest http2 = (HttpWebRequest)WebRequest.Create(url);
             
@@ -127,6 +127,7 @@ namespace eShop5POS
             StreamReader sr = new StreamReader(response.GetResponseStream());
             
             var Result = sr.ReadToEnd();
+            sr.Close();
 
             VipQuery data = JsonConvert.DeserializeObject<VipQuery>(Result);
             if (data != null && data.data != null && data.data.Count > 0)
@@ -192,7 +193,7 @@ namespace eShop5POS
         /// <returns></returns>
         public string GetToken()
         {
-            string url = "http://203.0.113.10:8080/datahub/access_token?appid=YOUR_APP_ID&secret=YOUR_APP_SECRET";
+            string url = Gfunc.GetLocalSysParam("pos", "galtevo_datahub_url", "http://203.0.113.10:8080", RetailGlobal.InitFile) + "/datahub/access_token?appid=YOUR_APP_ID&secret=YOUR_APP_SECRET";
             HttpWebRequest http = (HttpWebRequest)WebRequest.Create(url);
             http.Method = "GET";
             http.ContentType = "text/html;charset=UTF-8";

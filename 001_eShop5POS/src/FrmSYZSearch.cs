@@ -327,6 +327,7 @@ namespace eShop5POS
             this.panel1.Controls.Add(this.lbTradeNo);
             this.panel1.Controls.Add(this.lbTradeState);
             this.panel1.Controls.Add(this.lbTradeId);
+            this.gvVipList.SendToBack();
             this.panel1.Location = new System.Drawing.Point(8, 8);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(549, 364);

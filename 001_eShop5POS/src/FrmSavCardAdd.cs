@@ -1114,6 +1114,7 @@ namespace eShop5POS
                                 // The amount actually collected by the payment dialog replaces the
                                 // entered paid amount.
                                 tempAmt = zfb.ReturnMoney;
+                                outttradeNo_wxfOrziFB = zfb.ReturnMemo;
                             }
                             else
                             {

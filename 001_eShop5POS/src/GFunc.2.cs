@@ -425,7 +425,7 @@ namespace eShop5POS
                 #region //微信 支付宝服务器IP地址
                 if (GetDicValue(RetailGlobal.SaleParm, "zfb_serverip", "") == "")
                 {
-                    RetailGlobal.WCFIP = "pos-gateway.example";
+                    RetailGlobal.WCFIP = GetLocalSysParam("pos", "zfb_server_host", "pos-gateway.example", RetailGlobal.InitFile);
                 }
                 else
                 {

@@ -11,7 +11,7 @@ namespace eShop5POS
     /// </summary>
     public class GalteVoGiftCertHelper
     {
-        public static readonly string baseUrl = "http://giftcert-api.example:8056/huiyuan-api";
+        public static string baseUrl { get { return Gfunc.GetLocalSysParam("pos", "galtevo_coupon_url", "http://giftcert-api.example:8056/huiyuan-api", RetailGlobal.InitFile); } }
 
         /// <summary>
         /// HTTP POST方式 JSON数据提交处理 礼券接口
@@ -34,6 +34,7 @@ namespace eShop5POS
             var stream = response.GetResponseStream();
             StreamReader reader = new StreamReader(stream);
             string text_all = reader.ReadToEnd();
+            reader.Close();
             return text_all;
         }
 

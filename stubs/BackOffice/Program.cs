@@ -33,6 +33,8 @@ new PosVipAcc(db).Register(soap.Pos);
 new PosPlus(db).Register(soap.Pos);
 new PosFlows(db).Register(soap.Pos);
 new PosGoods(db).Register(soap.Pos);
+new PosPageRequest(int.Parse(port)).Register(soap.Pos);
+var outside = new OutsideServer[] { new Haipay(db), new Galtevo(db) };   // outside servers answered on this listener
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -81,6 +83,7 @@ void Handle(HttpListenerContext ctx)
         else Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
         return;
     }
+    if (outside.Any(o => o.Serve(ctx))) return;
     Console.WriteLine($"{DateTime.Now:HH:mm:ss} {ctx.Request.HttpMethod} {path} 404");
     Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
 }

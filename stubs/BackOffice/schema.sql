@@ -978,3 +978,19 @@ create table if not exists t_rm_vip_speprice_saleflow (sheet_no varchar(20), car
 create table if not exists t_rm_pdj_saleflow (flow_no varchar(30), flow_id int, voucher_no varchar(30), branch_no varchar(8), card_id varchar(20), item_no varchar(40),
   sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0, is_saleprice varchar(1) default '0', is_giv varchar(1) default '0', sale_man varchar(6),
   sell_way varchar(1) default 'A', oper_date datetime, flag varchar(1) default '0');
+
+-- outside servers answered beside the back office (Galtevo.cs, Haipay.cs), each in tables of its own
+-- Galtevo member data hub: the apps let in (secret, the key their calls are signed with), the tokens given, the members
+create table if not exists galtevo_app (appid varchar(40) primary key, secret varchar(60), sign_key varchar(60));
+create table if not exists galtevo_token (access_token varchar(40) primary key, appid varchar(40), expires datetime);
+create table if not exists galtevo_member (CMCUSTID varchar(20) primary key, CDMTYPE varchar(10), CTNAME varchar(40), CDMSTATUS varchar(1), CMNAME varchar(40),
+  CMSEX varchar(1), CDMMINDATE varchar(10), CDMMAXDATE varchar(10), CMIDTYPE varchar(2), CMIDNO varchar(30), CMBIRTHDAY varchar(10), CMMOBILE1 varchar(20),
+  CMLXTYPE3 varchar(60), CMADDR varchar(100), CMTOTJF varchar(20));
+-- Galtevo coupons: couponType 10 代金券, 11 满减券 (couponRate the threshold), 12 折扣券 (zheKou), 13 礼品券; useStatus 0 unused, 1 used; useStore the stores
+create table if not exists galtevo_coupon (couponNo varchar(30) primary key, couponName varchar(60), couponType int, couponAmt varchar(20), couponRate varchar(20),
+  zheKou varchar(10), useStatus int default 0, useTimeStart varchar(20), useTimeEnd varchar(20), useStore varchar(200), useRule varchar(200), mobile varchar(20), createTime varchar(20));
+-- Haipay: merchants, their trades (amounts in fen) and refunds
+create table if not exists haipay_merchant (appid varchar(40) primary key, appsecret varchar(60), name varchar(60));
+create table if not exists haipay_trade (trade_id varchar(30) primary key, appid varchar(40), out_trade_no varchar(60), total_amount int, refund_amount int default 0,
+  trade_state varchar(1), pay_type varchar(2), auth_code varchar(30), pay_time varchar(14), create_time datetime, unique(appid, out_trade_no));
+create table if not exists haipay_refund (haipay_refund_id varchar(30) primary key, trade_id varchar(30), out_refund_no varchar(60), refund_amount int, refund_time varchar(14));

@@ -148,3 +148,12 @@ insert into t_vip_certbags_detail(certbags_id,gift_type,gift_money,gift_num,vali
 insert into t_rm_vip_plus_plan(plus_no,plus_name,valid_days,sale_price,source_price,limit_consume,card_type,give_amt,give_score,cert_code,cert_num,memo,status) values
  ('P001','PLUS年卡',365,99,199,0,'',0,0,'QT01',2,'购买即享PLUS会员价，赠送10元代金券2张','1');
 insert into t_rm_cert_type(cert_code,cert_name,gift_type,gift_money,valid_days,week,gen_type,memo) values ('QT01','10元代金券','0',10,30,'1111111','0','全场通用');
+-- Galtevo: the data-hub app the POS is built with, member 李四 (mobile 13800138000) and coupons for stores 0001/0002: unused, used, expired
+insert into galtevo_app values ('YOUR_APP_ID','YOUR_APP_SECRET','YOUR_SIGN_KEY');
+insert into galtevo_member values ('GV00000001','01','金卡','Y','李四','M','2024-01-01','2099-12-31','1','310101199001011234','1990-01-01','13800138000',
+  'lisi@example.com','上海市徐汇区','1200');
+insert into galtevo_coupon values ('LD0000000001','50元代金券',10,'50','0','',0,'2024-01-01 00:00:00','2099-12-31 23:59:59','0001,0002','全场通用','13800138000','2024-01-01 10:00:00'),
+ ('LD0000000002','9折券',12,'0','100','0.9',1,'2024-01-01 00:00:00','2099-12-31 23:59:59','0001','满100可用','13800138000','2024-01-01 10:00:00'),
+ ('LD0000000003','满100减20',11,'20','100','',0,'2024-01-01 00:00:00','2024-06-30 23:59:59','0001','满100减20','13800138000','2024-01-01 10:00:00');
+-- Haipay: the store's merchant account (system values syz_appid / syz_appsecret)
+insert into haipay_merchant values ('HP0001','hpsecret0001','测试门店');

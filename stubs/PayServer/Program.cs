@@ -1,11 +1,16 @@
 // Stands in for the vendor's PayServer, the Alipay 2.0 gateway that 004_ObneNex (FrmMain, FrmWaitWx)
-// calls at http://{zfb_serverip}:{port}/PayServer/AlipayV2pay|precreate|query|refund|cancel|billurl.
+// calls at http://{zfb_serverip}:{port}/PayServer/AlipayV2pay|precreate|query|refund|cancel|billurl,
+// and its Alipay 1.0 paths CreatAndPay1, Refund1 and Query1 that the POS's FrmPayZfb and FrmWait call
+// at http://{WCFIP}:18911/PayServer/ (flat answers: is_success, result_code, trade_status ...).
 // It keeps the trades it is sent in a JSON file, so pay, precreate, query, refund, cancel and the
 // bill see one another, and answers in the shape of Alipay's open API (alipay_trade_*_response,
 // code 10000 = success). It reaches no one else: a buyer pays a precreated trade by opening its
 // qr_code address (GET AlipayV2scan/{out_trade_no}), and the bill is a zip it serves itself.
 // request_data is read as ObneNex's RsaHelper stand-in writes it (UTF-8 Base64 of
-// app_id[sp]store_id[sp]total_amount[sp]trade_no[sp]key[sp]key[sp]auth_code).
+// app_id[sp]store_id[sp]total_amount[sp]trade_no[sp]key[sp]key[sp]auth_code; for 1.0:
+// partner\nmd5key\nflow_no\namount, the flow_no being the trade's out_trade_no). A 1.0 barcode pay over
+// 1000.00 waits for the buyer's password (ORDER_SUCCESS_PAY_INPROCESS); the buyer enters it by opening
+// GET BuyerPassword/{auth_code}, as a precreated trade is paid by opening its qr_code address.
 // Usage: dotnet PayServer.dll [--host 127.0.0.1] [--port 18911] [--data trades.json]
 using System.Globalization;
 using System.IO.Compression;
@@ -52,6 +57,13 @@ void Handle(HttpListenerContext ctx)
         Reply(ctx, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(Scan(name.Substring(13))));
         return;
     }
+    if (ctx.Request.HttpMethod == "GET" && name.StartsWith("BuyerPassword/"))
+    {
+        string code = Uri.UnescapeDataString(name.Substring(14));
+        var waiting = trades.Values.FirstOrDefault(x => x.auth_code == code && x.trade_status == "WAIT_BUYER_PAY");
+        Reply(ctx, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(waiting == null ? "TRADE_NOT_EXIST" : Scan(waiting.out_trade_no)));
+        return;
+    }
     if (ctx.Request.HttpMethod == "GET" && name.StartsWith("AlipayV2bill/"))
     {
         string[] p = name.Substring(13).Split('/');   // {app_id}/{bill_date}.zip
@@ -60,7 +72,16 @@ void Handle(HttpListenerContext ctx)
     }
     string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
     var req = JsonNode.Parse(body).AsObject();
-    string[] sealedPart = Encoding.UTF8.GetString(Convert.FromBase64String(Req.Value(req, "request_data") ?? "")).Split("[sp]");
+    string plain = Encoding.UTF8.GetString(Convert.FromBase64String(Req.Value(req, "request_data") ?? ""));
+    if (name is "CreatAndPay1" or "Refund1" or "Query1")
+    {
+        var v1 = new Req1(req, plain.Split('\n'));
+        var answer = name == "CreatAndPay1" ? Pay1(v1) : name == "Refund1" ? Refund1(v1) : Query1(v1);
+        Console.WriteLine($"  -> {answer["is_success"]} {answer["result_code"]} {answer["error"]}{answer["detail_error_code"]}");
+        Reply(ctx, 200, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(answer.ToJsonString()));
+        return;
+    }
+    string[] sealedPart = plain.Split("[sp]");
     var r = new Req(req, sealedPart, ctx.Request.Url.Authority);
     (string api, JsonObject rsp) = name switch
     {
@@ -297,6 +318,73 @@ byte[] Bill(string appId, string billDate)
     using (var w = new StreamWriter(zip.CreateEntry($"{appId}_{billDate}_业务明细.csv").Open(), new UTF8Encoding(true)))
         w.Write(csv.ToString());
     return ms.ToArray();
+}
+
+// Alipay 1.0: is_success F with error when the call itself is refused; otherwise T with result_code.
+static JsonObject Refused(string error) => new() { ["is_success"] = "F", ["error"] = error };
+static JsonObject Result1(string resultCode, Trade t = null, string errCode = null, string errDes = null)
+{
+    var o = new JsonObject { ["is_success"] = "T", ["result_code"] = resultCode };
+    if (t != null) { o["trade_no"] = t.trade_no; o["out_trade_no"] = t.out_trade_no; }
+    if (errCode != null) { o["detail_error_code"] = errCode; o["detail_error_des"] = errDes; }
+    return o;
+}
+
+JsonObject Pay1(Req1 r)
+{
+    if (r.Partner == null || r.Key == null) return Refused("ILLEGAL_PARTNER");
+    if (r.FlowNo == null || r.Amount <= 0) return Refused("ILLEGAL_ARGUMENT");
+    if (!Regex.IsMatch(r.AuthCode ?? "", "^(2[5-9]|30)[0-9]{14,22}$"))
+        return Result1("ORDER_FAIL", null, "INVALID_AUTH_CODE", "付款码无效，请顾客刷新付款码后重新收款");
+    if (trades.ContainsKey(r.FlowNo)) return Result1("ORDER_FAIL", null, "TRADE_HAS_EXIST", "商户订单号已存在");
+    bool password = r.Amount > 1000m;   // over the password-free limit the buyer confirms on the phone
+    var t = trades[r.FlowNo] = new Trade
+    {
+        app_id = r.Partner, out_trade_no = r.FlowNo, subject = r.Title, auth_code = r.AuthCode, total_amount = r.Amount,
+        trade_no = DateTime.Now.ToString("yyyyMMdd") + "22" + (trades.Count + 1).ToString("D14"), gmt_create = DateTime.Now,
+        trade_status = password ? "WAIT_BUYER_PAY" : "TRADE_SUCCESS", gmt_payment = password ? null : DateTime.Now
+    };
+    Save();
+    return Result1(password ? "ORDER_SUCCESS_PAY_INPROCESS" : "ORDER_SUCCESS_PAY_SUCCESS", t);
+}
+
+Trade Find1(Req1 r) => r.FlowNo != null && trades.TryGetValue(r.FlowNo, out var t) && t.app_id == r.Partner ? Current(t) : null;
+
+JsonObject Query1(Req1 r)
+{
+    if (r.Partner == null || r.Key == null) return Refused("ILLEGAL_PARTNER");
+    var t = Find1(r);
+    if (t == null) return Result1("FAIL", null, "TRADE_NOT_EXIST", "交易不存在");
+    var o = Result1("SUCCESS", t);
+    o["trade_status"] = t.trade_status;
+    return o;
+}
+
+JsonObject Refund1(Req1 r)
+{
+    if (r.Partner == null || r.Key == null) return Refused("ILLEGAL_PARTNER");
+    var t = Find1(r);
+    if (t == null) return Result1("FAIL", null, "TRADE_NOT_EXIST", "交易不存在");
+    string reqNo = r.OutRequestNo ?? t.out_trade_no;
+    if (t.refunds.Any(x => x.out_request_no == reqNo)) return Result1("SUCCESS", t);   // a repeated request gets the earlier refund back
+    if (t.trade_status != "TRADE_SUCCESS") return Result1("FAIL", t, "TRADE_STATUS_ERROR", "交易状态不合法");
+    if (r.Amount <= 0 || r.Amount > t.total_amount - t.refund_fee) return Result1("FAIL", t, "REFUND_AMT_RESTRICTION", "退款金额超限");
+    AddRefund(t, reqNo, r.Amount);
+    Save();
+    return Result1("SUCCESS", t);
+}
+
+sealed class Req1
+{
+    public Req1(JsonObject o, string[] s)
+    {
+        string P(int i) => i < s.Length && s[i] != "" ? s[i] : null;
+        Partner = P(0); Key = P(1); FlowNo = P(2);
+        Amount = decimal.TryParse(P(3), NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : 0;
+        AuthCode = Req.Value(o, "bar_code"); OutRequestNo = Req.Value(o, "out_request_no"); Title = Req.Value(o, "order_title");
+    }
+    public string Partner, Key, FlowNo, AuthCode, OutRequestNo, Title;
+    public decimal Amount;
 }
 
 sealed class Req

@@ -96,8 +96,11 @@ namespace eShop5POS.Tests
         public static void Dotnet(string root, string args, int timeout)
         {
             var output = new StringBuilder();
-            Process p = Start("dotnet", args, root, output);
-            Assert.True(p.WaitForExit(timeout) && p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
+            lock (BuildLock)   // one build at a time: tests of several classes build the same stand-ins
+            {
+                Process p = Start("dotnet", args, root, output);
+                Assert.True(p.WaitForExit(timeout) && p.ExitCode == 0, "dotnet " + args + " failed:\n" + output);
+            }
         }
 
         public static Process Start(string file, string args, string dir, StringBuilder output, bool child = false)
