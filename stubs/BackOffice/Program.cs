@@ -35,6 +35,8 @@ new PosFlows(db).Register(soap.Pos);
 new PosGoods(db).Register(soap.Pos);
 var site = new SiteFiles(db, dataDir);
 site.Register(soap.Download);
+new PosPageRequest(int.Parse(port)).Register(soap.Pos);
+var outside = new OutsideServer[] { new Haipay(db), new Galtevo(db) };   // outside servers answered on this listener
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -84,6 +86,7 @@ void Handle(HttpListenerContext ctx)
         return;
     }
     if (site.Handle(ctx)) return;   // the site's files, HEAD on its root, api/wshop/UpdateMenuHitCount
+    if (outside.Any(o => o.Serve(ctx))) return;
     Console.WriteLine($"{DateTime.Now:HH:mm:ss} {ctx.Request.HttpMethod} {path} 404");
     Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
 }
