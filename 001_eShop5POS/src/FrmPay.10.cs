@@ -568,6 +568,8 @@ namespace eShop5POS
             _tmScan.Enabled = false;
             _tmScan.Close();
             _frmMain._frmsale = 0;
+            // Mono's grid stays bound to the sale form's pay list after Dispose; the next pay form's removals would reach it.
+            GvPayFlow.DataSource = null;
             timersale.Enabled = false;
             // Scan text longer than 40 characters is logged and cleared on close.
             if (ScanText != null && ScanText.Length > 40)

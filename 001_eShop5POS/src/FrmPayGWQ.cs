@@ -551,6 +551,7 @@ namespace eShop5POS
             }
             else if (e.KeyCode == Keys.F2)
             {
+                this.rbnBarcodeNo.Checked = true;
                 return;
             }
             else if (e.KeyCode == Keys.F3)

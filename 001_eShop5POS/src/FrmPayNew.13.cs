@@ -345,6 +345,14 @@ namespace eShop5POS
                 pay.pay_card = frmGwq.ReturnId;
                 pay.memo = frmGwq.ReturnMemo;
                 pay.upcert_flag = frmGwq.UpCertFlag;
+                // 线上优惠券确定付款即在微商城核销(退货时取消该付款退回线上)
+                string[] online = pay.memo.Split('|');
+                string info = string.Empty;
+                if (pay.memo.Contains("线上优惠券") && _frmMain.CurSaleWay != PosSaleWay.Return && !FrmScanCode.UseDiscountVoucherInfo(online.Length > 2 ? online[2] : online[1], ref info))
+                {
+                    ShowMessage(info);
+                    return false;
+                }
                 if (frmGwq.CertUseNum != null)
                 {
                     _frmMain.certUseNum = frmGwq.CertUseNum;

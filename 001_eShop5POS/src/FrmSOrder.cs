@@ -82,8 +82,9 @@ namespace eShop5POS
         {
             if (RetailGlobal.ServerBll.TestConnection())
             {
-                dtpFrom.Text = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-1";
-                dtpTo.Text = System.DateTime.Now.ToString();
+                // as values: Mono's picker parses Text only in its own format
+                dtpFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                dtpTo.Value = DateTime.Now;
                 btnSerch_Click(null, null);
             }
             else
@@ -377,7 +378,7 @@ namespace eShop5POS
             DateTime dtTo = dtpTo.Value;
             string searchKey = txtSearchKey.Text.Trim().Replace("'", "''");
             //订单日期
-            strwhere.AppendFormat(" and adddate between '{0}' and '{1}'", dtFrom, dtTo.AddDays(1));
+            strwhere.AppendFormat(" and adddate between '{0:yyyy-MM-dd HH:mm:ss}' and '{1:yyyy-MM-dd HH:mm:ss}'", dtFrom, dtTo.AddDays(1));
             int check_status = -1;
             if (this.rbUnCheck.Checked)
                 check_status = 0;
@@ -394,7 +395,7 @@ namespace eShop5POS
             {
                 strwhere.Clear();
                 //订单日期
-                strwhere.Append(string.Format(" and o.adddate between '{0}' and '{1}'", dtFrom, dtTo.AddDays(1)));
+                strwhere.Append(string.Format(" and o.adddate between '{0:yyyy-MM-dd HH:mm:ss}' and '{1:yyyy-MM-dd HH:mm:ss}'", dtFrom, dtTo.AddDays(1)));
                 //订单号/手机号
                 if (!String.IsNullOrEmpty(txtSearchKey.Text.Trim()))
                     strwhere.Append(" and (o.orderno like '%" + searchKey + "%' or c.mobile like '%" + searchKey + "%' or  c.card_id like '%" + searchKey + "%' or c.card_no like '%" + searchKey + "%' or  c.vip_name like '%" + searchKey + "%') ");

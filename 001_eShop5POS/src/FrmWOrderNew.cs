@@ -1587,11 +1587,11 @@ namespace eShop5POS
                 CandaoUrlReturn myDeserializedClass = new CandaoUrlReturn();
                 if (Gfunc.GetLocalSysParam("weixin", "member_code_test", "false", exePath) == "true")
                 {
-                    url = string.Format("https://teststoreapi.shop.example/OperAtion/C?Operation=PushCandaoOrder&shopid={0}&orderno={1}&branchno={2}", shopId, orderno, RetailGlobal.BranchNo);
+                    url = string.Format(Gfunc.GetLocalSysParam("pos", "candao_url", "https://teststoreapi.shop.example", RetailGlobal.InitFile) + "/OperAtion/C?Operation=PushCandaoOrder&shopid={0}&orderno={1}&branchno={2}", shopId, orderno, RetailGlobal.BranchNo);
                 }
                 else
                 {
-                    url = string.Format("https://shopapi.shop.example/OperAtion/C?Operation=PushCandaoOrder&shopid={0}&orderno={1}&branchno={2}", shopId, orderno, RetailGlobal.BranchNo);
+                    url = string.Format(Gfunc.GetLocalSysParam("pos", "candao_url", "https://shopapi.shop.example", RetailGlobal.InitFile) + "/OperAtion/C?Operation=PushCandaoOrder&shopid={0}&orderno={1}&branchno={2}", shopId, orderno, RetailGlobal.BranchNo);
                 }
                 // The body is built by string concatenation, so an order number containing a quote
                 // or backslash would produce invalid JSON.
@@ -1626,11 +1626,11 @@ namespace eShop5POS
                 CandaoUrlReturn myDeserializedClass = new CandaoUrlReturn();
                 if (Gfunc.GetLocalSysParam("weixin", "member_code_test", "false", exePath) == "true")
                 {
-                    url = string.Format("https://teststoreapi.shop.example/OperAtion/C?Operation=PushCandaoOrderStatus&shopid={0}&orderno={1}&status=0", shopId, orderno);
+                    url = string.Format(Gfunc.GetLocalSysParam("pos", "candao_url", "https://teststoreapi.shop.example", RetailGlobal.InitFile) + "/OperAtion/C?Operation=PushCandaoOrderStatus&shopid={0}&orderno={1}&status=0", shopId, orderno);
                 }
                 else
                 {
-                    url = string.Format("https://shopapi.shop.example/OperAtion/C?Operation=PushCandaoOrderStatus&shopid={0}&orderno={1}&status=0", shopId, orderno);
+                    url = string.Format(Gfunc.GetLocalSysParam("pos", "candao_url", "https://shopapi.shop.example", RetailGlobal.InitFile) + "/OperAtion/C?Operation=PushCandaoOrderStatus&shopid={0}&orderno={1}&status=0", shopId, orderno);
                 }
                 string jsonStr = "{\"code\":\"" + orderno + "\"}";
                 RetailGlobal.Bll.LogInfo(string.Format("查询订单{0}的聚合配送状态开始：url:{1}", orderno, url));

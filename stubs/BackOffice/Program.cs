@@ -33,6 +33,7 @@ new PosVipAcc(db).Register(soap.Pos);
 new PosPlus(db).Register(soap.Pos);
 new PosFlows(db).Register(soap.Pos);
 new PosGoods(db).Register(soap.Pos);
+var (weChatStore, scanGoStore) = (new WeChatStore(db), new ScanGoStore(db));
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -81,6 +82,7 @@ void Handle(HttpListenerContext ctx)
         else Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
         return;
     }
+    if (weChatStore.Handle(ctx) || scanGoStore.Handle(ctx)) return;
     Console.WriteLine($"{DateTime.Now:HH:mm:ss} {ctx.Request.HttpMethod} {path} 404");
     Reply(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("not found"));
 }

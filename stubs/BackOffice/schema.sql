@@ -978,3 +978,23 @@ create table if not exists t_rm_vip_speprice_saleflow (sheet_no varchar(20), car
 create table if not exists t_rm_pdj_saleflow (flow_no varchar(30), flow_id int, voucher_no varchar(30), branch_no varchar(8), card_id varchar(20), item_no varchar(40),
   sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0, is_saleprice varchar(1) default '0', is_giv varchar(1) default '0', sale_man varchar(6),
   sell_way varchar(1) default 'A', oper_date datetime, flag varchar(1) default '0');
+
+-- the WeChat micro-store's own data (WeChatStore.cs): its shops (version 3.x offers online vouchers), its members'
+-- dynamic codes, online vouchers (status '0' unused, '1' used under use_orderno), orders, express companies,
+-- delivery staff, deliveries made and orders pushed to aggregated delivery (driver_status as Candao words it)
+create table if not exists wx_shop (shopid varchar(20) primary key, version varchar(10));
+create table if not exists wx_member_code (code varchar(40) primary key, card_id varchar(20), expire_time datetime);
+create table if not exists wx_voucher (id varchar(20), shopid varchar(20), code varchar(40), card_id varchar(20), voucherid varchar(20), vouchername varchar(60),
+  fullmoney numeric(16,4) default 0, discountmoney numeric(16,4) default 0, starttime datetime not null, endtime datetime not null, type varchar(10) default '',
+  itemtypes varchar(200), itemsingletypes varchar(200), branchtypes varchar(200), status varchar(1) default '0', use_orderno varchar(30), use_branchno varchar(8),
+  use_date datetime, refund_date datetime);
+create table if not exists wx_order (shopid varchar(20), orderno varchar(30), branchno varchar(8), deal_type varchar(1) default '0');
+create table if not exists wx_express_company (id integer primary key, shopid varchar(20), expressname varchar(60), expresscode varchar(20), isshow int default 1, adddate datetime);
+create table if not exists wx_delivery_staff (id integer primary key, shopid varchar(20), staff_name varchar(40), staff_tel varchar(20), employ_state int default 1,
+  add_date datetime, smsnotice int default 0);
+create table if not exists wx_order_deliver (id integer primary key autoincrement, shopid varchar(20), orderno varchar(30), delivery_type int, express_company bigint,
+  express_company_name varchar(60), express_no varchar(40), delivery_man bigint, delivery_man_name varchar(40), add_date datetime);
+create table if not exists wx_candao_order (shopid varchar(20), orderno varchar(30), branchno varchar(8), driver_status int, push_date datetime);
+-- the scan-and-go server's own data (ScanGoStore.cs): the orders its customers paid, what was given back (status part/all)
+create table if not exists sg_order (shopid varchar(20), orderno varchar(30), amt numeric(16,4), refund_amt numeric(16,4) default 0, status varchar(4) default '');
+create table if not exists sg_order_refund (shopid varchar(20), orderno varchar(30), type varchar(4), amt numeric(16,4), refund_date datetime);

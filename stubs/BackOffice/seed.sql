@@ -148,3 +148,11 @@ insert into t_vip_certbags_detail(certbags_id,gift_type,gift_money,gift_num,vali
 insert into t_rm_vip_plus_plan(plus_no,plus_name,valid_days,sale_price,source_price,limit_consume,card_type,give_amt,give_score,cert_code,cert_num,memo,status) values
  ('P001','PLUS年卡',365,99,199,0,'',0,0,'QT01',2,'购买即享PLUS会员价，赠送10元代金券2张','1');
 insert into t_rm_cert_type(cert_code,cert_name,gift_type,gift_money,valid_days,week,gen_type,memo) values ('QT01','10元代金券','0',10,30,'1111111','0','全场通用');
+-- the WeChat micro-store: shop WX0001 (version 3), an online voucher of member 88000001 (5.00 off a bill of 10.00 or more,
+-- QR code 8800000000000001), the home-delivery order above, two express companies and a delivery man
+insert into wx_shop(shopid,version) values ('WX0001','V3.0');
+insert into wx_voucher(id,shopid,code,card_id,voucherid,vouchername,fullmoney,discountmoney,starttime,endtime,type) values
+ ('V0001','WX0001','8800000000000001','88000001','VT01','满10减5券',10,5,'2024-01-01 00:00:00','2099-12-31 00:00:00','满减券');
+insert into wx_order(shopid,orderno,branchno,deal_type) values ('WX0001','W00012401010000000000001','0001','1');
+insert into wx_express_company(id,shopid,expressname,expresscode,isshow,adddate) values (11,'WX0001','顺丰速运','SF',1,'2024-01-01 00:00:00'),(12,'WX0001','中通快递','ZTO',1,'2024-01-01 00:00:00');
+insert into wx_delivery_staff(id,shopid,staff_name,staff_tel,employ_state,add_date) values (21,'WX0001','王师傅','13900000021',1,'2024-01-01 00:00:00');

@@ -17,10 +17,10 @@ namespace EVMETOR.ESHOP5.POS.BLL.ThirdParty.ScanShoping
             {
                 if (eShop5POS.RetailGlobal.IsScanShopingNotTest)
                 {
-                    return string.Format("{0}://{1}/", HttpType, "prod.scanorder.example");
+                    return eShop5POS.Gfunc.GetLocalSysParam("pos", "scanshoping_url", string.Format("{0}://{1}/", HttpType, "prod.scanorder.example"), eShop5POS.RetailGlobal.InitFile);
                 }
 
-                return string.Format("{0}://{1}/", HttpType, "test.scanorder.example");
+                return eShop5POS.Gfunc.GetLocalSysParam("pos", "scanshoping_url", string.Format("{0}://{1}/", HttpType, "test.scanorder.example"), eShop5POS.RetailGlobal.InitFile);
             }
         }
 
