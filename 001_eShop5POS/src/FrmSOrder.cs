@@ -82,8 +82,9 @@ namespace eShop5POS
         {
             if (RetailGlobal.ServerBll.TestConnection())
             {
-                dtpFrom.Text = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-1";
-                dtpTo.Text = System.DateTime.Now.ToString();
+                // as values: Mono's picker parses Text only in its own format
+                dtpFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                dtpTo.Value = DateTime.Now;
                 btnSerch_Click(null, null);
             }
             else

@@ -201,8 +201,15 @@ public class Db
         return head + ((max == "" ? 0 : int.Parse(max.Substring(head.Length), CultureInfo.InvariantCulture)) + 1).ToString("0000", CultureInfo.InvariantCulture);
     }
 
-    /// <summary>A where-clause the POS sends, in SQL Server words: isnull( is a keyword to SQLite, ifnull( does the same.</summary>
-    public static string Where(string sql) => System.Text.RegularExpressions.Regex.Replace(sql ?? "", @"\bisnull\s*\(", "ifnull(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+    /// <summary>
+    /// A where-clause the POS sends, in SQL Server words: isnull( is a keyword to SQLite, ifnull( does the same; a date
+    /// the POS wrote in its culture's short form ('2026/12/1 0:00:00', '12/1/2026 6:00:00 PM'), which SQL Server reads
+    /// as a date, is compared by SQLite as text, so it is written as the dates are kept (yyyy-MM-dd HH:mm:ss).
+    /// </summary>
+    public static string Where(string sql) => System.Text.RegularExpressions.Regex.Replace(
+        System.Text.RegularExpressions.Regex.Replace(sql ?? "", @"\bisnull\s*\(", "ifnull(", System.Text.RegularExpressions.RegexOptions.IgnoreCase),
+        @"'(\d{1,4}/\d{1,2}/\d{1,4}( \d{1,2}:\d{2}(:\d{2})?( [AP]M)?)?)'",
+        d => DateTime.TryParse(d.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var t) ? "'" + t.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" : d.Value);
 
     public string TableSql(string table) => Str("select sql from main.sqlite_master where type='table' and name=@p0", table);
 }

@@ -1,4 +1,4 @@
-// What the outside servers kept beside the back office (Galtevo.cs, Haipay.cs) share: each answers
+// What the outside servers kept beside the back office (Galtevo.cs, Haipay.cs, WeChatStore.cs, ScanGoStore.cs) share: each answers
 // the paths under its own prefixes on the back office's listener, in JSON made from its own tables.
 using System.Collections.Specialized;
 using System.Net;

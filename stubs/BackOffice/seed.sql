@@ -157,3 +157,11 @@ insert into galtevo_coupon values ('LD0000000001','50元代金券',10,'50','0','
  ('LD0000000003','满100减20',11,'20','100','',0,'2024-01-01 00:00:00','2024-06-30 23:59:59','0001','满100减20','13800138000','2024-01-01 10:00:00');
 -- Haipay: the store's merchant account (system values syz_appid / syz_appsecret)
 insert into haipay_merchant values ('HP0001','hpsecret0001','测试门店');
+-- the WeChat micro-store: shop WX0001 (version 3), an online voucher of member 88000001 (5.00 off a bill of 10.00 or more,
+-- QR code 8800000000000001), the home-delivery order above, two express companies and a delivery man
+insert into wx_shop(shopid,version) values ('WX0001','V3.0');
+insert into wx_voucher(id,shopid,code,card_id,voucherid,vouchername,fullmoney,discountmoney,starttime,endtime,type) values
+ ('V0001','WX0001','8800000000000001','88000001','VT01','满10减5券',10,5,'2024-01-01 00:00:00','2099-12-31 00:00:00','满减券');
+insert into wx_order(shopid,orderno,branchno,deal_type) values ('WX0001','W00012401010000000000001','0001','1');
+insert into wx_express_company(id,shopid,expressname,expresscode,isshow,adddate) values (11,'WX0001','顺丰速运','SF',1,'2024-01-01 00:00:00'),(12,'WX0001','中通快递','ZTO',1,'2024-01-01 00:00:00');
+insert into wx_delivery_staff(id,shopid,staff_name,staff_tel,employ_state,add_date) values (21,'WX0001','王师傅','13900000021',1,'2024-01-01 00:00:00');
