@@ -1261,9 +1261,9 @@ namespace eShop5POS
                         (cell as DataGridViewCheckBoxCell).Value = "1";
                     }
 
-                    // FormattedValue is a bool, read through the column's TrueValue of "1", so it
-                    // shows the state just set above.
-                    bool isChecked = (bool)cell.FormattedValue;
+                    // The value just set above, against the column's TrueValue of "1" (Mono's
+                    // FormattedValue hands back the raw value, not a bool).
+                    bool isChecked = SIString.TryStr(cell.Value) == "1";
                     DataGridViewRow thisRow = dataGridView1.Rows[e.RowIndex];
                     if (isChecked)
                     {

@@ -1286,6 +1286,10 @@ namespace eShop5POS
                         {
                             if (dgrItem.Index == e.RowIndex)
                             {
+                                // The tick is kept as the column's TrueValue "1" at once (Mono
+                                // commits the click's edit as the text "True").
+                                dgvc.EndEdit();
+                                dgrItem.Cells["chk_item"].Value = "1";
                                 var specFlag = SIString.TryStr(dgrItem.Cells["specsav_flag"].Value);
                                 var amtString = SIString.TryStr(dgrItem.Cells["real_amt"].Value);
                                 var amtDec = SIString.TryDec(amtString);

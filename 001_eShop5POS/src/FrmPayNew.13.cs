@@ -219,6 +219,10 @@ namespace eShop5POS
             _frmMain.SetTotalAmt();
             RefreshPayScreen();
             txtPayInput.Text = "";
+            if (payWay == "SHP" && UsedGiftCert.Count > 0)   // 会员券列表选中的下一张券
+            {
+                return PosPayAmt1(payInfo, 0);
+            }
 
             // 整单付款方式(AllPayWAY)按未抹零的应付判断是否付清
             decimal target = getPayWayBlanAmt(payInfo.pay_way.Trim(), _frmMain.BalancePayAmt);
@@ -328,38 +332,56 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 代金券(购物券)：券窗口录券后带回券号与金额
+        /// 代金券(购物券)：券窗口录券后带回券号与金额；从会员的券列表选中的券(UsedGiftCert)每张各记一行
         /// </summary>
         private bool PayByGiftCert(t_rm_payflow pay, ref decimal payAmt, decimal needPay)
         {
-            using (FrmPayGWQ frmGwq = new FrmPayGWQ(_frmMain.SaleTotalAmt, needPay, _frmMain._listSaleFlow, _frmMain.VipInfo, _frmMain.certUseNum))
+            if (UsedGiftCert.Count == 0)
             {
-                _frmMain._needSpecial = false;
-                frmGwq.ShowDialog();
-                if (frmGwq.DialogResult != DialogResult.OK || frmGwq.ReturnMoney == 0)
+                using (FrmPayGWQ frmGwq = new FrmPayGWQ(_frmMain.SaleTotalAmt, needPay, _frmMain._listSaleFlow, _frmMain.VipInfo, _frmMain.certUseNum))
                 {
-                    ShowMessage(Language.GetString("#0068"));
-                    return false;
+                    _frmMain._needSpecial = false;
+                    frmGwq.ShowDialog();
+                    if (frmGwq.DialogResult != DialogResult.OK || frmGwq.ReturnMoney == 0)
+                    {
+                        ShowMessage(Language.GetString("#0068"));
+                        return false;
+                    }
+                    payAmt = frmGwq.ReturnMoney;
+                    pay.pay_card = frmGwq.ReturnId;
+                    pay.memo = frmGwq.ReturnMemo;
+                    _gwqUpCertFlag = frmGwq.UpCertFlag;
+                    UsedGiftCert = frmGwq.ReturnedGift ?? UsedGiftCert;
+                    if (frmGwq.CertUseNum != null)
+                    {
+                        _frmMain.certUseNum = frmGwq.CertUseNum;
+                    }
                 }
-                payAmt = frmGwq.ReturnMoney;
-                pay.pay_card = frmGwq.ReturnId;
-                pay.memo = frmGwq.ReturnMemo;
-                pay.upcert_flag = frmGwq.UpCertFlag;
-                // 线上优惠券确定付款即在微商城核销(退货时取消该付款退回线上)
-                string[] online = pay.memo.Split('|');
-                string info = string.Empty;
-                if (pay.memo.Contains("线上优惠券") && _frmMain.CurSaleWay != PosSaleWay.Return && !FrmScanCode.UseDiscountVoucherInfo(online.Length > 2 ? online[2] : online[1], ref info))
-                {
-                    ShowMessage(info);
-                    return false;
-                }
-                if (frmGwq.CertUseNum != null)
-                {
-                    _frmMain.certUseNum = frmGwq.CertUseNum;
-                }
+            }
+            if (UsedGiftCert.Count > 0)
+            {
+                GiftCertViewModel gift = UsedGiftCert.Pop();
+                payAmt = gift.gift_money;
+                pay.pay_card = gift.gift_no;
+                pay.memo = gift.memo;
+            }
+            pay.upcert_flag = _gwqUpCertFlag;
+            // 线上优惠券确定付款即在微商城核销(退货时取消该付款退回线上)
+            string[] online = pay.memo.Split('|');
+            string info = string.Empty;
+            if (pay.memo.Contains("线上优惠券") && _frmMain.CurSaleWay != PosSaleWay.Return && !FrmScanCode.UseDiscountVoucherInfo(online.Length > 2 ? online[2] : online[1], ref info))
+            {
+                UsedGiftCert.Clear();
+                ShowMessage(info);
+                return false;
             }
             return true;
         }
+
+        /// <summary>
+        /// 券窗口的上传券记录标志，用于其选中的各券
+        /// </summary>
+        private string _gwqUpCertFlag = "1";
 
         /// <summary>
         /// 微信付款；退货按原单微信流水退款

@@ -74,7 +74,10 @@ public class PosGift
         // the return (FunKeyTOT) and FrmGiftCertShow pick the certificates still usable by giftcert_status '可用'
         m["GetGiftCertInfoBySaleFlowNo"] = c => _db.Query($"select {Cols}, case when status='1' then '已使用' when end_date is not null and date(end_date)<date('now','localtime') then '已过期' else '可用' end as giftcert_status from t_rm_gift_certificate where send_flow_no=@p0", c.Str("saleFlowNo"));
         m["GetVipGiftCertInfo"] = c => _db.Query($"select {Cols} from t_rm_gift_certificate where card_id=@p0 and status<>'1' and (end_date is null or date(end_date)>=date('now','localtime'))", c.Str("cardId"));
-        m["GetVipGiftCertInfoNew"] = m["GetVipGiftCertInfo"];
+        // the member's certificates not yet used, as the voucher window's list (FrmGiftCertShowNew) reads them: unticked, the type's name and memo, the validity as dates
+        m["GetVipGiftCertInfoNew"] = c => _db.Query(@"select '0' as cert_flag, g.giftcert_no, ifnull(t.cert_name,'') as giftTypeName, g.gift_type, g.cert_code, g.gift_money, ifnull(t.memo,'') as memo,
+                strftime('%Y-%m-%d',g.begin_date) as startDate, strftime('%Y-%m-%d',g.end_date) as endDate
+                from t_rm_gift_certificate g left join t_rm_cert_type t on t.cert_code=g.cert_code where g.card_id=@p0 and g.status<>'1' order by g.begin_date, g.giftcert_no", c.Str("cardId"));
         // records "no|cert_code|card_id|amount|cert_type|branch|start|end|cashier" joined by ','
         m["SaveGiftCertNo"] = c => _db.Tx(() =>
         {
@@ -95,7 +98,20 @@ public class PosGift
         m["UpdateGiftCertSendFlow"] = c => { SetStatus(c.Str("strGiftCertNo"), "2", ", send_flow_no=@p1", c.Str("sendFlowNo")); return null; };
         // only a voucher that may still be used: the till takes any certificate it is given as valid
         m["GetGiftInfo"] = c => { var g = One(c.Str("giftNo")); return g == null || (g["status"] as string) == "1" ? null : Dto(g); };
-        m["GetGiftInfoDataSet"] = c => { var ds = new DataSet(); ds.Tables.Add(Certs(c.Str("giftNo"))); return ds; };
+        // a certificate still usable, with its type's limits of use, the use branches and the goods it is limited to, in the tables the voucher list checks
+        m["GetGiftInfoDataSet"] = c =>
+        {
+            var ds = new DataSet();
+            var g = Certs(c.Str("giftNo"), " and status<>'1' and (end_date is null or date(end_date)>=date('now','localtime'))");
+            g.TableName = "GetGiftInfo";
+            var code = new object[] { g.Rows.Count > 0 ? Convert.ToString(g.Rows[0]["cert_code"]) : "" };
+            ds.Tables.Add(g);
+            ds.Tables.Add(_db.Query("GetCertBaseInfo", @"select cert_code, ifnull(week,'1111111') as week, ifnull(limituse_day,0) as limituse_day, ifnull(limit_use_num,0) as limit_use_num, ifnull(limit_usebranch,'0') as limit_usebranch,
+                ifnull(limit_goods,'0') as limit_goods, ifnull(limit_goodstype,'') as limit_goodstype, ifnull(consume_amt,0) as consume_amt from t_rm_cert_type where cert_code=@p0", code));
+            ds.Tables.Add(_db.Query("GetCertUseBranch", "select cert_code, branch_no from t_rm_cert_usebranch where cert_code=@p0", code));
+            ds.Tables.Add(_db.Query("GetCertLimitGoods", "select cert_code, code_id from t_rm_cert_limitgoods where cert_code=@p0", code));
+            return ds;
+        };
         m["GiftCertL"] = c =>
         {
             var g = One(c.Str("gift_no"));

@@ -225,7 +225,13 @@ public class PosVip
             if (c.Str("voucherNo") != "") _db.Exec("update t_rm_vip_savflow set status='1' where flow_no=@p0 and card_id=@p1 and oper_type='充值'", c.Str("voucherNo"), card);
             return true;
         });
-        m["GetReversibleSavList"] = c => _db.Query("select flow_id,card_id,card_no,branch_no,flow_no,pay_way,pay_amt,add_amt,send_amt,before_amt,after_amt,oper_id,oper_date,memo from t_rm_vip_savflow where card_id=@p0 and oper_type='充值' and status='0' order by oper_date desc", CardOf(c.Str("cardId")));
+        // the card's top-ups not yet reversed, as the reversal form (FrmNewSavCardReverse) lists them: topped up (consum_amt) and paid (real_amt), how,
+        // the pay trade's number (other: the top-up memo after '#'), what may be reversed (avai_amt); stored value here is never special (specsav_flag '0')
+        m["GetReversibleSavList"] = c => _db.Query(@"select s.flow_no, s.card_id, s.add_amt as consum_amt, s.pay_amt as real_amt, s.pay_way, ifnull(p.pay_name,s.pay_way) as pay_name, s.oper_date as ope_date,
+                '0' as specsav_flag, '' as specsav_desc, case when instr(ifnull(s.memo,''),'#')>0 then substr(s.memo,instr(s.memo,'#')+1) else '' end as other, s.oper_type as oper_des,
+                s.add_amt as avai_amt, '' as check_flag, '' as check_items
+                from t_rm_vip_savflow s left join t_bd_payment_info p on p.pay_way=s.pay_way where s.card_id=@p0 and s.oper_type='充值' and s.status='0' and s.add_amt>0 order by s.oper_date desc",
+            CardOf(c.Str("cardId")));
         // goods returned that were paid from the card: the amount goes back onto it; answers the new balance
         m["SavCardRerutnAddAmt"] = c => _db.Tx(() =>
         {

@@ -33,7 +33,9 @@ namespace eShop5POS.Tests
 
         static void Press(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
 
-        static string Row(DataTable t) => string.Join("|", t.Rows[0].ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : Convert.ToString(v).Trim()));
+        static string Row(DataTable t) => Row(t.Rows[0]);
+
+        static string Row(DataRow r) => string.Join("|", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : Convert.ToString(v).Trim()));
 
         /// <summary>The 微订单 window with the seeded home-delivery order W00012401010000000000001, placed today.</summary>
         static void MicroOrder(Action<FrmWOrderNew> job)
@@ -134,6 +136,52 @@ namespace eShop5POS.Tests
             Assert.Equal("SHP|5|8800000000000001|线上优惠券|8800000000000001|V0001", Row(sale));
             Assert.Equal("1|" + sold, Row(used));
             Assert.Equal("0|", Row(Bo("select status, ifnull(use_orderno,'') from wx_voucher where id='V0001'")));
+        }
+
+        /// <summary>
+        /// The member's vouchers (F4 in the 购物券 window): the member's certificate and online voucher
+        /// are offered; both chosen pay part of the bill and each is used on its server.
+        /// </summary>
+        [Fact]
+        public void MemberVouchers_CertificateAndOnlineVoucherChosen_PayPart()
+        {
+            if (PosRun.Parent()) return;
+            Store();
+            Sqlite.HeadOffice("pos_check_shp", "1", true);                      // 启用代金券
+            BoExec("update t_rm_vip_info set openid='oWX000000001' where card_id='88000001';" +          // a 微会员 of the store
+                   "insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values ('GC0000000002','0',3,'0','','','','','88000001','2024-01-01','2099-12-31')");
+            Ui.When<FrmInputVip>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
+            });
+            string offered = null;
+            Ui.When<FrmGiftCertShowNew>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dataGridView1");
+                offered = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["giftcert_no"].Value + " " + r.Cells["endDate"].Value));
+                for (int i = 0; i < grid.Rows.Count; i++) Ui.Call(f, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(0, i));
+                Ui.Key(f, Keys.Return);
+            });
+            Ui.When<FrmPayGWQ>(f => Ui.Key(f, Keys.F4));
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "gwq", "5", "enter");                                // both chosen, then the rest 5.00 cash
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\nm");
+                Ui.WaitUntil(() => main._vipSaleState);
+                Ui.Type(main, "+");
+            });
+            Assert.Equal("GC0000000002 2099-12-31,V0001 2099-12-31", offered);
+            DataTable pays = Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, pay_card, flow_no from t_rm_payflow order by flow_id");
+            string sold = pays.Rows[0]["flow_no"].ToString();
+            Assert.Equal(new[] { "SHP|3|GC0000000002", "SHP|5|V0001", "RMB|5|" }, pays.Rows.Cast<DataRow>().Select(r => Row(r).Replace("|" + sold, "")));
+            Assert.Equal("1|" + sold, Row(Bo("select status, use_flow_no from t_rm_gift_certificate where giftcert_no='GC0000000002'")));
+            Assert.Equal("1|" + sold, Row(Bo("select status, use_orderno from wx_voucher where id='V0001'")));
         }
 
         /// <summary>微订单 快递 (F7): the store's express companies are listed; the one picked and its waybill are recorded by the store and the back office.</summary>
