@@ -56,8 +56,8 @@ static char *readall(const char *path)
 static int lookup(char *text, const char *section, const char *key, char *val, size_t n)
 {
     int in = 0;
-    char *line = strtok(text, "\n");
-    for (; line; line = strtok(NULL, "\n")) {
+    char *save, *line = strtok_r(text, "\n", &save);
+    for (; line; line = strtok_r(NULL, "\n", &save)) {
         char *t = trim(line), *eq;
         if (*t == '[') {
             char *r = strchr(t, ']');

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
@@ -31,6 +32,17 @@ namespace eShop5POS.Tests
         {
             if (InChild) return false;
             Type type = new StackFrame(1).GetMethod().DeclaringType;
+            if (!Run(type, method, true)) Run(type, method, false);
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the test's POS process once, in a fresh folder with a fresh back office. Returns false
+        /// only when rerun is allowed and the process ended by a runtime crash signal, which Mono 6.8's
+        /// collector can cause in any POS process (README, "Mono's collector"); such a run is made once more.
+        /// </summary>
+        static bool Run(Type type, string method, bool rerun)
+        {
             string root = RepoRoot();
             BuildBackOffice(root);
             int port = FreePort();
@@ -56,7 +68,13 @@ namespace eShop5POS.Tests
                     Assert.Fail("the POS process did not end in time:\n" + output);
                 }
                 child.WaitForExit();
-                Assert.True(child.ExitCode == 0, "the POS process failed:\n" + output + "\nthe back office said:\n" + serverOut);
+                if (rerun && new[] { 4, 6, 7, 8, 11 }.Contains(child.ExitCode - 128))   // SIGILL, SIGABRT, SIGBUS, SIGFPE, SIGSEGV
+                {
+                    Console.Error.WriteLine("PosRun: the POS process of " + type.Name + "." + method + " ended by signal " + (child.ExitCode - 128) +
+                        " (a runtime crash); running it once more");
+                    return false;
+                }
+                Assert.True(child.ExitCode == 0, "the POS process failed" + (rerun ? "" : " (its second run; the first ended by a runtime crash)") + ":\n" + output + "\nthe back office said:\n" + serverOut);
             }
             finally
             {
