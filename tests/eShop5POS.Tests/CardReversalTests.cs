@@ -20,34 +20,7 @@ namespace eShop5POS.Tests
     /// </summary>
     public class CardReversalTests
     {
-        const string PayServerHost = "ESHOP5POS_PAYSERVER";
 
-        static string Trades(string host) => Path.Combine(Path.GetTempPath(), "payserver-" + host + ".json");
-
-        /// <summary>In the xunit process: the PayServer on a loopback address of its own, then the test's POS process (PosRun.Parent). In the POS process: false.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool ParentWithPayServer([CallerMemberName] string method = null)
-        {
-            if (PosRun.InChild) return false;
-            string root = PosRun.RepoRoot(), host = "127.0." + new Random().Next(1, 255) + "." + new Random().Next(2, 255);
-            PosRun.Dotnet(root, "build stubs/PayServer/PayServer.csproj -v q -nologo", 300000);
-            var output = new StringBuilder();
-            Process server = PosRun.Start("dotnet", "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host " + host + " --port 18911 --data \"" + Trades(host) + "\"", root, output);
-            try
-            {
-                for (int i = 0; i < 600 && !server.HasExited; i++, System.Threading.Thread.Sleep(100))
-                    lock (output)
-                        if (output.ToString().Contains("listening on http://" + host + ":18911/")) break;
-                Assert.False(server.HasExited, "the PayServer did not start:\n" + output);
-                Environment.SetEnvironmentVariable(PayServerHost, host);
-                return PosRun.Parent(method);
-            }
-            finally
-            {
-                if (!server.HasExited) server.Kill();
-                File.Delete(Trades(host));
-            }
-        }
 
         static void Click(Control c, string method = "OnClick", EventArgs e = null) =>
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e ?? EventArgs.Empty });
@@ -71,8 +44,8 @@ namespace eShop5POS.Tests
         [Fact]
         public void Alipay1TopUp_Reversed_TheBalanceFallsAndTheTradeIsRefunded()
         {
-            if (ParentWithPayServer()) return;
-            Gfunc.SetLocalSysParam("pos", "zfb_server_host", Environment.GetEnvironmentVariable(PayServerHost), Application.StartupPath + "\\sxebakPOS.ini");
+            if (PosRun.ParentWithPayServer()) return;
+            Gfunc.SetLocalSysParam("pos", "zfb_server_host", PosRun.PayServerHost, Application.StartupPath + "\\sxebakPOS.ini");
             Sqlite.HeadOffice("zfb_partner", "2088000000000001", true);
             Sqlite.HeadOffice("zfb_md5key", "md5key0001", true);
             Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));
@@ -111,7 +84,7 @@ namespace eShop5POS.Tests
             Assert.Equal(topUp + "|100|100|支付宝", offered);
             Assert.Equal(new[] { "充值 ZFB 100 1 ", "冲正 ZFB -100 0 " + topUp }, sav.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Skip(1).Select(v => v is decimal d ? d.ToString("0.##") : v))));
             Assert.Equal("500.00", Sqlite.Query(Sqlite.BackOffice, "select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0].ToString());
-            JToken trade = JObject.Parse(File.ReadAllText(Trades(Environment.GetEnvironmentVariable(PayServerHost)))).Properties().Single().Value;
+            JToken trade = JObject.Parse(File.ReadAllText(PosRun.PayServerTrades())).Properties().Single().Value;
             Assert.Equal("TRADE_CLOSED 100", trade["trade_status"] + " " + (decimal)trade["refund_fee"]);
         }
     }

@@ -21,8 +21,6 @@ namespace eShop5POS.Tests
     /// </summary>
     public class OutsidePayTests
     {
-        const string PayServerHost = "ESHOP5POS_PAYSERVER";
-
         static string BackOfficeUrl() => XDocument.Load("Application.xml").Root.Element("ServerUrl").Value.TrimEnd('/');
 
         static void Setting(string key, string value) => Gfunc.SetLocalSysParam("pos", key, value, Application.StartupPath + "\\sxebakPOS.ini");
@@ -34,45 +32,15 @@ namespace eShop5POS.Tests
         /// <summary>The function's button on the sale form's function panel (GetOtherFuncList), as FlowTests presses them.</summary>
         static void Menu(FrmMain main, string name) => Click(Ui.Find(main, c => c.Tag != null && c.Tag.ToString().Split(' ')[0] == name) ?? throw new Exception("no menu " + name));
 
-        /// <summary>
-        /// In the xunit process: builds and starts the PayServer stand-in on a loopback address of its
-        /// own at the POS's fixed port 18911, runs the test's POS process (PosRun.Parent), which finds the
-        /// address in ESHOP5POS_PAYSERVER, and stops the server. In the POS process: false.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool ParentWithPayServer([CallerMemberName] string method = null)
-        {
-            if (PosRun.InChild) return false;
-            var random = new Random();
-            string root = PosRun.RepoRoot(), host = "127.0." + random.Next(1, 255) + "." + random.Next(2, 255);
-            PosRun.Dotnet(root, "build stubs/PayServer/PayServer.csproj -v q -nologo", 300000);
-            var output = new StringBuilder();
-            Process server = PosRun.Start("dotnet", "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host " + host + " --port 18911 --data \"" + Trades(host) + "\"", root, output);
-            try
-            {
-                for (int i = 0; i < 600 && !server.HasExited; i++, System.Threading.Thread.Sleep(100))
-                    lock (output)
-                        if (output.ToString().Contains("listening on http://" + host + ":18911/")) break;
-                Assert.False(server.HasExited, "the PayServer did not start:\n" + output);
-                Environment.SetEnvironmentVariable(PayServerHost, host);
-                return PosRun.Parent(method);
-            }
-            finally
-            {
-                if (!server.HasExited) server.Kill();
-                File.Delete(Trades(host));
-            }
-        }
 
-        static string Trades(string host) => Path.Combine(Path.GetTempPath(), "payserver-" + host + ".json");
 
         /// <summary>The PayServer's trades by out_trade_no, as it keeps them.</summary>
-        static JObject PayServerTrades() => JObject.Parse(File.ReadAllText(Trades(Environment.GetEnvironmentVariable(PayServerHost))));
+        static JObject PayServerTrades() => JObject.Parse(File.ReadAllText(PosRun.PayServerTrades()));
 
         /// <summary>In the POS process: [pos] zfb_server_host at the PayServer, and the store's Alipay 1.0 partner and key (branch options).</summary>
         static void Alipay1()
         {
-            Setting("zfb_server_host", Environment.GetEnvironmentVariable(PayServerHost));
+            Setting("zfb_server_host", PosRun.PayServerHost);
             Sqlite.HeadOffice("zfb_partner", "2088000000000001", true);
             Sqlite.HeadOffice("zfb_md5key", "md5key0001", true);
         }
@@ -190,7 +158,7 @@ namespace eShop5POS.Tests
         [Fact]
         public void Alipay1_SaleWaitsForTheBuyersPassword_TheReturnRefundsIt()
         {
-            if (ParentWithPayServer()) return;
+            if (PosRun.ParentWithPayServer()) return;
             Alipay1();
             const string code = "281234567890123456";
             Ui.When<FrmPayZfb>(f =>
@@ -230,7 +198,7 @@ namespace eShop5POS.Tests
         [Fact]
         public void Alipay1_TopUpWaitsForTheBuyersPassword_KeepsTheTradeNumber()
         {
-            if (ParentWithPayServer()) return;
+            if (PosRun.ParentWithPayServer()) return;
             Alipay1();
             const string code = "281234567890123457";
             Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));

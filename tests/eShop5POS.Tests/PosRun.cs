@@ -32,19 +32,48 @@ namespace eShop5POS.Tests
         {
             if (InChild) return false;
             Type type = new StackFrame(1).GetMethod().DeclaringType;
-            if (!Run(type, method, true)) Run(type, method, false);
+            if (!Run(type, method, true, false)) Run(type, method, false, false);
             return true;
         }
+
+        /// <summary>
+        /// As Parent, with the PayServer stand-in (stubs/PayServer) started beside the back office on a
+        /// loopback address of the run's own at the POS's fixed port 18911; the POS process finds that
+        /// address in PayServerHost and the server's trades in PayServerTrades().
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool ParentWithPayServer([CallerMemberName] string method = null)
+        {
+            if (InChild) return false;
+            Type type = new StackFrame(1).GetMethod().DeclaringType;
+            if (!Run(type, method, true, true)) Run(type, method, false, true);
+            return true;
+        }
+
+        public static string PayServerHost => Environment.GetEnvironmentVariable("ESHOP5POS_PAYSERVER");
+
+        public static string PayServerTrades(string host = null) => Path.Combine(Path.GetTempPath(), "payserver-" + (host ?? PayServerHost) + ".json");
 
         /// <summary>
         /// Runs the test's POS process once, in a fresh folder with a fresh back office. Returns false
         /// only when rerun is allowed and the process ended by a runtime crash signal, which Mono 6.8's
         /// collector can cause in any POS process (README, "Mono's collector"); such a run is made once more.
         /// </summary>
-        static bool Run(Type type, string method, bool rerun)
+        static bool Run(Type type, string method, bool rerun, bool payServer)
         {
             string root = RepoRoot();
             BuildBackOffice(root);
+            string payHost = null;
+            Process pay = null;
+            if (payServer)
+            {
+                Dotnet(root, "build stubs/PayServer/PayServer.csproj -v q -nologo", 300000);
+                var random = new Random();
+                payHost = "127.0." + random.Next(1, 255) + "." + random.Next(2, 255);
+                var payOut = new StringBuilder();
+                pay = Start("dotnet", "stubs/PayServer/bin/Debug/net10.0/PayServer.dll --host " + payHost + " --port 18911 --data \"" + PayServerTrades(payHost) + "\"", root, payOut);
+                WaitForPort(pay, 18911, payOut, payHost);
+            }
             int port = FreePort();
             string work = Path.Combine(Path.GetTempPath(), "pos-" + method + "-" + port);
             if (Directory.Exists(work)) Directory.Delete(work, true);
@@ -59,7 +88,7 @@ namespace eShop5POS.Tests
             {
                 WaitForPort(server, port, serverOut);
                 var output = new StringBuilder();
-                Process child = Start("mono", "--debug eShop5POS.Tests.exe " + type.FullName + " " + method, work, output, true);
+                Process child = Start("mono", "--debug eShop5POS.Tests.exe " + type.FullName + " " + method, work, output, true, payHost);
                 if (!child.WaitForExit(240000))
                 {
                     Process.Start("kill", "-QUIT " + child.Id).WaitForExit();   // Mono prints every thread's stack
@@ -79,7 +108,10 @@ namespace eShop5POS.Tests
             finally
             {
                 if (!server.HasExited) server.Kill();
+                if (pay != null && !pay.HasExited) pay.Kill();
+                if (pay != null) File.Delete(PayServerTrades(payHost));
             }
+            Directory.Delete(work, true);
             return true;
         }
 
@@ -121,13 +153,14 @@ namespace eShop5POS.Tests
             }
         }
 
-        public static Process Start(string file, string args, string dir, StringBuilder output, bool child = false)
+        public static Process Start(string file, string args, string dir, StringBuilder output, bool child = false, string payHost = null)
         {
             var psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             if (child)
             {
                 psi.EnvironmentVariables["ESHOP5POS_CHILD"] = "1";
                 psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+                if (payHost != null) psi.EnvironmentVariables["ESHOP5POS_PAYSERVER"] = payHost;
             }
             var p = new Process { StartInfo = psi };
             p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
@@ -142,12 +175,12 @@ namespace eShop5POS.Tests
         /// Waits until the server says it listens on the port. A connect to a free port of the
         /// ephemeral range can meet itself on Linux and succeed, holding the port the server wants.
         /// </summary>
-        public static void WaitForPort(Process server, int port, StringBuilder output)
+        public static void WaitForPort(Process server, int port, StringBuilder output, string host = "127.0.0.1")
         {
             for (int i = 0; i < 600 && !server.HasExited; i++, Thread.Sleep(100))
                 lock (output)
-                    if (output.ToString().Contains("listening on http://127.0.0.1:" + port + "/")) return;
-            Assert.Fail("the server did not listen on " + port + ":\n" + output);
+                    if (output.ToString().Contains("listening on http://" + host + ":" + port + "/")) return;
+            Assert.Fail("the server did not listen on " + host + ":" + port + ":\n" + output);
         }
 
         static void CopyDir(string from, string to)
