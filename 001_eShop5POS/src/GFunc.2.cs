@@ -364,6 +364,11 @@ namespace eShop5POS
                 RetailGlobal.IsPayfaster = true;
                 RetailGlobal.IsMemoryCacheOpen = GetDicValue(RetailGlobal.SaleParm, "pos_memory_cache","0") == "1";
                 RetailGlobal.IsGaltevo_vip = GetDicValue(RetailGlobal.SaleParm, "galtevo_vip","0") == "1"; 
+                RetailGlobal.GARVEDEXVipOpen = GetDicValue(RetailGlobal.SaleParm, "garvedexvipopen", "0") == "1";
+                RetailGlobal.GARVEDEXVipBaseUrl = GetDicValue(RetailGlobal.SaleParm, "garvedexvipbaseurl", "");
+                RetailGlobal.GARVEDEXVipSecret = GetDicValue(RetailGlobal.SaleParm, "garvedexvipsecret", "");
+                RetailGlobal.StorePlayUseFace = GetDicValue(RetailGlobal.SaleParm, "storeplayuseface", "0") == "1";
+                RetailGlobal.StorePlayBaseUrl = GetDicValue(RetailGlobal.SaleParm, "storeplaybaseurl", "");
                 RetailGlobal.IsVelrevia_vip = GetDicValue(RetailGlobal.SaleParm, "velrevia_vip", "0") == "1";
                 RetailGlobal.Jstaxs_taxticket = GetDicValue(RetailGlobal.SaleParm, "jstaxs_taxticket", "0") == "1";
                 RetailGlobal.Vip_Alone_Manage = GetDicValue(RetailGlobal.SaleParm, "vip_alone_manage", "0") == "1";

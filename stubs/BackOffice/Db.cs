@@ -157,9 +157,14 @@ public class Db
     public Dictionary<string, object> Row(string sql, params object[] args)
     {
         var dt = Query(sql, args);
-        if (dt.Rows.Count == 0) return null;
-        return dt.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => dt.Rows[0][c] is DBNull ? null : dt.Rows[0][c]);
+        return dt.Rows.Count == 0 ? null : Fields(dt.Rows[0]);
     }
+
+    /// <summary>Every row of the query, each by its column names (as Row).</summary>
+    public List<Dictionary<string, object>> Rows(string sql, params object[] args) => Query(sql, args).Rows.Cast<DataRow>().Select(Fields).ToList();
+
+    /// <summary>A row by its column names, DBNull as null.</summary>
+    public static Dictionary<string, object> Fields(DataRow r) => r.Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => r[c] is DBNull ? null : r[c]);
 
     public static string Now() => DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 

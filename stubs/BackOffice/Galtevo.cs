@@ -51,8 +51,7 @@ public class Galtevo : OutsideServer
             return Reply("40003", "签名错误", new object[0]);
         if (cmd != "9001") return Reply("40004", "未知的指令" + cmd, new object[0]);
         string mobile = req["params"]?["p_mobile"]?.ToString() ?? "";
-        var rows = Db.Query("select * from galtevo_member where CMMOBILE1=@p0 order by CMCUSTID", mobile);
-        var members = rows.Rows.Cast<System.Data.DataRow>().Select(r => rows.Columns.Cast<System.Data.DataColumn>().ToDictionary(c => c.ColumnName, c => r[c] is DBNull ? null : r[c])).ToList();
+        var members = Db.Rows("select * from galtevo_member where CMMOBILE1=@p0 order by CMCUSTID", mobile);
         return Reply("0", members.Count == 0 ? "未找到会员" : "成功", members);
     }
 

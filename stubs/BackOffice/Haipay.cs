@@ -109,11 +109,10 @@ public class Haipay : OutsideServer
     string Bill(string appid, string day)
     {
         if (!DateTime.TryParseExact(day, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d)) return Err("10003", "参数错误：对账时间");
-        var rows = Db.Query("select t.*, (select count(1) from haipay_refund r where r.trade_id=t.trade_id) as refund_number from haipay_trade t where appid=@p0 and date(create_time)=@p1 order by create_time",
-            appid, d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-        var list = rows.Rows.Cast<System.Data.DataRow>().Select(r =>
+        var list = Db.Rows("select t.*, (select count(1) from haipay_refund r where r.trade_id=t.trade_id) as refund_number from haipay_trade t where appid=@p0 and date(create_time)=@p1 order by create_time",
+            appid, d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)).Select(r =>
         {
-            var f = Fields(rows.Columns.Cast<System.Data.DataColumn>().ToDictionary(c => c.ColumnName, c => r[c] is DBNull ? null : r[c]));
+            var f = Fields(r);
             f["refund_number"] = r["refund_number"];
             return f;
         }).ToList();

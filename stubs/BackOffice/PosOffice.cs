@@ -59,7 +59,7 @@ public class PosOffice
     const string TaxDto = "ticket_code,ticket_no,ticket_category,sale_flow_no,branch_no,card_id,amount,item_nos,payer,checker,saler_addr,saler_tel,saler_bank,saler_account,memo,oper_id,oper_date,sale_man,printed_times,destroy,destroy_date";
 
     Arr Tickets(string where, params object[] a) => new("RptTaxTicketMasterDTO", _db.Query("Table", $"select * from t_rpt_tax_ticket_master where {where} order by oper_date", a).Rows.Cast<DataRow>()
-        .Select(r => (object)Rec.Of(r.Table.Columns.Cast<DataColumn>().ToDictionary(col => col.ColumnName, col => r[col] is DBNull ? null : r[col]), TaxDto)).ToList());
+        .Select(r => (object)Rec.Of(Db.Fields(r), TaxDto)).ToList());
 
     const string TicketKey = "(@p0='' or sale_flow_no like '%'||@p0||'%' or ticket_no like '%'||@p0||'%' or ticket_code like '%'||@p0||'%' or card_id=@p0)";
 

@@ -145,7 +145,7 @@ public class PosTend
             var old = _db.Row("select card_id, card_no from t_rm_tend_vip_conver_master where sheet_no=@p0 and approve_flag<>'1'", no);
             if (old == null) return false;
             var oldLines = _db.Query("select * from t_rm_tend_vip_conver_detail where sheet_no=@p0", no).Rows.Cast<DataRow>()
-                .Select(r => r.Table.Columns.Cast<DataColumn>().ToDictionary(col => col.ColumnName, col => r[col] is DBNull ? null : r[col])).ToList();
+                .Select(Db.Fields).ToList();
             Fill(old["card_id"] as string, old["card_no"] as string, oldLines, -1);
             var lines = c.ValsList("detailList");
             mst.Remove("sheet_no");

@@ -16,8 +16,7 @@ public class ScanGoStore : OutsideServer
 {
     /// <summary>The key the scan-and-go server shares with the POS (ScanShoping/Const.EncryptKey).</summary>
     const string Key = "YOUR_ENCRYPT_KEY";
-    readonly Db _db;
-    public ScanGoStore(Db db) : base(db, "/api/StoreApi/Refund") { _db = db; }
+    public ScanGoStore(Db db) : base(db, "/api/StoreApi/Refund") { }
 
     /// <summary>Answers a request for /api/StoreApi/Refund.</summary>
     protected override string Answer(string method, string path, NameValueCollection query, string form, string authority)
@@ -35,15 +34,15 @@ public class ScanGoStore : OutsideServer
         string S(string n) => r.TryGetProperty(n, out var e) ? e.ToString() : "";
         string shop = S("shopid"), no = S("orderno"), type = S("type");
         decimal amt = decimal.TryParse(S("amt"), NumberStyles.Any, CultureInfo.InvariantCulture, out var a) ? a : 0;
-        var o = _db.Row("select amt, refund_amt from sg_order where shopid=@p0 and orderno=@p1", shop, no);
+        var o = Db.Row("select amt, refund_amt from sg_order where shopid=@p0 and orderno=@p1", shop, no);
         if (o == null) return (false, "订单不存在");
         decimal paid = Db.Num(o["amt"]), back = Db.Num(o["refund_amt"]);
         if (type == "all" && back > 0) return (false, "订单已退款");
         if (amt <= 0 || amt > paid - back || type == "all" && amt != paid) return (false, "退款金额不正确");
-        _db.Tx(() =>
+        Db.Tx(() =>
         {
-            _db.Exec("update sg_order set refund_amt=refund_amt+@p2, status=@p3 where shopid=@p0 and orderno=@p1", shop, no, amt, back + amt == paid ? "all" : "part");
-            return _db.Exec("insert into sg_order_refund(shopid,orderno,type,amt,refund_date) values (@p0,@p1,@p2,@p3,@p4)", shop, no, type, amt, Db.Now());
+            Db.Exec("update sg_order set refund_amt=refund_amt+@p2, status=@p3 where shopid=@p0 and orderno=@p1", shop, no, amt, back + amt == paid ? "all" : "part");
+            return Db.Exec("insert into sg_order_refund(shopid,orderno,type,amt,refund_date) values (@p0,@p1,@p2,@p3,@p4)", shop, no, type, amt, Db.Now());
         });
         return (true, "");
     }

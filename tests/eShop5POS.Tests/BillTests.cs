@@ -219,8 +219,6 @@ namespace eShop5POS.Tests
             Assert.Equal("今晚闭店后盘点", shown);
         }
 
-        static void Setting(string key, string value) => Gfunc.SetLocalSysParam("pos", key, value, Application.StartupPath + "\\sxebakPOS.ini");
-
         /// <summary>
         /// 最大挂单单数 (gd_maxnumber) caps the hung bills; 有挂单不允许退出和换班 (pos_gd_exit) keeps a
         /// cashier with a hung bill from reconciling and from locking the till.
@@ -229,8 +227,8 @@ namespace eShop5POS.Tests
         public void HungBills_CountRules()
         {
             if (PosRun.Parent()) return;
-            Setting("gd_maxnumber", "1");
-            Setting("pos_gd_exit", "1");
+            Pos.Setting("gd_maxnumber", "1");
+            Pos.Setting("pos_gd_exit", "1");
             PayCash("6");
             bool accountShown = false, lockShown = false;
             Ui.When<FrmAccount>(f => { accountShown = true; f.Close(); });

@@ -21,16 +21,12 @@ namespace eShop5POS.Tests
     public class CardReversalTests
     {
 
-
-        static void Click(Control c, string method = "OnClick", EventArgs e = null) =>
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e ?? EventArgs.Empty });
-
         /// <summary>The cashier clicks a grid cell with the mouse.</summary>
         static void ClickCell(DataGridView grid, int column, int row)
         {
             Rectangle r = grid.GetCellDisplayRectangle(column, row, false);
             var at = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Click(grid, m, at);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Ui.Click(grid, m, at);
         }
 
         static void Card(Form f)
@@ -45,14 +41,12 @@ namespace eShop5POS.Tests
         public void Alipay1TopUp_Reversed_TheBalanceFallsAndTheTradeIsRefunded()
         {
             if (PosRun.ParentWithPayServer()) return;
-            Gfunc.SetLocalSysParam("pos", "zfb_server_host", PosRun.PayServerHost, Application.StartupPath + "\\sxebakPOS.ini");
-            Sqlite.HeadOffice("zfb_partner", "2088000000000001", true);
-            Sqlite.HeadOffice("zfb_md5key", "md5key0001", true);
-            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));
+            OutsidePayTests.Alipay1();
+            Ui.When<FrmPayWayMore>(f => Ui.Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));
             Ui.When<FrmPayZfb>(f =>
             {
                 Ui.Field<TextBox>(f, "txtBarCode").Text = "281234567890123458";   // the refund ignores it
-                Click(Ui.Field<Control>(f, "btnOk"));
+                Ui.Click(Ui.Field<Control>(f, "btnOk"));
             });
             Ui.When<FrmSavCardAdd>(f =>                                           // 储值卡充值 100.00 by Alipay
             {

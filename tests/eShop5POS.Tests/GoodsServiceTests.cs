@@ -23,8 +23,6 @@ namespace eShop5POS.Tests
             dgv.EndEdit();
         }
 
-        static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-
         static void Cash(ComboBox pay) => pay.SelectedItem = pay.Items.Cast<eShop5POS.Commen.ListItem>().First(i => i.Value == "RMB");
 
         static void PayCash(string amount)
@@ -53,7 +51,7 @@ namespace eShop5POS.Tests
                     Ui.Field<TextBox>(f, "txtCusName").Text = "李四";
                     Ui.Field<TextBox>(f, "txtCusTel").Text = "13900000002";
                     Cash(Ui.Field<ComboBox>(f, "cboPayment"));
-                    Click(Ui.Field<Control>(f, "btnOK"));
+                    Ui.Click(Ui.Field<Control>(f, "btnOK"));
                     flowNo = Ui.Messages.Last().Split('：').Last();
                     return;
                 }
@@ -85,7 +83,7 @@ namespace eShop5POS.Tests
                 Edit(Ui.Field<DataGridView>(f, "dgvVASList"), 0, "num", "2");
                 Cash(Ui.Field<ComboBox>(f, "cmbPayment"));
                 Ui.Field<TextBox>(f, "txtCusName").Text = "李四";
-                Click(Ui.Field<Control>(f, "btnOK"));
+                Ui.Click(Ui.Field<Control>(f, "btnOK"));
             });
             Pos.Sale<FrmMain>(main => main.VASQuery());
             Assert.Contains("购买增值服务成功！", Ui.Messages);

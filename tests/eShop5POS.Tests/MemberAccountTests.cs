@@ -61,7 +61,6 @@ namespace eShop5POS.Tests
             Pos.Sale<FrmMain>(main => main.CallKeyFunc(main.GetKeyFunc("vsq")));            // 会员交易查询
             Assert.Equal(new[] { "0001010001|15", "SAV0001|50" }, bills.Rows.Cast<DataRow>().Select(r => r["flow_no"] + "|" + System.Convert.ToDecimal(r["sale_amount"]).ToString("0.##")));
         }
-            static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { System.EventArgs.Empty });
 
         static void Member(string card = "88000001") => Ui.When<FrmInputVip>(f =>
         {
@@ -75,14 +74,14 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             ServerExec("insert into t_rm_vip_multiacc(vip_type,acc_val,amt_val) values ('01',50,0.5),('01',100,2),('01',200,5)");   // 100 points pay 2 yuan, ...
             Member();
-            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("VIP|"))));
-            Ui.When<FrmPayWay>(f => Click(Ui.Field<Button>(f, "btnOk")));
+            Ui.When<FrmPayWayMore>(f => Ui.Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("VIP|"))));
+            Ui.When<FrmPayWay>(f => Ui.Click(Ui.Field<Button>(f, "btnOk")));
             string[] tiers = null;
             Ui.When<FrmPayScoreMulti>(f =>
             {
                 var pick = Ui.Field<ComboBox>(f, "cbPay");
                 tiers = pick.Items.Cast<object>().Select(i => i.ToString()).ToArray();
-                Click(Ui.Field<Button>(f, "btnOk"));                                   // the first tier offered
+                Ui.Click(Ui.Field<Button>(f, "btnOk"));                                   // the first tier offered
             });
             Ui.When<FrmPay>(pay =>
             {

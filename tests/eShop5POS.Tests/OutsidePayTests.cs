@@ -21,26 +21,18 @@ namespace eShop5POS.Tests
     /// </summary>
     public class OutsidePayTests
     {
-        static string BackOfficeUrl() => XDocument.Load("Application.xml").Root.Element("ServerUrl").Value.TrimEnd('/');
-
-        static void Setting(string key, string value) => Gfunc.SetLocalSysParam("pos", key, value, Application.StartupPath + "\\sxebakPOS.ini");
-
-        static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-
         static DataTable Server(string sql) => Sqlite.Query(Sqlite.BackOffice, sql);
 
         /// <summary>The function's button on the sale form's function panel (GetOtherFuncList), as FlowTests presses them.</summary>
-        static void Menu(FrmMain main, string name) => Click(Ui.Find(main, c => c.Tag != null && c.Tag.ToString().Split(' ')[0] == name) ?? throw new Exception("no menu " + name));
-
-
+        static void Menu(FrmMain main, string name) => Ui.Click(Ui.Find(main, c => c.Tag != null && c.Tag.ToString().Split(' ')[0] == name) ?? throw new Exception("no menu " + name));
 
         /// <summary>The PayServer's trades by out_trade_no, as it keeps them.</summary>
         static JObject PayServerTrades() => JObject.Parse(File.ReadAllText(PosRun.PayServerTrades()));
 
         /// <summary>In the POS process: [pos] zfb_server_host at the PayServer, and the store's Alipay 1.0 partner and key (branch options).</summary>
-        static void Alipay1()
+        internal static void Alipay1()
         {
-            Setting("zfb_server_host", PosRun.PayServerHost);
+            Pos.Setting("zfb_server_host", PosRun.PayServerHost);
             Sqlite.HeadOffice("zfb_partner", "2088000000000001", true);
             Sqlite.HeadOffice("zfb_md5key", "md5key0001", true);
         }
@@ -53,8 +45,8 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             Sqlite.HeadOffice("galtevo_vip", "1", true);
-            Setting("galtevo_datahub_url", BackOfficeUrl());
-            Setting("galtevo_coupon_url", BackOfficeUrl() + "/huiyuan-api");
+            Pos.Setting("galtevo_datahub_url", PosRun.BackOfficeUrl.TrimEnd('/'));
+            Pos.Setting("galtevo_coupon_url", PosRun.BackOfficeUrl.TrimEnd('/') + "/huiyuan-api");
             var menu = new Queue<Keys>(new[] { Keys.F1, Keys.F3, Keys.F4 });   // 会员查询, 礼券查询, 礼券明细
             Ui.When<FrmGaltevoVip>(f => Ui.Key(f, menu.Dequeue()));
             string member = null, detail = null;
@@ -104,7 +96,7 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             Sqlite.HeadOffice("syz_yzf", "1", true);
-            Sqlite.HeadOffice("syz_address", new Uri(BackOfficeUrl()).Authority, true);
+            Sqlite.HeadOffice("syz_address", new Uri(PosRun.BackOfficeUrl.TrimEnd('/')).Authority, true);
             Sqlite.HeadOffice("syz_appid", "HP0001", true);
             Sqlite.HeadOffice("syz_appsecret", "hpsecret0001", true);
             Sqlite.Exec(Sqlite.BackOffice, "insert into haipay_trade(trade_id,appid,out_trade_no,total_amount,trade_state,pay_type,auth_code,pay_time,create_time) " +
@@ -113,18 +105,18 @@ namespace eShop5POS.Tests
             Ui.When<FrmSYZSearch>(f =>
             {
                 Ui.Field<TextBox>(f, "tbxNo").Text = "00010126000100001";
-                Click(Ui.Field<Control>(f, "btnQuery"));
+                Ui.Click(Ui.Field<Control>(f, "btnQuery"));
                 found = Ui.Field<Control>(f, "lbTradeState").Text + " " + Ui.Field<Control>(f, "lbTotalAmount").Text;
                 f.Close();
             });
             string picked = null;
             Ui.When<FrmSYZChoose>(f =>
             {
-                Click(Ui.Field<Control>(f, "btnBill"));                                 // today's bill
+                Ui.Click(Ui.Field<Control>(f, "btnBill"));                                 // today's bill
                 Ui.Call(f, "gvBill_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
                 picked = Ui.Field<TextBox>(f, "txtTradeNo").Text + " " + Ui.Field<TextBox>(f, "txtRefund").Text;
-                Click(Ui.Field<Control>(f, "btnQuery"));
-                Click(Ui.Field<Control>(f, "btnRefund"));
+                Ui.Click(Ui.Field<Control>(f, "btnQuery"));
+                Ui.Click(Ui.Field<Control>(f, "btnRefund"));
                 f.Close();
             });
             Pos.Sale<FrmMain>(main => Menu(main, "电信商户翼支付"));
@@ -164,7 +156,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmPayZfb>(f =>
             {
                 Ui.Field<TextBox>(f, "txtBarCode").Text = code;
-                Click(Ui.Field<Control>(f, "btnOk"));
+                Ui.Click(Ui.Field<Control>(f, "btnOk"));
             });
             string waited = null;
             Ui.When<FrmWait>(f => waited = BuyerPassword(code));
@@ -201,11 +193,11 @@ namespace eShop5POS.Tests
             if (PosRun.ParentWithPayServer()) return;
             Alipay1();
             const string code = "281234567890123457";
-            Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));
+            Ui.When<FrmPayWayMore>(f => Ui.Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("ZFB|"))));
             Ui.When<FrmPayZfb>(f =>
             {
                 Ui.Field<TextBox>(f, "txtBarCode").Text = code;
-                Click(Ui.Field<Control>(f, "btnOk"));
+                Ui.Click(Ui.Field<Control>(f, "btnOk"));
             });
             Ui.When<FrmWait>(f => BuyerPassword(code));
             Ui.When<FrmSavCardAdd>(frm =>

@@ -20,6 +20,9 @@ namespace eShop5POS.Tests
             typeof(Gfunc).GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null,
                 Array.ConvertAll(args, a => a.GetType()), null).Invoke(null, args);
 
+        /// <summary>A [pos] setting of the till's sxebakPOS.ini.</summary>
+        public static void Setting(string key, string value) => eShop5POS.Gfunc.SetLocalSysParam("pos", key, value, Application.StartupPath + "\\sxebakPOS.ini");
+
         public static void Start()
         {
             Ui.Start();

@@ -50,6 +50,9 @@ namespace eShop5POS.Tests
             return true;
         }
 
+        /// <summary>In the POS process: the back office's address, as Application.xml gives it (ends in '/').</summary>
+        public static string BackOfficeUrl => System.Xml.Linq.XDocument.Load("Application.xml").Root.Element("ServerUrl").Value;
+
         public static string PayServerHost => Environment.GetEnvironmentVariable("ESHOP5POS_PAYSERVER");
 
         public static string PayServerTrades(string host = null) => Path.Combine(Path.GetTempPath(), "payserver-" + (host ?? PayServerHost) + ".json");

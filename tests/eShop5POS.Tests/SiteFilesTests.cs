@@ -40,9 +40,6 @@ namespace eShop5POS.Tests
             Assert.Equal(16, logo.Image.Width);
         }
 
-        static void Click(Control c) =>
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-
         /// <summary>The setup form's 增量下载图片 and 全部下载图片 (ThreadDataCheck's automatic download runs the first).</summary>
         [Fact]
         public void ItemPictures_AreDownloadedForTheSecondScreen()
@@ -55,10 +52,10 @@ namespace eShop5POS.Tests
             Ui.When<FrmLoginSelectSetup>(s => Ui.Key(s, Keys.F1));                                 // POS前台设置
             Ui.When<FrmSetupEx>(f =>
             {
-                Click(Ui.Field<Control>(f, "IncPicDown"));
+                Ui.Click(Ui.Field<Control>(f, "IncPicDown"));
                 SameAs("ItemPic/000021/000021.png", local);
                 File.Delete(local);
-                Click(Ui.Field<Control>(f, "AllPicDown"));                                         // fetches what is missing again
+                Ui.Click(Ui.Field<Control>(f, "AllPicDown"));                                         // fetches what is missing again
                 SameAs("ItemPic/000021/000021.png", local);
                 f.Close();
             });

@@ -59,9 +59,13 @@ namespace eShop5POS.Tests
             foreach (string tag in tags)
             {
                 Control key = Find(root, c => c.Tag != null && c.Tag.ToString() == tag) ?? throw new Exception("no key " + tag + " on " + root.Name);
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(key, new object[] { EventArgs.Empty });
+                Click(key);
             }
         }
+
+        /// <summary>Clicks a control (or raises another of its On… events, such as OnMouseDown with the given args).</summary>
+        public static void Click(Control c, string method = "OnClick", EventArgs e = null) =>
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e ?? EventArgs.Empty });
 
         public static Control Find(Control root, Func<Control, bool> match)
         {

@@ -20,14 +20,10 @@ namespace eShop5POS.Tests
         /// <summary>Sets up the back office and the stand-ins' own data before the POS starts.</summary>
         static void BoExec(string sql) => Sqlite.Exec(Sqlite.BackOffice, sql);
 
-        static string Url => XDocument.Load("Application.xml").Root.Element("ServerUrl").Value;
-
-        static void Ini(string key, string value) => Gfunc.SetLocalSysParam("pos", key, value, Application.StartupPath + "\\sxebakPOS.ini");
-
         /// <summary>The branch's WeChat shop WX0001 (a version 3 shop) at the stand-in.</summary>
         static void Store()
         {
-            Sqlite.HeadOffice("wsd_url", Url, true);
+            Sqlite.HeadOffice("wsd_url", PosRun.BackOfficeUrl, true);
             Sqlite.HeadOffice("wx_shopid", "WX0001", true);
         }
 
@@ -208,7 +204,7 @@ namespace eShop5POS.Tests
         public void MicroOrder_AggregatedDelivery_PushedThenItsStatusShown()
         {
             if (PosRun.Parent()) return;
-            Ini("candao_url", Url.TrimEnd('/'));
+            Pos.Setting("candao_url", PosRun.BackOfficeUrl.TrimEnd('/'));
             MicroOrder(f =>
             {
                 Press(Ui.Field<Control>(f, "btnRef"));                          // 是否进行聚合配送？ Yes
@@ -225,7 +221,7 @@ namespace eShop5POS.Tests
         public void ScanAndGoOrder_FullRefund_IsToldToTheScanAndGoServer()
         {
             if (PosRun.Parent()) return;
-            Ini("scanshoping_url", Url);
+            Pos.Setting("scanshoping_url", PosRun.BackOfficeUrl);
             BoExec("insert into t_rm_sorder(orderno,branch_no,flow_no,adddate,check_status,orderman,ordertel,card_id,pay_type,paystatus,tot_amt) values " +
                    "('SG0001','0001','SG0001',datetime('now','localtime'),'0','李雷','13900000031','','WXF','1',16);" +
                    "insert into t_rm_sorder_detail(orderno,flow_id,itemno,ordernum,saleprice,amount) values ('SG0001',1,'000001',2,8,16);" +
