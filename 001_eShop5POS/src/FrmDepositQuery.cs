@@ -56,7 +56,6 @@ namespace eShop5POS
             {
                 // The row's total, not the paid deposit column, becomes the amount to apply.
                 ReturnMoney = SIString.TryDec(dgItem.CurrentRow.Cells["sale_amt"].Value.ToString());  
-                DialogResult = DialogResult.OK;
                 string saleno = dgItem.CurrentRow.Cells["flow_no"].Value.ToString();
                 bool ret = RetailGlobal.ServerBll.UpdateDepositStatus(saleno, Gfunc.GetFlowNo(), ReturnMoney,RetailGlobal.CashierNo);
                 if (!ret)
@@ -64,6 +63,7 @@ namespace eShop5POS
                     MessageBox.Show("订金流水状态更新失败，请重试！", RetailGlobal.AppTitle);
                     return;
                 }    
+                DialogResult = DialogResult.OK;
             }
             this.Close();
         }

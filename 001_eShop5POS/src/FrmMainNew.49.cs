@@ -470,22 +470,29 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 整单备注：录入本单备注，结算时写入付款备注
+        /// 做法：为当前商品行选择做法(FrmPractices，基础代码 WD，最多 8 种)，写在该行的 memo，厨打标签按它打印做法
         /// </summary>
         private void FunKeyDoMemo()
         {
-            if (_posState != PosOpState.PLU && _posState != PosOpState.PAY)
+            if (_posState != PosOpState.PLU)
             {
                 ShowMessage(Language.GetString("#0022"));
                 return;
             }
-            FrmMemo frm = new FrmMemo("请输入销售单的备注", RetailGlobal.showPayMemo ?? "");
-            _needSpecial = false;
-            frm.ShowDialog();
-            if (!frm.IsCancel)
+            if (bindingSaleFlow.Count == 0)
             {
-                RetailGlobal.showPayMemo = frm.MemoValue.Trim();
-                ShowMessage("备注：" + RetailGlobal.showPayMemo);
+                ShowMessage(Language.GetString("#0053"));
+                return;
+            }
+            using (FrmPractices frm = new FrmPractices())
+            {
+                _needSpecial = false;
+                if (frm.ShowDialog() == DialogResult.Yes)
+                {
+                    _listSaleFlow[bindingSaleFlow.Position].memo = frm.KitchenPractices;
+                    bindingSaleFlow.ResetCurrentItem();
+                    ShowMessage(frm.KitchenPractices);
+                }
             }
             ClearInput();
         }

@@ -71,6 +71,53 @@ namespace eShop5POS
                         remainMoney = sav.RealMoney;
                     }
                     break;
+                case "CHQ":
+                    using (FrmPayCardNoNew chq = new FrmPayCardNoNew("支票付款", "支票号：", remain, this, "CHQ"))
+                    {
+                        _needSpecial = false;
+                        chq.ShowDialog();
+                        if (chq.IsCancel)
+                        {
+                            ShowMessage(Language.GetString("#0068"));
+                            return false;
+                        }
+                        payAmt = chq.payAmt;
+                        payCard = chq.ReturnId;
+                        memo = chq.ReturnMemo;
+                    }
+                    break;
+                case "DJF":
+                    // 订金付款：选中的订金按其金额付款，后台记为本单已用
+                    using (FrmDepositQuery deposit = new FrmDepositQuery(remain))
+                    {
+                        _needSpecial = false;
+                        if (deposit.ShowDialog() != DialogResult.OK)
+                        {
+                            ShowMessage(Language.GetString("#0068"));
+                            return false;
+                        }
+                        payAmt = deposit.ReturnMoney;
+                        memo = "订金付款";
+                    }
+                    break;
+                case "RM":
+                    {
+                        // 红山卡：先查金额(扣款后不能再退回)，读卡器扣款，卡号与扣后余额(小票打印)记在付款行
+                        string msg = "";
+                        if (payAmt > remain)
+                        {
+                            ShowMessage("付款金额不能大于应付金额！");
+                            return false;
+                        }
+                        if (!new Device.Red_Mountain().payment(payAmt, ref msg, ref remainMoney))
+                        {
+                            _needSpecial = false;
+                            MessageBox.Show(msg, RetailGlobal.AppTitle);
+                            return false;
+                        }
+                        payCard = msg;
+                    }
+                    break;
             }
 
             string payName = payWay;

@@ -56,7 +56,7 @@ namespace eShop5POS
                 rate = 1;
             }
             int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
-            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP";
+            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP" || payWay == "CHQ" || (payWay == "DJF" && !_frmMain.IsCRD);
 
             #region 金额确认与检查：只有现金类可以找零
             if (!hasDialog && !isKezhi)
@@ -153,6 +153,53 @@ namespace eShop5POS
                         {
                             pay.pay_card = SIString.TryStr(_frmMain.gzcustomer_info.flow_no);
                             pay.pay_card_name = SIString.TryStr(_frmMain.gzcustomer_info.cust_name);
+                        }
+                        break;
+                    case "CHQ":
+                        using (FrmPayCardNo frmChq = new FrmPayCardNo(payName, "支票号：", Math.Abs(payAmt), _frmMain, "CHQ"))
+                        {
+                            _frmMain._needSpecial = false;
+                            frmChq.ShowDialog();
+                            if (frmChq.IsCancel)
+                            {
+                                ShowMessage(Language.GetString("#0068"));
+                                return false;
+                            }
+                            payAmt = payAmt < 0 ? -frmChq.payAmt : frmChq.payAmt;
+                            pay.pay_card = frmChq.ReturnId;
+                            pay.memo = frmChq.ReturnMemo;
+                        }
+                        break;
+                    case "DJF":
+                        // 订金付款(蛋糕取货的订金行除外)：选中的订金按其金额付款，后台记为本单已用
+                        if (!_frmMain.IsCRD)
+                        {
+                            using (FrmDepositQuery frmDeposit = new FrmDepositQuery(needPay))
+                            {
+                                _frmMain._needSpecial = false;
+                                if (frmDeposit.ShowDialog() != DialogResult.OK)
+                                {
+                                    ShowMessage(Language.GetString("#0068"));
+                                    return false;
+                                }
+                                payAmt = frmDeposit.ReturnMoney;
+                                pay.memo = "订金付款";
+                            }
+                        }
+                        break;
+                    case "RM":
+                        {
+                            // 红山卡：读卡器扣款，卡号与扣后余额(小票打印)记在付款行
+                            string rmMsg = "";
+                            decimal rmBalance = 0;
+                            if (!new Device.Red_Mountain().payment(payAmt, ref rmMsg, ref rmBalance))
+                            {
+                                _frmMain._needSpecial = false;
+                                MessageBox.Show(rmMsg, RetailGlobal.AppTitle);
+                                return false;
+                            }
+                            pay.pay_card = rmMsg;
+                            pay.remainMoney = rmBalance;
                         }
                         break;
                     case "CHG":

@@ -168,10 +168,9 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
-        public void Salesperson_ItemMemoAndBillMemo()
+        public void Salesperson_AndItemMemo()
         {
             if (PosRun.Parent()) return;
-            Sqlite.HeadOffice("pos_open_ipmemo", "1");                   // the bill memo is printed on the receipt
             string[] saved = Sell(main =>
             {
                 Answer<FrmInputSaler>("txtSaleMan", "0001");
@@ -179,11 +178,8 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "6900000000011\n");
                 Answer<FrmMemo>("txtMemo", "少糖");
                 Ui.Type(main, "g");                               // the line's memo
-                Answer<FrmMemo>("txtMemo", "下午三点取");
-                Ui.Tap(main, "mmo");                              // the bill's memo
             }, "item_no, sale_man, memo");
             Assert.Equal(new[] { "000001 0001 少糖" }, saved);
-            Assert.Contains("备注:下午三点取", System.IO.File.ReadAllText(RetailGlobal.BillFile));   // the receipt as printed
         }
 
         [Fact]
