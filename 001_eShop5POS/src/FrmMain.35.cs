@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Text;
 using System.Windows.Forms;
+using eShop5POS.BLL;
+using eShop5POS.Commen;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using eShop5POS.MODEL;
@@ -15,6 +18,10 @@ namespace eShop5POS
         #region 按键功能
         private static readonly string[] SaleOnlyKeys = { "num", "prc", "dct", "can", "gdj", "ret", "cha", "giv", "tot", "rmb", "hkd", "usd", "cek", "cdt", "spay", "zfb", "yzf",
             "gwq", "lgq", "fkf", "chz", "jc", "qh", "splq", "pcxg", "zplq", "wrd", "smg", "caa", "gsh", "zkq", "hfspsj", "lyq", "dzc", "opu", "cfp", "dy", "jk" };
+        /// <summary>
+        /// 其他付款键进入结算时为 true：付款窗体打开后即选付款方式
+        /// </summary>
+        private bool _payOtherOnTOT = false;
 
         /// <summary>
         /// 按键功能：按 func_id 分派到各功能键
@@ -110,13 +117,14 @@ namespace eShop5POS
                     break;
                 case "logq": LogDataQuery(); break;
                 case "ret": FunKeyRET(); break;
+                case "cha": FunKeyCHA(); break;
                 case "tot": FunKeyTOT(""); break;
                 case "rmb": FunKeyRMB(); break;
                 case "hkd": FunKeyTOT("HKD"); break;
                 case "usd": FunKeyTOT("USD"); break;
                 case "cek": FunKeyTOT("CHQ"); break;
                 case "cdt": FunKeyCRD(); break;
-                case "spay": FunKeyTOT("SPay"); break;
+                case "spay": FunKeySPY(); break;
                 case "zfb": FunKeyZFB(); break;
                 case "yzf": FunKeyTOT("YZF"); break;
                 case "wxf":
@@ -140,11 +148,18 @@ namespace eShop5POS
                         MessageBox.Show(Language.GetString("#0111"), RetailGlobal.AppTitle);
                         break;
                     }
+                    if (funcId == "csc" && IsStudyPay("储值卡"))
+                        break;
                     FunKeyTOT(funcId == "csc" ? "SAV" : "VIP");
                     break;
                 case "gwq": FunKeyTOT("SHP"); break;
                 case "lgq": FunKeyLGQ(); break;
-                case "fkf": FunKeyTOT(""); break;
+                case "fkf":
+                    // 其他付款：进入付款窗体后先选付款方式，再输入金额(付款窗体的 PayWayForOther)
+                    _payOtherOnTOT = true;
+                    FunKeyTOT("");
+                    _payOtherOnTOT = false;
+                    break;
                 case "chz": SaveCardAdd(); break;
                 case "faka":
                 case "bal":
@@ -241,6 +256,11 @@ namespace eShop5POS
                 case "dou": FunKeySaleMan(); break;
                 case "mmo": FunKeyDoMemo(); break;
                 case "zjm": ShowZjmPanel(); break;
+                case "chk":
+                    if (tblNum.Visible) ChangeItemSelect(); else ChangeKeyBoard();
+                    break;
+                case "rcp": Reception(); break;
+                case "rcd": Record(); break;
                 default:
                     // #XXX：自定义付款方式
                     if (funcId.Length > 1 && funcId[0] == '#')
@@ -253,6 +273,283 @@ namespace eShop5POS
                 ViceController.ViceManager.GetViceManager().EndPay();
                 SendSellDataToViceOrEndSell();
             }
+        }
+        #endregion
+
+        #region 换货
+        /// <summary>
+        /// 换货：输入原单号，选择退回的原单商品(退货行)，再录入换出的商品，结算时收付差额
+        /// </summary>
+        private void FunKeyCHA()
+        {
+            string cashierNo = RetailGlobal.CashierNo;
+            if (!Gfunc.PosCheckGrant(ref cashierNo, PosGrant.ChangeItem, ref _msgString))
+            {
+                ShowMessage(_msgString);
+                ClearInput();
+                return;
+            }
+            _returnSrcFlowNo = "";
+            if (_posState != PosOpState.PLU && CurSaleWay != PosSaleWay.Sale)
+            {
+                ShowMessage(Language.GetString("#00126"));
+                return;
+            }
+            // 无网络的销售不能进行换货
+            if (!RetailGlobal.IsConnectonServer)
+            {
+                ShowMessage("联网状态才能换货！");
+                return;
+            }
+            // 买单集里有商品时不能换货
+            if (bindingSaleFlow.Count > 0)
+            {
+                ShowMessage(Language.GetString("#00127"));
+                return;
+            }
+            _isOpenCusOrderFlow = false;
+            FrmRetInputFlowNo frmFlowNo = new FrmRetInputFlowNo();
+            _needSpecial = false;
+            frmFlowNo.ShowDialog();
+            if (frmFlowNo.IsCancel == false)
+            {
+                ShowMessage(Language.GetString("#00141"));
+                return;
+            }
+            _returnSrcFlowNo = frmFlowNo.FlowNo;
+            if (ReturnSrcFlowNo == "")
+            {
+                ShowMessage(Language.GetString("#00141"));
+                return;
+            }
+            if (RetailGlobal.PrintRdmNo && RetailGlobal.EnRandomNum)
+            {
+                _returnSrcFlowNo = RetailGlobal.Bll.GetFlowNo(_returnSrcFlowNo, true);
+            }
+            // 单号前4位为机构编号
+            if (ReturnSrcFlowNo.Length > 4 && ReturnSrcFlowNo.Substring(0, 4) != RetailGlobal.BranchNo)
+            {
+                ShowMessage(string.Format("该单[{0}]不是本机构的单，换货不支持跨店！", ReturnSrcFlowNo));
+                return;
+            }
+            string returnBillFlowNo = string.Empty;
+            List<t_rm_payflow> payflows = RetailGlobal.Bll.GetReturnPay(RetailGlobal.BranchNo, ReturnSrcFlowNo, ref returnBillFlowNo);
+            if (!string.IsNullOrEmpty(returnBillFlowNo))
+                _returnSrcFlowNo = returnBillFlowNo;
+            if (payflows == null || payflows.Count == 0)
+            {
+                ShowMessage(string.Format(Language.GetString("#0142"), ReturnSrcFlowNo));
+                return;
+            }
+            RetInfo.PayWayDt = payflows;
+            if (payflows.Exists(a => a.memo.Contains("外卖单")))
+            {
+                ShowMessage(string.Format("该单[{0}]是外卖单，必须要线上进行退单再下单！", ReturnSrcFlowNo));
+                return;
+            }
+            if (payflows.Exists(a => a.flow_no == ReturnSrcFlowNo && a.sell_way == 'A') && payflows.Exists(a => a.memo.Contains("外送退单")))
+            {
+                ShowMessage(string.Format("该单[{0}]是外送单的退单，禁止换货！", ReturnSrcFlowNo));
+                return;
+            }
+            // 退货单只有已回款、未退单的外送单能换货
+            if (payflows.Exists(a => a.flow_no == ReturnSrcFlowNo && a.sell_way == 'B'))
+            {
+                if (!payflows.Exists(a => a.memo.Contains("外送")))
+                {
+                    ShowMessage(string.Format("该单[{0}]是退货单，不能换货！", ReturnSrcFlowNo));
+                    return;
+                }
+                int cusSendFlag = RetailGlobal.ServerBll.GetCusSendStauts(RetailGlobal.BranchNo, ReturnSrcFlowNo);
+                if (cusSendFlag < 0)
+                {
+                    ShowMessage(string.Format("该单[{0}]是外送单，必须联网换货！", ReturnSrcFlowNo));
+                    return;
+                }
+                if (cusSendFlag == 0)
+                {
+                    ShowMessage(string.Format("该单[{0}]是外送单，必须先回款！", ReturnSrcFlowNo));
+                    return;
+                }
+                int cntReturnPay = RetailGlobal.ServerBll.GetReturnPayByCustSend(RetailGlobal.BranchNo, ReturnSrcFlowNo);
+                if (cntReturnPay < 0)
+                {
+                    ShowMessage(string.Format("该单[{0}]是外送单，必须联网换货！", ReturnSrcFlowNo));
+                    return;
+                }
+                if (cntReturnPay == 0)
+                {
+                    ShowMessage(string.Format("该单[{0}]是外送单且已退单，禁止换货！", ReturnSrcFlowNo));
+                    return;
+                }
+            }
+            // 该单已被退货
+            if (RetailGlobal.Bll.GetSysParm("pos_ret_more") != "1" && payflows.Exists(a => a.voucher_no == ReturnSrcFlowNo))
+            {
+                ShowMessage(string.Format(Language.GetString("#0144"), ReturnSrcFlowNo));
+                return;
+            }
+            t_rm_payflow pf = payflows.Find(a => a.flow_no == ReturnSrcFlowNo);
+            if (pf != null)
+            {
+                RetailGlobal.Record_Sheet_No = pf.record_no;
+                if (!RetailGlobal.PosBackitemCrossBranch)
+                {
+                    RetailGlobal.StoreNo = pf.branch_no;
+                    SetStoreInfo();
+                }
+            }
+            // 原单有会员卡号时带入会员
+            pf = payflows.Find(a => a.flow_no == ReturnSrcFlowNo && !string.IsNullOrEmpty(a.card_id));
+            if (pf != null)
+            {
+                t_rm_vip_info vipinfo = CommonMethod.GetVipInfo(pf.card_id, 0, RetailGlobal.VipdctType);
+                if (vipinfo != null)
+                {
+                    _vipInfo = vipinfo;
+                    _vipSaleState = true;
+                    SetVip();
+                }
+            }
+            _lstReturnFlow = RetailGlobal.Bll.GetListRetSaleFlow(RetailGlobal.StoreNo, ReturnSrcFlowNo);
+            // 寄存商品只换已领取的部分
+            DataTable ds = RetailGlobal.ServerBll.GetYJCGoods(ReturnSrcFlowNo);
+            if (ds != null && ds.Rows.Count > 0)
+            {
+                int flowId = 1;
+                List<t_rm_saleflow> lstNewFlow = new List<t_rm_saleflow>();
+                foreach (t_rm_saleflow item in _lstReturnFlow)
+                {
+                    string filter = "item_no='" + item.item_no.Trim().Replace("'", "''") + "' and sale_price='" + item.sale_price + "'";
+                    if (!string.IsNullOrEmpty(item.item_barcode))
+                        filter += " and item_barcode='" + item.item_barcode.Trim().Replace("'", "''") + "'";
+                    DataTable dt = new DataView(ds.Copy(), filter, "", DataViewRowState.CurrentRows).ToTable();
+                    if (dt.Rows.Count > 0)
+                    {
+                        decimal saleQty = item.sale_qnty - (Convert.ToDecimal(dt.Rows[0]["limit_qty"].ToString()) - Convert.ToDecimal(dt.Rows[0]["real_qty"].ToString()));
+                        if (saleQty <= 0)
+                            continue;
+                        item.sale_qnty = saleQty;
+                        item.sale_money = item.sale_price * saleQty;
+                        item.flow_id = flowId;
+                    }
+                    lstNewFlow.Add(item);
+                    flowId++;
+                }
+                if (lstNewFlow.Count <= 0)
+                {
+                    ShowMessage("未查找到可退货的未寄存商品！");
+                    return;
+                }
+                _lstReturnFlow = lstNewFlow;
+            }
+            if (_lstReturnFlow == null || _lstReturnFlow.Count == 0)
+            {
+                ShowMessage(string.Format(Language.GetString("#0149"), ReturnSrcFlowNo));
+                return;
+            }
+            RetailGlobal.BlSaleInstead = true;
+            FrmReturnSelectPLU frmSelect = new FrmReturnSelectPLU(_lstReturnFlow, 0);
+            _needSpecial = false;
+            if (frmSelect.ShowDialog() != DialogResult.OK)
+            {
+                ShowMessage("取消退款操作！");
+                return;
+            }
+            int prcPoint = Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1));
+            int amtPoint = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
+            bool flag = false;
+            StringBuilder sb = new StringBuilder();
+            bool gTypeFlag = DiffSaleItem(_lstReturnFlow);
+            // 退回的原单商品按退货方式录入
+            _curSaleWay = PosSaleWay.Return;
+            foreach (t_rm_saleflow item in _lstReturnFlow)
+            {
+                if (item.item_flag.Equals("0") || item.sale_qnty < 0)
+                    continue;
+                t_rm_saleflow itemInfo = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, item.item_no, item.sale_qnty, RetailGlobal.PrtItemName.Equals("4"), "0");
+                if (itemInfo == null)
+                    continue;
+                // 淘汰的商品不能换货
+                if (!RetailGlobal.IsReturnWash && itemInfo.item_saleflag == "2")
+                {
+                    sb.AppendFormat("{0}，", itemInfo.item_name);
+                    flag = true;
+                    continue;
+                }
+                if (ItemSnBLL.SnDialogByCHA(this, itemInfo) == DialogResult.No)
+                    continue;
+                // 批次商品选择批次
+                if (itemInfo.stock_type == "P" && !IsOpenCusOrderFlow)
+                {
+                    FrmItemBarCodeSelect frmBatch = new FrmItemBarCodeSelect(itemInfo, CurSaleWay, new List<t_rm_saleflow>(), false);
+                    bool tmpBatch = item.item_barcode.Trim().ToUpper() == TMPPC;
+                    if (!tmpBatch && frmBatch.GetBatchCount() == 1)
+                    {
+                        itemInfo.item_barcode = frmBatch._itemBarCode;
+                        itemInfo.produce_date = frmBatch._produceDate;
+                        itemInfo.valid_date = frmBatch._validDate;
+                    }
+                    else
+                    {
+                        _needSpecial = false;
+                        if (frmBatch.ShowDialog() != DialogResult.OK)
+                            return;
+                        if (tmpBatch && frmBatch._itemBarCode.Trim().ToUpper() == TMPPC)
+                        {
+                            ShowMessage("请输入正式批次号！");
+                            return;
+                        }
+                        itemInfo.item_barcode = frmBatch._itemBarCode;
+                        itemInfo.produce_date = frmBatch._produceDate;
+                        itemInfo.valid_date = frmBatch._validDate;
+                    }
+                }
+                // 原单传值
+                itemInfo.source_price = Math.Round(item.source_price, prcPoint);
+                itemInfo.sale_price = Math.Round(item.sale_price, prcPoint);
+                itemInfo.sale_money = Math.Round(itemInfo.sale_qnty * itemInfo.sale_price, amtPoint);
+                itemInfo.spec_flag = item.spec_flag;
+                itemInfo.pref_amt = Math.Round(itemInfo.sale_qnty * (itemInfo.source_price - itemInfo.sale_price), amtPoint);
+                itemInfo.counter_no = item.counter_no;
+                itemInfo.sale_man = item.sale_man;
+                itemInfo.sell_way = Convert.ToChar(PosSaleWay.Return);
+                itemInfo.last_item_name = RetailGlobal.Bll.ItemNameFormat(itemInfo.item_no, itemInfo.item_name);
+                itemInfo.card_id = item.card_id;
+                itemInfo.card_no = item.card_no;
+                itemInfo.spec_sheet_no = item.spec_sheet_no;
+                // 批次由原销售单提供
+                itemInfo.item_barcode = item.item_barcode;
+                if (itemInfo.stock_type == "P")
+                {
+                    itemInfo.produce_date = item.produce_date;
+                    itemInfo.valid_date = item.valid_date;
+                }
+                RetailGlobal.SaleMan = item.sale_man;
+                itemInfo.flow_id = bindingSaleFlow.Count + 1;
+                bindingSaleFlow.Add(itemInfo);
+                if (RetailGlobal.IsPrintAtOnce)
+                {
+                    RetailGlobal.PosPrinter.OpenPrinter(RetailGlobal.PrinterName, RetailGlobal.PrinterPort);
+                    PrintAtOnceSaleRow(itemInfo, "", "", true, gTypeFlag);
+                    RetailGlobal.PosPrinter.ClosePrinter();
+                }
+            }
+            SetSaleMan();
+            if (flag)
+            {
+                _needSpecial = false;
+                MessageBox.Show(string.Format("商品[{0}]为淘汰商品,不能换货！", sb.ToString().TrimEnd('，')), RetailGlobal.AppTitle);
+            }
+            // 恢复为销售方式，再录入换出的商品
+            _curSaleWay = PosSaleWay.Sale;
+            if (bindingSaleFlow.Count > 0)
+            {
+                RetailGlobal.Bll.SaveTempSaleRow(_listSaleFlow);
+                bindingSaleFlow.Position = bindingSaleFlow.Count - 1;
+            }
+            SetTotalAmt();
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "换货:" + cashierNo, "换货:" + cashierNo, 1);
         }
         #endregion
 
@@ -274,6 +571,13 @@ namespace eShop5POS
             if (IsStudyPay("支付宝"))
                 return;
             FunKeyTOT("ZFB");
+        }
+
+        private void FunKeySPY()
+        {
+            if (IsStudyPay("扫码付"))
+                return;
+            FunKeyTOT("SPay");
         }
 
         private void FunKeyWXF()
@@ -464,6 +768,8 @@ namespace eShop5POS
                 SpecialInfoShow();
             using (FrmPay frmpay = new FrmPay(this, bOnLoading, payWay))
             {
+                if (_payOtherOnTOT)
+                    frmpay.Shown += delegate { frmpay.PayWayForOther(); };
                 _needSpecial = false;
                 frmpay.ShowDialog();
                 if (_autoPos)

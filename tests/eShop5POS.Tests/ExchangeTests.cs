@@ -5,7 +5,7 @@ using Xunit;
 
 namespace eShop5POS.Tests
 {
-    /// <summary>The exchange (换货), which only the new sale form FrmMainNew has.</summary>
+    /// <summary>The exchange (换货) on both sale forms.</summary>
     public class ExchangeTests
     {
         static DataTable Sales(string sql) => Sqlite.Query(Sqlite.Sale, sql);
@@ -21,10 +21,23 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             Gfunc.SetLocalSysParam("pos", "pos_start_oldfrommain", "0", Application.StartupPath + "\\sxebakPOS.ini");
+            Exchange<FrmMainNew, FrmPayNew>();
+        }
+
+        /// <summary>The same exchange on the default sale form FrmMain (its key c and its pay form FrmPay).</summary>
+        [Fact]
+        public void Exchange_OnTheDefaultSaleForm_PaysTheDifference()
+        {
+            if (PosRun.Parent()) return;
+            Exchange<FrmMain, FrmPay>();
+        }
+
+        static void Exchange<TMain, TPay>() where TMain : Form where TPay : Form
+        {
             string sold = null;
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
             var cash = new System.Collections.Generic.Queue<string>(new[] { "6", "2" });
-            Ui.When<FrmPayNew>(pay =>
+            Ui.When<TPay>(pay =>
             {
                 Ui.Tap(pay, cash.Dequeue().Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
@@ -36,7 +49,7 @@ namespace eShop5POS.Tests
                 Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
             });
             Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));
-            Pos.Sale<FrmMainNew>(main =>
+            Pos.Sale<TMain>(main =>
             {
                 Ui.Type(main, "6900000000028\n+");
                 sold = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();

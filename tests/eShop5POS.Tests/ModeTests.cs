@@ -30,5 +30,27 @@ namespace eShop5POS.Tests
             Assert.Equal(0, Count("select count(*) from t_rm_saleflow"));
             Assert.Equal(0, Count("select count(*) from t_rm_payflow"));
         }
+
+        /// <summary>In training mode the sale form's 扫码付 key (spay) is refused before the pay form opens; the sale is paid in cash.</summary>
+        [Fact]
+        public void TrainingMode_ScanPayKey_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            Gfunc.SetLocalSysParam("pos", "studyDisplay", "1", Application.StartupPath + "\\sxebakPOS.ini");
+            Ui.When<FrmPay>(pay =>
+            {
+                Assert.Equal("", Ui.Field<string>(pay, "_payWay"));       // opened by 结算, not by the scan-pay key
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                main.CallKeyFunc(main.GetKeyFunc("spay"));
+                Assert.Contains("#813", Ui.Messages);
+                Ui.Type(main, "+");
+            });
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace eShop5POS.Tests
         /// Pays on the pay form and closes it once the change is shown. It waits on a timer, not in
         /// the handler, so the form's own Shown step (a quick pay from a sale-form key) can run.
         /// </summary>
-        static void Settle(FrmPay pay, Action tender)
+        internal static void Settle(FrmPay pay, Action tender)
         {
             tender();
             DateTime end = DateTime.Now.AddSeconds(60);
@@ -62,7 +62,7 @@ namespace eShop5POS.Tests
         }
 
         /// <summary>The cashier picks a tender on the other-tenders window (付款方式) and confirms the amount on FrmPayWay (the amounts in turn; none: the rest).</summary>
-        static void OtherTender(string payWay, params string[] amounts)
+        internal static void OtherTender(string payWay, params string[] amounts)
         {
             var next = new Queue<string>(amounts);
             Ui.When<FrmPayWayMore>(f => Click(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith(payWay + "|"))));

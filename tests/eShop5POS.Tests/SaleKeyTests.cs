@@ -1,0 +1,45 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Stubs.Payments;
+using Xunit;
+
+namespace eShop5POS.Tests
+{
+    /// <summary>Sale-form keys the dispatch (CallKeyFunc) routes: 风格切换, 其他付款 and the member key at the pay stage.</summary>
+    public class SaleKeyTests
+    {
+        /// <summary>风格切换 (chk) on the default sale form FrmMain switches between the item panel and the keyboard, and keeps the choice.</summary>
+        [Fact]
+        public void StyleSwitch_OnTheOldSaleForm_SwitchesTheLayoutAndKeepsIt()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Sale<FrmMain>(main =>
+            {
+                Control keyboard = Ui.Field<Control>(main, "tblNum");
+                bool before = keyboard.Visible;
+                Ui.Tap(main, "chk");
+                Assert.NotEqual(before, keyboard.Visible);
+                Assert.Equal(before ? "0" : "1", Gfunc.GetLocalSysParam("Display", "keyboard_display", "", Application.StartupPath + "\\sxebakPOS.ini"));
+            });
+        }
+
+        /// <summary>其他付款 (,) on FrmMain: the pay form opens on the tender picker, then the amount; WeChat pays the bill.</summary>
+        [Fact]
+        public void OtherTenderKey_OnTheOldSaleForm_PicksTheTenderThenTheAmount()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.Exec(Sqlite.BackOffice, "insert or replace into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','wzf_sub_mch_id','1900000001')");
+            PayPrompt.Answer = title => "130000000000000001";          // the customer's WeChat pay code
+            TenderTests.OtherTender("WXF");
+            Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () => { }));
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n");
+                Ui.Key(main, Keys.Oemcomma);
+            });
+            DataRow pay = Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, sell_way from t_rm_payflow").Rows.Cast<DataRow>().Single();
+            Assert.Equal("WXF 14.00 A", pay["pay_way"] + " " + ((decimal)pay["pay_amount"]).ToString("0.00") + " " + pay["sell_way"]);
+        }
+    }
+}
