@@ -32,7 +32,7 @@ namespace eShop5POS
                 VipLogin(string.Empty);
                 return;
             }
-            if (_posState != PosOpState.PLU || _curSaleWay != PosSaleWay.Sale)
+            if ((_posState != PosOpState.PLU && _posState != PosOpState.PAY) || _curSaleWay != PosSaleWay.Sale)
             {
                 ShowMessage(Language.GetString("#0022"));
                 ClearInput();

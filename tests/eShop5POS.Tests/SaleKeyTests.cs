@@ -41,5 +41,37 @@ namespace eShop5POS.Tests
             DataRow pay = Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, sell_way from t_rm_payflow").Rows.Cast<DataRow>().Single();
             Assert.Equal("WXF 14.00 A", pay["pay_way"] + " " + ((decimal)pay["pay_amount"]).ToString("0.00") + " " + pay["sell_way"]);
         }
+
+        /// <summary>
+        /// The member key (m) on the new sale form at the pay stage opens the member entry, as the
+        /// dispatch has it; the member login (VipLogin) then refuses outside item entry (#0022).
+        /// </summary>
+        [Fact]
+        public void MemberKey_AtThePayStageOfTheNewSaleForm_OpensTheMemberEntry()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            bool asked = false;
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            Ui.When<FrmInputVip>(f =>
+            {
+                asked = true;
+                Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmPayNew>(pay =>
+            {
+                FrmMainNew main = Ui.Field<FrmMainNew>(pay, "_frmMain");
+                Ui.Type(main, "m");
+                Assert.True(asked);
+                Assert.False(main._vipSaleState);
+                Assert.Contains("#0022", Ui.Field<Control>(main, "lbMessage").Text);
+                Ui.Tap(pay, "1", "4", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Assert.True(asked);
+        }
     }
 }
