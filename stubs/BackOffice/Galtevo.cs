@@ -1,6 +1,9 @@
 // Stands in for the Galtevo (绿地) member servers the POS's 绿地会员 forms call:
 // - the coupon API, POST {galtevo_coupon_url}/storeAdmin/couponInfoDetailApp.do with {"couponNo","shopCode"}
 //   (GalteVoGiftCertHelper, FrmGaltevoGiftCertQuery/Detail) → {success, message, data:{coupon}};
+//   .../storeAdmin/useCouponApp.do with {"couponNo","shopCode"} uses an unused coupon at that store, and
+//   .../storeAdmin/offCoupon.do with {"couponNo"} gives a used one back (FrmGaltevoGiftCertPay), each
+//   kept in galtevo_coupon_use: a used coupon is refused until it is given back;
 // - the member data hub (FrmGaltevoVipQuery): GET {galtevo_datahub_url}/datahub/access_token?appid&secret
 //   → {access_token, expires_in} for a known app; POST .../datahub/cmd/9001?appid&ACCESS_TOKEN with
 //   {"timestamp","params":{"p_mobile"},"sign"} (sign: SHA1 of timestamp + the app's sign key, hex) →
@@ -26,6 +29,8 @@ public class Galtevo : OutsideServer
         if (method == "GET" && path == "/datahub/access_token") return Token(query["appid"] ?? "", query["secret"] ?? "");
         if (method == "POST" && path.StartsWith("/datahub/cmd/")) return Command(path.Substring(13), query["appid"] ?? "", query["ACCESS_TOKEN"] ?? "", body);
         if (method == "POST" && path == "/huiyuan-api/storeAdmin/couponInfoDetailApp.do") return Coupon(body);
+        if (method == "POST" && path == "/huiyuan-api/storeAdmin/useCouponApp.do") return UseCoupon(body, true);
+        if (method == "POST" && path == "/huiyuan-api/storeAdmin/offCoupon.do") return UseCoupon(body, false);
         return null;
     }
 
@@ -62,5 +67,22 @@ public class Galtevo : OutsideServer
         var row = Db.Row("select * from galtevo_coupon where couponNo=@p0", no);
         return row == null ? Json(new Dictionary<string, object> { ["success"] = false, ["message"] = $"券号[{no}]不存在", ["data"] = null })
             : Json(new Dictionary<string, object> { ["success"] = true, ["message"] = "成功", ["data"] = row });
+    }
+
+    /// <summary>Uses an unused coupon (use) or gives a used one back (!use); the coupon as it is then is the answer's data.</summary>
+    string UseCoupon(string body, bool use)
+    {
+        var req = JsonNode.Parse(body) as JsonObject;
+        string no = req?["couponNo"]?.ToString() ?? "", shop = req?["shopCode"]?.ToString() ?? "";
+        string Reply(bool ok, string message) => Json(new Dictionary<string, object>
+            { ["success"] = ok, ["message"] = message, ["data"] = ok ? Db.Row("select * from galtevo_coupon where couponNo=@p0", no) : null });
+        return Db.Tx(() =>
+        {
+            if (Db.Exec("update galtevo_coupon set useStatus=@p1 where couponNo=@p0 and useStatus=@p2", no, use ? 1 : 0, use ? 0 : 1) == 0)
+                return Reply(false, Db.Long("select count(1) from galtevo_coupon where couponNo=@p0", no) == 0 ? $"券号[{no}]不存在" : use ? $"券号[{no}]已使用" : $"券号[{no}]未核销");
+            if (use) Db.Exec("insert into galtevo_coupon_use(couponNo,shopCode,useTime) values (@p0,@p1,@p2)", no, shop, DateTime.Now);
+            else Db.Exec("update galtevo_coupon_use set offTime=@p1 where couponNo=@p0 and offTime is null", no, DateTime.Now);
+            return Reply(true, use ? "核销成功" : "撤销核销成功");
+        });
     }
 }

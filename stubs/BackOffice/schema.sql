@@ -1016,3 +1016,13 @@ create table if not exists wx_candao_order (shopid varchar(20), orderno varchar(
 -- the scan-and-go server's own data (ScanGoStore.cs): the orders its customers paid, what was given back (status part/all)
 create table if not exists sg_order (shopid varchar(20), orderno varchar(30), amt numeric(16,4), refund_amt numeric(16,4) default 0, status varchar(4) default '');
 create table if not exists sg_order_refund (shopid varchar(20), orderno varchar(30), type varchar(4), amt numeric(16,4), refund_date datetime);
+-- Galtevo coupons used (useCouponApp.do) at a store and given back (offCoupon.do)
+create table if not exists galtevo_coupon_use (couponNo varchar(30), shopCode varchar(20), useTime datetime, offTime datetime);
+-- the GARVEDEX member API (Garvedex.cs): the shops' signing secrets, member accounts, their coupons (status 0 unused,
+-- 1 used under order_name) and the sales (kind S) and return (kind R, src_name its sales order) orders sent
+create table if not exists garvedex_secret (secret varchar(60) primary key);
+create table if not exists garvedex_account (account_id varchar(40) primary key, name varchar(40), mobile varchar(20));
+create table if not exists garvedex_coupon (code varchar(40) primary key, account_id varchar(40), name varchar(60), money numeric(16,4), status int default 0,
+  order_name varchar(40), store_code varchar(20), use_time datetime);
+create table if not exists garvedex_order (name varchar(40) primary key, kind varchar(1), src_name varchar(40), account_id varchar(40), store_code varchar(20),
+  qtys numeric(16,4), amountsum numeric(16,4), order_time varchar(20));

@@ -165,3 +165,10 @@ insert into wx_voucher(id,shopid,code,card_id,voucherid,vouchername,fullmoney,di
 insert into wx_order(shopid,orderno,branchno,deal_type) values ('WX0001','W00012401010000000000001','0001','1');
 insert into wx_express_company(id,shopid,expressname,expresscode,isshow,adddate) values (11,'WX0001','顺丰速运','SF',1,'2024-01-01 00:00:00'),(12,'WX0001','中通快递','ZTO',1,'2024-01-01 00:00:00');
 insert into wx_delivery_staff(id,shopid,staff_name,staff_tel,employ_state,add_date) values (21,'WX0001','王师傅','13900000021',1,'2024-01-01 00:00:00');
+-- the partner coupon tenders 绿地券 (LDC) and GARVEDEX; the GARVEDEX API's shop secret, member account WA00000001 (the
+-- mobile of member 88000001) and its coupons: 20.00 unused, 10.00 already used
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values
+ ('LDC','0','绿地券',1,0,'0','0','','0'),('GARVEDEX','0','WMF券',1,0,'0','0','','0');
+insert into garvedex_secret values ('gvsecret0001');
+insert into garvedex_account values ('WA00000001','张三','13800000001');
+insert into garvedex_coupon(code,account_id,name,money,status,order_name) values ('66000001','WA00000001','20元券',20,0,null),('66000002','WA00000001','10元券',10,1,'000101');
