@@ -56,7 +56,7 @@ namespace eShop5POS
                 rate = 1;
             }
             int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
-            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP";
+            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP" || payWay == "LDC" || payWay == "GARVEDEX";
 
             #region 金额确认与检查：只有现金类可以找零
             if (!hasDialog && !isKezhi)
@@ -112,6 +112,14 @@ namespace eShop5POS
                         break;
                     case "SHP":
                         if (!PayByGiftCert(pay, ref payAmt, needPay))
+                            return false;
+                        break;
+                    case "LDC":
+                        if (!PayByGaltevoCert(pay, ref payAmt, needPay))
+                            return false;
+                        break;
+                    case "GARVEDEX":
+                        if (!PayByGarvedexCert(pay, ref payAmt, needPay, flowNo))
                             return false;
                         break;
                     case "LYQA":
@@ -382,6 +390,77 @@ namespace eShop5POS
         /// 券窗口的上传券记录标志，用于其选中的各券
         /// </summary>
         private string _gwqUpCertFlag = "1";
+
+        /// <summary>
+        /// 绿地券：券窗口查券并核销(退货时撤销原单绿地券的核销)后带回券号、金额与备注
+        /// </summary>
+        private bool PayByGaltevoCert(t_rm_payflow pay, ref decimal payAmt, decimal needPay)
+        {
+            t_rm_payflow srcPay = null;
+            if (_frmMain.CurSaleWay == PosSaleWay.Return && !FindCouponReturnPay(RefundCouponLDCCallFlowDef, RefundCouponLDCCallFlowDef2, "绿地券", out srcPay))
+            {
+                return false;
+            }
+            using (FrmGaltevoGiftCertPay frmCert = new FrmGaltevoGiftCertPay(_frmMain.SaleTotalAmt, needPay, _frmMain._listSaleFlow, _frmMain.CurSaleWay, _frmMain.ReturnSrcFlowNo, srcPay))
+            {
+                _frmMain._needSpecial = false;
+                if (frmCert.ShowDialog() != DialogResult.OK || frmCert.ReturnMoney == 0)
+                {
+                    ShowMessage(Language.GetString("#0068"));
+                    return false;
+                }
+                payAmt = frmCert.ReturnMoney;
+                pay.pay_card = frmCert.ReturnId;
+                pay.memo = frmCert.ReturnMemo;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// GARVEDEX 会员券：券窗口核销会员的券并建销售单(退货时建原单的退货单)后带回券号、金额与备注
+        /// </summary>
+        private bool PayByGarvedexCert(t_rm_payflow pay, ref decimal payAmt, decimal needPay, string flowNo)
+        {
+            if (_frmMain.VipInfo == null || string.IsNullOrEmpty(_frmMain.VipInfo.card_id))
+            {
+                ShowMessage(Language.GetString("#0022"));
+                return false;
+            }
+            t_rm_payflow srcPay = null;
+            if (_frmMain.CurSaleWay == PosSaleWay.Return && !FindCouponReturnPay(RefundCouponGARVEDEXCallFlowDef, RefundCouponGARVEDEXCallFlowDef2, "WMF券", out srcPay))
+            {
+                return false;
+            }
+            using (FrmGARVEDEXGiftCertPay frmCert = new FrmGARVEDEXGiftCertPay(_frmMain.SaleTotalAmt, needPay, _frmMain._listSaleFlow, _frmMain.CurSaleWay,
+                _frmMain.ReturnSrcFlowNo, srcPay, flowNo, _frmMain.VipInfo))
+            {
+                _frmMain._needSpecial = false;
+                if (frmCert.ShowDialog() != DialogResult.OK || frmCert.ReturnMoney == 0)
+                {
+                    ShowMessage(Language.GetString("#0068"));
+                    return false;
+                }
+                payAmt = frmCert.ReturnMoney;
+                pay.pay_card = frmCert.ReturnId;
+                pay.memo = frmCert.ReturnMemo;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 按单退货时原单的券付款行(paid)；原单该券已退过(returned)或原单没有该券付款时不能退
+        /// </summary>
+        private bool FindCouponReturnPay(Predicate<t_rm_payflow> returned, Predicate<t_rm_payflow> paid, string payName, out t_rm_payflow srcPay)
+        {
+            srcPay = FindReturnPay(returned) == null ? FindReturnPay(paid) : null;
+            if (srcPay == null)
+            {
+                _frmMain._needSpecial = false;
+                MessageBox.Show(string.Format("原单中没有可退的{0}付款，不允许退{0}！", payName), RetailGlobal.AppTitle);
+                return false;
+            }
+            return true;
+        }
 
         /// <summary>
         /// 微信付款；退货按原单微信流水退款
