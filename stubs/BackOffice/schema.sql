@@ -1016,3 +1016,7 @@ create table if not exists wx_candao_order (shopid varchar(20), orderno varchar(
 -- the scan-and-go server's own data (ScanGoStore.cs): the orders its customers paid, what was given back (status part/all)
 create table if not exists sg_order (shopid varchar(20), orderno varchar(30), amt numeric(16,4), refund_amt numeric(16,4) default 0, status varchar(4) default '');
 create table if not exists sg_order_refund (shopid varchar(20), orderno varchar(30), type varchar(4), amt numeric(16,4), refund_date datetime);
+-- 沃银 (Woyin.cs): the store's merchants (ini [pos] wy_mid / wy_key) and their QR trades (txn_status p waiting for the buyer, s paid, c cancelled)
+create table if not exists wy_merchant (mid varchar(40) primary key, sign_key varchar(60), name varchar(60));
+create table if not exists wy_trade (mid varchar(40), biz_order_number varchar(40), tid varchar(20), qrcode varchar(40), src_amt numeric(16,2), txn_status varchar(1),
+  create_time datetime, update_time datetime, primary key (mid, biz_order_number));

@@ -165,3 +165,5 @@ insert into wx_voucher(id,shopid,code,card_id,voucherid,vouchername,fullmoney,di
 insert into wx_order(shopid,orderno,branchno,deal_type) values ('WX0001','W00012401010000000000001','0001','1');
 insert into wx_express_company(id,shopid,expressname,expresscode,isshow,adddate) values (11,'WX0001','顺丰速运','SF',1,'2024-01-01 00:00:00'),(12,'WX0001','中通快递','ZTO',1,'2024-01-01 00:00:00');
 insert into wx_delivery_staff(id,shopid,staff_name,staff_tel,employ_state,add_date) values (21,'WX0001','王师傅','13900000021',1,'2024-01-01 00:00:00');
+-- 沃银: the store's merchant account (ini [pos] wy_mid / wy_key)
+insert into wy_merchant values ('WY0001','wykey0001','测试门店');
