@@ -71,6 +71,27 @@ namespace eShop5POS
                         remainMoney = sav.RealMoney;
                     }
                     break;
+                case "WYF":
+                    t_rm_payflow wyf = new t_rm_payflow();
+                    if (!WYPay.Pay(wyf, payAmt, _curSaleWay, SaleTotalAmt, _curSaleWay == PosSaleWay.Return && RetInfo != null && RetInfo.PayWayDt != null ? RetInfo.PayWayDt.Find(FrmPayNew.IsUnionPayFlow) : null))
+                        return false;
+                    memo = wyf.memo;
+                    payCard = wyf.pay_card;
+                    break;
+                case "HBP":
+                    if (RetailGlobal.Bll.GetSysParm("hbp_pay") == "1")
+                    {
+                        UnionPayOutputDTO hbp = new CMHBPay().Pay(new UnionPayInputDTO() { MainNew = this, CurFlowNo = Gfunc.GetFlowNo(), TotalPayedAmt = payed });
+                        if (!hbp.success)
+                        {
+                            ShowMessage(hbp.Mess);
+                            return false;
+                        }
+                        payAmt = hbp.PayAmt;
+                        payCard = hbp.PayCardNo;
+                        memo = hbp.PayMemo;
+                    }
+                    break;
             }
 
             string payName = payWay;

@@ -56,7 +56,7 @@ namespace eShop5POS
                 rate = 1;
             }
             int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
-            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP";
+            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP" || (payWay == "HBP" && IsCLoseStandardPayQWindow(payWay));
 
             #region 金额确认与检查：只有现金类可以找零
             if (!hasDialog && !isKezhi)
@@ -147,6 +147,24 @@ namespace eShop5POS
                     case "CRD":
                         if (!PayByCard(pay, ref payAmt, flowNo, payCode))
                             return false;
+                        break;
+                    case "WYF":
+                        if (!WYPay.Pay(pay, payAmt, _frmMain.CurSaleWay, _frmMain.SaleTotalAmt, isReturn ? FindReturnPay(FrmPayNew.IsUnionPayFlow) : null))
+                            return false;
+                        break;
+                    case "HBP":
+                        if (IsCLoseStandardPayQWindow(payWay))
+                        {
+                            UnionPayOutputDTO hbp = new CMHBPay().Pay(new UnionPayInputDTO() { Main = _frmMain, CurFlowNo = flowNo, TotalPayedAmt = payedAmt });
+                            if (!hbp.success)
+                            {
+                                ShowMessage(hbp.Mess);
+                                return false;
+                            }
+                            payAmt = hbp.PayAmt;
+                            pay.pay_card = hbp.PayCardNo;
+                            pay.memo = hbp.PayMemo;
+                        }
                         break;
                     case "GZH":
                         if (_frmMain.gzcustomer_info != null)

@@ -581,7 +581,7 @@ namespace eShop5POS
         /// </summary>
         /// <param name="c"></param>
         /// <returns></returns>
-        private static bool IsUnionPayFlow(eShop5POS.MODEL.t_rm_payflow c)
+        internal static bool IsUnionPayFlow(eShop5POS.MODEL.t_rm_payflow c)
         {
             // Needs both pay way WYF and the union pay marker in memo.
             return c.pay_way.Equals("WYF") && c.memo.Contains("银联付款");

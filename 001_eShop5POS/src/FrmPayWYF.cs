@@ -137,6 +137,7 @@ namespace eShop5POS
                 HttpWebResponse response = lxRequest.GetResponse() as HttpWebResponse;
                 StreamReader sr = new StreamReader(response.GetResponseStream());
                 string html = sr.ReadToEnd();
+                response.Close();   // 释放连接：未关闭的应答占着连接，同一地址的后续请求等到超时
                 html = HttpUtility.UrlDecode(html, Encoding.UTF8);
                 resultStr = Base64Decode(Encoding.UTF8, html);
 
@@ -147,6 +148,7 @@ namespace eShop5POS
                     if (pp1.result.message.Trim() == "被扫成功")
                     {
                         DialogResult = DialogResult.OK;
+                        ReturnMemo = bizOrderNumber;
                         _orderflowNo = "";
                     }
                     else if (pp1.result.message.Trim() == "交易处理中")

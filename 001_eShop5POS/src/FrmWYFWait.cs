@@ -96,6 +96,7 @@ namespace eShop5POS
             {
                 timpayZfb.Enabled = false;
                 timpayZfb.Enabled = false;
+                PayCancel();
 
                 this.Close();
                 this.Close();
@@ -122,9 +123,9 @@ namespace eShop5POS
         {
             try
             {
-                string key = "YOUR_WY_SIGN_KEY";
+                string key = RetailGlobal.Wykey;
                 string encryptId = "YOUR_WY_ENCRYPT_ID";//加密编号
-                string mid = "YOUR_WY_MID";//测试编号 
+                string mid = RetailGlobal.Wymid;
                 string apiVersion = "1";//定值
                 string url = Gfunc.GetLocalSysParam("pos", "wy_url", "http://203.0.113.10:18006/transfer/gateway/qrapi.do", RetailGlobal.InitFile);//定值
 
@@ -172,6 +173,7 @@ namespace eShop5POS
                 //3. 读取数据
                 StreamReader sr = new StreamReader(response.GetResponseStream());
                 string str = sr.ReadToEnd();
+                response.Close();   // 释放连接：未关闭的应答占着连接，同一地址的后续请求等到超时
                 str = HttpUtility.UrlDecode(str, Encoding.UTF8);
                 result = Base64Decode(Encoding.UTF8, str);//base64解密后的返回结果
 
@@ -262,6 +264,7 @@ namespace eShop5POS
                 //3. 读取数据
                 StreamReader sr = new StreamReader(response.GetResponseStream());
                 string str = sr.ReadToEnd();
+                response.Close();   // 释放连接：未关闭的应答占着连接，同一地址的后续请求等到超时
                 str = HttpUtility.UrlDecode(str, Encoding.UTF8);
                 result = Base64Decode(Encoding.UTF8, str);//base64解密后的返回结果
 
