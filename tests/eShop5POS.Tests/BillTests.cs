@@ -52,7 +52,7 @@ namespace eShop5POS.Tests
         static string LastFlowNo() => Sales("select flow_no from t_rm_payflow order by oper_date desc, flow_no desc limit 1").Rows[0][0].ToString();
 
         /// <summary>Answers the return dialogs: the first reason, "with receipt" (the message box's OK), the receipt number, then the lines.</summary>
-        static void ReturnBySheet(System.Func<string> flowNo, System.Action<FrmReturnSelectPLU> select)
+        internal static void ReturnBySheet(System.Func<string> flowNo, System.Action<FrmReturnSelectPLU> select)
         {
             Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
             Ui.When<FrmRetInputFlowNo>(f =>

@@ -30,7 +30,7 @@ namespace eShop5POS.Tests
         /// Pays on the pay form and closes it once the change is shown. It waits on a timer, not in
         /// the handler, so the form's own Shown step (a quick pay from a sale-form key) can run.
         /// </summary>
-        static void Settle(FrmPay pay, Action tender)
+        internal static void Settle(FrmPay pay, Action tender)
         {
             tender();
             DateTime end = DateTime.Now.AddSeconds(60);
