@@ -1026,3 +1026,7 @@ create table if not exists garvedex_coupon (code varchar(40) primary key, accoun
   order_name varchar(40), store_code varchar(20), use_time datetime);
 create table if not exists garvedex_order (name varchar(40) primary key, kind varchar(1), src_name varchar(40), account_id varchar(40), store_code varchar(20),
   qtys numeric(16,4), amountsum numeric(16,4), order_time varchar(20));
+-- 沃银 (Woyin.cs): the store's merchants (ini [pos] wy_mid / wy_key) and their QR trades (txn_status p waiting for the buyer, s paid, c cancelled)
+create table if not exists wy_merchant (mid varchar(40) primary key, sign_key varchar(60), name varchar(60));
+create table if not exists wy_trade (mid varchar(40), biz_order_number varchar(40), tid varchar(20), qrcode varchar(40), src_amt numeric(16,2), txn_status varchar(1),
+  create_time datetime, update_time datetime, primary key (mid, biz_order_number));

@@ -172,3 +172,5 @@ insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_fla
 insert into garvedex_secret values ('gvsecret0001');
 insert into garvedex_account values ('WA00000001','张三','13800000001');
 insert into garvedex_coupon(code,account_id,name,money,status,order_name) values ('66000001','WA00000001','20元券',20,0,null),('66000002','WA00000001','10元券',10,1,'000101');
+-- 沃银: the store's merchant account (ini [pos] wy_mid / wy_key)
+insert into wy_merchant values ('WY0001','wykey0001','测试门店');
