@@ -318,6 +318,7 @@ namespace eShop5POS
 
         private void FrmLoginLock_Load(object sender, EventArgs e)
         {
+            RetailGlobal.CashierStatus = "LOCK";
             lblTips.Visible = true;
             lblTips.Text = string.Format(Language.GetString("#0253"), RetailGlobal.CashierNo);
             txtUser.Text = RetailGlobal.CashierNo;
@@ -449,6 +450,7 @@ namespace eShop5POS
             // LoginParm must be cleared before Close. While it is "LOCK" or "SCREEN", the
             // FormClosing handler cancels the close and the lock screen stays up.
             this.LoginParm = "";
+            RetailGlobal.CashierStatus = "";
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

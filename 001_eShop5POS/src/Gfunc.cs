@@ -557,6 +557,7 @@ namespace eShop5POS
             {
                 RetailGlobal.LocalMac = System.Guid.NewGuid().ToString("N") + GetLocalMac(false);
                 RetailGlobal.LocalIpAddress = GetIpAddress();
+                RetailGlobal.ComputerName = Environment.MachineName;
             }
             catch (System.Exception ex)
             {

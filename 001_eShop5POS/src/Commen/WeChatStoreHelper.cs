@@ -38,7 +38,10 @@ namespace eShop5POS.Commen
             {
                 wc.Headers["Content-Type"] = "application/json";
                 wc.Encoding = Encoding.UTF8;
-                return wc.UploadString(url, "POST", JsonConvert.SerializeObject(new { code = code }));
+                RetailGlobal.WxConnection = false;
+                string reply = wc.UploadString(url, "POST", JsonConvert.SerializeObject(new { code = code }));
+                RetailGlobal.WxConnection = true;   // 微商城有应答
+                return reply;
             }
         }
 
@@ -125,7 +128,8 @@ namespace eShop5POS.Commen
                 {
                     return false;
                 }
-                v3 = (version ?? "").Trim().TrimStart('V', 'v').StartsWith("3");
+                RetailGlobal.WxVer = (version ?? "").Trim().TrimStart('V', 'v');
+                v3 = RetailGlobal.WxVer.StartsWith("3");
                 _shopV3[shopId] = v3;
                 return v3;
             }
