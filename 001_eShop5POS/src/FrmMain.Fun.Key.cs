@@ -241,9 +241,10 @@ namespace eShop5POS
         /// <param name="payWay"></param>
         public void FunKeyTOT(string payWay = "")
         {
-            // Checkout is blocked when the local clock differs from the last known server time by
-            // more than the allowed number of minutes. No check is made before any server time is
-            // known.
+            // Checkout is blocked when the local clock differs from the server's time, asked here,
+            // by more than the allowed number of minutes. Offline no check is made.
+            if (RetailGlobal.CheckServerTime)
+                RetailGlobal.ServerTime = RetailGlobal.IsConnectonServer ? RetailGlobal.ServerBll.GetServerTime() : null;
             if (RetailGlobal.CheckServerTime &&
                     RetailGlobal.ServerTime != null &&
                     Math.Abs((DateTime.Now - (DateTime)RetailGlobal.ServerTime).TotalMinutes) > RetailGlobal.CheckServerTimeAllowance)

@@ -806,8 +806,10 @@ namespace eShop5POS
         /// </summary>
         public void FunKeyTOT(string payWay = "")
         {
-            // Checkout is refused when the local clock differs from the last server time by more
-            // than the allowed minutes in either direction.
+            // Checkout is refused when the local clock differs from the server's time, asked here,
+            // by more than the allowed minutes in either direction. Offline no check is made.
+            if (RetailGlobal.CheckServerTime)
+                RetailGlobal.ServerTime = RetailGlobal.IsConnectonServer ? RetailGlobal.ServerBll.GetServerTime() : null;
             if (RetailGlobal.CheckServerTime  && RetailGlobal.ServerTime != null)
             {
                 if (Math.Abs((DateTime.Now - RetailGlobal.ServerTime.Value).TotalMinutes) > RetailGlobal.CheckServerTimeAllowance)

@@ -139,6 +139,7 @@ namespace eShop5POS
                 RetailGlobal.IsOnlyReturnBySheet = GetDicValue(RetailGlobal.SaleParm, "pos_return_bysheet", "0") == "1";
                 RetailGlobal.IsScalQtyModify = GetDicValue(RetailGlobal.SaleParm, "pos_scalqty_modify", "0") == "1";
                 RetailGlobal.IsVipPosDefaultSaleMan = GetDicValue(RetailGlobal.SaleParm, "pos_vip_saleman", "0") == "1";
+                RetailGlobal.PVipCardSaleMan = RetailGlobal.IsVipPosDefaultSaleMan;                 //KeZhi会员同样带出会员的营业员
                 RetailGlobal.IsYHHYQK = GetDicValue(RetailGlobal.SaleParm, "pos_tx_yhhyqk", "0") == "1";
                 RetailGlobal.IsBBSRQK = GetDicValue(RetailGlobal.SaleParm, "pos_tx_bbsrqk", "0") == "1";
                 RetailGlobal.OpenDefDateTime = GetDicValue(RetailGlobal.SaleParm, "pos_open_defdatetime", "0") == "1" ? true : false;
@@ -369,6 +370,11 @@ namespace eShop5POS
                 RetailGlobal.GARVEDEXVipSecret = GetDicValue(RetailGlobal.SaleParm, "garvedexvipsecret", "");
                 RetailGlobal.StorePlayUseFace = GetDicValue(RetailGlobal.SaleParm, "storeplayuseface", "0") == "1";
                 RetailGlobal.StorePlayBaseUrl = GetDicValue(RetailGlobal.SaleParm, "storeplaybaseurl", "");
+                RetailGlobal.CheckServerTime = GetDicValue(RetailGlobal.SaleParm, "checkservertime", "0") == "1";
+                RetailGlobal.CheckServerTimeAllowance = SIString.TryInt(GetDicValue(RetailGlobal.SaleParm, "checkservertimeallowance", "0"));
+                RetailGlobal.SavPayUseOtherCard = GetDicValue(RetailGlobal.SaleParm, "savpayuseothercard", "0") == "1";
+                RetailGlobal.VipEnableSavePay = GetDicValue(RetailGlobal.SaleParm, "vipenablesavepay", "0") == "1";
+                RetailGlobal.IsBranch = GetDicValue(RetailGlobal.SaleParm, "isbranch", "0") == "1";
                 RetailGlobal.IsVelrevia_vip = GetDicValue(RetailGlobal.SaleParm, "velrevia_vip", "0") == "1";
                 RetailGlobal.Jstaxs_taxticket = GetDicValue(RetailGlobal.SaleParm, "jstaxs_taxticket", "0") == "1";
                 RetailGlobal.Vip_Alone_Manage = GetDicValue(RetailGlobal.SaleParm, "vip_alone_manage", "0") == "1";
@@ -759,6 +765,7 @@ namespace eShop5POS
 
                 allzhzzbm = GetLocalSysParam("pos", "pos_sale_checkNetTime", "10", RetailGlobal.InitFile);
                 RetailGlobal.CheckNetTime = TypeToInt(allzhzzbm, 10);
+                RetailGlobal.RightOtherPay = GetLocalSysParam("pos", "rightotherpay", "0", RetailGlobal.InitFile) == "1";
 
                 RetailGlobal.Wykey = GetLocalSysParam("pos", "wy_key", "", RetailGlobal.InitFile);
                 RetailGlobal.Wymid = GetLocalSysParam("pos", "wy_mid", "", RetailGlobal.InitFile);
