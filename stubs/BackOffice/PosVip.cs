@@ -272,6 +272,13 @@ public class PosVip
             var ds = new DataSet();
             var goods = GiftGoods(c.Str("cardId"));
             if (goods.Rows.Count > 0) ds.Tables.Add(goods);
+            // the member's certificates still usable, when the till notices them (isNoticeGiftInfo), as its member-entry list reads them;
+            // the table comes even when empty, for the till adds the member's online vouchers to it ("from" 线上)
+            if (c.B("isNoticeGiftInfo"))
+                ds.Tables.Add(_db.Query("GetVipGiftCertInfo", @"select '0' as cert_flag, g.giftcert_no, ifnull(t.cert_name,'') as giftTypeName, g.gift_type, g.cert_code, g.gift_money,
+                    ifnull(t.memo,'') as memo, strftime('%Y-%m-%d',g.begin_date) as startDate, strftime('%Y-%m-%d',g.end_date) as endDate, '' as ""from""
+                    from t_rm_gift_certificate g left join t_rm_cert_type t on t.cert_code=g.cert_code where g.card_id=@p0 and g.status<>'1'
+                    and (g.end_date is null or date(g.end_date)>=date('now','localtime')) order by g.begin_date, g.giftcert_no", new object[] { CardOf(c.Str("cardId")) }));
             return ds;
         };
         m["UpdateVipGiftGoodsStatus"] = c =>

@@ -151,6 +151,7 @@ namespace eShop5POS.Tests
                 Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
                 Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
             });
+            Ui.When<FrmGiftCertShow>(f => f.Close());                          // the vouchers offered at member entry: not now
             string offered = null;
             Ui.When<FrmGiftCertShowNew>(f =>
             {
