@@ -32,6 +32,8 @@ namespace eShop5POS
 
 	    private bool isStandardEnv = true;
 	    private decimal lDScorePayCodeLen = 18m;
+	    private string ldStHost = "points.example:8055";
+	    private string ldOtherHost = "203.0.113.10:8098";
 
 		public FrmPayLDF()
 		{
@@ -109,6 +111,8 @@ namespace eShop5POS
             }
             var s= GetLocalSysParam("ldset", "LDStEnv", "1", RetailGlobal.InitFile);
 		    isStandardEnv = s.Trim() == "1";
+		    ldStHost = GetLocalSysParam("ldset", "LDStHost", ldStHost, RetailGlobal.InitFile);
+		    ldOtherHost = GetLocalSysParam("ldset", "LDOtherHost", ldOtherHost, RetailGlobal.InitFile);
            lDScorePayCodeLen= SIString.TryDec(GetLocalSysParam("ldset", "LDScorePayCodeLen", "18", RetailGlobal.InitFile));
 
         }
@@ -209,11 +213,11 @@ namespace eShop5POS
                     var ip = "";
                                             if (!isStandardEnv)
                         {
-                            ip = "203.0.113.10:8098";
+                            ip = ldOtherHost;
                         }
                         else
                         {
-                            ip = "points.example:8055";
+                            ip = ldStHost;
                         }
                     var str = string.Format("http://{0}/pointpay/openAPI/order/refundPointPayOrder.shtml", ip);
                     var dic = new SortedDictionary<string, string>();
@@ -421,11 +425,11 @@ namespace eShop5POS
                 var ip = "";
                                         if (!isStandardEnv)
                     {
-                        ip = "203.0.113.10:8098";
+                        ip = ldOtherHost;
                     }
                     else
                     {
-                        ip = "points.example:8055";
+                        ip = ldStHost;
                     }
                 var url = string.Format("http://{0}/pointpay/openAPI/order/queryOrderValidPointPay.shtml",ip);
                 var dic = new SortedDictionary<string, string>();
@@ -453,11 +457,11 @@ namespace eShop5POS
             var ip = "";
                                 if (!isStandardEnv)
                 {
-                    ip = "203.0.113.10:8098";
+                    ip = ldOtherHost;
                 }
                 else
                 {
-                    ip = "points.example:8055";
+                    ip = ldStHost;
                 }
             var url = string.Format("http://{0}/pointpay/openAPI/order/createPointPayOrder.shtml",ip);
             var dic = new SortedDictionary<string, string>();
@@ -499,6 +503,7 @@ namespace eShop5POS
             var response = (HttpWebResponse)request.GetResponse();
             var sr = new StreamReader(response.GetResponseStream());
             var ret = sr.ReadToEnd();
+            sr.Close();
             return ret;
         }
 

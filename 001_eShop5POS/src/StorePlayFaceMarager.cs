@@ -572,6 +572,7 @@ namespace eShop5POS
 				// The stream is read as UTF-8, which is StreamReader's default.
 				System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream());
 				string str = sr.ReadToEnd();
+				sr.Close();
 				return str;
 			}
 			catch (Exception ex)
