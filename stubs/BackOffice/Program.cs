@@ -36,7 +36,7 @@ new PosGoods(db).Register(soap.Pos);
 var site = new SiteFiles(db, dataDir);
 site.Register(soap.Download);
 new PosPageRequest(int.Parse(port)).Register(soap.Pos);
-var outside = new OutsideServer[] { new Haipay(db), new Galtevo(db), new WeChatStore(db), new ScanGoStore(db) };   // outside servers answered on this listener
+var outside = new OutsideServer[] { new Haipay(db), new Galtevo(db), new WeChatStore(db), new ScanGoStore(db), new PointPay(db), new StorePlay(db) };   // outside servers answered on this listener
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");

@@ -1016,3 +1016,17 @@ create table if not exists wx_candao_order (shopid varchar(20), orderno varchar(
 -- the scan-and-go server's own data (ScanGoStore.cs): the orders its customers paid, what was given back (status part/all)
 create table if not exists sg_order (shopid varchar(20), orderno varchar(30), amt numeric(16,4), refund_amt numeric(16,4) default 0, status varchar(4) default '');
 create table if not exists sg_order_refund (shopid varchar(20), orderno varchar(30), type varchar(4), amt numeric(16,4), refund_date datetime);
+-- the 众享 points-pay server's own data (PointPay.cs): its stores (sign key), members (points, points per yuan, the pay code
+-- their app shows) and points-pay orders (status '1' paid, '2' refunded)
+create table if not exists zx_store (store_id varchar(20) primary key, store_name varchar(60), sign_key varchar(60));
+create table if not exists zx_member (card_no varchar(20) primary key, card_type varchar(10), card_name varchar(40), points int default 0, point_rate numeric(16,4),
+  pay_token varchar(40) unique);
+create table if not exists zx_order (id integer primary key autoincrement, store_id varchar(20), out_order_id varchar(30), card_no varchar(20), pay_token varchar(40),
+  order_amount numeric(16,2), point_pay_amount numeric(16,2), point_consumed int, order_desc varchar(100), status varchar(1), refund_amount numeric(16,2),
+  refund_points int, create_time datetime, refund_time datetime, unique(store_id, out_order_id));
+-- the 店播 API's own data (StorePlay.cs): members by face (the device that saw them), the coupons given to them (itemNo: the
+-- goods' self-codes the POS matches; status '0' unused, '1' used under a synchro) and each synchro of a member's coupons
+create table if not exists dbq_member (face_id varchar(50) primary key, phone varchar(20), name varchar(40), device_id int);
+create table if not exists dbq_coupon_record (id integer primary key, face_id varchar(50), coupon_id bigint, product_id bigint, product_name varchar(60),
+  price numeric(16,2), item_no varchar(200), item_subno varchar(200), remarks varchar(100), status varchar(1) default '0', sync_id int, use_time datetime, refund_time datetime);
+create table if not exists dbq_sync (id integer primary key autoincrement, face_id varchar(50), device_id int, sync_time datetime);

@@ -165,3 +165,13 @@ insert into wx_voucher(id,shopid,code,card_id,voucherid,vouchername,fullmoney,di
 insert into wx_order(shopid,orderno,branchno,deal_type) values ('WX0001','W00012401010000000000001','0001','1');
 insert into wx_express_company(id,shopid,expressname,expresscode,isshow,adddate) values (11,'WX0001','顺丰速运','SF',1,'2024-01-01 00:00:00'),(12,'WX0001','中通快递','ZTO',1,'2024-01-01 00:00:00');
 insert into wx_delivery_staff(id,shopid,staff_name,staff_tel,employ_state,add_date) values (21,'WX0001','王师傅','13900000021',1,'2024-01-01 00:00:00');
+-- the partner tenders: 众享积分 (LDF) and 店播券 (DBQ)
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo,open_drawer_flag) values
+ ('LDF','0','众享积分',1,0,'0','0','','0'),('DBQ','0','店播券',1,0,'0','0','','0');
+-- 众享: store 0001 with the key the POS signs with, member ZX00000001 with 2000 points at 100 points a yuan and the pay code of its app
+insert into zx_store values ('0001','测试门店','YOUR_SIGN_KEY');
+insert into zx_member(card_no,card_type,card_name,points,point_rate,pay_token) values ('ZX00000001','01','金卡',2000,100,'660000000000000001');
+-- 店播: 张三 (mobile 13800000001) seen by device 7 with face SPF00000001, and his coupons for 全麦面包 (5.00) and 牛角包 (3.00)
+insert into dbq_member values ('SPF00000001','13800000001','张三',7);
+insert into dbq_coupon_record(id,face_id,coupon_id,product_id,product_name,price,item_no,item_subno,remarks) values
+ (101,'SPF00000001',11,1,'全麦面包',5,'1','1','全麦面包5元券'),(102,'SPF00000001',12,2,'牛角包',3,'2','2','牛角包3元券');
