@@ -56,7 +56,7 @@ namespace eShop5POS
                 rate = 1;
             }
             int point = Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1));
-            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP";
+            bool hasDialog = payWay == "SAV" || payWay == "VIP" || payWay == "SHP" || payWay == "LDF" || payWay == "DBQ";
 
             #region 金额确认与检查：只有现金类可以找零
             if (!hasDialog && !isKezhi)
@@ -108,6 +108,14 @@ namespace eShop5POS
                         break;
                     case "VIP":
                         if (!PayByScore(pay, ref payAmt, needPay))
+                            return false;
+                        break;
+                    case "LDF":
+                        if (!PayByLDF(pay, ref payAmt, needPay))
+                            return false;
+                        break;
+                    case "DBQ":
+                        if (!PayByStorePlay(pay, ref payAmt, needPay))
                             return false;
                         break;
                     case "SHP":
@@ -332,6 +340,73 @@ namespace eShop5POS
                 pay.memo = frmScore.ReturnMemo;
             }
             return true;
+        }
+
+        /// <summary>
+        /// 众享积分付款/退款：积分窗口在众享下单(退货时按原单的众享积分付款行退单)后带回金额与备注(积分|众享积分付款|手机号)
+        /// </summary>
+        private bool PayByLDF(t_rm_payflow pay, ref decimal payAmt, decimal needPay)
+        {
+            t_rm_payflow srcPay = null;
+            if (_frmMain.CurSaleWay == PosSaleWay.Return && (srcPay = FindReturnPay(RefundCouponLDFCallFlowDef2)) == null)
+            {
+                _frmMain._needSpecial = false;
+                MessageBox.Show("原单中没有使用众享积分付款，不允许退款到众享积分！", RetailGlobal.AppTitle);
+                return false;
+            }
+            using (FrmPayLDF frmLdf = new FrmPayLDF(_frmMain.SaleTotalAmt, needPay, _frmMain.CurSaleWay, _frmMain.ReturnSrcFlowNo,
+                srcPay == null ? 0 : srcPay.pay_amount, srcPay == null ? 0 : SIString.TryDec(srcPay.memo.Split('|')[0])))
+            {
+                _frmMain._needSpecial = false;
+                if (frmLdf.ShowDialog() != DialogResult.OK || frmLdf.ReturnMoney == 0)
+                {
+                    ShowMessage(Language.GetString("#0068"));
+                    return false;
+                }
+                payAmt = payAmt < 0 ? -frmLdf.ReturnMoney : frmLdf.ReturnMoney;
+                pay.memo = frmLdf.ReturnMemo;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 店播券付款/退款：店播券窗口在店播核销会员选中的券(退货时按原单的店播券付款行退券)后带回金额，券记录号记入备注
+        /// </summary>
+        private bool PayByStorePlay(t_rm_payflow pay, ref decimal payAmt, decimal needPay)
+        {
+            bool isBack = _frmMain.CurSaleWay == PosSaleWay.Return;
+            t_rm_payflow srcPay = null;
+            if (isBack && (srcPay = FindReturnPay(RefundCouponCallFlowDef2)) == null)
+            {
+                _frmMain._needSpecial = false;
+                MessageBox.Show("原单中没有使用店播券付款，不允许退店播券！", RetailGlobal.AppTitle);
+                return false;
+            }
+            using (FrmStorePlayPay frmDbq = new FrmStorePlayPay(isBack ? SavPayState.BackAmt : SavPayState.PayAmt, payAmt != 0 ? Math.Abs(payAmt) : Math.Abs(needPay),
+                isBack ? srcPay.pay_card : SIString.TryStr(_frmMain.VipInfo.card_id), srcPay, _frmMain._listSaleFlow, _frmMain.SaleTotalAmt, 0, _frmMain, false))
+            {
+                _frmMain._needSpecial = false;
+                if (frmDbq.ShowDialog() != DialogResult.OK || frmDbq.SavCardAmt == 0)
+                {
+                    ShowMessage(Language.GetString("#0068"));
+                    return false;
+                }
+                payAmt = payAmt < 0 ? -frmDbq.SavCardAmt : frmDbq.SavCardAmt;
+                pay.pay_card = frmDbq.SavCardNo;
+                pay.memo = string.Join(",", frmDbq.CouponIdList.Select(c => c.id.ToString()).ToArray());
+            }
+            return true;
+        }
+
+        // 按单退货：原单的店播券、众享积分付款行(同 FrmPayNew 的 RefundCouponCallFlowDef2、RefundCouponLDFCallFlowDef2)
+        private bool RefundCouponCallFlowDef2(t_rm_payflow a)
+        {
+            return a.flow_no == _frmMain.ReturnSrcFlowNo && a.pay_way == "DBQ";
+        }
+
+        private bool RefundCouponLDFCallFlowDef2(t_rm_payflow a)
+        {
+            return a.flow_no == _frmMain.ReturnSrcFlowNo && a.pay_way == "LDF";
         }
 
         /// <summary>

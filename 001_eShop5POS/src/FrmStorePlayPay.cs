@@ -445,7 +445,7 @@ namespace eShop5POS
                             {
                                 if (row.Cells["chk_item"] is DataGridViewCheckBoxCell)
                                 {
-                                    if ((true).Equals((row.Cells["chk_item"] as DataGridViewCheckBoxCell).EditedFormattedValue))
+                                    if (IsChecked(row))
                                     {
                                         CouponRecordList couponRecordList = new CouponRecordList();
                                         couponRecordList.id = Convert.ToInt64(row.Cells["flow_id"].Value);
@@ -486,9 +486,8 @@ namespace eShop5POS
                                     continue;
                                 }
                                 // This test compares the stored cell value with the column's
-                                // TrueValue "1", while the first loop used EditedFormattedValue. A
-                                // box whose edit has not been committed yet can be counted there
-                                // and skipped here.
+                                // TrueValue "1" only, while the first loop also counts a tick the
+                                // row click stored as true, which this one skips.
                                 if ("1".Equals(row.Cells["chk_item"].Value))
                                 {
                                     decimal value_amt = SIString.TryDec(row.Cells["available_amt"].Value);
@@ -1435,7 +1434,7 @@ namespace eShop5POS
             {
                 if ((row.Cells["chk_item"] is DataGridViewCheckBoxCell))
                 {
-                    if ((true).Equals((row.Cells["chk_item"] as DataGridViewCheckBoxCell).EditedFormattedValue))
+                    if (IsChecked(row))
                     {
                         total += SIString.TryDec(row.Cells["available_amt"].Value);
                     }
@@ -1511,8 +1510,8 @@ namespace eShop5POS
                 return;
             }
             // Clicking anywhere on a row toggles its box, so the row works as the checkbox. This
-            // sets Value directly, while the totals read EditedFormattedValue.
-            if (!(bool)dgvSpecList.Rows[e.RowIndex].Cells["chk_item"].FormattedValue)
+            // sets Value directly, which the totals read (IsChecked).
+            if (!IsChecked(dgvSpecList.Rows[e.RowIndex]))
             {
                 ((DataGridViewCheckBoxCell)dgvSpecList.Rows[e.RowIndex].Cells["chk_item"]).Value = true;
             }
@@ -1520,6 +1519,16 @@ namespace eShop5POS
             {
                 ((DataGridViewCheckBoxCell)dgvSpecList.Rows[e.RowIndex].Cells["chk_item"]).Value = false;
             }
+        }
+
+        /// <summary>
+        /// 行是否勾选：勾选存为列的 TrueValue "1" 或 true(绑定的文本列里为 "True")；
+        /// Mono 的 FormattedValue、EditedFormattedValue 给的是原值而不是 bool，故按值判断
+        /// </summary>
+        private static bool IsChecked(DataGridViewRow row)
+        {
+            string v = SIString.TryStr(row.Cells["chk_item"].Value);
+            return v == "1" || v.Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

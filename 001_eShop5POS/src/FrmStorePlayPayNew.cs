@@ -435,9 +435,7 @@ namespace eShop5POS
                             {
                                 if (row.Cells["chk_item"] is DataGridViewCheckBoxCell)
                                 {
-                                    // EditedFormattedValue is read so that a tick the cashier has
-                                    // not yet committed still counts toward the selection.
-                                    if (true.Equals(((DataGridViewCheckBoxCell)row.Cells["chk_item"]).EditedFormattedValue))
+                                    if (IsChecked(row))
                                     {
                                         CouponRecordList coup = new CouponRecordList();
                                         coup.id = Convert.ToInt64(row.Cells["flow_id"].Value);
@@ -475,7 +473,7 @@ namespace eShop5POS
                                     break;
                                 }
                                 // This pass compares the committed cell Value with the TrueValue
-                                // "1", unlike the first pass, which reads the edited value.
+                                // "1" only, unlike the first pass, which also counts a tick stored as true.
                                 if ("1".Equals(row.Cells["chk_item"].Value))
                                 {
                                     decimal availableAmt = SIString.TryDec(row.Cells["available_amt"].Value);
@@ -1398,7 +1396,7 @@ namespace eShop5POS
             {
                 if (row.Cells["chk_item"] is DataGridViewCheckBoxCell)
                 {
-                    if (true.Equals(((DataGridViewCheckBoxCell)row.Cells["chk_item"]).EditedFormattedValue))
+                    if (IsChecked(row))
                     {
                         totalAmt += SIString.TryDec(row.Cells["available_amt"].Value);
                     }
@@ -1452,9 +1450,8 @@ namespace eShop5POS
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
               
 
-            // A click anywhere in the row toggles the tick. The check cell's FormattedValue must
-            // be a bool for this cast to succeed.
-            if (!(bool)dgvSpecList.Rows[e.RowIndex].Cells["chk_item"].FormattedValue)
+            // A click anywhere in the row toggles the tick.
+            if (!IsChecked(dgvSpecList.Rows[e.RowIndex]))
             {
               ((DataGridViewCheckBoxCell)dgvSpecList.Rows[e.RowIndex].Cells["chk_item"]).Value = true;
             }
@@ -1465,5 +1462,15 @@ namespace eShop5POS
         }
 
         
+
+        /// <summary>
+        /// 行是否勾选：勾选存为列的 TrueValue "1" 或 true(绑定的文本列里为 "True")；
+        /// Mono 的 FormattedValue、EditedFormattedValue 给的是原值而不是 bool，故按值判断
+        /// </summary>
+        private static bool IsChecked(DataGridViewRow row)
+        {
+            string v = SIString.TryStr(row.Cells["chk_item"].Value);
+            return v == "1" || v.Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -120,6 +120,10 @@ namespace eShop5POS.Commen
                 {
                     vip_info.openid = SIString.TryStr(dt.Rows[0]["openid"]);
                 }
+                if (dt.Columns.Contains("face_id"))
+                {
+                    vip_info.face_id = SIString.TryStr(dt.Rows[0]["face_id"]);
+                }
                 // The trace log is written only when a card is found. A miss returns null without
                 // a log entry.
                 RetailGlobal.Bll.WriteVIPTraceLog(string.Format("设置会员信息：card_id:{0} card_no:{1}", vip_info.card_id, vip_info.card_flowno));
