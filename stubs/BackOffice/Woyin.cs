@@ -11,7 +11,6 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace BackOffice;
@@ -21,11 +20,10 @@ public class Woyin : OutsideServer
     public Woyin(Db db) : base(db, "/transfer/gateway/") { }
 
     const string Head = "{\"content\":\"";
-    static readonly JsonSerializerOptions Plain = new() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
     /// <summary>The POS strips every backslash from the answer, so Chinese must not be \u-escaped.</summary>
     static string Reply(string code, string message, object data) => Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(
-        JsonSerializer.Serialize(new { result = new { code, message, data } }, Plain))));
+        JsonSerializer.Serialize(new { result = new { code, message, data } }, WeChatStore.Json))));
 
     static string Refuse(string message) => Reply("01", message, null);
 
@@ -94,6 +92,6 @@ public class Woyin : OutsideServer
     string Buyer(string no)
     {
         int n = Db.Exec("update wy_trade set txn_status='s', update_time=@p1 where biz_order_number=@p0 and txn_status='p'", no, DateTime.Now);
-        return JsonSerializer.Serialize(new { paid = n > 0, message = n > 0 ? "支付成功" : "订单不存在、已支付或已撤销" }, Plain);
+        return JsonSerializer.Serialize(new { paid = n > 0, message = n > 0 ? "支付成功" : "订单不存在、已支付或已撤销" }, WeChatStore.Json);
     }
 }

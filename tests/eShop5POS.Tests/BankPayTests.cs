@@ -35,13 +35,6 @@ namespace eShop5POS.Tests
             Pos.Setting("wy_key", "wykey0001");
         }
 
-        /// <summary>As PayWayForOther after the picker's OK: the rest of the bill in that pay way.</summary>
-        static bool Other(FrmPay pay, string key)
-        {
-            FrmMain m = Ui.Field<FrmMain>(pay, "_frmMain");
-            return (bool)Ui.Call(pay, "PosPayAmt", key, m.BalancePayAmt - m.GetTotalPayedAmt(), "");
-        }
-
         /// <summary>The customer's pay code scanned on the 沃银 window, then Enter.</summary>
         static void Scan(FrmPayWYF f)
         {
@@ -58,7 +51,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () =>
             {
                 Ui.Answers.Enqueue(DialogResult.No);              // not the bank card: QR pay
-                Other(pay, "WYF");
+                TenderTests.Picked(pay, "WYF");
             }));
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
             DataRow trade = Sqlite.Query(Sqlite.BackOffice, "select biz_order_number, txn_status, src_amt from wy_trade").Rows.Cast<DataRow>().Single();
@@ -81,7 +74,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmPay>(pay =>
             {
                 Ui.Answers.Enqueue(DialogResult.No);
-                Assert.False(Other(pay, "WYF"));
+                Assert.False(TenderTests.Picked(pay, "WYF"));
                 Assert.Empty(Ui.Field<FrmMain>(pay, "_frmMain")._listPayFlow);
                 Ui.Tap(pay, "can");
             });
@@ -102,7 +95,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () =>
             {
                 if (Ui.Field<FrmMain>(pay, "_frmMain").CurSaleWay == PosSaleWay.Sale) Ui.Answers.Enqueue(DialogResult.Yes);   // 沃银银联刷卡
-                Other(pay, "WYF");
+                TenderTests.Picked(pay, "WYF");
             }));
             Pos.Sale<FrmMain>(main =>
             {
@@ -125,7 +118,7 @@ namespace eShop5POS.Tests
             Ui.When<FrmPayAmount>(f => Ui.Click(Ui.Field<Control>(f, "btnOk")));
             string sold = null;
             BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
-            Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () => Other(pay, "HBP")));
+            Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () => TenderTests.Picked(pay, "HBP")));
             Pos.Sale<FrmMain>(main =>
             {
                 Ui.Type(main, "6900000000011\n6900000000028\n+");

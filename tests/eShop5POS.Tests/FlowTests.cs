@@ -115,13 +115,7 @@ namespace eShop5POS.Tests
                 Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
             });
             string sold = null;
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold;
-                Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
             PayCash("8");
             Pos.Sale<FrmMain>(main =>
             {

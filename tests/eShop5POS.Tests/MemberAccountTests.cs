@@ -139,13 +139,7 @@ namespace eShop5POS.Tests
             string sold = null;
             decimal afterSale = 0;
             Member();
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold;
-                Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));                            // return it all
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));                            // return it all
             PayCash("7.5");
             Pos.Sale<FrmMain>(main =>
             {

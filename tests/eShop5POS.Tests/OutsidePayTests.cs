@@ -161,13 +161,7 @@ namespace eShop5POS.Tests
             string waited = null;
             Ui.When<FrmWait>(f => waited = BuyerPassword(code));
             string sold = null;
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold;
-                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));                  // return it all
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));                  // return it all
             Ui.When<FrmPay>(Settle);
             Pos.Sale<FrmMain>(main =>
             {

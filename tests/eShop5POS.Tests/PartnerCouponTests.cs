@@ -30,13 +30,6 @@ namespace eShop5POS.Tests
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
         }
 
-        /// <summary>The tender chosen on the picker, handed on as PayWayForOther does: the rest of the bill.</summary>
-        static void Tender(FrmPayNew pay, string key)
-        {
-            FrmMainNew main = Ui.Field<FrmMainNew>(pay, "_frmMain");
-            Ui.Call(pay, "PosPayAmt", key, main.BalancePayAmt - main.GetTotalPayedAmt(), "");
-        }
-
         /// <summary>Pays the rest in cash (none: nothing left) and closes the pay form once the change is shown.</summary>
         static void Cash(FrmPayNew pay, string amount = "")
         {
@@ -50,13 +43,7 @@ namespace eShop5POS.Tests
         {
             string sold = null;
             Ui.When<FrmPayNew>(pay);
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold;
-                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));                    // return it all
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));              // return it all
             Pos.Sale<FrmMainNew>(main =>
             {
                 Ui.Type(main, items + "+");
@@ -84,7 +71,7 @@ namespace eShop5POS.Tests
             string used = null;
             string sold = SaleAndReturn("6900000000011\n7*", pay =>
             {
-                Tender(pay, "LDC");
+                TenderTests.Picked(pay, "LDC");
                 used = used ?? Rows(Sqlite.BackOffice, "select useStatus, shopCode from galtevo_coupon join galtevo_coupon_use using(couponNo)");
                 Cash(pay, "6");
             });
@@ -108,7 +95,7 @@ namespace eShop5POS.Tests
             });
             Ui.When<FrmPayNew>(pay =>
             {
-                Tender(pay, "LDC");
+                TenderTests.Picked(pay, "LDC");
                 Cash(pay, "8");
             });
             Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n+"));
@@ -143,7 +130,7 @@ namespace eShop5POS.Tests
             });
             string sold = SaleAndReturn("6900000000011\n6900000000011\nm", pay =>
             {
-                Tender(pay, "GARVEDEX");
+                TenderTests.Picked(pay, "GARVEDEX");
                 Cash(pay);
             });
             string returned = Sqlite.Query(Sqlite.Sale, $"select flow_no from t_rm_payflow where flow_no<>'{sold}'").Rows[0][0].ToString();
@@ -173,7 +160,7 @@ namespace eShop5POS.Tests
             });
             Ui.When<FrmPayNew>(pay =>
             {
-                Tender(pay, "GARVEDEX");
+                TenderTests.Picked(pay, "GARVEDEX");
                 Cash(pay, "8");
             });
             Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\nm+"));

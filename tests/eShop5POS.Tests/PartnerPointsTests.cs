@@ -20,13 +20,6 @@ namespace eShop5POS.Tests
         static string[] Pays() => Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, sell_way, pay_card, memo from t_rm_payflow order by sell_way, flow_id").Rows.Cast<DataRow>()
             .Select(r => string.Join("|", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.00") : Convert.ToString(v).Trim()))).ToArray();
 
-        /// <summary>The picker's OK on a tender: the pay form's PosPayAmt with what is still due (PayWayForOther).</summary>
-        static void Tender(Form pay, string key)
-        {
-            object main = Ui.Field<object>(pay, "_frmMain");
-            Ui.Call(pay, "PosPayAmt", key, (decimal)main.GetType().GetProperty("BalancePayAmt").GetValue(main) - (decimal)Ui.Call(main, "GetTotalPayedAmt"), "");
-        }
-
         /// <summary>The till's 众享 settings ([ldset] in sxebakPOS.ini): its store, and the points-pay server at the back office's address.</summary>
         static void Points()
         {
@@ -45,18 +38,6 @@ namespace eShop5POS.Tests
             Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
         }
 
-        /// <summary>The cashier returns the whole receipt the sale form is given (按单退货, all its lines).</summary>
-        static void ReturnTheSale(Func<string> sold)
-        {
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold();
-                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));
-        }
-
         [Fact]
         public void PartnerPoints_PayTheBill_ThenItsReturnGivesThePointsBack()
         {
@@ -70,12 +51,12 @@ namespace eShop5POS.Tests
             });
             Ui.When<FrmPay>(pay =>
             {
-                Tender(pay, "LDF");
+                TenderTests.Picked(pay, "LDF");
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
             string sold = null, paid = null;
-            ReturnTheSale(() => sold);
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
             Pos.Sale<FrmMain>(main =>
             {
                 Ui.Type(main, "6900000000011\n6900000000028\n+");
@@ -103,7 +84,7 @@ namespace eShop5POS.Tests
             });
             Ui.When<FrmPay>(pay =>
             {
-                Tender(pay, "LDF");
+                TenderTests.Picked(pay, "LDF");
                 Ui.Tap(pay, "can");                                           // 整单取消
             });
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
@@ -135,8 +116,8 @@ namespace eShop5POS.Tests
             });
             Ui.When<TPay>(pay =>
             {
-                Tender(pay, "DBQ");
-                Tender(pay, "RMB");
+                TenderTests.Picked(pay, "DBQ");
+                TenderTests.Picked(pay, "RMB");
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
@@ -155,7 +136,7 @@ namespace eShop5POS.Tests
         {
             if (PosRun.Parent()) return;
             string sold = null, used = null;
-            ReturnTheSale(() => sold);
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
             StorePlayCoupons<FrmMain, FrmPay, FrmStorePlayPay>(main =>
             {
                 sold = Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString();

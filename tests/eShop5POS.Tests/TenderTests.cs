@@ -46,6 +46,13 @@ namespace eShop5POS.Tests
             timer.Start();
         }
 
+        /// <summary>The picker's OK on a tender, handed on as PayWayForOther does: the pay form's PosPayAmt with what is still due.</summary>
+        internal static bool Picked(Form pay, string key)
+        {
+            object main = Ui.Field<object>(pay, "_frmMain");
+            return (bool)Ui.Call(pay, "PosPayAmt", key, (decimal)main.GetType().GetProperty("BalancePayAmt").GetValue(main) - (decimal)Ui.Call(main, "GetTotalPayedAmt"), "");
+        }
+
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
 
         static decimal Balance() => Convert.ToDecimal(Sqlite.Query(Sqlite.BackOffice, "select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0]);

@@ -114,13 +114,7 @@ namespace eShop5POS.Tests
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
-            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
-            Ui.When<FrmRetInputFlowNo>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtFlowNo").Text = sold;
-                Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
-            });
-            Ui.When<FrmReturnSelectPLU>(f => Ui.Key(f, Keys.F5));
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
             Pos.Sale<FrmMain>(main =>
             {
                 Ui.Type(main, "6900000000011\n6900000000011\n+");
