@@ -38,9 +38,9 @@ namespace eShop5POS.BLL
             flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!RetailGlobal.IsSumItem && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC))) ? true : false;
             if (RetailGlobal.IsMustItemSn)
             {
-                // This branch reads Item_Sn_Flag directly rather than through TryStr, so a null
-                // flag here throws rather than yielding false.
-                flag = ((saleflow.Item_Sn_Flag.Trim() == "1") && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC)) ? true : false;
+                // This branch also reads Item_Sn_Flag through TryStr, so a null
+                // flag here yields false.
+                flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC)) ? true : false;
             }
             return flag;
         }
@@ -54,7 +54,7 @@ namespace eShop5POS.BLL
             flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!RetailGlobal.IsSumItem && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC))) ? true : false;
             if (RetailGlobal.IsMustItemSn)
             {
-                flag = ((saleflow.Item_Sn_Flag.Trim() == "1") && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC)) ? true : false;
+                flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!_main.IsOpenCusOrderFlow && !saleflow.IsJC)) ? true : false;
             }
             return flag;
         }
@@ -69,7 +69,7 @@ namespace eShop5POS.BLL
             flag = (SIString.TryStr(item.Item_Sn_Flag).Trim() == "1") && !RetailGlobal.IsSumItem;
             if (RetailGlobal.IsMustItemSn)
             {
-                flag = item.Item_Sn_Flag.Trim() == "1";
+                flag = SIString.TryStr(item.Item_Sn_Flag).Trim() == "1";
             }
             return flag;
         }
@@ -83,7 +83,7 @@ namespace eShop5POS.BLL
             flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!RetailGlobal.IsSumItem && !_main.IsOpenCusOrderFlow)) ? true : false;
             if (RetailGlobal.IsMustItemSn)
             {
-                flag = (saleflow.Item_Sn_Flag.Trim() == "1") && !_main.IsOpenCusOrderFlow;
+                flag = (SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && !_main.IsOpenCusOrderFlow;
             }
             return flag;
         }
@@ -94,7 +94,7 @@ namespace eShop5POS.BLL
             flag = ((SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && (!RetailGlobal.IsSumItem && !_main.IsOpenCusOrderFlow)) ? true : false;
             if (RetailGlobal.IsMustItemSn)
             {
-                flag = (saleflow.Item_Sn_Flag.Trim() == "1") && !_main.IsOpenCusOrderFlow;
+                flag = (SIString.TryStr(saleflow.Item_Sn_Flag).Trim() == "1") && !_main.IsOpenCusOrderFlow;
             }
             return flag;
         }
