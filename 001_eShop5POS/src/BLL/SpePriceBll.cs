@@ -503,9 +503,9 @@ namespace eShop5POS.BLL
                 // by calendar day.
                 dateTimeConverter.DateTimeFormat = "yyyy-MM-dd";
                 string data = JsonConvert.SerializeObject(listFlow, new JsonConverter[] { dateTimeConverter });
-                // The JSON payload is placed in the query string without URL encoding, and the
+                // The JSON payload is URL-encoded into the query string, and the
                 // response body is never read.
-                var url = RetailGlobal.ServerBll.ServerUrl + "api/VS/SaveSpeSaleFlow?data=" + data;
+                var url = RetailGlobal.ServerBll.ServerUrl + "api/VS/SaveSpeSaleFlow?data=" + Uri.EscapeDataString(data);
                 httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
                 httpReq.Method = "Get";
                 httpReq.ContentType = "application/x-www-form-urlencoded; charset=UTF-8";
@@ -513,8 +513,9 @@ namespace eShop5POS.BLL
                 httpResp = (HttpWebResponse)httpReq.GetResponse();
 
             }
-            catch
+            catch (Exception ex)
             {
+                Gfunc.WriteErrorLog(ex.Message);
                 if (respStream != null)
                 {
                     respStream.Close();
