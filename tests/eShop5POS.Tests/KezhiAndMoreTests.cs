@@ -200,6 +200,46 @@ namespace eShop5POS.Tests
             Assert.Contains("发票号码:" + t["ticket_no"] + System.Environment.NewLine + "单据号:" + flowNo, System.IO.File.ReadAllText("DeviceOutput/TaxDisk.txt"));
         }
 
+        /// <summary>发票开具 of a 14-line sale (two invoices) with one invoice left on the disk's roll: the first, issued before the roll ran out, is recorded on the back office.</summary>
+        [Fact]
+        public void TaxInvoice_RollRunsOutOnTheSecondInvoice_TheIssuedOneIsRecorded()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.HeadOffice("jstaxs_taxticket", "1", true);
+            var disk = new Stubs.Devices.TaxDisk();                         // 99 of each roll's 100 invoices used
+            foreach (string kind in new[] { "41", "0" })
+                for (int n = 1; n <= 99; n++) disk.Invoices.Add(new Stubs.Devices.TaxDisk.Invoice { Fpzl = kind, Fpdm = "used", Fphm = n.ToString("00000000") });
+            System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaxDisk.json"), Newtonsoft.Json.JsonConvert.SerializeObject(disk));
+            int port = PosRun.FreePort();
+            Stubs.Devices.TaxDisk.Start(port);
+            Gfunc.SetLocalSysParam("JSTAXS", "ht_port", port.ToString(), Application.StartupPath + "\\sxebakPOS.ini");
+            string flowNo = null;
+            PayCash("98");
+            Ui.When<FrmTaxTicket>(f =>
+            {
+                Ui.Field<Button>(f, "btnCreate").PerformClick();
+                f.Close();
+            });
+            Ui.When<lbFrmTaxTicketCreate>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtFlowNo").Text = flowNo;
+                Ui.Field<TextBox>(f, "txtBuyer").Text = "测试公司";
+                Ui.Field<Button>(f, "btnCreate").PerformClick();
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                for (int n = 0; n < 7; n++) Ui.Type(main, "6900000000011\n6900000000028\n");   // 14 lines, 8.00 and 6.00
+                Ui.Type(main, "+");
+                flowNo = Sales("select flow_no from t_rm_payflow").Rows[0][0].ToString();
+                Sqlite.Upload();
+                Menu(main, "发票信息");
+            });
+            Assert.Contains("操作失败：发票已用完", Ui.Messages);
+            DataRow t = Sqlite.Query(Sqlite.BackOffice, "select ticket_no, amount from t_rpt_tax_ticket_master").Rows.Cast<DataRow>().Single();
+            Assert.Equal("00000100 92", t["ticket_no"] + " " + System.Convert.ToDecimal(t["amount"]).ToString("0"));   // the first 13 lines
+        }
+
         // ---- the rules they rest on ----
 
         /// <summary>The Kezhi module's registration check (KZFunCheck, which the back office refuses) stays in force: Kezhi pay is refused and nothing is paid.</summary>

@@ -116,12 +116,15 @@ namespace eShop5POS.BLL
                 tempMaster.detail = detail.Skip(i * 13).Take(13).ToList();
                 JSTAXSStock jsonEntity = new TaxTicketBll().CreateTicket(tempMaster);
                 Gfunc.WriteErrorLog("tempMaster的组成:" + JsonConvert.SerializeObject(ticket));
-                // An earlier invoice in this loop has already been issued on the device but is not
-                // yet recorded on the server, because recording happens only after the loop
-                // finishes.
+                // An earlier invoice in this loop may already have been issued on the device, so
+                // the pages issued so far are recorded on the server before returning.
                 if (!jsonEntity.succ)
                 {
                     Gfunc.WriteErrorLog(string.Format("操作失败：{0}", jsonEntity.msg ?? ""));
+                    if (daos.Count > 0)
+                    {
+                        RetailGlobal.ServerBll.TaxTicketCreate(daos.ToArray(), ref msg);
+                    }
                     return ExecuteResult.Excute(false, string.Format("操作失败：{0}", jsonEntity.msg ?? ""));
                 }
 
