@@ -509,9 +509,6 @@ namespace eShop5POS
                     {
                         e.Graphics.FillPolygon(Brushes.Green, curvePoints);
                     }
-                    // Fills the same triangle again with the body color, on top of the color just
-                    // drawn.
-                    e.Graphics.FillPolygon(new SolidBrush(baseColor), curvePoints);                 
                     return;
                 }
                 else if (MyText.Trim() == ">")
@@ -532,7 +529,6 @@ namespace eShop5POS
                     {
                         e.Graphics.FillPolygon(Brushes.Green, curvePoints);
                     }
-                    e.Graphics.FillPolygon(new SolidBrush(baseColor), curvePoints);                 
                     return;
                 }
                 else if (MyText.Trim() == "<<")
@@ -861,6 +857,9 @@ namespace eShop5POS
                 textRect = new Rectangle(2, 0, Width - 4, Height);
                 return;
             }
+
+            imageRect = new Rectangle(2, (Height - ImageWidth) / 2, ImageWidth, ImageWidth);
+            textRect = new Rectangle(imageRect.Right + 2, 0, Width - imageRect.Right - 4, Height);
 
 
             // Mirrors the areas horizontally for right-to-left layout.
