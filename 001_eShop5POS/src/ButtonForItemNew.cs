@@ -811,15 +811,17 @@ namespace eShop5POS
             if (Image == null)
             {
                 // Without an image, the text takes the full client area less 2 pixels on each
-                // side. With an image, both rectangles stay empty.
+                // side. With an image, the image sits at the left and the text fills the rest.
                 textRect = new Rectangle(2, 0, Width - 4, Height);
                 return;
             }
 
+            imageRect = new Rectangle(2, (Height - ImageWidth) / 2, ImageWidth, ImageWidth);
+            textRect = new Rectangle(imageRect.Right + 2, 0, Width - imageRect.Right - 4, Height);
+
             if (RightToLeft == RightToLeft.Yes)
             {
-                // This mirrors the X positions for right-to-left layout. The rectangles are empty
-                // here, so the result is 0 offsets into Width.
+                // This mirrors the X positions for right-to-left layout.
                 imageRect.X = Width - imageRect.Right;
                 textRect.X = Width - textRect.Right;
             }
