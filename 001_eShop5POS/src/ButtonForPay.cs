@@ -452,7 +452,7 @@ namespace eShop5POS
             get { return _customDrawBorder; }
             set
             {
-                _customDrawBorder = true;                
+                _customDrawBorder = value;                
             }
         }
 
