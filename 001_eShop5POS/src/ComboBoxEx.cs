@@ -193,7 +193,7 @@ namespace eShop5POS
                 //为每行对象赋值
                 lineButton.Text = base.Items[i].ToString();
                 // Plain strings show their ToString text; for any other item type, DisplayMember
-                // names a property that is read by reflection and cast to string.
+                // names a property that is read by reflection and shown as text.
                 System.Type nType = base.Items[i].GetType();
                 if (nType != System.Type.GetType("System.String"))
                 {
@@ -201,8 +201,9 @@ namespace eShop5POS
                     {
                         System.Reflection.PropertyInfo pi = nType.GetProperty(this.DisplayMember);
                         // GetProperty returns null when DisplayMember names no public property of
-                        // the item type, and the cast throws when that property is not a string.
-                        lineButton.Text = (string)pi.GetValue(base.Items[i], null);
+                        // the item type; such items are formatted by the combo box itself, and
+                        // non-string property values are converted to text.
+                        lineButton.Text = pi != null ? System.Convert.ToString(pi.GetValue(base.Items[i], null)) : this.GetItemText(base.Items[i]);
                     }
                 }
 
@@ -273,7 +274,7 @@ namespace eShop5POS
                     if (!string.IsNullOrEmpty(this.DisplayMember))
                     {
                         System.Reflection.PropertyInfo pi = nType.GetProperty(this.DisplayMember);
-                        lineButton.Text = (string)pi.GetValue(base.Items[i], null);
+                        lineButton.Text = pi != null ? System.Convert.ToString(pi.GetValue(base.Items[i], null)) : this.GetItemText(base.Items[i]);
                     }
                 }
 
