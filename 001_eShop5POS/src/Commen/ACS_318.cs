@@ -27,7 +27,7 @@ namespace eShop5POS.Commen
                 // Drops the last character left after trimming, the frame's trailing terminator,
                 // so the rest parses as a decimal; a reply one character long becomes an empty
                 // string and fails the parse.
-                strTmp = strTmp.Substring(0, strTmp.Length - 1);
+                strTmp = strTmp.Substring(0, Math.Max(strTmp.Length - 1, 0));
                 if (!Decimal.TryParse(strTmp, out decValue))
                 {
                     retmsg = "未知数据！" + strTmp;
