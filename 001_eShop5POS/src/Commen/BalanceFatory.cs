@@ -359,19 +359,24 @@ namespace eShop5POS.Commen
         }
         public override bool GetData(ref decimal decValue, ref string retmsg)
         {
-            // The result fields are never reset here, so once a reading has arrived later calls
-            // can return it at once, even an old value.
+            // The result fields are reset on each call, so an old reading cannot be returned.
+            decValues = 0;
+            retmsgs = "";
+            isgetdate = false;
+            isbusy = false;
             decValue = 0;
             retmsg = "";
 
             byte[] bytes = new byte[] { 0x50 };
             _portCom.Write(bytes, 0, 1);
             System.Threading.Thread.Sleep(900);
-            // The handler is attached only after the 900 ms pause, so data that arrives before
-            // that may set no result.
+            // The handler is attached only after the 900 ms pause; bytes already waiting are then
+            // handled at once.
             _portCom.DataReceived += new SerialDataReceivedEventHandler(_portCom_DataReceived);
             try
             {
+                if (_portCom.BytesToRead > 0)
+                    _portCom_DataReceived(_portCom, null);
                 DateTime d = DateTime.Now;
                 // Busy-waits for up to 5 seconds, using the CPU, until the handler reports a
                 // value.
@@ -399,9 +404,9 @@ namespace eShop5POS.Commen
                 return;
             string str = _portCom.ReadExisting();
             byte[] CI = new byte[] { 0x0A, 0x0D };
-            // A frame needs at least 7 characters and an LF CR pair with at least two characters
+            // A frame needs at least 7 characters and an LF CR pair with at least five characters
             // after it; the five characters after that pair are the weight.
-            if (str.Length >= 7 && str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0 && str.IndexOf(Encoding.ASCII.GetString(CI)) <= str.Length - 3)
+            if (str.Length >= 7 && str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0 && str.IndexOf(Encoding.ASCII.GetString(CI)) <= str.Length - 7)
             {
                 str = str.Substring(str.IndexOf(Encoding.ASCII.GetString(CI)) + 2, 5);
                 if (!decimal.TryParse(str, out decValues))
@@ -444,8 +449,7 @@ namespace eShop5POS.Commen
         }
         public override bool GetData(ref decimal decValue, ref string retmsg)
         {
-            // Unlike the similar driver, every flag is reset on each call, so an old reading
-            // cannot be returned.
+            // Every flag is reset on each call, so an old reading cannot be returned.
             decValues = 0;
             retmsgs = "";
             isgetdate = false;
@@ -481,10 +485,11 @@ namespace eShop5POS.Commen
                 return;
             string str = _portCom.ReadExisting();
             byte[] CI = new byte[] { 0x0A, 0x0D };
-            if (str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0)
+            if (str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0 && str.IndexOf(Encoding.ASCII.GetString(CI)) <= str.Length - 7)
             {
                 // The five characters after LF CR are trimmed, so padded values such as " 1234"
-                // still parse; a string too short to hold five characters after the pair throws.
+                // still parse; a string too short to hold five characters after the pair is
+                // treated like one without the pair.
                 str = str.Substring(str.IndexOf(Encoding.ASCII.GetString(CI)) + 2, 5).Trim();
                 if (!decimal.TryParse(str, out decValues))
                 {
@@ -587,9 +592,13 @@ namespace eShop5POS.Commen
             }
             else
             {
+                isgetdate = false;
+                isbusy = false;
                 _portCom.DataReceived += new SerialDataReceivedEventHandler(_portCom_DataReceived);
                 try
                 {
+                    if (_portCom.BytesToRead > 0)
+                        _portCom_DataReceived(_portCom, null);
                     // The wait loop measures time with a shared global value, not the system
                     // clock; it ends only if that value moves forward.
                     DateTime d = RetailGlobal.DefDateTime;
@@ -700,11 +709,17 @@ namespace eShop5POS.Commen
             byte[] bytes = new byte[] { 0x50 };
             _portCom.Write(bytes, 0, 1);
             System.Threading.Thread.Sleep(BalanceFatory.Sleep_Time);
+            decValues = 0;
+            retmsgs = "";
+            isgetdate = false;
+            isbusy = false;
             _portCom.DataReceived += new SerialDataReceivedEventHandler(_portCom_DataReceived);
             // The event fires once any single byte arrives.
             _portCom.ReceivedBytesThreshold = 1;
             try
             {
+                if (_portCom.BytesToRead > 0)
+                    _portCom_DataReceived(_portCom, null);
                 DateTime d = DateTime.Now;
                 while ((DateTime.Now - d).TotalSeconds < 5)
                 {
@@ -728,7 +743,7 @@ namespace eShop5POS.Commen
                 return;
             string str = _portCom.ReadExisting();
             byte[] CI = new byte[] { 0x0A, 0x0D };
-            if (str.Length >= 7 && str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0 && str.IndexOf(Encoding.ASCII.GetString(CI)) <= str.Length - 3)
+            if (str.Length >= 7 && str.IndexOf(Encoding.ASCII.GetString(CI)) >= 0 && str.IndexOf(Encoding.ASCII.GetString(CI)) <= str.Length - 7)
             {
                 str = str.Substring(str.IndexOf(Encoding.ASCII.GetString(CI)) + 2, 5);
                 if (!decimal.TryParse(str, out decValues))

@@ -167,6 +167,8 @@ namespace eShop5POS.Commen
                 _portCom.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_portCom_DataReceived);
                 try
                 {
+                    if (_portCom.BytesToRead > 0)
+                        _portCom_DataReceived(_portCom, null);
                     DateTime last_DateTime = RetailGlobal.DefDateTime;
                     while ((RetailGlobal.DefDateTime - last_DateTime).TotalSeconds < 5)
                     {
