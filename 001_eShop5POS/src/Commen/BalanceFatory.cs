@@ -572,7 +572,7 @@ namespace eShop5POS.Commen
                         }
                         else
                         {
-                            strdec = "0." + strs[0];
+                            strdec = "0." + strs[0].PadLeft(3, '0');
                         }
                         if (!decimal.TryParse(strdec, out decValues))
                         {
@@ -652,7 +652,7 @@ namespace eShop5POS.Commen
                     }
                     else
                     {
-                        strdec = "0." + strs[0];
+                        strdec = "0." + strs[0].PadLeft(3, '0');
                     }
                     if (!decimal.TryParse(strdec, out decValues))
                     {

@@ -136,12 +136,12 @@ namespace eShop5POS.Commen
                         if (sStrlist[0].Length >= 4)
                         {
                             // A bare number is read as grams with three implied decimals. For
-                            // example, "1250" becomes 1.250 and "75" becomes 0.75.
+                            // example, "1250" becomes 1.250 and "75" becomes 0.075.
                             str = sStrlist[0].Substring(0, sStrlist[0].Length - 3) + "." + sStrlist[0].Substring(sStrlist[0].Length - 3);
                         }
                         else
                         {
-                            str = "0." + sStrlist[0];
+                            str = "0." + sStrlist[0].PadLeft(3, '0');
                         }
                         if (!decimal.TryParse(str, out decValues))
                         {
@@ -164,6 +164,8 @@ namespace eShop5POS.Commen
             {
                 // In event mode, the handler fills decValues and sets isgetdate. This loop polls
                 // those fields for up to 5 seconds.
+                isgetdate = false;
+                isbusy = false;
                 _portCom.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_portCom_DataReceived);
                 try
                 {
@@ -191,8 +193,8 @@ namespace eShop5POS.Commen
         }
         private void _portCom_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // After one empty read sets isbusy, nothing in this class clears it. Every later event
-            // on this instance is ignored.
+            // After one empty read sets isbusy, later events are ignored until the next GetData
+            // call clears it.
             if (isbusy)
             {
                 return;
@@ -228,7 +230,7 @@ namespace eShop5POS.Commen
                 }
                 else
                 {
-                    str = "0." + sStrlist[0];
+                    str = "0." + sStrlist[0].PadLeft(3, '0');
                 }
                 if (!decimal.TryParse(str, out decValues))
                 {
