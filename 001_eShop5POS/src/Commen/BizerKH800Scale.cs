@@ -37,9 +37,10 @@ namespace eShop5POS.Commen
             if (scal != null && scal.IsInit)
             {
                 decValue = scal.GetCurrentWeight();
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
