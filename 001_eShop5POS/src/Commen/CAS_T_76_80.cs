@@ -31,7 +31,7 @@ namespace eShop5POS.Commen
             string newline = Encoding.ASCII.GetString(new byte[] { 10, 13 });
             // Requires at least 7 characters and a line break with 5 characters of weight after
             // it, which the Substring below reads.
-            if (wgt.Length >= 7 && wgt.IndexOf(newline) >= 0 && wgt.IndexOf(newline) <= wgt.Length - 3)
+            if (wgt.Length >= 7 && wgt.IndexOf(newline) >= 0 && wgt.IndexOf(newline) <= wgt.Length - 7)
             {
                 wgt = wgt.Substring(wgt.IndexOf(newline) + 2, 5);
                 if (!decimal.TryParse(wgt, out decValues))
@@ -73,7 +73,7 @@ namespace eShop5POS.Commen
             //获取数据
             string wgt = _portCom.ReadExisting();
             string newline = Encoding.ASCII.GetString(new byte[] { 10, 13 });
-            if (wgt.Length >= 7 && wgt.IndexOf(newline) >= 0 && wgt.IndexOf(newline) <= wgt.Length - 3)
+            if (wgt.Length >= 7 && wgt.IndexOf(newline) >= 0 && wgt.IndexOf(newline) <= wgt.Length - 7)
             {
                 wgt = wgt.Substring(wgt.IndexOf(newline) + 2, 5);
                 if (!decimal.TryParse(wgt, out decValues))
