@@ -130,5 +130,20 @@ namespace eShop5POS.Tests
             JToken trade = JArray.Parse(File.ReadAllText(TradeStore.FilePath)).Single();
             Assert.Equal("HBY " + sold + " 1400 1400 REFUND", string.Join(" ", new[] { "Channel", "FlowNo", "Amount", "Refunded", "Status" }.Select(k => trade[k])));
         }
+
+        /// <summary>和包 paid by a cashier whose name holds an ampersand: the paid trade is kept on the bill.</summary>
+        [Fact]
+        public void HeBao_CashierNameWithAnAmpersand_TheBillIsPaid()
+        {
+            if (PosRun.Parent()) return;
+            Setup();
+            Sqlite.HeadOffice("hbp_pay", "1");
+            Sqlite.Exec(Sqlite.BackOffice, "update t_sys_operator set oper_name='王&李' where oper_id='1001'");
+            DevicePrompt.Answer = title => "01/WX";
+            Ui.When<FrmPayAmount>(f => Ui.Click(Ui.Field<Control>(f, "btnOk")));
+            Ui.When<FrmPay>(pay => TenderTests.Settle(pay, () => TenderTests.Picked(pay, "HBP")));
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Assert.Equal(new[] { "HBP 14.00 A " + Sold() + " " }, Pays());
+        }
     }
 }

@@ -716,6 +716,10 @@ namespace eShop5POS.Commen
 
             return output;
         }
+        private static string XmlText(string value)
+        {
+            return global::System.Security.SecurityElement.Escape(value);
+        }
         //和包解析
         public string ParseOutput(BankParm  output)
         {
@@ -726,11 +730,11 @@ namespace eShop5POS.Commen
             xmlData += "<TransType>" +output.TransType.GetHashCode() + "</TransType>";
             xmlData +="<Response>" +output.Response .ToString() + "</Response>";
             if (!string.IsNullOrEmpty(output.FlowNo))
-                xmlData += "<FlowNo>" + output.FlowNo + "</FlowNo>";
+                xmlData += "<FlowNo>" + XmlText(output.FlowNo) + "</FlowNo>";
             else
                 xmlData += "<FlowNo></FlowNo>";
             if (!string.IsNullOrEmpty(output.CardNo  ))
-                xmlData += "<CardNo>" + output.CardNo + "</CardNo>";
+                xmlData += "<CardNo>" + XmlText(output.CardNo) + "</CardNo>";
             else
                 xmlData += "<CardNo></CardNo>";
             xmlData += "<Amount>" + output.Amount.ToString() + "</Amount>";
@@ -738,22 +742,22 @@ namespace eShop5POS.Commen
             xmlData += "<DiscountAmount>" + output.DiscountAmount.ToString() + "</DiscountAmount>";
 
             if (!string.IsNullOrEmpty(output.PrintFile))
-                xmlData += "<PrintFile>" + output.PrintFile + "</PrintFile>";
+                xmlData += "<PrintFile>" + XmlText(output.PrintFile) + "</PrintFile>";
             else
                 xmlData += "<PrintFile></PrintFile>";
 
             if (!string.IsNullOrEmpty(output.ReferenceNo))
-                xmlData += "<ReferenceNO>" + output.ReferenceNo + "</ReferenceNO>";
+                xmlData += "<ReferenceNO>" + XmlText(output.ReferenceNo) + "</ReferenceNO>";
             else
                 xmlData += "<ReferenceNO></ReferenceNO>";
 
             if (!string.IsNullOrEmpty(output.OperID))
-                xmlData += "<OperID>" + output.OperID + "</OperID>";
+                xmlData += "<OperID>" + XmlText(output.OperID) + "</OperID>";
             else
                 xmlData += "<OperID></OperID>";
 
             if (!string.IsNullOrEmpty(output.OperName))
-                xmlData += "<OperName>" + output.OperName + "</OperName>";
+                xmlData += "<OperName>" + XmlText(output.OperName) + "</OperName>";
             else
                 xmlData += "<OperName></OperName>";
 
@@ -762,32 +766,32 @@ namespace eShop5POS.Commen
             xmlData += "<OperDate>" + output.OperDate.ToString("yyyy-MM-dd HH:mm:ss") + "</OperDate>";
 
             if (!string.IsNullOrEmpty(output.PosID))
-                xmlData += "<PosID>" + output.PosID + "</PosID>";
+                xmlData += "<PosID>" + XmlText(output.PosID) + "</PosID>";
             else
                 xmlData += "<PosID></PosID>";
 
             if (!string.IsNullOrEmpty(output.TerminalNo))
-                xmlData += "<TerminalNo>" + output.TerminalNo + "</TerminalNo>";
+                xmlData += "<TerminalNo>" + XmlText(output.TerminalNo) + "</TerminalNo>";
             else
                 xmlData += "<TerminalNo></TerminalNo>";
 
             if (!string.IsNullOrEmpty(output.MerchantNo))
-                xmlData += "<MerchantNo>" + output.MerchantNo + "</MerchantNo>";
+                xmlData += "<MerchantNo>" + XmlText(output.MerchantNo) + "</MerchantNo>";
             else
                 xmlData += "<MerchantNo></MerchantNo>";
 
             if (!string.IsNullOrEmpty(output.MessageText))
-                xmlData += "<MessageText>" + output.MessageText + "</MessageText>";
+                xmlData += "<MessageText>" + XmlText(output.MessageText) + "</MessageText>";
             else
                 xmlData += "<MessageText></MessageText>";
 
             if (!string.IsNullOrEmpty(output.Memo))
-                xmlData += "<Memo>" + output.Memo + "</Memo>";
+                xmlData += "<Memo>" + XmlText(output.Memo) + "</Memo>";
             else
                 xmlData += "<Memo></Memo>";
 
             if (!string.IsNullOrEmpty(output.VoucherNo))
-                xmlData += "<VoucherNo>" + output.VoucherNo + "</VoucherNo>";
+                xmlData += "<VoucherNo>" + XmlText(output.VoucherNo) + "</VoucherNo>";
             else
                 xmlData += "<VoucherNo></VoucherNo>";
 
@@ -795,17 +799,17 @@ namespace eShop5POS.Commen
             try
             {
                 if (!string.IsNullOrEmpty(output.AutoFlag))
-                    xmlData += "<AutoFlag>" + output.AutoFlag + "</AutoFlag>";
+                    xmlData += "<AutoFlag>" + XmlText(output.AutoFlag) + "</AutoFlag>";
                 else
                     xmlData += "<AutoFlag></AutoFlag>";
 
                 if (!string.IsNullOrEmpty(output.AutoParam))
-                    xmlData += "<AutoParam>" + output.AutoParam + "</AutoParam>";
+                    xmlData += "<AutoParam>" + XmlText(output.AutoParam) + "</AutoParam>";
                 else
                     xmlData += "<AutoParam></AutoParam>";
 
                 if (!string.IsNullOrEmpty(output.AutoType))
-                    xmlData += "<AutoType>" + output.AutoType + "</AutoType>";
+                    xmlData += "<AutoType>" + XmlText(output.AutoType) + "</AutoType>";
                 else
                     xmlData += "<AutoType></AutoType>";
             }
@@ -823,7 +827,7 @@ namespace eShop5POS.Commen
                 else
                     xmlData += "<payway></payway>";
                 if (!string.IsNullOrEmpty(output.payname))
-                    xmlData += "<payname>" + output.payname + "</payname>";
+                    xmlData += "<payname>" + XmlText(output.payname) + "</payname>";
                 else
                     xmlData += "<payname></payname>";
             }
