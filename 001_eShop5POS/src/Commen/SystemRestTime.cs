@@ -65,10 +65,10 @@ namespace eShop5POS.Commen
                 {
                     freeErrNum = 0;
                     // TickCount goes negative after about 24.9 days of uptime. At that point the
-                    // subtraction is unreliable, so the till is treated as idle.
+                    // signed subtraction is unreliable, so the elapsed time is taken as unsigned.
                     if (Environment.TickCount < 0)
                     {
-                        return true;
+                        return unchecked((uint)Environment.TickCount - vLastInputInfo.dwTime) >= speed;
                     }
                     else if (Environment.TickCount - (long)vLastInputInfo.dwTime >= speed)
                     {
