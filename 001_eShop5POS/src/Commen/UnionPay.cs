@@ -715,9 +715,8 @@ namespace eShop5POS.Commen
                 return false;
             }
             payAmt = orderAmt = bankOut.Amount;
-            // bankIn.Memo is never set in this method, so this reads whatever the terminal library
-            // left in it.
-            retTradeNo = bankIn.Memo.Split('/')[0];
+            // The trade number is the first "/" piece of the memo the terminal returned.
+            retTradeNo = bankOut.Memo.Split('/')[0];
             return true;
         }
 
@@ -921,7 +920,7 @@ namespace eShop5POS.Commen
             }
             payAmt = orderAmt = bankOut.Amount;
             // The whole memo is returned here, not just the first "/" piece.
-            retTradeNo = bankIn.Memo;
+            retTradeNo = bankOut.Memo;
             return true;
         }
 
