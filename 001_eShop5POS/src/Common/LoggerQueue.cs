@@ -111,8 +111,15 @@ namespace eShop5POS.Common
         {
             if (!isStop)
             {
-                isStop = true;
-                _manualResetEvent.Reset();
+                lock (_syncRoot)
+                {
+                    if (!isEmpty() || isEnd)
+                    {
+                        return;
+                    }
+                    isStop = true;
+                    _manualResetEvent.Reset();
+                }
                 _manualResetEvent.WaitOne();
             }
         }
@@ -160,12 +167,16 @@ namespace eShop5POS.Common
         }
 
         /// <summary>
-        /// Sets the flag only; a worker that is parked keeps waiting until another WriteLog wakes
-        /// it.
+        /// Sets the flag and wakes a parked worker so it can drain the queue and signal the
+        /// outer event.
         /// </summary>
         public void Close()
         {
-            isEnd = true;
+            lock (_syncRoot)
+            {
+                isEnd = true;
+                Restart();
+            }
         }
     }
 }
