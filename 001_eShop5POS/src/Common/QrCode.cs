@@ -91,7 +91,7 @@ namespace eShop5POS.Common
             //生成最简单二维码：由于要生成带图片的二维码
             //所以我们不能把白边区域完全抹去不留，会导致二维码无法贴近中间图片,
             //二维码的白边不要贴太紧
-            BitMatrix bitMatrix = writer.encode(content, BarcodeFormat.QR_CODE, photoWidth.Value, photoHeight.Value, hint);
+            BitMatrix bitMatrix = writer.encode(content, BarcodeFormat.QR_CODE, photoWidth.GetValueOrDefault(), photoHeight.GetValueOrDefault(), hint);
             //1.2 把生产的特定的信息二维码转换为成图片
             BarcodeWriter barcodewrite = new BarcodeWriter();
             // codeImage has the size requested above, but the code modules occupy only the
