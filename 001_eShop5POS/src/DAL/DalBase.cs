@@ -2189,7 +2189,7 @@ namespace eShop5POS.DAL
 
                 if (!IsExistColumn("sale", "t_cur_payflow", "rdm_no"))
                 {
-                    cmdlist.Add("alter table t_cur_payflow add column rdm_no (30) null  collate nocase");
+                    cmdlist.Add("alter table t_cur_payflow add column rdm_no varchar(30) null  collate nocase");
                 }
 
                 if (!IsExistColumn("sale", "t_rm_payflow", "rdm_no"))
