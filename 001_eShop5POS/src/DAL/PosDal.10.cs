@@ -712,9 +712,9 @@ public  string GetTodayFlowMax(string leftflowNo, string branchNo)
             SQLiteCommand cmd = new SQLiteCommand(strSql, dbPosSale);
             cmd.Parameters.Add(new SQLiteParameter("@leftflowNo", leftflowNo + "%"));
             cmd.Parameters.Add(new SQLiteParameter("@branchNo", branchNo + "%"));
-             // max() over no rows returns NULL, which the provider hands back as DBNull. The
-             // direct string cast then throws InvalidCastException instead of returning null.
-             flowNo = (string)cmd.ExecuteScalar();
+             // max() over no rows returns NULL, which the provider hands back as DBNull. That
+             // value is converted to an empty string.
+             flowNo = Convert.ToString(cmd.ExecuteScalar());
             return flowNo;
         }
 
