@@ -333,9 +333,9 @@ namespace eShop5POS.DAL
                             model.sell_way = Convert.ToChar(dr["sell_way"]);
                             model.card_no = SIString.TryStr(dr["card_no"]);
                             model.pay_card = SIString.TryStr(dr["pay_card"]);
-                            // vip_no is read from the card_id column while card_no keeps card_no,
-                            // the reverse of how the insert maps vip_no into card_no.
-                            model.vip_no = SIString.TryStr(dr["card_id"]);
+                            // vip_no is read from the card_no column, matching how the insert
+                            // maps vip_no into card_no.
+                            model.vip_no = SIString.TryStr(dr["card_no"]);
                             model.coin_no = SIString.TryStr(dr["coin_no"]);
                             model.coin_rate = SIString.TryDec(dr["coin_rate"]);
                             model.pay_amount = SIString.TryDec(dr["pay_amount"]);
