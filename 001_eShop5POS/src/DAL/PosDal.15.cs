@@ -206,13 +206,13 @@ namespace eShop5POS.DAL
             object obj = cmd.ExecuteScalar();
             if (object.Equals(obj, null) || object.Equals(obj, System.DBNull.Value))
             {
-                // -1 means no matching return rows, as distinct from a sum of 0. int.Parse throws
-                // if the sum has a fractional part, such as "1.5".
+                // -1 means no matching return rows, as distinct from a sum of 0. A sum with a
+                // fractional part, such as 1.5, is rounded up to the next whole number.
                 returnCount = -1;
             }
             else
             {
-                returnCount = int.Parse(obj.ToString());
+                returnCount = (int)Math.Ceiling(Convert.ToDecimal(obj));
             }
             return returnCount;
         }
