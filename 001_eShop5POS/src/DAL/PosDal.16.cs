@@ -231,9 +231,8 @@ namespace eShop5POS.DAL
             // With no key column, a row is found by matching on this set of values. Every row that
             // matches all six values is deleted, so identical duplicate lines go together.
             StringBuilder sbr = new StringBuilder();
-            // This deletes from t_cur_saleflow, not from the t_cav_saleflow table that
-            // InsertTempSaleRow fills.
-            sbr.Append("delete from t_cur_saleflow where flow_id = @flow_id and item_no = @item_no and source_price = @source_price and sale_price = @sale_price and sale_qnty = @sale_qnty and oper_id = @oper_id");
+            // This deletes from the t_cav_saleflow table that InsertTempSaleRow fills.
+            sbr.Append("delete from t_cav_saleflow where flow_id = @flow_id and item_no = @item_no and source_price = @source_price and sale_price = @sale_price and sale_qnty = @sale_qnty and oper_id = @oper_id");
             SQLiteCommand cmd = new SQLiteCommand(sbr.ToString(), dbPosSale);
             Dictionary<string, object> pms = new Dictionary<string, object>();
             pms.Add("@flow_id", saleflow.flow_id);
@@ -639,7 +638,7 @@ namespace eShop5POS.DAL
         private SQLiteCommand BuildCommandForTempPayRow(t_rm_payflow payflow)
         {
             // Both overloads share GetInsertTempPaySQL, which also names @upcert_flag and
-            // @card_id. This overload does not add those two.
+            // @card_id. Both overloads add those two.
             string strSql = GetInsertTempPaySQL();
             SQLiteCommand cmd = new SQLiteCommand(strSql, dbPosSale);
             Dictionary<string, object> pms = new Dictionary<string, object>();
@@ -669,6 +668,8 @@ namespace eShop5POS.DAL
             pms.Add("@convert_amt", payflow.convert_amt);
             pms.Add("@chg_amt", payflow.chg_amt);
             pms.Add("@pay_card", payflow.pay_card);
+            pms.Add("@upcert_flag", payflow.upcert_flag);
+            pms.Add("@card_id", payflow.card_id);
 
             foreach (string key in pms.Keys)
             {
@@ -736,7 +737,7 @@ namespace eShop5POS.DAL
         }
 
         /// <summary>
-        /// This uses the overload without upcert_flag and card_id.
+        /// This uses the overload without flowNo, which keeps payflow.flow_no.
         /// </summary>
         public int InsertTempPayRow(t_rm_payflow payflow)
         {
