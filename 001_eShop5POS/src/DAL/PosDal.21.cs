@@ -791,6 +791,8 @@ namespace eShop5POS.DAL
             {
                 flowNo = RetailGlobal.ServerBll.GetFlowNo(rdm_no, bf);
             }     
+            dr.Close();
+            command.Dispose();
             // If neither the local nor the server lookup finds a value, the input is returned
             // unchanged. A caller cannot tell a real match from a miss by the result alone.
             if(string.IsNullOrEmpty(flowNo))
@@ -824,6 +826,8 @@ namespace eShop5POS.DAL
             {
                 branchNo = RetailGlobal.ServerBll.GetFlowBranchNo(voucher_no);
             }
+            dr.Close();
+            command.Dispose();
             return branchNo;
         }
 
@@ -924,6 +928,7 @@ namespace eShop5POS.DAL
                     }
                     catch { }
                 }
+                dr.Close();
                 command.Dispose();
             }
             catch (Exception ex)
