@@ -973,7 +973,12 @@ namespace eShop5POS.DAL
             try
             {
                 DataTable dt = new DataTable();
-                dt = dbPosItem.GetData(strSQL);
+                SQLiteCommand cmd = new SQLiteCommand(strSQL, dbPosSale);
+                using (SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd))
+                {
+                    sda.Fill(dt);
+                }
+                cmd.Dispose();
                 return dt;
             }
             catch (Exception exp)
