@@ -320,7 +320,7 @@ namespace eShop5POS.DAL
         {
             DataTable dt = new DataTable();
             string sql = @"select * 
-                              from t_rm_payflow  where  flow_no = @FlowNo and left(branch_no,4) =@branchNo ";
+                              from t_rm_payflow  where  flow_no = @FlowNo and substr(branch_no,1,4) =@branchNo ";
 
             SQLiteCommand sqlComm = new SQLiteCommand(sql, this.dbPosSale);
             SQLiteParameter[] parameters ={ 
