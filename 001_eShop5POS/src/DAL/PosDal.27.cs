@@ -503,7 +503,6 @@ namespace eShop5POS.DAL
                 // ends up holding exactly the non-deleted rows of dt. The delete runs outside the
                 // insert transaction; if the inserts fail, the table is left empty. The method
                 // returns the number of rows deleted, not the number inserted.
-                i = dbPosItem.ExecuteSql("DELETE FROM t_rm_balance");
                 foreach (DataRow dr in dt.Rows)
                 {
                     // Rows marked Deleted in dt are left out, so only current rows reach the scale
@@ -531,7 +530,7 @@ namespace eShop5POS.DAL
                         param[6] = new SQLiteParameter("@bartype", dr["bartype"].ToString());
                         param[7] = new SQLiteParameter("@unit", dr["unit"].ToString());
                         // tare and packweight must parse as decimals; an empty or non-numeric
-                        // value throws and stops the import, after the old rows are already gone.
+                        // value throws and stops the import, before the old rows are deleted.
                         param[8] = new SQLiteParameter("@tare", Convert.ToDecimal(dr["tare"].ToString()));
                         param[9] = new SQLiteParameter("@packtype", dr["packtype"].ToString());
                         param[10] = new SQLiteParameter("@packweight", Convert.ToDecimal(dr["packweight"].ToString()));
@@ -553,6 +552,7 @@ namespace eShop5POS.DAL
                 }
                 // All inserts run as one batch through ExecuteSqlTran, so one bad row can keep the
                 // whole new set from being written.
+                i = dbPosItem.ExecuteSql("DELETE FROM t_rm_balance");
                 dbPosItem.ExecuteSqlTran(paramArrayList);
 
             }
@@ -862,7 +862,7 @@ namespace eShop5POS.DAL
 
             // The first two characters of branch_no must equal branchNo, so branchNo is expected
             // to be a two-character prefix.
-            string sql = "select branch_no ,branch_name from t_bd_branch_info where left(branch_no,2) = @branchNo ";
+            string sql = "select branch_no ,branch_name from t_bd_branch_info where substr(branch_no,1,2) = @branchNo ";
             List<t_bd_branch_info> branchInfoList = new List<t_bd_branch_info>();
             try
             {
