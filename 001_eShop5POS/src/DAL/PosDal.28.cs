@@ -672,9 +672,9 @@ namespace eShop5POS.DAL
             string sql2 = "DELETE FROM t_rm_hungflow WHERE flow_no = @flow_no";
 
 
+            SQLiteTransaction tran = dbPosSale.BeginTransaction();
             try
             {
-                SQLiteTransaction tran = dbPosSale.BeginTransaction();
                 SQLiteCommand cmd = new SQLiteCommand(sql1, dbPosSale);
                 cmd.Parameters.Add(new SQLiteParameter("@flow_no", flowNo));
                 result = cmd.ExecuteNonQuery();
@@ -687,6 +687,7 @@ namespace eShop5POS.DAL
             }
             catch (Exception ex)
             {
+                tran.Rollback();
                 throw ex;
             }
 
