@@ -34,13 +34,15 @@ namespace eShop5POS.DAL
                 sqlList.Add(string.Format(@"delete from t_rm_vip_acclist WHERE date(oper_date) < date('now','-{0} day') ", beforeDay));
                 // All five deletes run against dbPosSale as one batch and are committed together
                 // at the end.
-                SQLiteTransaction txn = dbPosSale.BeginTransaction();//开启事务
+                using (SQLiteTransaction txn = dbPosSale.BeginTransaction())//开启事务
+                {
                 foreach (string strsql in sqlList)
                 {
                     SQLiteCommand cmd = new SQLiteCommand(strsql, dbPosSale);
                     cmd.ExecuteNonQuery();
                 }
                 txn.Commit();//提交事务
+                }
             }
             catch (Exception ex)
             {
