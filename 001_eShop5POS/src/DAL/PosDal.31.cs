@@ -286,7 +286,8 @@ namespace eShop5POS.DAL
                                      FROM t_rm_balance a
                                      inner join t_bd_item_info b on  a.item_no = b.item_no
                                      left join t_pc_branch_price c on   a.item_no = c.item_no
-                                     WHERE 1=1 and ifnull(c.branch_no,'" + RetailGlobal.BranchNo + @"')='" + RetailGlobal.BranchNo + @"' and ifnull(c.sale_flag,'0') in('0','3')";
+                                     and ifnull(c.branch_no,'" + RetailGlobal.BranchNo + @"')='" + RetailGlobal.BranchNo + @"'
+                                     WHERE 1=1 and ifnull(c.sale_flag,'0') in('0','3')";
                 DataTable dt = dbPosItem.GetData(strsql);
                 return dt;
             }
