@@ -108,6 +108,19 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void Promotion_PriceChange_OnTheWeekdayOfItsPlan()
+        {
+            if (PosRun.Parent()) return;
+            // a price change (PG) for today only: the week flags run Monday first, as in the seed's other plans
+            int day = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Today.DayOfWeek;
+            string week = new string('0', day - 1) + "1" + new string('0', 7 - day);
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_plan_master(plan_no,plan_name,plan_memo,begin_date,end_date,week,vip_type,oper_date,oper_man,confirm_date,confirm_man,approve_flag,rule_no,range_flag,other_para) values " +
+                "('PG00012401010001','全麦面包改价6元','','2024-01-01 00:00:00','2099-12-31 00:00:00','" + week + "','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','1','PG','I','0');" +
+                "insert into t_rm_plan_detail(plan_no,row_id,rule_para,rule_val) values ('PG00012401010001',1,'ITEM1','000001'),('PG00012401010001',1,'R1','6')");
+            Assert.Equal(new[] { "000001:1x6.00=6.00" }, Sell("50", "6900000000011"));
+        }
+
+        [Fact]
         public void FlowNo_GoesOnFromTheFileAfterARestart()
         {
             if (PosRun.Parent()) return;

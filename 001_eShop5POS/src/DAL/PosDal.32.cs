@@ -615,7 +615,7 @@ from ( select distinct  t_rm_plan_master.plan_no as plan_no,
             string sql = @"  select distinct t_rm_plan_master.plan_no,t_rm_plan_master.confirm_date
                                 from t_rm_plan_master left join t_rm_plan_detail on (t_rm_plan_master.plan_no = t_rm_plan_detail.plan_no)
                                 where ( t_rm_plan_master.approve_flag = '1' ) and
-                                      ( substr(t_rm_plan_master.week, strftime('%w', datetime('now','localtime')) + 1, 1) = '1') and
+                                      ( substr(t_rm_plan_master.week, case strftime('%w', 'now','localtime') when '0' then 7 else strftime('%w', 'now','localtime') end, 1) = '1') and
                                        ( date('now','localtime') between date(begin_date) and date(end_date)) and
                                       ((time('now','localtime') between time(begin_date) and time(end_date))
                                        or (time(begin_date) = time(end_date) and 
@@ -643,7 +643,7 @@ from ( select distinct  t_rm_plan_master.plan_no as plan_no,
             string sql = @"  select distinct t_rm_plan_master.plan_no,t_rm_plan_master.confirm_date
                                 from t_rm_plan_master left join t_rm_plan_detail on (t_rm_plan_master.plan_no = t_rm_plan_detail.plan_no)
                                 where ( t_rm_plan_master.approve_flag = '1' ) and
-                                      ( substr(t_rm_plan_master.week, strftime('%w', datetime('now','localtime')) + 1, 1) = '1') and
+                                      ( substr(t_rm_plan_master.week, case strftime('%w', 'now','localtime') when '0' then 7 else strftime('%w', 'now','localtime') end, 1) = '1') and
                                        ( date('now','localtime') between date(begin_date) and date(end_date)) and
                                       ((time('now','localtime') between time(begin_date) and time(end_date))
                                        or (time(begin_date) = time(end_date) and 
