@@ -353,5 +353,25 @@ namespace eShop5POS.Tests
             DownloadChanges();                                                       // nothing changed since
             Assert.Equal(after, Items());
         }
+
+        /// <summary>An incremental download that brings one changed special-price (DM) sheet keeps the lines of the other sheets.</summary>
+        [Fact]
+        public void Download_Incremental_AChangedSpecialPriceSheet_KeepsTheOtherSheets()
+        {
+            if (PosRun.Parent()) return;
+            BackOffice("insert into t_dm_sheet_master(sheet_no,branch_no,trans_no,start_date,end_date,vip_type,oper_date,oper_man,confirm_date,confirm_man,memo,approve_flag,audit_status) values " +
+                "('DM00012401010001','0001','DM','2024-01-01 00:00:00','2099-12-31 00:00:00','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','','1','1')," +
+                "('DM00012401010002','0001','DM','2024-01-01 00:00:00','2099-12-31 00:00:00','ALL','2024-01-01 00:00:00','1001','2024-01-01 00:00:00','1001','','1','1');" +
+                "insert into t_dm_sheet_detail(flow_id,row_id,sheet_no,item_no,spec_saleprice,limit_qty) values (1,1,'DM00012401010001','000001',6,0),(2,1,'DM00012401010002','000002',4,0)");
+            Pos.Start();
+            BackOffice("update t_dm_sheet_master set memo='改' where sheet_no='DM00012401010001'");
+            DownloadChanges();
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000028\n");
+                Assert.Equal(4m, Line(main, 0).sale_price);                          // the sheet that did not change still prices the item
+                Ui.Type(main, "u");
+            });
+        }
     }
 }

@@ -294,7 +294,10 @@ namespace eShop5POS.DAL
                 // 1、删除促销规则关联明细【 t_dm_sheet_detail
                 
                 //删除促销调价规则关联明细
-                dbPosItem.ExecuteSql(sqlTran, "delete from t_dm_sheet_detail");
+                if (isAll)
+                {
+                    dbPosItem.ExecuteSql(sqlTran, "delete from t_dm_sheet_detail");
+                }
                 sql = "select * from t_dm_sheet_detail";
                 sqlCount = "select count(*) from t_dm_sheet_detail ";
                 rowTotal = sqliteHelper.GetSingle(sqlCount);
