@@ -56,9 +56,9 @@ namespace eShop5POS.DAL
                         foreach (DataRow row in rows)
                         {
                             // Delta mode removes every category whose key is listed in
-                            // t_sys_cm_data. Keys are trimmed here, but inserts upper-case the
-                            // key, so a lower-case key in the change list may not match the stored
-                            // row.
+                            // t_sys_cm_data. Keys are trimmed here; inserts upper-case the key,
+                            // and item_clsno compares without case (collate nocase), so a
+                            // lower-case key in the change list still matches the stored row.
                             dbPosItem.ExecuteSql(sQLiteTransaction, "delete from t_bd_item_cls where item_clsno = @item_clsno",
                                 new SQLiteParameter[] { new SQLiteParameter("@item_clsno", row[0].ToString().Trim()) });
                         }
