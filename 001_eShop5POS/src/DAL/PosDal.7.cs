@@ -615,7 +615,7 @@ namespace eShop5POS.DAL
                 {
                     int start = index * PageSize;
                     RetailGlobal.Bll.WriteDownloadLog(RetailGlobal.DataDownProcessLogFile, RetailGlobal.DefDateTime.ToString() + string.Format("：更新机构价格信息表 总量({0})当前下载({1}=>{2})", rows, start, PageSize));
-                    // The last page array is sized to the remainder, so CopyTo never reads past
+                    // The last page array is sized to the remainder, so the copy never reads past
                     // the end of the rows.
                     if ((rows - start) < PageSize)
                         ddr = new DataRow[rows - start];
@@ -623,7 +623,7 @@ namespace eShop5POS.DAL
                         ddr = new DataRow[PageSize];
                     // Copies rows starting at index*PageSize into ddr. For page 2 of 25000 rows,
                     // that is rows 20000 to 24999.
-                    dtPrice.Rows.CopyTo(ddr, index * PageSize);
+                    for (int i = 0; i < ddr.Length; i++) ddr[i] = dtPrice.Rows[start + i];
                     List<DataRow> dres = new List<DataRow>(ddr);
                     // Each page has its own transaction. Pages already committed stay saved if a
                     // later page fails; the rollback covers only the current page.
