@@ -580,10 +580,10 @@ namespace eShop5POS.DAL
                 db.ConnectionString = GetLocalConnStr(sqliteFile);
                 db.OpenLite();
 
-                sqlTransaction = db.Conn.BeginTransaction();
+                sqlTransaction = dbPosItem.Conn.BeginTransaction();
                 // The delete runs before the count and the paged reads, within the same
                 // transaction.
-                db.ExecuteSql(sqlTransaction, "delete from t_rm_balance", null);
+                dbPosItem.ExecuteSql(sqlTransaction, "delete from t_rm_balance", null);
                 strSql = "select * from t_rm_balance";
                 strCountSql = "select count(*) from t_rm_balance";
                 int maxRowCount = db.GetSingle(strCountSql);
@@ -627,7 +627,7 @@ namespace eShop5POS.DAL
                          new SQLiteParameter("@other6",dr["other6"]),
                          new SQLiteParameter("@other7",dr["other7"]),
                          new SQLiteParameter("@other8",dr["other8"])};
-                        // The statement runs on dbPosItem but under the transaction begun on db's
+                        // The statement runs on dbPosItem, under the transaction begun on its
                         // connection.
                         dbPosItem.ExecuteSql(sqlTransaction, sql.ToString(), parmsClass);
                     }
@@ -675,8 +675,8 @@ namespace eShop5POS.DAL
                 db.ConnectionString = GetLocalConnStr(sqliteFile);
                 db.OpenLite();
 
-                sqlTransaction = db.Conn.BeginTransaction();
-                db.ExecuteSql(sqlTransaction, "delete from t_rm_function", null);
+                sqlTransaction = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(sqlTransaction, "delete from t_rm_function", null);
                 strSql = "select * from t_rm_function";
                 strCountSql = "select count(*) from t_rm_function";
                 int maxRowCount = db.GetSingle(strCountSql);
@@ -742,8 +742,8 @@ namespace eShop5POS.DAL
                 db.ConnectionString = GetLocalConnStr(sqliteFile);
                 db.OpenLite();
 
-                sqlTransaction = db.Conn.BeginTransaction();
-                db.ExecuteSql(sqlTransaction, "delete from t_sys_error_info", null);
+                sqlTransaction = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(sqlTransaction, "delete from t_sys_error_info", null);
                 strSql = "select * from t_sys_error_info";
                 strCountSql = "select count(*) from t_sys_error_info";
                 int maxRowCount = db.GetSingle(strCountSql);
@@ -804,8 +804,8 @@ namespace eShop5POS.DAL
                 db.ConnectionString = GetLocalConnStr(sqliteFile);
                 db.OpenLite();
 
-                sqlTransaction = db.Conn.BeginTransaction();
-                db.ExecuteSql(sqlTransaction, "delete from t_sys_mailmsg_info", null);
+                sqlTransaction = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(sqlTransaction, "delete from t_sys_mailmsg_info", null);
                 strSql = "select * from t_sys_mailmsg_info";
                 strCountSql = "select count(*) from t_sys_mailmsg_info";
                 int maxRowCount = db.GetSingle(strCountSql);
@@ -875,8 +875,8 @@ namespace eShop5POS.DAL
                 db.ConnectionString = GetLocalConnStr(sqliteFile);
                 db.OpenLite();
 
-                sqlTransaction = db.Conn.BeginTransaction();
-                db.ExecuteSql(sqlTransaction, "delete from t_sys_plukey", null);
+                sqlTransaction = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(sqlTransaction, "delete from t_sys_plukey", null);
                 strSql = "select * from t_sys_plukey";
                 strCountSql = "select count(*) from t_sys_plukey";
                 int maxRowCount = db.GetSingle(strCountSql);
