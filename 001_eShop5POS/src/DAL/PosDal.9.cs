@@ -26,8 +26,8 @@ namespace eShop5POS.DAL
             {
                 dbSqlLite.ConnectionString = GetLocalConnStr(sqliteFile);
                 dbSqlLite.OpenLite();
-                oltx = dbSqlLite.Conn.BeginTransaction();
-                dbSqlLite.ExecuteSql(oltx, "delete from t_sys_pos_display", null);
+                oltx = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(oltx, "delete from t_sys_pos_display", null);
                 selectSql = "select * from t_sys_pos_display";
                 selectCountSql = "select count(*) from t_sys_pos_display";
                 int count = dbSqlLite.GetSingle(selectCountSql);
@@ -130,8 +130,8 @@ namespace eShop5POS.DAL
             {
                 dbSqlLite.ConnectionString = GetLocalConnStr(sqliteFile);
                 dbSqlLite.OpenLite();
-                oltx = dbSqlLite.Conn.BeginTransaction();
-                dbSqlLite.ExecuteSql(oltx, "delete from t_sys_pos_printer", null);
+                oltx = dbPosItem.Conn.BeginTransaction();
+                dbPosItem.ExecuteSql(oltx, "delete from t_sys_pos_printer", null);
                 selectSql = "select * from t_sys_pos_printer";
                 selectCountSql = "select count(*) from t_sys_pos_printer";
                 int count = dbSqlLite.GetSingle(selectCountSql);
