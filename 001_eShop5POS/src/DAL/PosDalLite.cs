@@ -199,15 +199,15 @@ namespace eShop5POS.DAL
                     StringBuilder zsb = new StringBuilder();
                     zsb.Append("insert or ignore into t_im_barcode_stock (item_no,branch_no,item_barcode,stock_qty,valid_date,produce_date) ");
                     zsb.Append("values (@item_no,@branch_no,@item_barcode,@stock_qty,@valid_date,@produce_date)");
+                    HashSet<string> clearedItems = new HashSet<string>();
                     while (streamReader.Read())
                     {
-                        if (!isGetAll)
+                        if (!isGetAll && clearedItems.Add(streamReader["item_no"].ToString().Trim()))
                         {
                             // This deletes all local stock rows for the item, not only those of
-                            // the same branch or barcode. When a package holds several rows for
-                            // one item, each following delete finds only the rows this import just
-                            // inserted for that item. Keep this in mind before changing the delete
-                            // key.
+                            // the same branch or barcode. It runs only for the first package row
+                            // of each item, so later rows for that item keep the rows this import
+                            // just inserted. Keep this in mind before changing the delete key.
                             dbPosItem.ExecuteSql(trans, "delete from t_im_barcode_stock where item_no = @item_no ", new SQLiteParameter[] { new SQLiteParameter("@item_no", streamReader["item_no"].ToString().Trim()) });
                         }
                         SQLiteParameter[] parmeterStream = new SQLiteParameter[]
