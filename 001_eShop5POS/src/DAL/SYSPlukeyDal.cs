@@ -115,7 +115,7 @@ namespace eShop5POS.DAL
             s.Append(filterString);           
             return dt;
         }
-        return null;
+        return dt;
     }
     #endregion                        
 
