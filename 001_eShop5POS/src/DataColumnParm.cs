@@ -210,13 +210,16 @@ namespace eShop5POS
       
 
         /// <summary>
-        /// Only name, heading and status are stored. width and direction are ignored, so the column
-        /// keeps width 100, default alignment and is editable.
+        /// Name, heading, width, alignment and status are stored; the column is visible and read-only.
         /// </summary>
         public DataColumnParm(string columnName, string headText, int width, AlignmentMethod direction, bool isStatus, string statusText)
         {
             this._columnName = columnName;
             this._headText = headText;
+            this._width = width;
+            this._direction = direction;
+            this._isVisiable = true;
+            this._isReadonly = true;
             this._isStatus = isStatus;
             this._statusText = statusText;
         }
