@@ -375,7 +375,7 @@ namespace eShop5POS.Device
             else
             {
                 //Load the write password
-                int ret = dc_load_key(_hDev, 0, 2, _DevRwPass);
+                int ret = dc_load_key(_hDev, 0, 2, keyPass ?? _DevRwPass);
                 if (ret != 0)
                 {
                     throw new ApplicationException("载入密码失败");
@@ -569,6 +569,10 @@ namespace eShop5POS.Device
 
                 string vCardAmt = string.Empty;
 
+                StringBuilder sbCardAmt = new StringBuilder(64);
+                status = dc_read(_hDev, 9, sbCardAmt);
+                vCardAmt = sbCardAmt.ToString();
+
                 if (status != 0)
                 {
                     throw new ApplicationException("读卡金额失败!");
@@ -620,6 +624,10 @@ namespace eShop5POS.Device
                 PrepareRwCard();
 
                 string vCardId = string.Empty;
+
+                StringBuilder sbCardId = new StringBuilder(64);
+                status = dc_read(_hDev, 8, sbCardId);
+                vCardId = sbCardId.ToString().Trim();
 
                 if (status != 0)
                 {
