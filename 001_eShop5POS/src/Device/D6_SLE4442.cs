@@ -235,9 +235,8 @@ namespace eShop5POS.Device
                         st = IC_CheckPass_4442hex(icdev, "OLD_CARD_PASSWORD");
                         if (st != 0)
                         {
-                            MessageBox.Show("核对密码失败", RetailGlobal.AppTitle);
                             IC_ExitComm(icdev);
-                            return;
+                            throw new ApplicationException("核对密码失败");
                         }
                         if (cardId.Length == 6)
                         {
@@ -305,8 +304,7 @@ namespace eShop5POS.Device
             if (st != 0)
             {
                 IC_ExitComm(icdev);
-                MessageBox.Show("核对密码失败", RetailGlobal.AppTitle);
-                return;
+                throw new ApplicationException("核对密码失败");
             }
 
 
