@@ -18,9 +18,9 @@ namespace eShop5POS.Device
         /// only fails at that call, not when the class loads.
         /// </summary>
         [DllImport("bpladll.dll")]
-        protected static extern int BPLA_OpenCom(string comname, long baudrate, int handshake);
+        protected static extern int BPLA_OpenCom(string comname, int baudrate, int handshake);
         [DllImport("bpladll.dll")]
-        protected static extern int BPLA_OpenComEx(string comname, int baudrate, int handshake, long timeout);
+        protected static extern int BPLA_OpenComEx(string comname, int baudrate, int handshake, int timeout);
         [DllImport("bpladll.dll")]
         protected static extern int BPLA_CloseCom();
         [DllImport("bpladll.dll")]
@@ -57,18 +57,18 @@ namespace eShop5POS.Device
 
         #region 汉码DM系列打印(支持条码)
         /// <summary>
-        /// These WINPPLA entry points declare several parameters and returns as C# long, which is
+        /// Several of these WINPPLA entry points declare their returns as C# long, which is
         /// 64 bits on every platform.
         /// </summary>
         [DllImport("WINPPLA.dll")]
-        protected static extern long A_CreatePrn(long selection, string filename);
+        protected static extern int A_CreatePrn(int selection, string filename);
         [DllImport("WINPPLA.dll")]
         protected static extern long A_ClosePrn();
         [DllImport("WINPPLA.dll")]
-        protected static extern long A_Prn_Text(long startx, long starty, long ori, long font, long ztype, long hor_factor, long ver_factor,
-                                long mode, long numeric, string sdata);
+        protected static extern int A_Prn_Text(int startx, int starty, int ori, int font, int ztype, int hor_factor, int ver_factor,
+                                int mode, int numeric, string sdata);
         [DllImport("WINPPLA.dll")]
-        protected static extern long A_Prn_Text_Chinese(int startx, int starty, int fonttype, string id_name, string data, long mem_mode);
+        protected static extern int A_Prn_Text_Chinese(int startx, int starty, int fonttype, string id_name, string data, int mem_mode);
         [DllImport("WINPPLA.dll")]
         protected static extern long A_Set_Darkness(int heat);
         [DllImport("WINPPLA.dll")]
