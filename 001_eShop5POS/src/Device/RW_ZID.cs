@@ -77,18 +77,28 @@ namespace eShop5POS.Device
 
             // 使用线程控制接收命令
             int i = 0;
-            // Polls in 700 ms steps and returns as soon as any text has arrived. With the default
+            // Polls in 700 ms steps and returns as soon as a whole reply frame has arrived. With the default
             // 2000 ms timeout the wait is at most 2100 ms. If the port is closed nothing is sent
             // and this ends in the timeout exception.
-            for (; i < globalTimeOut && DataBuf.ToString() == ""; i += 700)
+            string reply = DataBuf.ToString();
+            for (; i < globalTimeOut && !IsFrameComplete(reply); i += 700)
             {
                 System.Threading.Thread.Sleep(700);
+                reply = DataBuf.ToString();
             }
-            if (i >= globalTimeOut && DataBuf.ToString() == "")
+            if (!IsFrameComplete(reply))
             {
                 throw new Exception("操作超时，请重试！");
             }
-            return DataBuf.ToString();
+            return reply;
+        }
+
+        private static bool IsFrameComplete(string frame)
+        {
+            int len;
+            return frame.Length >= 5 && frame[0] == '@'
+                && int.TryParse(frame.Substring(1, 4), out len)
+                && frame.Length >= 5 + len;
         }
 
         /// <summary>
