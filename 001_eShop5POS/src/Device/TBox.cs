@@ -261,7 +261,7 @@ namespace eShop5POS.Device
                 byte[] retData = null;
                 if (ReadFlie(filePath, out retData))
                 {
-                    cardPass = Encoding.ASCII.GetString(retData).Trim();
+                    cardPass = Encoding.ASCII.GetString(retData).Replace("\0", "").Trim();
                 }
                 else
                 {
