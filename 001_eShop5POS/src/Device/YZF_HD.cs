@@ -51,7 +51,7 @@ namespace eShop5POS.Device
             dic.Add("version", version);// 版本号，API版本
             if (discountable_amount > 0)
             {
-                dic.Add("discountable_amount", discountable_amount.ToString());//可优惠金额(参与优惠计算的金额)
+                dic.Add("discountable_amount", ((int)(discountable_amount * 100)).ToString());//可优惠金额(参与优惠计算的金额)
             }
             if (!string.IsNullOrEmpty(discount_coupon))
             {
@@ -117,7 +117,7 @@ namespace eShop5POS.Device
             dic.Add("version", version);// 版本号，API版本
             if (discountable_amount > 0)
             {
-                dic.Add("discountable_amount", discountable_amount.ToString());//可优惠金额
+                dic.Add("discountable_amount", ((int)(discountable_amount * 100)).ToString());//可优惠金额
             }
             if (!string.IsNullOrEmpty(discount_coupon))
             {
