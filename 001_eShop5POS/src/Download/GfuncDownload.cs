@@ -201,6 +201,7 @@ namespace eShop5POS.Download
             sendCommand = "command\tshow";
             if (isAutoDownload)
             {
+                IsStart = DownloadState.None;
                 if (isGetAll)
                 {
                     sendCommand = "command\tauto\tgetall\tautoshow";
