@@ -315,8 +315,15 @@ namespace eShop5POS
 
             if (kpPad.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                // Keypad input always goes into the flow number box, even in ticket-number mode.
-                txtFlowNO.Text = kpPad.cardNo;
+                // Keypad input goes into the ticket box in ticket-number mode, else into the flow number box.
+                if (RetailGlobal.PrintRdmNo && RetailGlobal.EnRandomNum)
+                {
+                    txtRdmNO.Text = kpPad.cardNo;
+                }
+                else
+                {
+                    txtFlowNO.Text = kpPad.cardNo;
+                }
                 btnSearch_Click(null, null);
             }
 
