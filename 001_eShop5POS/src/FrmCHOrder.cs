@@ -183,13 +183,15 @@ namespace eShop5POS
         {
             switch (e.KeyData)
             {
-                // With KeyPreview on, Return reaches this handler as well as the grid's own
-                // KeyDown. In the grid, settling therefore runs here too, not only from
-                // dgvOrderMaster_KeyDown.
+                // With KeyPreview on, Return reaches this handler before the grid's own
+                // KeyDown. In the grid, settling therefore runs here, and the key is marked
+                // handled so dgvOrderMaster_KeyDown does not run it again.
                 case Keys.Return:
                     if (dgvOrderMaster.Focused)
                     {
-                        btnOK_Click(null, null);
+                        if (btnOK.Enabled)
+                            btnOK_Click(null, null);
+                        e.Handled = true;
                     }
                     else
                     {
@@ -219,7 +221,10 @@ namespace eShop5POS
                     break;
                 case Keys.F5:
                     if (btnConfirmRetAmt.Enabled)
+                    {
                         btnConfirmRetAmt_Click(null, null);
+                        e.Handled = true;
+                    }
                     break;
                 case Keys.F6:
                     if (btnRejectRetAmt.Enabled)
@@ -530,6 +535,7 @@ namespace eShop5POS
                 {
                     if (MessageBox.Show("此[" + _oldFlowNo + "]外卖单未付款，需进行付款结算，是否继续？", RetailGlobal.AppTitle, MessageBoxButtons.YesNo) == DialogResult.No) return;
                     _isPayed = false;
+                    _operType = "SAV";
                 }
                 _wCardID = SIString.TryStr(rows[0]["card_id"]);
                 _wCardNO = SIString.TryStr(rows[0]["card_no"]);
@@ -836,7 +842,7 @@ namespace eShop5POS
             if (e.RowIndex > -1 && e.ColumnIndex > -1)
             {
                 string __flowNo = System.Convert.ToString(this.dgvOrderMaster.Rows[e.RowIndex].Cells["orderno"].Value);
-                if (!string.IsNullOrEmpty(__flowNo))
+                if (!string.IsNullOrEmpty(__flowNo) && btnOK.Enabled)
                 {
                     this.btnOK_Click(null, null);
                 }
@@ -1436,10 +1442,11 @@ namespace eShop5POS
                 }
                 if (!string.IsNullOrEmpty(returFNo))
                 {
-                    // The refund row is marked 8 before the reversal is built, so the same request
+                    // The refund row is marked 8 once the reversal is built, so the same request
                     // is not listed again.
-                    RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
                     retAmt(returFNo);
+                    if (this.DialogResult == DialogResult.OK)
+                        RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
                 }
                 else
                 {
@@ -1526,10 +1533,12 @@ namespace eShop5POS
                     if (!b)
                     {
                         // A false result whose message contains "成功" is treated as a success. The
-                        // refund is marked 8, but no reversal is built on this path.
+                        // reversal is built, and the refund is marked 8 once it succeeds.
                         if (retMessage.Contains("成功"))
                         {
-                            RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
+                            retAmt(returnFnNo);
+                            if (this.DialogResult == DialogResult.OK)
+                                RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
                         }
                         else
                         {
@@ -1547,8 +1556,9 @@ namespace eShop5POS
                     }
                     else if (!string.IsNullOrEmpty(returnFnNo))
                     {
-                        RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
                         retAmt(returnFnNo);
+                        if (this.DialogResult == DialogResult.OK)
+                            RetailGlobal.Bll.UpdateRetApplyState(sheetNo, BranchNo, BusinessType, "8");
 
                     }
                     else
@@ -1714,6 +1724,7 @@ namespace eShop5POS
             {
                 if (MessageBox.Show("此[" + _oldFlowNo + "]外卖单未付款，需进行付款结算，是否继续？", RetailGlobal.AppTitle, MessageBoxButtons.YesNo) == DialogResult.No) return;
                 _isPayed = false;
+                _operType = "SAV";
             }
             _wCardID = SIString.TryStr(rows[0]["card_id"]);
             _wCardNO = SIString.TryStr(rows[0]["card_no"]);
@@ -1753,7 +1764,7 @@ namespace eShop5POS
                     saleflow.item_stock = flowfirst.item_stock;
                     saleflow.combine_sta = flowfirst.combine_sta;
                 }
-                if (!CheckItemStockQty(saleflow.sale_qnty, saleflow)) goto Err;
+                if (!CheckItemStockQty(-saleflow.sale_qnty, saleflow)) goto Err;
 
                 if (saleflow.stock_type == "P")
                 {
