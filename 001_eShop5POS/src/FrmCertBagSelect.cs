@@ -318,6 +318,8 @@ namespace eShop5POS
         }
         private void FrmTendRecharge_KeyDown(object sender, KeyEventArgs e)
         {
+            // The form's key preview already handles every key once.
+            if (sender != this) return;
             switch (e.KeyCode)
             {
                 case Keys.Escape:

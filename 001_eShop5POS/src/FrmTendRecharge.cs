@@ -792,6 +792,8 @@ namespace eShop5POS
 
         private void FrmTendRecharge_KeyDown(object sender, KeyEventArgs e)
         {
+            // The form's key preview already handles every key once.
+            if (sender != this) return;
             if (e.KeyCode == Keys.P)
             {
                 if (btnPrint.Enabled == true)
@@ -809,8 +811,7 @@ namespace eShop5POS
             }
             else if (e.KeyCode == Keys.Enter)
             {
-                // Enter triggers a save from anywhere on the form, because KeyPreview is on and
-                // the buttons forward their KeyDown here too.
+                // Enter triggers a save from anywhere on the form, because KeyPreview is on.
                 this.btnOk_Click(sender, e);
             }
             else if (e.KeyCode == Keys.F5)
