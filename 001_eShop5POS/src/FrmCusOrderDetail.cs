@@ -161,9 +161,11 @@ namespace eShop5POS {
                     break;
                 case Keys.F2:
                     btnQuery_Click(null, null);
+                    e.Handled = true;
                     break;
                 case Keys.F3:
                     btnRetAmt_Click(null, null);
+                    e.Handled = true;
                     break;
                 case Keys.F4:
                     btnPrint_Click(null, null);
@@ -253,10 +255,11 @@ namespace eShop5POS {
         /// grids.
         /// </summary>
         private void BindCusMaster(string flow_no) {
-            dt = RetailGlobal.Bll.GetPosCusOrder(flow_no, RetailGlobal.BranchNo);
+            DataTable result = RetailGlobal.Bll.GetPosCusOrder(flow_no, RetailGlobal.BranchNo);
             // On a null result the grids keep their previous content.
-            if (dt == null)
+            if (result == null)
                 return;
+            dt = result;
             string[] colHead = new string[] { "flow_no", "cust_no", "cust_name", 
                 "cust_addr","cust_tel", "order_amt",
                 "out_date","pay_way","card_id","card_no","pay_card"
@@ -642,12 +645,12 @@ namespace eShop5POS {
                 saleFlow.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleFlow.item_no, saleFlow.item_name);
                 saleFlow.sell_way = 'A';
                 saleFlow.spec_flag = row["spec_flag"].ToString();
-                saleFlow.memo = row["memo"].ToString();
-
-                // Unlike pick-up, this reads the markup columns directly, so the query result must
-                // contain them.
-                saleFlow.maf_add_price = Convert.ToDecimal(row["maf_add_price"].ToString());
-                saleFlow.maf_price_memo = row["maf_price_memo"].ToString();
+                // Like pick-up, the markup columns are read only when present.
+                if (row.Table.Columns.Contains("maf_price_memo")) {
+                    saleFlow.memo = row["memo"].ToString();
+                    saleFlow.maf_add_price = SIString.TryDec(row["maf_add_price"]);
+                    saleFlow.maf_price_memo = row["maf_price_memo"].ToString();
+                }
                 saleFlow.sale_man = row["sale_man"].ToString();
                 _oldSaleMan = saleFlow.sale_man;
                 _lstSaleFlow.Add(saleFlow);
