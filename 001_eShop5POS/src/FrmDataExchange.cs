@@ -293,7 +293,10 @@ namespace eShop5POS
       MyUIProg("数据库检查完成...", 2);
       try
       {
-        threadClearLog.Start();
+        if (threadClearLog.ThreadState != ThreadState.Unstarted && !threadClearLog.IsAlive)
+          threadClearLog = new Thread(Commen.ClearPosLog.ClearLog.ClearPosLogThread);
+        if (threadClearLog.ThreadState == ThreadState.Unstarted)
+          threadClearLog.Start();
         Thread.Sleep(50);
         if (Commen.ClearPosLog.ClearLog.IsClearIng)
         {
@@ -1328,7 +1331,7 @@ namespace eShop5POS
           {
             mainMinTs = _minTS;
             breakPoint = 0;
-            hasIniTs = _ws.IsCmData(RetailGlobal.BranchNo, RetailGlobal.PosId, "t_bd_item_info", -1);
+            hasIniTs = _ws.IsCmData(RetailGlobal.BranchNo, RetailGlobal.PosId, "t_rm_vip_info", -1);
             RetailGlobal.Bll.CleanVipInfo();
           }
           else
@@ -2595,7 +2598,7 @@ namespace eShop5POS
         else
         {
           freeErrNum = 0;
-          if (Environment.TickCount - (Int64)vLastInputInfo.dwTime < speed)
+          if (unchecked((UInt32)Environment.TickCount - vLastInputInfo.dwTime) < speed)
             return false;
           else
             return true;
