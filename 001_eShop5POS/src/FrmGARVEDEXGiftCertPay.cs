@@ -29,6 +29,7 @@ namespace eShop5POS
         private string _returnMemo = "";
         private string _upCertFlag = "1";
         private bool _isCancel = true;
+        private string _claimedCouponNo = null;
 
         public MODEL.WOrder.DVResult dvr = new MODEL.WOrder.DVResult();
 
@@ -329,7 +330,7 @@ namespace eShop5POS
 
                     // Redeeming the coupons must succeed before the sales order is created; if
                     // redemption fails nothing is created and the dialog stays open.
-                    bool isSuccess = GARVEDEXBusiness(GARVEDEXOperType.CouponCliam, couponClaimRequest, null, null, ref messageError);
+                    bool isSuccess = _claimedCouponNo == strcouponNo || GARVEDEXBusiness(GARVEDEXOperType.CouponCliam, couponClaimRequest, null, null, ref messageError);
                     if (!isSuccess)
                     {
                         MessageBox.Show(string.Format("礼券核销失败！{0},请重试!", messageError), RetailGlobal.AppTitle);
@@ -338,6 +339,7 @@ namespace eShop5POS
                     }
                     else
                     {
+                        _claimedCouponNo = strcouponNo;
                         //封装wmf会员系统数据
                         SalesOrderData salesOrderData = new SalesOrderData();
                         salesOrderData.new_name = _tempCurFlowNo;

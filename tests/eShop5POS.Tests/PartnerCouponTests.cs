@@ -140,6 +140,42 @@ namespace eShop5POS.Tests
             Assert.Equal($"{sold}|S||2;{returned}|R|{sold}|-2", Rows(Sqlite.BackOffice, "select name, kind, src_name, qtys from garvedex_order order by kind desc"));
         }
 
+        /// <summary>
+        /// The sales order of the GARVEDEX coupon 66000001 is refused at first (the API doesn't know the member's phone yet);
+        /// OK again, once it does, records the order without using the coupon a second time, and the coupon pays the bill.
+        /// </summary>
+        [Fact]
+        public void GarvedexCoupon_OrderRefusedThenOkAgain_PaysTheBill()
+        {
+            if (PosRun.Parent()) return;
+            Setup();
+            Sqlite.Exec(Sqlite.BackOffice, "update garvedex_account set mobile='13800000009' where account_id='WA00000001'");
+            Ui.When<FrmInputVip>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmGARVEDEXGiftCertPay>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbxInput").Text = "66000001";
+                Ui.Field<TextBox>(f, "tbxMoney").Text = "15";
+                Ui.Click(Ui.Field<Control>(f, "btnOk"));                          // the order is refused
+                Sqlite.Exec(Sqlite.BackOffice, "update garvedex_account set mobile='13800000001' where account_id='WA00000001'");
+                Ui.Click(Ui.Field<Control>(f, "btnOk"));
+            });
+            Ui.When<FrmPayNew>(pay =>
+            {
+                TenderTests.Picked(pay, "GARVEDEX");
+                Cash(pay);
+            });
+            Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000011\nm+"));
+            Assert.Contains(Ui.Messages, m => m.StartsWith("创建订单失败！"));
+            string sold = Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString();
+            Assert.Equal("GARVEDEX|15|66000001", Rows(Sqlite.Sale, "select pay_way, pay_amount, pay_card from t_rm_payflow where sell_way='A'"));
+            Assert.Equal($"1|{sold}", Rows(Sqlite.BackOffice, "select status, order_name from garvedex_coupon where code='66000001'"));
+            Assert.Equal($"{sold}|S|2", Rows(Sqlite.BackOffice, "select name, kind, qtys from garvedex_order"));
+        }
+
         /// <summary>The member's used GARVEDEX coupon 66000002 is refused by the API, and the window says so.</summary>
         [Fact]
         public void GarvedexCoupon_AlreadyUsed_IsRefused()
