@@ -193,10 +193,10 @@ namespace eShop5POS
             }
             if (dgvOrderMaster != null && dgvOrderMaster.Rows.Count > 0)
             {
-                // CurrentCell is read here without a null check, although the select-all and
-                // clear-all actions set it to null.
-                int? rowIndex = dgvOrderMaster.CurrentCell.RowIndex;
-                int? columnIndex = dgvOrderMaster.CurrentCell.ColumnIndex;
+                // CurrentCell may be null here, because the select-all and clear-all actions set
+                // it to null.
+                int? rowIndex = dgvOrderMaster.CurrentCell == null ? (int?)null : dgvOrderMaster.CurrentCell.RowIndex;
+                int? columnIndex = dgvOrderMaster.CurrentCell == null ? (int?)null : dgvOrderMaster.CurrentCell.ColumnIndex;
 
                 if (keyData == Keys.Up)
                 {
@@ -378,10 +378,8 @@ namespace eShop5POS
                         return;
                     }
 
-                    // source_price is the form field last set by LoadFlowDetails, so every row
-                    // added in this pass gets the same value: the original-price total of the
-                    // order whose details are shown.
-                    DtGzPay.Rows.Add(flow_no, pay_amt, temp_cust_no, cust_name, cust_tel, source_price);
+                    // source_price is the original-price total of this row's own order.
+                    DtGzPay.Rows.Add(flow_no, pay_amt, temp_cust_no, cust_name, cust_tel, GetFlowSourcePrice(flow_no));
 
                     // Builds a comma-separated list of order numbers. Here it only decides whether
                     // anything was ticked.
@@ -409,11 +407,9 @@ namespace eShop5POS
         {
             if (e.RowIndex < 0) { return; }
             string flowNo = SIString.TryStr(dgvOrderMaster["flow_no", e.RowIndex].Value).Trim();
-            // Double-clicking a row with a flow number closes the form with OK without filling
-            // DtGzPay.
+            // Double-clicking a row with a flow number confirms the ticked orders as OK does.
             if (flowNo == string.Empty) { return; }
-            DialogResult = DialogResult.OK;
-            this.Close();
+            btnOK_Click(null, null);
         }
 
         private void txtQuery_Leave(object sender, EventArgs e)
@@ -450,7 +446,7 @@ namespace eShop5POS
         /// </summary>
         private void dgvOrderMaster_SelectionChanged(object sender, EventArgs e)
         {
-            if (dgvOrderMaster == null || dgvOrderMaster.Rows.Count == 0)
+            if (dgvOrderMaster == null || dgvOrderMaster.Rows.Count == 0 || dgvOrderMaster.CurrentRow == null)
                 return;
             int index = dgvOrderMaster.CurrentRow.Index;
             if (index != _selectIndex)
@@ -498,6 +494,20 @@ namespace eShop5POS
             }
             string[] columnNames = { "flow_no", "item_no", "item_name", "sale_man", "source_price", "sale_price", "sale_qnty", "sale_money" };
             dgvFlowDetail.DataSource = dtFlowDetail.DefaultView.ToTable(false, columnNames);
+        }
+
+        private decimal GetFlowSourcePrice(string flowNo)
+        {
+            DataTable dtFlowDetail = RetailGlobal.Bll.GetSaleFlowDetails(flowNo);
+            decimal total = 0;
+            for (int i = 0; i < dtFlowDetail.Rows.Count; i++)
+            {
+                if (dtFlowDetail.Rows[i]["source_price"].ToString().Trim() != "")
+                {
+                    total += decimal.Parse(dtFlowDetail.Rows[i]["source_price"].ToString().Trim());
+                }
+            }
+            return total;
         }
 
         private void dgvOrderMaster_CurrentCellDirtyStateChanged(object sender, EventArgs e)

@@ -437,6 +437,34 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void AccountRepayment_AllUnticked_DownIntoTheListAgain_PaysTheOrderTicked()
+        {
+            if (PosRun.Parent()) return;
+            // 测试公司 bought 120 on account earlier
+            BoExec("insert into t_rm_gzcustomer(flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_tel,sale_amt,pay_amt,pay_flag,oper_id,oper_date) " +
+                   "values ('00010124010100001','0001','GZ00012401010001','测试公司','王五','010-00000002',120,0,'0','1001','2024-01-01 10:00:00')");
+            Ui.When<FrmGZCusFlow>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dgvOrderMaster");
+                Ui.WaitUntil(() => grid.Rows.Count == 1);
+                Ui.Key(f, Keys.F6);                                             // 全不选
+                Ui.Key(f, Keys.F1);                                             // back to the query box
+                Ui.Key(f, Keys.Down);                                           // and down into the list
+                grid.Rows[0].Cells[0].Value = true;                             // ticked again
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "1", "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "挂账回款"));                  // gsh
+            DataTable gz = Bo("select pay_amt, pay_flag from t_rm_gzcustomer");
+            Assert.Equal("120 1", System.Convert.ToDecimal(gz.Rows[0]["pay_amt"]).ToString("0") + " " + gz.Rows[0]["pay_flag"]);
+        }
+
+        [Fact]
         public void AccountRepayment_RefusesNothing_FullRestSettlesTheDebt()
         {
             if (PosRun.Parent()) return;
