@@ -95,6 +95,8 @@ namespace eShop5POS
         private void btnQuery_Click(object sender, EventArgs e)
         {
 
+            try
+            {
             string access_tokens = GetToken();
             if (access_tokens == "" || access_tokens == null)
             {
@@ -121,13 +123,17 @@ namespace eShop5POS
 
             byte[] btBodys= Encoding.UTF8.GetBytes(postData);
             http2.ContentLength = btBodys.Length;
-            http2.GetRequestStream().Write(btBodys, 0, btBodys.Length);
+            using (Stream reqStream = http2.GetRequestStream())
+            {
+                reqStream.Write(btBodys, 0, btBodys.Length);
+            }
 
-            HttpWebResponse response = (HttpWebResponse)http2.GetResponse();
-            StreamReader sr = new StreamReader(response.GetResponseStream());
-            
-            var Result = sr.ReadToEnd();
-            sr.Close();
+            string Result;
+            using (HttpWebResponse response = (HttpWebResponse)http2.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+            {
+                Result = sr.ReadToEnd();
+            }
 
             VipQuery data = JsonConvert.DeserializeObject<VipQuery>(Result);
             if (data != null && data.data != null && data.data.Count > 0)
@@ -147,6 +153,30 @@ namespace eShop5POS
                 this.lb13.Text = data.data[0].CMLXTYPE3;
                 this.lb14.Text = data.data[0].CMADDR;
                 this.lb15.Text = data.data[0].CMTOTJF;
+            }
+            else
+            {
+                this.lb01.Text = "";
+                this.lb02.Text = "";
+                this.lb03.Text = "";
+                this.lb04.Text = "";
+                this.lb05.Text = "";
+                this.lb06.Text = "";
+                this.lb07.Text = "";
+                this.lb08.Text = "";
+                this.lb09.Text = "";
+                this.lb10.Text = "";
+                this.lb11.Text = "";
+                this.lb12.Text = "";
+                this.lb13.Text = "";
+                this.lb14.Text = "";
+                this.lb15.Text = "";
+                MessageBox.Show("未找到会员信息！", RetailGlobal.AppTitle);
+            }
+            }
+            catch (WebException ex)
+            {
+                MessageBox.Show(ex.Message, RetailGlobal.AppTitle);
             }
 
         }
