@@ -108,7 +108,10 @@ namespace eShop5POS
                 // ItemWeight is what the caller reads after the dialog closes; btnOk only closes
                 // when this parses as a decimal.
                 ItemWeight = this.net;
-                _WD = wd;
+                if (!RetailGlobal.IsUseScaleAPI)
+                {
+                    _WD = wd;
+                }
                 this.plWd.Refresh();
 
                 ShowMessage("请确认重量！");
