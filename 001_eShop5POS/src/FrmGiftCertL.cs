@@ -193,11 +193,10 @@ namespace eShop5POS
                 MessageBox.Show("未选中任何商品，请选择。", RetailGlobal.AppTitle);
                 return;
             }
-            // SelectedCells[0] and [4] are read as item_no and sale_price. With FullRowSelect and
-            // MultiSelect off this indexing relies on the column order set in BindShowData, so
-            // reordering or adding columns there changes what is returned.
-            this.selectItemNo = SIString.ToDBC(this.dvList.SelectedCells[0].Value.ToString());
-            this.selectItemPrice = SIString.TryDec(this.dvList.SelectedCells[4].Value);
+            // item_no and sale_price are read by column name from the row that owns the selected
+            // cell, so the order of SelectedCells does not matter.
+            this.selectItemNo = SIString.ToDBC(this.dvList.SelectedCells[0].OwningRow.Cells["item_no"].Value.ToString());
+            this.selectItemPrice = SIString.TryDec(this.dvList.SelectedCells[0].OwningRow.Cells["sale_price"].Value);
             this.Close();
         }
         private void FrmGiftCertL_KeyDown(object sender, KeyEventArgs e)
@@ -259,8 +258,8 @@ namespace eShop5POS
 
                 // Same selection rule as btnOk_Click; keep the two paths in step so Enter and OK
                 // return the same item and price.
-                this.selectItemNo = SIString.ToDBC(this.dvList.SelectedCells[0].Value.ToString());
-                this.selectItemPrice = SIString.TryDec(this.dvList.SelectedCells[4].Value);
+                this.selectItemNo = SIString.ToDBC(this.dvList.SelectedCells[0].OwningRow.Cells["item_no"].Value.ToString());
+                this.selectItemPrice = SIString.TryDec(this.dvList.SelectedCells[0].OwningRow.Cells["sale_price"].Value);
                 this.Close();
                 return;
             }
