@@ -245,23 +245,25 @@ namespace eShop5POS
                             string gift_money = dr["gift_money"].ToString().Trim();//券金额
 
                             #region 礼券其它条件限控
-                            // iUseUsenum starts as the number of entries now in the claim or
-                            // discount list. That count includes the voucher just appended, so the
-                            // first pick counts as 1.
+                            // iUseUsenum starts as the number of picks counted so far. That count
+                            // includes the voucher just appended, so the first pick counts as 1.
                             int iUseUsenum = 0;
                             if (gift_type == "1")
                             {
                                 _strLYQ += (_strLYQ == "" ? "" : ",") + strCertNo;
-                                // The count covers every claim voucher ticked so far in this pass,
-                                // whatever its cert_code.
-                                iUseUsenum = _strLYQ.Split(',').Length;
                             }
                             else
                             {
                                 // Discount entries are stored as "certNo|amount", joined by
                                 // commas. For example, two picks give "A1|9.5,A2|8".
                                 _strZKQ += (_strZKQ == "" ? "" : ",") + strCertNo + "|" + gift_money;
-                                iUseUsenum = _strZKQ.Split(',').Length;
+                            }
+                            // The count covers the vouchers ticked so far in this pass that share
+                            // this cert_code.
+                            foreach (DataRow drPick in drArr)
+                            {
+                                if (drPick["cert_code"].ToString().Trim() == gift_code) iUseUsenum++;
+                                if (drPick == dr) break;
                             }
                             DataTable dtBaseInfo = RetailGlobal.ServerBll.GetCertBaseInfo(gift_code);
                             // If no base info row comes back for cert_code, the weekday, daily and
