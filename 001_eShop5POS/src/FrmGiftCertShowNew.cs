@@ -465,8 +465,8 @@ namespace eShop5POS
                 return;
             }
 
-            // The index is checked against the bound table's row count before that table is
-            // indexed by the grid's row index.
+            // The index is checked against the bound table's row count before the grid's row is
+            // read.
             if ((e.RowIndex < 0) || (e.RowIndex >= dt.Rows.Count))
             {
                 return;
@@ -477,12 +477,12 @@ namespace eShop5POS
                 return;
             }
 
-            if (_btype && (SIString.TryStr((dt.Rows[e.RowIndex]["giftcert_status"])).Trim()) != "可用")
+            if (_btype && (SIString.TryStr(dataGridView1.Rows[e.RowIndex].Cells["giftcert_status"].Value).Trim()) != "可用")
             {
                 dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
                 dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.LightGray;
             }
-            string reason = SIString.TryStr(dataGridView1.Rows[e.RowIndex].Cells["reason"].Value).Trim();
+            string reason = dataGridView1.Columns.Contains("reason") ? SIString.TryStr(dataGridView1.Rows[e.RowIndex].Cells["reason"].Value).Trim() : "";
             if (reason != "")
             {
                 dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
@@ -662,6 +662,7 @@ namespace eShop5POS
 
                     if (!flag)
                     {
+                        returnMessage = string.Format("券号[{0}]存在使用日期限制，{1}不可用！", giftNo, weekNow);
                         MessageBox.Show(string.Format("券号[{0}]存在使用日期限制，{1}不可用！", giftNo, weekNow), RetailGlobal.AppTitle);
                         return returnMessage;
                     }
@@ -975,6 +976,7 @@ namespace eShop5POS
                 List<string> storeNos = splitFun(cert.branchtypes);
                 if (!storeNos.Any(c => c == RetailGlobal.BranchNo.ToUpper()))
                 {
+                    msg = string.Format(Language.GetString("#901"), cert.branchtypes);
                     MessageBox.Show(string.Format(Language.GetString("#901"), cert.branchtypes), RetailGlobal.AppTitle);
                     return false;
                 }
@@ -1250,6 +1252,14 @@ namespace eShop5POS
             if ((e.ColumnIndex > -1) && (e.RowIndex > -1))
             {
                 DataGridViewCell cell = dataGridView1.Rows[e.RowIndex].Cells["cert_flag"];
+                if (_btype)
+                {
+                    if (SIString.TryStr(dataGridView1.Rows[e.RowIndex].Cells["giftcert_status"].Value).Trim() == "可用")
+                    {
+                        cell.Value = SIString.TryStr(cell.Value) == "1" ? "0" : "1";
+                    }
+                    return;
+                }
                 if (SIString.TryStr(dataGridView1.Rows[e.RowIndex].Cells["reason"].Value) == "")
                 {
                     if (SIString.TryStr((cell as DataGridViewCheckBoxCell).Value) == "1")

@@ -175,6 +175,46 @@ namespace eShop5POS.Tests
             Assert.Equal("1|" + sold, Row(Bo("select status, use_orderno from wx_voucher where id='V0001'")));
         }
 
+        /// <summary>The member's vouchers (F4 in the 购物券 window): the online voucher is for another store only, so it is refused and only the certificate pays.</summary>
+        [Fact]
+        public void MemberVouchers_OnlineVoucherOfAnotherStore_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            Store();
+            Sqlite.HeadOffice("pos_check_shp", "1", true);
+            BoExec("update t_rm_vip_info set openid='oWX000000001' where card_id='88000001';" +
+                   "update wx_voucher set branchtypes='0002' where id='V0001';" +
+                   "insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values ('GC0000000002','0',3,'0','','','','','88000001','2024-01-01','2099-12-31')");
+            Ui.When<FrmInputVip>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(f, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmGiftCertShow>(f => f.Close());
+            Ui.When<FrmGiftCertShowNew>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dataGridView1");
+                for (int i = 0; i < grid.Rows.Count; i++) Ui.Call(f, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(0, i));
+                Ui.Key(f, Keys.Return);
+            });
+            Ui.When<FrmPayGWQ>(f => Ui.Key(f, Keys.F4));
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "gwq", "1", "0", "enter");                          // the certificate, then 10.00 cash
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\nm");
+                Ui.WaitUntil(() => main._vipSaleState);
+                Ui.Type(main, "+");
+            });
+            DataTable pays = Sqlite.Query(Sqlite.Sale, "select pay_way, pay_amount, pay_card from t_rm_payflow order by flow_id");
+            Assert.Equal(new[] { "SHP|3|GC0000000002", "RMB|10|" }, pays.Rows.Cast<DataRow>().Select(Row));
+            Assert.Equal("0", Row(Bo("select status from wx_voucher where id='V0001'")));
+        }
+
         /// <summary>微订单 快递 (F7): the store's express companies are listed; the one picked and its waybill are recorded by the store and the back office.</summary>
         [Fact]
         public void MicroOrder_Express_RecordsTheDeliveryOnTheStoreAndTheBackOffice()
