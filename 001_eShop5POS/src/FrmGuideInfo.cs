@@ -131,11 +131,10 @@ namespace eShop5POS
 
             // This covers a code typed without Enter, or preset through the first constructor. The
             // lookup must run before closing so that the caller gets the guide's details and not
-            // only the text. If the box is already "[code]name", this lookup gets the bracketed
-            // text, so it would only fill the fields if the server matches that form.
-            if (string.IsNullOrEmpty(_guideNo))
+            // only the text. The lookup uses the parsed code, so "[code]name" works as well.
+            if (string.IsNullOrEmpty(_guideNo) || _guideNo != No)
             {
-                DataTable dt = RetailGlobal.ServerBll.GetGuideInfoByNo(txtGuide.Text.Trim());
+                DataTable dt = RetailGlobal.ServerBll.GetGuideInfoByNo(No);
                 if (dt.Rows.Count > 0)
                 {
                     txtGuide.Text = "[" + dt.Rows[0]["guide_no"].ToString() + "]" + dt.Rows[0]["guide_name"].ToString();
@@ -166,7 +165,8 @@ namespace eShop5POS
                         btnOK_Click(null, null);
                     break;
                 case Keys.F1:
-                    btnGuideQuery_Click(null, null);
+                    if (btnGuideQuery.Enabled)
+                        btnGuideQuery_Click(null, null);
                     break;
                 case Keys.F2:
                     txtOtherFee.Focus();
