@@ -201,7 +201,7 @@ namespace eShop5POS
             System.Windows.Forms.DataGridViewTextBoxColumn sale_man = new DataGridViewTextBoxColumn();
             sale_man.HeaderText = "营业员";
             sale_man.Name = "sale_man";
-            sale_man.DataPropertyName = "Sale_man";
+            sale_man.DataPropertyName = "";
             sale_man.ReadOnly = true;
             sale_man.SortMode = DataGridViewColumnSortMode.NotSortable;
             // Fills what is left of the bill list: 205 - 40 - 50 = 115.
@@ -393,12 +393,13 @@ namespace eShop5POS
                 this.bindingBills.DataSource = _hungBills;
                 this.gvBillList.DataSource = this.bindingBills;
                 string saleMan;
-                // Replaces each salesperson code with "[code]name" for display. This must run
+                // Fills the unbound salesperson column with "[code]name" for display. This must run
                 // after the DataSource is set, because before that there are no rows.
                 foreach (DataGridViewRow dr in this.gvBillList.Rows)
                 {
-                    saleMan = RetailGlobal.Bll.GetSalerName(dr.Cells["sale_man"].Value.ToString());
-                    dr.Cells["sale_man"].Value = "[" + dr.Cells["sale_man"].Value + "]" + saleMan;
+                    t_rm_hungbill bill = dr.DataBoundItem as t_rm_hungbill;
+                    saleMan = RetailGlobal.Bll.GetSalerName(bill.Sale_man.ToString());
+                    dr.Cells["sale_man"].Value = "[" + bill.Sale_man + "]" + saleMan;
                 }
                 this.GetCurSaleFlow();
                 this.bindingSaleFlow.DataSource = _listSaleFlows;

@@ -49,6 +49,29 @@ namespace eShop5POS.Tests
             Assert.Equal(14m, System.Convert.ToDecimal(Sales("select sum(sale_money) from t_rm_saleflow").Rows[0][0]));
         }
 
+        /// <summary>
+        /// A bill held under salesperson 0001 and recalled keeps 0001, so a line added after the recall
+        /// is saved under 0001 as well.
+        /// </summary>
+        [Fact]
+        public void HoldBill_Recalled_KeepsItsSalesperson()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputSaler>(f =>
+            {
+                Ui.Field<Control>(f, "txtSaleMan").Text = "0001";
+                Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
+            });
+            Ui.When<FrmHungBill>(f => Ui.Key(Ui.Field<DataGridView>(f, "gvBillList"), Keys.Return));
+            PayCash("14");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "l6900000000011\np");                         // 营业员 0001, a line, held
+                Ui.Type(main, "p6900000000028\n+");                         // recalled, one more line, paid
+            });
+            Assert.Equal(new[] { "000001 0001", "000002 0001" }, Sales("select item_no, sale_man from t_rm_saleflow order by flow_id").Rows.Cast<DataRow>().Select(r => r["item_no"] + " " + r["sale_man"]));
+        }
+
         static string LastFlowNo() => Sales("select flow_no from t_rm_payflow order by oper_date desc, flow_no desc limit 1").Rows[0][0].ToString();
 
         /// <summary>Answers the return dialogs: the first reason, "with receipt" (the message box's OK), the receipt number, then the lines.</summary>
