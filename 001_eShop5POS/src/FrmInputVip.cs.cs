@@ -329,9 +329,7 @@ namespace eShop5POS
                     if (WeChatStoreHelper.WeiXinGetCardNo(this.txtInput.Text.Trim(),ref errMsg))
                     {
                         this.txtInput.Text = errMsg;
-                        // After a successful conversion this returns without looking up the card.
-                        // The converted number stays in the box for the next confirm.
-                        return;
+                        // After a successful conversion the converted number is looked up below.
                     }
                 }
             }
@@ -478,8 +476,10 @@ namespace eShop5POS
                     }
                 }
                 // This point is reached only when fuzzy matching is off and the exact lookup
-                // returned no row, so the method returns true without setting _InVip.
-                return true;
+                // returned no row, so the card is rejected.
+                MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                this.txtInput.Text = "";
+                return false;
             }
             catch (System.Exception ex)
             {
@@ -1215,7 +1215,7 @@ namespace eShop5POS
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOK.ForeColor = System.Drawing.Color.Transparent;
             this.btnOK.Location = new System.Drawing.Point(186, 222);
             this.btnOK.Name = "btnOK";
