@@ -270,9 +270,10 @@ namespace eShop5POS
                         }
                     }
                 }
-                string limitGoods = _dtBaseInfo.Rows[0]["limit_goods"].ToString();
-                string limitGoodsType = _dtBaseInfo.Rows[0]["limit_goodstype"].ToString();
-                decimal consumeAmt = SIString.TryDec(_dtBaseInfo.Rows[0]["consume_amt"].ToString());
+                bool hasBaseInfo = _dtBaseInfo.Rows.Count > 0;
+                string limitGoods = hasBaseInfo ? _dtBaseInfo.Rows[0]["limit_goods"].ToString() : "";
+                string limitGoodsType = hasBaseInfo ? _dtBaseInfo.Rows[0]["limit_goodstype"].ToString() : "";
+                decimal consumeAmt = hasBaseInfo ? SIString.TryDec(_dtBaseInfo.Rows[0]["consume_amt"].ToString()) : 0m;
 
                 // A limit_goods value of "1" restricts the discount to the listed categories
                 // ("C"), brands ("B") or items ("I"). Any other type code changes no line. Without

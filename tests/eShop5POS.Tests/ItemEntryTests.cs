@@ -167,6 +167,29 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "21001 0.75 30 22.5 A", "21001 0.5 30 15 A" }, saved);
         }
 
+        /// <summary>
+        /// 折扣券 with the coupon check on: a discount coupon of 0.8 whose type has no settings on the
+        /// back office is taken and prices the line at 80 %.
+        /// </summary>
+        [Fact]
+        public void DiscountCoupon_OfATypeWithoutSettings_PricesTheLine()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.HeadOffice("pos_check_shp", "1", true);
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date,oper_date) values ('ZK0000000001','2',0.8,'0','','','','ZK01','','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00')");
+            Next<FrmInputZKQ>(f =>
+            {
+                Ui.Field<Control>(f, "txtGiftNo").Text = "ZK0000000001";
+                Ui.Call(f, "btnOK_Click", null, EventArgs.Empty);
+            });
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                main.FunKeyZKQ();
+            }, "item_no, sale_price, sale_money");
+            Assert.Equal(new[] { "000001 6.4 6.4" }, saved);
+        }
+
         [Fact]
         public void Salesperson_AndItemMemo()
         {
