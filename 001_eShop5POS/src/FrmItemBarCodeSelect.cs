@@ -676,11 +676,11 @@ namespace eShop5POS
 
         /// <summary>
         /// KeyPreview is on, so these keys reach the form before the focused control. Enter
-        /// refreshes the search from any field.
+        /// refreshes the search from any field except the selected batch box and the batch grid.
         /// </summary>
         private void FrmItemBarCodeSelect_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && !this.txtSelBarCode.Focused && !this.dgvBarCode.Focused)
             {
                 this.btnSearch_Click(null, null);
             }
