@@ -222,10 +222,9 @@ namespace eShop5POS
             _listItem.Clear();
             _listItem.Add(new t_bd_item_info());
 
-            // The query key is read from the text box here, not from the argument, so callers that
-            // want an empty search clear the placeholder from the box first, as btnSerch_Click
-            // does.
-            DataTable dt = RetailGlobal.ServerBll.GetItemStockQueryByKey(RetailGlobal.StoreNo.Trim(), txtSearchKey.Text.Trim(), RetailGlobal.CashierNo);
+            // The query key is read from the text box here, not from the argument; the grey
+            // placeholder counts as an empty key.
+            DataTable dt = RetailGlobal.ServerBll.GetItemStockQueryByKey(RetailGlobal.StoreNo.Trim(), txtSearchKey.Text.Equals(TxtTitle) ? string.Empty : txtSearchKey.Text.Trim(), RetailGlobal.CashierNo);
             // Binding the DataTable regenerates the grid's columns, so SetCloumns must run after
             // this line to find them by name.
             dgItem.DataSource = dt;
