@@ -202,6 +202,10 @@ namespace eShop5POS
             _flowNo = flowNo;
             dt = dtVip;
             this.isALLJCItem = isALLJCItem;
+            if (listItem != null)
+            {
+                listItems = listItem;
+            }
             InitializeComponent();
             if (dtVip.Rows.Count > 0)
             {
@@ -526,7 +530,10 @@ namespace eShop5POS
                     ReturnSrcFlowNo = RetailGlobal.Bll.GetFlowNo(ReturnSrcFlowNo, true);
                 }
 
-                listItems = RetailGlobal.Bll.GetJCData(ReturnSrcFlowNo);
+                if (!isALLJCItem)
+                {
+                    listItems = RetailGlobal.Bll.GetJCData(ReturnSrcFlowNo);
+                }
             }
             this.bindingSource1.DataSource = listItems;
             // Any row with a non-empty batch number marks its item as a batch item for the confirm
@@ -1874,6 +1881,7 @@ namespace eShop5POS
 
                 sale.item_name = RetailGlobal.Bll.GetItemName(sale.item_no);
                 sale.BarcodeQty = 1;
+                sale.sale_qnty = 1;
                 bindingSource1.Add(sale);
             }
 
