@@ -580,6 +580,7 @@ namespace eShop5POS
                 txtMemo.SelectAll();
             }
             else if (e.KeyCode == Keys.F5&& dgvList.Enabled) {
+                e.Handled = true;
                 btnAdd_Click(null, null);
             }
             else if (e.KeyCode == Keys.F6 && dgvList.Enabled) {
