@@ -155,9 +155,9 @@ namespace eShop5POS
             string queryText = tbQText.Text.Trim();
             // The filter is set on dtSource's own DefaultView, so it changes what any other reader
             // of that table's default view sees. Doubling single quotes keeps a typed apostrophe
-            // inside the LIKE literal; an empty box gives '%%', which matches every row with a
-            // non-null server_no.
-            dtSource.DefaultView.RowFilter = " server_no like '%" + queryText.Replace("'", "''") + "%'";
+            // inside the LIKE literal, and a typed [, ], * or % is put in brackets so it matches
+            // itself; an empty box gives '%%', which matches every row with a non-null server_no.
+            dtSource.DefaultView.RowFilter = " server_no like '%" + System.Text.RegularExpressions.Regex.Replace(queryText.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 
             string[] columnNames = new string[11] { "server_no", "server_name", "server_id", "code_name", "stored_flag_zh", "consum_amt", "consum_count", "valid_days", "branch_no", "branch_name", "stored_flag" };
             gvJiCiList.DataSource = dtSource.DefaultView.ToTable(false, columnNames);
