@@ -356,14 +356,6 @@ namespace eShop5POS
                 }
                 foreach (t_rm_saleflow item in sf)
                 {
-                    if (RetailGlobal.IsManualDctPrc)
-                    {
-                        dMaxSaleAmt += item.sale_qnty * item.source_price;
-                    }
-                    else
-                    {
-                        dMaxSaleAmt += item.sale_qnty * item.sale_price;
-                    }
                     // Lines not yet marked "pd" are skipped if coupon-redeemed or fixed-price.
                     // When IsDctZbPrc is off, lines already priced off source are also skipped.
                     if (item.spec_flag != "pd")
@@ -392,6 +384,14 @@ namespace eShop5POS
                     {
                         if (RetailGlobal.IsManualDctPrc)
                         {
+                            dMaxSaleAmt += item.sale_qnty * item.source_price;
+                        }
+                        else
+                        {
+                            dMaxSaleAmt += item.sale_qnty * item.sale_price;
+                        }
+                        if (RetailGlobal.IsManualDctPrc)
+                        {
                             dInputAmt = Math.Round(item.source_price * drValue, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
 
                             // In manual mode, if the rate would give more than the kept special
@@ -400,6 +400,7 @@ namespace eShop5POS
                             {
                                 item.sale_price = (decimal)item.Low_Price;
                                 item.spec_flag = item.spec_flag_bk;
+                                dDctAmt += item.sale_qnty * item.sale_price;
                                 continue;
                             }                            
                         }
