@@ -761,9 +761,9 @@ namespace eShop5POS
                                             }
                                             if (vipPrice1 <= 0)
                                             {
-                                                // This fallback test reads the newly added line's
-                                                // vip_price, not the current line's.
-                                                if (saleflow.vip_price <= 0)
+                                                // This fallback test reads the current line's
+                                                // vip_price.
+                                                if (sale.vip_price <= 0)
                                                 {
                                                     vipPrice1 = sale.sale_price;
                                                 }
@@ -782,9 +782,9 @@ namespace eShop5POS
                                         if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                                         {
                                             //取得该商品类别的折扣信息
-                                            decimal rateDiscount = GetClsDiscount(MemberKeZhi.PriceDiscount, saleflow.item_clsno);
+                                            decimal rateDiscount = GetClsDiscount(MemberKeZhi.PriceDiscount, sale.item_clsno);
                                             //取会员价,根据配置文件选择使用哪个会员价
-                                            switch (VipInfo.price_type)
+                                            switch (drtPrice)
                                             {
                                                 case "0":
                                                 case "1":
@@ -808,7 +808,7 @@ namespace eShop5POS
                                             }
                                             if (vipPrice1 <= 0)
                                             {
-                                                if (saleflow.vip_price <= 0)
+                                                if (sale.vip_price <= 0)
                                                 {
                                                     vipPrice1 = sale.sale_price;
                                                 }

@@ -600,7 +600,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -641,7 +641,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }

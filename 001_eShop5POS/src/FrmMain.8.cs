@@ -1939,7 +1939,7 @@ namespace eShop5POS
                                 decimal retDiscount = _vipSaleState ? _vipInfo.discount : MemberKeZhi.PriceDiscount;
                                 decimal retClsDiscount = GetClsDiscount(retDiscount, saleFlow.item_clsno);
 
-                                switch (VipInfo.price_type)
+                                switch (retPriceType)
                                 {
                                     case "0": retVipSalePrice = saleFlow.vip_price; break;
                                     case "1": retVipSalePrice = saleFlow.vip_price; break;

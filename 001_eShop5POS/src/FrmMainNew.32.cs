@@ -1773,7 +1773,7 @@ namespace eShop5POS
                                         {
                                             Decimal dVipDiscount = _vipSaleState ? _vipInfo.discount : MemberKeZhi.PriceDiscount;
                                             Decimal tempDecm = GetClsDiscount(dVipDiscount, saleflow.item_clsno);
-                                            switch (VipInfo.price_type)
+                                            switch (strvipm)
                                             {
                                                 case "0":
                                                 case "1":

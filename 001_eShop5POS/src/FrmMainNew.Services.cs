@@ -805,10 +805,7 @@ namespace eShop5POS
                                     {
                                         decimal dDisc = GetClsDiscount(this.MemberKeZhi.PriceDiscount, saleflow.item_clsno);
 
-                                        // This branch picks the price level from
-                                        // VipInfo.price_type, not from the member's own price type
-                                        // as sale_way "1" does.
-                                        switch (VipInfo.price_type)
+                                        switch (flagKZ)
                                         {
                                             case "0":
                                                 discountVal = sale.vip_price;
