@@ -565,7 +565,7 @@ namespace eShop5POS
                     }
                     #endregion
                     // The second member source is priced only when no regular member is active.
-                    // Its sale_way "2" branch still reads VipInfo and _vipInfo.
+                    // Its price tier and discount come from the card itself.
                     if (!_vipSaleState && MemberKeZhi != null)
                     {
                         decimal decVip = 0;
@@ -617,7 +617,7 @@ namespace eShop5POS
                         {
                             if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                             {
-                                switch (VipInfo.price_type)
+                                switch (priceType)
                                 {
                                     case "0":
                                     case "1":
@@ -650,7 +650,7 @@ namespace eShop5POS
                                         decSourse = sale.vip_price;
                                     }
                                 }
-                                decimal decClsDis = GetClsDiscount(_vipInfo.discount, sale.item_clsno);
+                                decimal decClsDis = GetClsDiscount(MemberKeZhi.PriceDiscount, sale.item_clsno);
                                 decVip = decSourse * decClsDis;
                                 getNewVip = true;
                             }

@@ -531,7 +531,7 @@ namespace eShop5POS
                     }
                     #endregion
                     // The second member source is priced only when no regular member is active.
-                    // Its sale_way "2" branch still reads VipInfo and _vipInfo.
+                    // Its price tier and discount come from the card itself.
                     if (!_vipSaleState && MemberKeZhi != null)
                     {
                         decimal decVip = 0;
@@ -583,7 +583,7 @@ namespace eShop5POS
                         {
                             if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                             {
-                                switch (VipInfo.price_type)
+                                switch (priceType)
                                 {
                                     case "0":
                                     case "1":
@@ -616,7 +616,7 @@ namespace eShop5POS
                                         decSourse = sale.vip_price;
                                     }
                                 }
-                                decimal decClsDis = GetClsDiscount(_vipInfo.discount, sale.item_clsno);
+                                decimal decClsDis = GetClsDiscount(MemberKeZhi.PriceDiscount, sale.item_clsno);
                                 decVip = decSourse * decClsDis;
                                 getNewVip = true;
                             }
