@@ -58,7 +58,7 @@ namespace eShop5POS
                 {
                     // Renewal applies only when the card chosen in the dialog matches the card
                     // already logged in on this sale; any other card number is ignored here.
-                    if (VipInfo.card_id != "" && VipInfo.card_id == fm.CardNo)
+                    if (VipInfo != null && VipInfo.card_id != "" && VipInfo.card_id == fm.CardNo)
                     {
                         //声明本次是会员续费
                         _vipInfo.isVipPlus = true;
@@ -357,7 +357,7 @@ namespace eShop5POS
         {
             // Only one transfer service is started; if a process with this name is already found,
             // nothing is launched.
-            if (Process.GetProcessesByName("EVMETOR.bakbsTransfer.exe").Length > 0)
+            if (Process.GetProcessesByName("EVMETOR.bakbsTransfer").Length > 0)
             {
                 _needSpecial = false;
                 MessageBox.Show("传输服务已运行！",RetailGlobal.AppTitle);

@@ -63,9 +63,7 @@ namespace eShop5POS
                 // this sale. Any other card goes through a normal member login instead.
                 if (frmVipQueryChoose.isVipBuy)//购物券增值
                 {
-                    // This reads VipInfo.card_id before any null check, so it assumes a member is
-                    // already set whenever the dialog returns isVipBuy.
-                    if (this.VipInfo.card_id != "" && this.VipInfo.card_id == frmVipQueryChoose.CardNo)
+                    if (this.VipInfo != null && this.VipInfo.card_id != "" && this.VipInfo.card_id == frmVipQueryChoose.CardNo)
                     {
 
                         _vipInfo.isVipPlus = true;
