@@ -719,20 +719,19 @@ namespace eShop5POS
 
                             PrintFooter(true);
                         }
-                        // In this branch the printer is closed inside the loop after each copy,
-                        // while it is opened only once before the loop.
+                        // The printer is opened once before the loop and closed after it.
                         iPrtNum--;
                         ClearInput();
+                    }
 
-                        if (!string.IsNullOrEmpty(RetailGlobal.PrinterName)
-                            && balancePay != null && balancePay._isPCBalance)
-                        {
-                            ((IPCPrinterCashDrawerBase)(object)balancePay).FooterPrint();
-                        }
-                        else
-                        {
-                            RetailGlobal.PosPrinter.ClosePrinter();
-                        }
+                    if (!string.IsNullOrEmpty(RetailGlobal.PrinterName)
+                        && balancePay != null && balancePay._isPCBalance)
+                    {
+                        ((IPCPrinterCashDrawerBase)(object)balancePay).FooterPrint();
+                    }
+                    else
+                    {
+                        RetailGlobal.PosPrinter.ClosePrinter();
                     }
                 }
                 //重设积分变量
