@@ -319,7 +319,7 @@ namespace eShop5POS
 	                        // not fit.
 	                        if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + num11 + num12)
 	                        {
-	                            text7 = Gfunc.PrintStrAlign(text7, num11, TextAlign.Left);
+	                            text7 = Gfunc.PrintStrAlign(text7, RetailGlobal.PrtLen, TextAlign.Left);
 	                        }
 	                        else
 	                        {
@@ -367,7 +367,7 @@ namespace eShop5POS
 	                            }
 	                            if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + num13 + num14)
 	                            {
-	                                text7 = Gfunc.PrintStrAlign(text7, num13, TextAlign.Left);
+	                                text7 = Gfunc.PrintStrAlign(text7, RetailGlobal.PrtLen, TextAlign.Left);
 	                            }
 	                            else
 	                            {

@@ -365,11 +365,11 @@ namespace eShop5POS
                     }
 
                     strChgHeader = strChgHeader + strPayType + strPayLen;
-                    // PrintStrAlign is given nWayLen as its width even in the branch where the
-                    // line fits. Otherwise the line is cut to the printer width.
+                    // A line that fits is padded to the printer width. Otherwise the line is cut
+                    // to the printer width.
                     if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + nWayLen + nAmtLen)
                     {
-                        strChgHeader = Gfunc.PrintStrAlign(strChgHeader, nWayLen, TextAlign.Left);
+                        strChgHeader = Gfunc.PrintStrAlign(strChgHeader, RetailGlobal.PrtLen, TextAlign.Left);
                     }
                     else
                     {
@@ -418,7 +418,7 @@ namespace eShop5POS
 
                         if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + nWayLen + nAmtLen)
                         {
-                            strChgHeader = Gfunc.PrintStrAlign(strChgHeader, nWayLen, TextAlign.Left);
+                            strChgHeader = Gfunc.PrintStrAlign(strChgHeader, RetailGlobal.PrtLen, TextAlign.Left);
                         }
                         else
                         {

@@ -334,11 +334,11 @@ namespace eShop5POS
                         strValue2 = Gfunc.PrintStrAlign(dPayAmt.ToString("##0.00"), iPayAmt, TextAlign.Right);
                     }
                     strValue = strValue + pay_way_name + strValue2;
-                    // If the line fits the paper width, it is aligned to the pay-way width.
+                    // If the line fits the paper width, it is padded to PrtLen.
                     // Otherwise it is cut to PrtLen.
                     if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + iPayWay + iPayAmt)
                     {
-                        strValue = Gfunc.PrintStrAlign(strValue, iPayWay, TextAlign.Left);
+                        strValue = Gfunc.PrintStrAlign(strValue, RetailGlobal.PrtLen, TextAlign.Left);
 
                     }
                     else

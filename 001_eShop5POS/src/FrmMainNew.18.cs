@@ -324,7 +324,7 @@ namespace eShop5POS
                     // realigned. Otherwise it is cut to PrtLen.
                     if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + istr1 + istr2)
                     {
-                        strLine = Gfunc.PrintStrAlign(strLine, istr1, TextAlign.Left);
+                        strLine = Gfunc.PrintStrAlign(strLine, RetailGlobal.PrtLen, TextAlign.Left);
                     }
                     else
                     {
@@ -370,7 +370,7 @@ namespace eShop5POS
 
                         if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + istr1_1 + istr2_2)
                         {
-                            strLine = Gfunc.PrintStrAlign(strLine, istr1_1, TextAlign.Left);
+                            strLine = Gfunc.PrintStrAlign(strLine, RetailGlobal.PrtLen, TextAlign.Left);
                         }
                         else
                         {
