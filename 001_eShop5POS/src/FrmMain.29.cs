@@ -452,6 +452,7 @@ namespace eShop5POS
                     // one item never appear on another item's ticket.
                     List<string> vTicketSplit = new List<string>();
                     vTicketSplit.AddRange(vTicket);
+                    sumTotal = 0;
 
                     string item_no = dr["item_no"].ToString();
                     foreach (EVMETOR.MODEL.t_rm_saleflow saleFlow in _listSaleFlow)

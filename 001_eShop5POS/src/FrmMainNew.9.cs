@@ -751,13 +751,13 @@ namespace eShop5POS
                 return;
             }
             // Single mode prints one ticket per setup row, each repeating the full header.
-            // totalMoney and printedIds are not reset between tickets, so each total includes
-            // earlier tickets.
+            // totalMoney is reset for each ticket; printedIds is not, so a line prints once.
             DataRow[] singleRows = dbitemsPrintSetup.Select(printerKey + "='1'");
             foreach (DataRow singleRow in singleRows)
             {
                 List<string> lines = new List<string>();
                 lines.AddRange(headerLines);
+                totalMoney = 0;
                 string singleItemNo = singleRow["item_no"].ToString();
                 foreach (t_rm_saleflow singleFlow in this._listSaleFlow)
                 {
