@@ -86,11 +86,12 @@ namespace eShop5POS
 
                 int newCnt = Encoding.Default.GetByteCount(ss);
 
-                // If the chunk took the whole remainder, the loop breaks before adding it, and the
-                // check after the loop adds it instead. This keeps the last piece from being added
+                // If the chunk took the whole remainder, it is added and the loop breaks, leaving
+                // nothing for the check after the loop. This keeps the last piece from being added
                 // twice.
                 if (sourceStr.Length < 1)
                 {
+                    rtnlst.Add(ss);
                     break;
                 }
                 int firstCpltLen = Encoding.Default.GetByteCount(sourceStr.Substring(0, 1));
