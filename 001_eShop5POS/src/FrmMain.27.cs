@@ -125,14 +125,14 @@ namespace eShop5POS
 	            payAmount = listPayFlow[0].sale_amount;
 	        }
 	        // Returns print total, discount and paid amount as negatives whatever their stored
-	        // sign. SaleTotalPreAmt itself is negated here, so this method changes shared state,
-	        // and a second call on the same return flips it back.
+	        // sign. SaleTotalPreAmt itself is also forced negative here, on the form's own
+	        // property.
 	        if (CurSaleWay == PosSaleWay.Return)
 	        {
 	            num = -Math.Abs(num);
 	            num2 = -Math.Abs(num2);
 	            payAmount = -Math.Abs(num7);
-	            SaleTotalPreAmt = -SaleTotalPreAmt;
+	            SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
 	            // A return with nothing left in the balance shows the negated sale total as the
 	            // paid amount.
 	            if (num7 == 0m)

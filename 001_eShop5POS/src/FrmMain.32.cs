@@ -171,7 +171,7 @@ namespace eShop5POS
 
             }
             // Returns force every amount negative whatever its stored sign. SaleTotalPreAmt is a
-            // field and is flipped in place, so calling this twice for one return flips it back.
+            // field and is also forced negative in place.
             if (CurSaleWay == PosSaleWay.Return)
             {
                 AllPreAmt = -Math.Abs(AllPreAmt);
@@ -180,7 +180,7 @@ namespace eShop5POS
                 // This uses nPayAmt, not nPrintPayAmt, so on a return the reprint value set above
                 // is replaced by the live balance.
                 nPrintPayAmt = -(Math.Abs(nPayAmt));
-                SaleTotalPreAmt = -SaleTotalPreAmt;
+                SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
                 // A return with nothing paid prints the negated sale total as the paid amount.
                 if (nPayAmt == 0)
                 {

@@ -114,7 +114,7 @@ namespace eShop5POS
 
             decimal fGoodSaleQty = 0;
             decimal fZPSaleQty = 0;
-            foreach (t_rm_saleflow saleflow in listSaleFlow)
+            foreach (t_rm_saleflow saleflow in listSaleFlow ?? new List<t_rm_saleflow>())
             {
 
 
@@ -144,7 +144,7 @@ namespace eShop5POS
 
 
             decimal balancePayAmt = 0;
-            if (listPayFlow.Count <= 0)
+            if (listPayFlow == null || listPayFlow.Count <= 0)
             {
                 balancePayAmt = this.BalancePayAmt;
             }
@@ -163,19 +163,18 @@ namespace eShop5POS
                 }
             }
 
-            if (_bIsPrintAgaint)
+            if (_bIsPrintAgaint && fuhelei)
             {
                 var saletotal = listPayFlow[0].sale_amount;
             }
             // For a return, the amounts are forced negative whatever sign they arrive with.
-            // SaleTotalPreAmt is negated in place, which changes the form's own property on every
-            // call.
+            // SaleTotalPreAmt is also forced negative in place on the form's own property.
             if (this.CurSaleWay == PosSaleWay.Return)
             {
                 leftAmount = -Math.Abs(leftAmount);
                 leftPreAmount = -Math.Abs(leftPreAmount);
                 var balancePayValue = -Math.Abs(balancePayAmt);
-                SaleTotalPreAmt = -SaleTotalPreAmt;
+                SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
 
             }
             List<PrintString> listContent = new List<PrintString>();
@@ -346,6 +345,8 @@ namespace eShop5POS
                         strValue = SIString.SubChar(strValue, RetailGlobal.PrtLen);
 
                     }
+                    if (!(RetailGlobal.IsCustSend && RetailGlobal.IsCustSendPrint))
+                        listPrintLines.Add(strValue);
                 }
                 else //付款
                 {

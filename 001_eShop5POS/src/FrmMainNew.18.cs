@@ -130,10 +130,9 @@ namespace eShop5POS
                 // sale_amount is replaced.
                 dTotalAmt = -Math.Abs(dTotalPayAmt);
 
-                // This negates the SaleTotalPreAmt field itself, not a local copy. Every call in
-                // return mode flips its sign again, and the later "应付" line at PrtNoSpec reads the
-                // negated value.
-                SaleTotalPreAmt = -SaleTotalPreAmt;
+                // This forces the SaleTotalPreAmt field itself negative, not a local copy, and the
+                // later "应付" line at PrtNoSpec reads the negative value.
+                SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
 
                 // A zero payment total on a return falls back to the already negated sale total,
                 // so the paid line is never printed as zero while goods were returned.

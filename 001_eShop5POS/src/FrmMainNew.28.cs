@@ -147,10 +147,9 @@ namespace eShop5POS
                 // This replaces the reprint value set just above, because it is built from dReAmt
                 // and not from sumAmt.
                 sumAmt = -Math.Abs(dReAmt);
-                // This flips the sign of the SaleTotalPreAmt property itself rather than the local
-                // copy, so each call on a return reverses the stored value. It is read again later
-                // when the real-amount line is built.
-                SaleTotalPreAmt = -SaleTotalPreAmt;
+                // This forces the SaleTotalPreAmt property itself negative rather than the local
+                // copy. It is read again later when the real-amount line is built.
+                SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
                 // With no balance amount, the paid total falls back to the negative sale total.
                 if (dReAmt == 0) { sumAmt = saleTotalAmt; }//如果没有CHQorCRD就等于总金额
             }

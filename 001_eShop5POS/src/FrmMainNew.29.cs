@@ -162,15 +162,14 @@ namespace eShop5POS
             }
 
             // For a return, the amounts are forced negative whatever sign they arrive with.
-            // SaleTotalPreAmt is a form field and is negated in place, so each call during a
-            // return flips its sign again.
+            // SaleTotalPreAmt is a form field and is also forced negative in place.
             if (this.CurSaleWay == PosSaleWay.Return)
             {
                 //退货时的处理
                 dSaleAmt = -Math.Abs(dSaleAmt);
                 dSalePreAmt = -Math.Abs(dSalePreAmt);
                 dRetPaySum = -Math.Abs(dBalanceAmt);
-                this.SaleTotalPreAmt = -this.SaleTotalPreAmt;
+                this.SaleTotalPreAmt = -Math.Abs(this.SaleTotalPreAmt);
             }
 
             List<PrintString> ListStr = new List<PrintString>();
