@@ -354,10 +354,11 @@ namespace eShop5POS
             TextGraphics tg = new TextGraphics(this.CreateGraphics());
             System.Drawing.Size size = tg.MeasureText("A", _gridNameFont);
             tg.Dispose();
-            // NameLength is the number of "A"-width characters that fit in the column, less 11.
+            // NameLength is the number of "A"-width characters that fit in the column, less 11,
+            // and never below 0.
             // For example, a grid 800 wide with ColumnWidth 0.3 gives ColumnLength 240, and a
             // 10-pixel "A" gives 240 / 10 - 11 = 13 characters.
-            int NameLength = ColumnLength / size.Width - 11;
+            int NameLength = Math.Max(0, ColumnLength / size.Width - 11);
 
 
             RectangleF header;

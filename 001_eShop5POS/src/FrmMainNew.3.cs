@@ -108,15 +108,14 @@ namespace eShop5POS
             textGraphics.Dispose();
             // This is the character budget for truncation: the usable width divided by the width
             // of "A", minus 11. For example, 900 px at 90% is 810, and with "A" 15 px wide that
-            // gives 810 / 15 - 11 = 43 characters.
-            int num4 = num3 / size.Width - 11;
+            // gives 810 / 15 - 11 = 43 characters. It is never below 0.
+            int num4 = Math.Max(0, num3 / size.Width - 11);
             Graphics graphics = base.CreateGraphics();
             SizeF sizeF = graphics.MeasureString(text, this._gridNameFont);
             graphics.Dispose();
             // The name is cut only when it is wider than the allowed width plus 40 px and also
-            // longer than the budget. If the budget is zero or negative, Substring would throw, so
-            // this needs a reasonably wide grid. The gift and stored tags are added after this
-            // cut, so they are never truncated.
+            // longer than the budget. The gift and stored tags are added after this cut, so they
+            // are never truncated.
             if (sizeF.Width > (float)(num3 + 40) && text.Length > num4)
             {
                 text = text.Substring(0, num4) + "...";
