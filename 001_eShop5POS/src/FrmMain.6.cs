@@ -112,11 +112,11 @@ namespace eShop5POS
                     }
 
                     string msg = "新消息[F10]:";
+                    msg_notice = "";
                     if (Price || PromotionProject)
                     {
                         msg += "促销或价格调整[新],";
-                        // msg_notice is only appended to and is never cleared in this method, so
-                        // it keeps growing from one poll to the next.
+                        // msg_notice is cleared at the start of each poll and built again here.
                         msg_notice += "促销或价格调整[新],";
                     }
                     if (WorderCount > 0)
@@ -247,11 +247,12 @@ namespace eShop5POS
                             msg = msg.Substring(0, 20) + "...";
                         }
                         lbMsgInfo.Text = msg;
+                        lbMsgInfo.Visible = true;
                     }
                     else
                     {
-                        // The label is hidden when there is nothing to show, and nothing in this
-                        // method makes it visible again.
+                        // The label is hidden when there is nothing to show, and shown again once
+                        // there is.
                         lbMsgInfo.Text = "";
                         lbMsgInfo.Visible = false;
                     }

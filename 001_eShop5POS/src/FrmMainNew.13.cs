@@ -633,11 +633,11 @@ namespace eShop5POS
                     if (Price || PromotionProject) MsgOrWorderOrPrice += 1;
 
                     string zy = "新消息[F10]:";
+                    msg_notice = "";
                     if (Price || PromotionProject)
                     {
                         zy += "促销或价格调整[新],";
-                        // msg_notice is appended to and never cleared here, so entries pile up
-                        // across polls.
+                        // msg_notice is cleared at the start of each poll and built again here.
                         msg_notice += "促销或价格调整[新],";
                     }
 
@@ -772,6 +772,7 @@ namespace eShop5POS
                         zy = zy.TrimEnd(',');
                         if (zy.Length > 20) zy = zy.Substring(0, 20) + "...";
                         lbMsgInfo.Text = zy;
+                        lbMsgInfo.Visible = true;
                     }
                     else
                     {
