@@ -41,13 +41,13 @@ namespace eShop5POS
                 // directly, so every control in the panel is expected to be a ButtonForItem.
                 ButtonForItem btnForItem = myPl.Controls[i] as ButtonForItem;
                 // Once a special "hot" or "combined" category button has taken a slot, each later
-                // button maps to the data row one place earlier. For example, with the hot button
-                // at slot 0, slot 3 shows row 2.
+                // button maps to the data row one place earlier per special button. For example,
+                // with the hot button at slot 0, slot 3 shows row 2.
                 if (bHasClsRm || bHasClsZh)
                 {
-                    // Only one slot is shifted out, so turning both special categories on still
-                    // offsets the rows by one, not two.
-                    iLoop = i - 1;
+                    // Each special category that took a slot shifts the rows by one, so both
+                    // together offset them by two.
+                    iLoop = i - (bHasClsRm ? 1 : 0) - (bHasClsZh ? 1 : 0);
                 }
                 else
                 {
