@@ -84,6 +84,7 @@ namespace eShop5POS
                 }
                 // The component list is reused for every item and must start empty for each one.
                 lstSaleProm.Clear();//每次查询前清空一次lstSaleProm
+                bool combDone = false;
                 foreach (MODEL.t_bd_item_combsplit entity in lstCombSplit)//查询每个可组合商品PLU
                 {
                     //查询组合PLU的组合关系内容
@@ -127,7 +128,6 @@ namespace eShop5POS
                     lstCombSplit.Clear();
                     if (lstSaleProm.Count == 0)
                     {
-                        i++;
                         continue;
                     }
                     #region 符合折扣后的处理
@@ -149,7 +149,6 @@ namespace eShop5POS
 
                     if (saleFlowItem == null) //若无新加商品则处理下一组合商品
                     {
-                        i++;
                         continue;
                     }
 
@@ -221,11 +220,14 @@ namespace eShop5POS
                     }
 
                     ++i;
+                    combDone = true;
                     // This merges the new combo line with any existing line for the same combo
                     // product.
                     SaleQtyAddInPLU(_listSaleFlow, saleFlowItem, 1, null);
                     #endregion
                 }
+                if (!combDone)
+                    i++;
             }
             lstSaleProm.Clear();
             // Quantities were changed directly on the list objects, so the grid must be refreshed
@@ -480,8 +482,6 @@ namespace eShop5POS
                 TendPrint(Flowno, vipInfo.card_flowno, vipInfo.vip_name, lstSaleFlow, "B");//补功能、换退标识符
 
                 ResetSaleState();
-                RetailGlobal.ServerBll.ReturnTend(RetailGlobal.BranchNo, Flowno.Trim(), RetailGlobal.CashierNo, RetailGlobal.SaleMan,
-                                                      vipInfo.card_id, vipInfo.card_flowno, dt);
 
                 #endregion
             }
