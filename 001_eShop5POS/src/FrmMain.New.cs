@@ -697,7 +697,7 @@ namespace eShop5POS
                     panelButton = (this.plClsBig.Controls[this.plClsBig.Controls.Count - 1] as Label);
                 }
                 // If the panel has no controls, panelButton is still null here.
-                bool noTag = panelButton.Tag == null;
+                bool noTag = panelButton == null || panelButton.Tag == null;
                 if (noTag)
                 {
                     return false;
