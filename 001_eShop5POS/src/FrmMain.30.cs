@@ -332,8 +332,8 @@ namespace eShop5POS
                 // Decoding a byte range that ends in the middle of a double-byte character yields
                 // a trailing "?". So the slice is shortened one byte at a time until it ends on a
                 // whole character, and the bytes dropped start the next line. A genuine "?" at the
-                // end of a slice is also dropped to the next line.
-                while (prtStr.EndsWith("?"))
+                // end of a slice stays on its line.
+                while (prtStr.EndsWith("?") && mybyte[startLen + curLen - 1] != (byte)'?')
                 {
                     curLen--;
                     prtStr = System.Text.Encoding.Default.GetString(mybyte, startLen, curLen);

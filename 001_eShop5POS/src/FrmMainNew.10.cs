@@ -446,6 +446,7 @@ namespace eShop5POS
                 int wordLineByteCount = Encoding.Default.GetByteCount(wordLine);
                 if (word.Length < 1)
                 {
+                    strs.Add(wordLine);
                     break;
                 }
                 int nextWordByteCount = Encoding.Default.GetByteCount(word.Substring(0, 1));
@@ -618,7 +619,7 @@ namespace eShop5POS
                 // A cut through the middle of a multi-byte character decodes with a trailing '?'.
                 // The chunk is shortened one byte at a time until it ends on a whole character,
                 // and the next chunk then starts on that character.
-                while (mmostr2.EndsWith("?"))
+                while (mmostr2.EndsWith("?") && mmostr[st + len - 1] != (byte)'?')
                 {
                     len--;
                     mmostr2 = Encoding.Default.GetString(mmostr, st, len);
