@@ -903,6 +903,11 @@ namespace eShop5POS
                             ls_prt_len -= 1;
                             result = Encoding.Default.GetString(bytes, startIndex, ls_prt_len);
                         }
+                        if (ls_prt_len == 0)
+                        {
+                            ls_prt_len = RetailGlobal.PrtLen;
+                            result = Encoding.Default.GetString(bytes, startIndex, ls_prt_len);
+                        }
                         // shili tracks how many bytes are left. It must shrink by the same length
                         // that startIndex advances, so the final GetString reads exactly the tail.
                         shili = shili - ls_prt_len;

@@ -1177,6 +1177,11 @@ namespace eShop5POS
                         num--;
                         resultMemo = System.Text.Encoding.Default.GetString(arrMemo, curIndex, num);
                     }
+                    if (num == 0)
+                    {
+                        num = RetailGlobal.PrtLen;
+                        resultMemo = System.Text.Encoding.Default.GetString(arrMemo, curIndex, num);
+                    }
                     lenMemo -= num;
                     curIndex += num;  
                     l_memoStr.Add(resultMemo);

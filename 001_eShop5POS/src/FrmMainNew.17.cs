@@ -663,6 +663,11 @@ namespace eShop5POS
 						num2--;
 						text25 = Encoding.Default.GetString(bytes, num3, num2);
 					}
+					if (num2 == 0)
+					{
+						num2 = RetailGlobal.PrtLen;
+						text25 = Encoding.Default.GetString(bytes, num3, num2);
+					}
 					// The remaining count and the start offset must both move by the shortened
 					// slice length, so the next slice starts where this one ended.
 					byteCount -= num2;

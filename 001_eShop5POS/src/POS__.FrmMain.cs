@@ -805,6 +805,11 @@ namespace eShop5POS
             len--; //去掉一个字符，
             pstr = Encoding.Default.GetString(printbytes, radius, len);
           }
+          if (len == 0)
+          {
+            len = RetailGlobal.PrtLen;
+            pstr = Encoding.Default.GetString(printbytes, radius, len);
+          }
           // printlen and radius both advance by the length actually used, so the final GetString
           // after the loop takes exactly the bytes that are left.
           printlen -= len;
