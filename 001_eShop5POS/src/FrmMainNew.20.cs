@@ -966,9 +966,6 @@ namespace eShop5POS
                 ShowMessage("已完成储值退货！");
                 TendPrint(flowNo, vipInfo.card_flowno, vipInfo.vip_name, listSaleFlow, "B");
                 ResetSaleState();
-                RetailGlobal.ServerBll.ReturnTend(RetailGlobal.BranchNo, flowNo.Trim(),
-                        RetailGlobal.CashierNo, RetailGlobal.SaleMan, vipInfo.card_id,
-                        vipInfo.card_flowno, dtReturnInfo);
             }
             // A sale containing only exchange lines ('B') is rejected until an item to exchange in
             // is chosen.
