@@ -549,8 +549,8 @@ namespace eShop5POS
                             // 5 were sold, 3 can be returned.
                             decimal limitQty = Convert.ToDecimal(tmpDt.Rows[0]["limit_qty"].ToString()) - Convert.ToDecimal(tmpDt.Rows[0]["real_qty"].ToString());
                             decimal qty = item.sale_qnty - limitQty;
-                            // Lines whose whole quantity is reserved are dropped, so no return is
-                            // allowed for them.
+                            // Lines whose whole quantity is reserved stay with a quantity of zero,
+                            // so no return is allowed for them.
                             if (qty > 0)
                             {
                                 item.flow_id = index;
@@ -558,6 +558,11 @@ namespace eShop5POS
                                 item.sale_money = item.sale_price * qty;
                                 lstSaleFlow.Add(item);
                                 index++;
+                            }
+                            else
+                            {
+                                item.sale_qnty = 0;
+                                lstSaleFlow.Add(item);
                             }
                         }
                         else

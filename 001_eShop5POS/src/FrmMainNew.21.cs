@@ -63,8 +63,8 @@ namespace eShop5POS
                             // real 2 leaves 3 still held.
                             decimal last_qty = Convert.ToDecimal(dtTemp.Rows[0]["limit_qty"].ToString()) - Convert.ToDecimal(dtTemp.Rows[0]["real_qty"].ToString());
                             // Returnable quantity is the sold quantity less what is still held;
-                            // e.g. sold 4, held 3 gives 1. A line that is fully held drops out of
-                            // listFlow entirely.
+                            // e.g. sold 4, held 3 gives 1. A line that is fully held stays in
+                            // listFlow with a returnable quantity of zero.
                             decimal hasSale = model.sale_qnty - last_qty;
                             if (hasSale > 0)
                             {
@@ -75,6 +75,11 @@ namespace eShop5POS
                                 model.sale_money = model.sale_price * hasSale;
                                 listFlow.Add(model);
                                 i++;
+                            }
+                            else
+                            {
+                                model.sale_qnty = 0;
+                                listFlow.Add(model);
                             }
                         }
                         else
@@ -919,6 +924,8 @@ namespace eShop5POS
             int p = builder.DataSource.IndexOf("\\", System.StringComparison.Ordinal);
             RetailGlobal.ServerDbServer = p != -1 ? builder.DataSource.Substring(0, p) : builder.DataSource;
             string svr = RetailGlobal.ServerDbServer;
+            p = svr.IndexOf(",", System.StringComparison.Ordinal);
+            if (p != -1) RetailGlobal.ServerDbServer = svr.Substring(0, p);
             XmlDocument doc = new XmlDocument();
             // External entity resolution is disabled while loading the XML file.
             doc.XmlResolver = null;
