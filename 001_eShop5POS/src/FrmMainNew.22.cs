@@ -67,15 +67,15 @@ namespace eShop5POS
                             + "[取消(Esc)]不使用零钱包支付。",
                             RetailGlobal.AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question,
                             MessageBoxDefaultButton.Button2);
-                        // Yes pays as much of the balance as the wallet covers. For example,
-                        // wallet 3.50 against balance 12.00 pays 3.50, and against balance 2.00
+                        // Yes pays as much of the remaining due as the wallet covers. For example,
+                        // wallet 3.50 against remaining 12.00 pays 3.50, and against remaining 2.00
                         // pays 2.00.
                         if (result == DialogResult.Yes)
                         {
                             //支付金额
-                            if (vip.change_amt >= BalancePayAmt)
+                            if (vip.change_amt >= BalancePayAmt - GetTotalPayedAmt())
                             {
-                                thisPayAmt = BalancePayAmt;
+                                thisPayAmt = BalancePayAmt - GetTotalPayedAmt();
                             }
                             else
                             {

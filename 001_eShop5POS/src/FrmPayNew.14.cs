@@ -232,7 +232,7 @@ namespace eShop5POS
                 RetailGlobal.AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.Yes)
             {
-                PosPayAmt("LEP", Math.Min(vip.change_amt, balanceAmt));
+                PosPayAmt("LEP", Math.Min(vip.change_amt, balanceAmt - _frmMain.GetTotalPayedAmt()));
             }
             else if (result == DialogResult.No)
             {
