@@ -494,7 +494,12 @@ namespace eShop5POS
                     {
                         _needSpecial = false;
                         if (frmBatch.ShowDialog() != DialogResult.OK)
+                        {
+                            _curSaleWay = PosSaleWay.Sale;
+                            RetailGlobal.BlSaleInstead = false;
+                            bindingSaleFlow.Clear();
                             return;
+                        }
                         if (tmpBatch && frmBatch._itemBarCode.Trim().ToUpper() == TMPPC)
                         {
                             ShowMessage("请输入正式批次号！");

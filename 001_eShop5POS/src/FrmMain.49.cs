@@ -292,9 +292,8 @@ namespace eShop5POS
                 line.sell_way = sellWay;
                 line.sale_price = cancelGive ? line.source_price + line.maf_add_price + line.add_price : 0;
                 line.sale_money = line.sale_price * line.sale_qnty;
+                line.pref_amt = cancelGive ? 0 : Math.Round((line.source_price - line.sale_price) * line.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
             }
-            // 赠送时只主行记优惠
-            item.pref_amt = cancelGive || item.suit_flag == "Y" ? 0 : Math.Round(item.source_price * item.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
             ShowMessage(string.Format((cancelGive ? "取消" : "") + Language.GetString("#0554"), item.item_no, item.sale_qnty));
             ClearInput();
             SaleQtyDecInPLU(_listSaleFlow, item, 0);

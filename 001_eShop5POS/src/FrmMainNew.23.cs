@@ -308,7 +308,7 @@ namespace eShop5POS
 					{
 						e.sale_price = 0;
 						e.sale_money = 0;
-						item.pref_amt = 0;
+						e.pref_amt = Math.Round((e.source_price - e.sale_price) * e.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
 
 						if (CurSaleWay == PosSaleWay.Return)
 						{
@@ -813,6 +813,9 @@ namespace eShop5POS
 							}
 							else
 							{
+								_curSaleWay = PosSaleWay.Sale;
+								RetailGlobal.BlSaleInstead = false;
+								bindingSaleFlow.Clear();
 								return;
 							}
 						}
@@ -839,6 +842,9 @@ namespace eShop5POS
 								}
 								else
 								{
+									_curSaleWay = PosSaleWay.Sale;
+									RetailGlobal.BlSaleInstead = false;
+									bindingSaleFlow.Clear();
 									return;
 								}
 							}
