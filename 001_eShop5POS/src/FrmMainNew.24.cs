@@ -170,13 +170,13 @@ namespace eShop5POS
                                     // the exception-refund page.
                                     _needSpecial = false;
                                     MessageBox.Show(@"远程连接出错,详细信息如下：" + "\r\n" + ex.Message, RetailGlobal.AppTitle);
-                                    if (pay.pay_way != "RMB")
+                                    if (lst.Exists(p => p.pay_way != "RMB"))
                                     {
                                         DialogResult d = MessageBox.Show(string.Format("保存订货数据发生异常,已经进行过付款操作的是否需要立即进行异常处理？ 后续也可以在[取货]-[异常处理]中进行退款 ！"), "提示", MessageBoxButtons.YesNo);
                                         if (DialogResult.Yes == d)
                                         {
                                             // 提示操作者确认是否退款后进行处理
-                                            FrmPayErrorReturn _frm_paybefore = new FrmPayErrorReturn(pay.flow_no);
+                                            FrmPayErrorReturn _frm_paybefore = new FrmPayErrorReturn(OrderFlowno.Trim());
                                             _frm_paybefore.ShowDialog(); // 打开指示的流水订单的退单页面 
                                         }
                                     }
