@@ -310,6 +310,12 @@ namespace eShop5POS
                     _lstReturnFlow = RetailGlobal.Bll.SavePosCusJC(flowNo.Trim(), RetailGlobal.StoreNo, RetailGlobal.SaleMan.Trim(),
                         RetailGlobal.PosId, RetailGlobal.CashierNo, cusInfo, _listSaleFlow, false, ReturnSrcFlowNo, out isSucc);
                     ShowMessage("已经提交寄存取货信息.....");
+                    if (!isSucc)
+                    {
+                        _needSpecial = false;
+                        MessageBox.Show("取货保存失败！", RetailGlobal.AppTitle);
+                        return;
+                    }
                     foreach (t_rm_saleflow line in _listSaleFlow)
                     {
                         line.sale_qnty = line.BarcodeQty;

@@ -145,7 +145,7 @@ namespace eShop5POS
 
                     RetailGlobal.Bll.SavePosCusJC(flowNo.Trim(), RetailGlobal.StoreNo, RetailGlobal.SaleMan.Trim(), RetailGlobal.PosId, RetailGlobal.CashierNo, cusInfo, jcSaleFlowList, true, flowNo.Trim(), out isSucc);
 
-                    if (jcSaleFlowList.Count > 0)
+                    if (isSucc && jcSaleFlowList.Count > 0)
                     {
                         int prtNum = RetailGlobal.JcPrtNum;
                         if (prtNum <= 0)
@@ -441,6 +441,12 @@ namespace eShop5POS
                                 finally
                                 {
                                     ShowMessage("已经提交寄存取货信息.....");
+                                }
+                                if (!isSucc)
+                                {
+                                    _needSpecial = false;
+                                    System.Windows.Forms.MessageBox.Show("取货保存失败！", RetailGlobal.AppTitle);
+                                    return;
                                 }
 
                                 {
