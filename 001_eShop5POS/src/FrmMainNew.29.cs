@@ -125,7 +125,7 @@ namespace eShop5POS
             decimal dSalePreAmt = this.SaleTotalPreAmt;
             decimal dSaleQty = 0;
             decimal dSaveAmt = 0;
-            foreach (t_rm_saleflow tempSaleFlow1 in listSaleFlow)
+            foreach (t_rm_saleflow tempSaleFlow1 in listSaleFlow ?? new List<t_rm_saleflow>())
             {
                 // Rows with sell_way 'B' count against the quantity. For example, 3 sold and 1 'B'
                 // give 2.
@@ -141,7 +141,7 @@ namespace eShop5POS
             }
             #endregion
             decimal dBalanceAmt = 0;
-            if (listPayFlow.Count <= 0)
+            if (listPayFlow == null || listPayFlow.Count <= 0)
                 dBalanceAmt = this.BalancePayAmt;
             else
             {
@@ -156,7 +156,7 @@ namespace eShop5POS
                     dBalanceAmt = this.BalancePayAmt;
             }
             decimal dRetPaySum = 0;
-            if (_bIsPrintAgaint)
+            if (_bIsPrintAgaint && listPayFlow != null && listPayFlow.Count > 0)
             {
                 dRetPaySum = listPayFlow[0].sale_amount;
             }
