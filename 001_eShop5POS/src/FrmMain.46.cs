@@ -290,6 +290,8 @@ namespace eShop5POS
                 listReSaleFlow.Add(sale);
                 retRvipinfo.Rows.Add(saleFlow.item_no, saleFlow.sale_qnty, sale.sale_price, null, null, saleFlow.memo);
             }
+            if (vip == null)
+                return;
             // 整单以项目储值(CFP)退回
             t_rm_payflow payFlow = new t_rm_payflow();
             payFlow.flow_id = 1;

@@ -693,6 +693,10 @@ namespace eShop5POS
                         }
                     }
 
+                    if (vip == null)
+                    {
+                        return;
+                    }
                     //退货付款
                     eShop5POS.MODEL.t_rm_payflow payFlow = new eShop5POS.MODEL.t_rm_payflow();
                     payFlow.flow_id = 1;
