@@ -146,8 +146,8 @@ namespace eShop5POS
             foreach (var item in mainItem.suit_items)
             {
                 // 过滤促销赠品主商品捆绑导致的数量不一致
-                decimal saleQnty = item.sale_price > 0 || item.sell_way == 'C' || item.suit_flag == "N"
-                    ? ListSaleFlow.Where(s => s.item_no == item.item_no).Sum(s => s.sale_qnty) : 0;
+                decimal saleQnty = ListSaleFlow.Where(s => s.item_no == item.item_no
+                    && (s.sale_price > 0 || s.sell_way == 'C' || s.suit_flag == "N")).Sum(s => s.sale_qnty);
                 saleQnty += item.sale_qnty;
                 if (saleQnty > item.stock_num && item.item_stock != "1")
                 {

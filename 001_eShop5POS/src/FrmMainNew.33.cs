@@ -182,7 +182,7 @@ namespace eShop5POS
                         if (saleflow.item_no == item.item_no)
                             //此处判断是为了过滤掉促销赠品主商品捆绑导致的数量不一致
 
-                            if ((item.sale_price > 0) || (item.sell_way == 'C') || (item.suit_flag == "N"))
+                            if ((saleflow.sale_price > 0) || (saleflow.sell_way == 'C') || (saleflow.suit_flag == "N"))
                             {
                                 saleQnty += saleflow.sale_qnty;
                             }
