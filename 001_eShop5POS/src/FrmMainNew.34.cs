@@ -255,8 +255,8 @@ namespace eShop5POS
                             }
                         }
                     }
-                    // Each pass prints one full slip and then closes or finishes the printer, so
-                    // the printer is reopened only once, before the loop.
+                    // Each pass prints one full slip and then closes or finishes the printer, and
+                    // the POS printer is reopened before each further pass.
                     while (printtime > 0)
                     {
                         // In tax-print mode the delivery details are not printed; the sale and pay
@@ -397,6 +397,10 @@ namespace eShop5POS
                         {
                             // POS打印
                             RetailGlobal.PosPrinter.ClosePrinter();//关闭打印机
+                            if (printtime > 0)
+                            {
+                                RetailGlobal.PosPrinter.OpenPrinter(strPrinterName, strPrinterPort);//打开打印机
+                            }
                         }
                     }
                 }
