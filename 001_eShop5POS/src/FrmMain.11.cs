@@ -170,13 +170,13 @@ namespace eShop5POS
                     string strOldReturn = string.Empty;
                     // strOldReturn is filled by ref. It is used below to swap in the flow number
                     // the return is tied to, after the gift total has been taken from the payments
-                    // of the typed number.
+                    // of that number when present.
                     List<t_rm_payflow> lstPayFlow = RetailGlobal.Bll.GetReturnPay(RetailGlobal.BranchNo, ReturnSrcFlowNo, ref strOldReturn);
                     // The gift amount is only recorded when gift returns or refund by payment
                     // method are enabled.
                     if ((RetailGlobal.ReturnGift || RetailGlobal.RefundByPayWay) && lstPayFlow != null)
                     {
-                        List<t_rm_payflow> lstp = lstPayFlow.FindAll(p => (p.flow_no == this.ReturnSrcFlowNo));
+                        List<t_rm_payflow> lstp = lstPayFlow.FindAll(p => (p.flow_no == (string.IsNullOrEmpty(strOldReturn) ? this.ReturnSrcFlowNo : strOldReturn)));
 
                         mf m = new mf();
 
@@ -355,6 +355,7 @@ namespace eShop5POS
                         {
                             RetailGlobal.StoreNo = flow.branch_no;
                             SetStoreInfo();
+                            bracnchno_invent = flow.branch_no;
                         }
                     }
                     //获取会员信息
@@ -497,6 +498,11 @@ namespace eShop5POS
                             if (res_lst.Count > 0)
                             {
                                 _lstReturnFlow = res_lst;
+                                _backup_lstReturnFlow.Clear();
+                                foreach (t_rm_saleflow info in _lstReturnFlow)
+                                {
+                                    _backup_lstReturnFlow.Add((t_rm_saleflow)info.Clone());
+                                }
                             }
                             else
                             {

@@ -153,16 +153,16 @@ namespace eShop5POS
                     #region 计算赠品总金额
                     // The total is summed over every payment row of the receipt, not only the gift
                     // rows. It is stored globally for use later in the refund.
-                    if (RetailGlobal.ReturnGift || RetailGlobal.RefundByPayWay)
+                    if (lstpayflow != null && (RetailGlobal.ReturnGift || RetailGlobal.RefundByPayWay))
                     {
-                        List<t_rm_payflow> arr = lstpayflow.FindAll(p => p.flow_no == ReturnSrcFlowNo);
+                        List<t_rm_payflow> arr = lstpayflow.FindAll(p => p.flow_no == (string.IsNullOrEmpty(flowno) ? ReturnSrcFlowNo : flowno));
                         decimal totalAmt = 0;
                         arr.ForEach(delegate(t_rm_payflow p) { totalAmt += p.pay_amount; });
                         RetailGlobal.TotalGiftAmt = totalAmt;
                     }
 
                     // The flow number from GetReturnPay replaces the typed one after the gift
-                    // total is computed, so that total was filtered on the number as typed.
+                    // total is computed; that total is filtered on the returned number when present.
                     if (!string.IsNullOrEmpty(flowno))
                     {
                         _returnSrcFlowNo = flowno;
@@ -331,6 +331,7 @@ namespace eShop5POS
                             // current store is switched to the original one without asking.
                             RetailGlobal.StoreNo = srcPayFlow.branch_no;
                             SetStoreInfo();
+                            store_no = srcPayFlow.branch_no;
                         }
                     }
                     #endregion
@@ -479,6 +480,11 @@ namespace eShop5POS
                                 return;
                             }
                             _lstReturnFlow = lst_new;
+                            lstReturnFlow1.Clear();
+                            foreach (t_rm_saleflow srcFlow in _lstReturnFlow)
+                            {
+                                lstReturnFlow1.Add((t_rm_saleflow)srcFlow.Clone());
+                            }
                         }
                         _curSaleWay = PosSaleWay.Return;
                         _IsReturnBySheet = true;

@@ -109,6 +109,38 @@ namespace eShop5POS.Tests
             Assert.Equal(sold, refund.Rows[0]["voucher_no"].ToString());
         }
 
+        /// <summary>
+        /// A return with the receipt on the new sale form while one of its items is still stored
+        /// (寄存) at the shop: only the item taken home (000002, 6.00) is offered and refunded.
+        /// </summary>
+        [Fact]
+        public void ReturnWithReceipt_OnTheNewSaleForm_LeavesOutGoodsStillStored()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            string sold = null;
+            ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            var cash = new Queue<string>(new[] { "14", "6" });
+            Ui.When<FrmPayNew>(pay =>
+            {
+                Ui.Tap(pay, cash.Dequeue().Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n+");
+                sold = LastFlowNo();
+                Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_luggage(flow_no,flow_id,branch_no,item_no,item_barcode,sale_price,source_price,limit_qty,real_qty) values (@p0,1,'0001','000001',@p1,8,8,1,0)",
+                    sold, Sales("select item_barcode from t_rm_saleflow where item_no='000001'").Rows[0][0].ToString());
+                Ui.Type(main, "a");
+                Assert.Equal(new[] { "000002" }, Ui.Field<List<t_rm_saleflow>>(main, "_listSaleFlow").Select(l => l.item_no));
+                Ui.Type(main, "+");
+            });
+            Assert.Equal(6m, System.Convert.ToDecimal(Sales("select sum(pay_amount) from t_rm_payflow where sell_way = 'B'").Rows[0][0]));
+        }
+
         [Fact]
         public void ReturnWithoutReceipt_RefundsTheScannedItems()
         {
