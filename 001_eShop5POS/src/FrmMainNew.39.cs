@@ -389,15 +389,16 @@ namespace eShop5POS
                 }
                 foreach (EVMETOR.MODEL.t_rm_saleflow gorderrow in gorderrows)
                 {
+                    decimal ldc_RowSrcAmt;
                     if (RetailGlobal.IsManualDctPrc)
                     {
-                        // The source total includes every row, even rows the checks below skip, so
-                        // skipped rows still count in the total the limit is checked against.
-                        ldc_SrcAmt += gorderrow.sale_qnty * gorderrow.source_price;
+                        // The row's source amount is added to the source total only when the row
+                        // is discounted below, so skipped rows do not count against the limit.
+                        ldc_RowSrcAmt = gorderrow.sale_qnty * gorderrow.source_price;
                     }
                     else
                     {
-                        ldc_SrcAmt += gorderrow.sale_qnty * gorderrow.sale_price;
+                        ldc_RowSrcAmt = gorderrow.sale_qnty * gorderrow.sale_price;
                     }
 
                     if (gorderrow.spec_flag != "pd")
@@ -485,6 +486,7 @@ namespace eShop5POS
                         gorderrow.sale_money = Math.Round(gorderrow.sale_qnty * gorderrow.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                         gorderrow.pref_amt = Math.Round(gorderrow.sale_qnty * (gorderrow.source_price - gorderrow.sale_price), Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
 
+                        ldc_SrcAmt += ldc_RowSrcAmt;
                         ids_MaxDctAmt += gorderrow.sale_money;
                         #endregion
                     }
