@@ -71,9 +71,13 @@ namespace eShop5POS
                 return false;
             }
             int rows = Gfunc.TypeToInt(InputText, -1);
-            if (rows <= 0 || rows >= bindingSaleFlow.Count)
+            if (rows <= 0 || rows > bindingSaleFlow.Count)
             {
                 rows = bindingSaleFlow.Position;
+            }
+            else
+            {
+                rows = rows - 1;
             }
             t_rm_saleflow saleRow = (t_rm_saleflow)bindingSaleFlow[rows];
             if (saleRow.suit_flag == "N" && _listSaleFlow.Exists(x => x.item_no == saleRow.suit_item_no && x.suit_flag == "Y" && x.flow_id == saleRow.parent_flowid))

@@ -66,12 +66,16 @@ namespace eShop5POS
                         }
                     }
                     rows = Gfunc.TypeToInt(InputText, -1);
-                    // A typed row number is used only when it is from 1 up to Count - 1. Any other
+                    // A typed row number is one-based and is used only when it is from 1 up to Count. Any other
                     // input, including non-numeric text (which parses to -1), falls back to the
                     // grid's current row.
-                    if (rows <= 0 || rows >= bindingSaleFlow.Count)
+                    if (rows <= 0 || rows > bindingSaleFlow.Count)
                     {
                         rows = bindingSaleFlow.Position;
+                    }
+                    else
+                    {
+                        rows = rows - 1;
                     }
 
                     // From here on, saleRow is the row being removed. Later steps still read it

@@ -310,5 +310,26 @@ namespace eShop5POS.Tests
             Assert.Equal(18.9m, due);                             // 18.99 due as 18.90
             Assert.Equal(new[] { "RMB 19 A", "RMB 0.1 D", "CHG 0.09 A" }, Rows(Saved("select pay_way, pay_amount, sell_way from t_rm_payflow order by flow_id")));
         }
+
+        /// <summary>
+        /// 删除 (u) after a row number on the new sale form: the grid numbers its rows from 1, and
+        /// the row typed goes (here the first, 000001 at 8.00), not the one after it.
+        /// </summary>
+        [Fact]
+        public void Delete_TheTypedRowNumber_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            Ui.When<FrmPayNew>(pay =>
+            {
+                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val"))).ToString();
+                Ui.Tap(pay, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000028\n1u+"));
+            Assert.Equal(new[] { "000002 6" }, Rows(Saved("select item_no, sale_money from t_rm_saleflow")));
+        }
     }
 }
