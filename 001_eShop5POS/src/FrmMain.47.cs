@@ -28,7 +28,7 @@ namespace eShop5POS
                 MessageBox.Show(Language.GetString("#0022"), RetailGlobal.AppTitle);
                 return;
             }
-            FrmVipBillQueryFlowNo frmQuery = new FrmVipBillQueryFlowNo(VipInfo.card_flowno);
+            FrmVipBillQueryFlowNo frmQuery = new FrmVipBillQueryFlowNo(VipInfo != null ? VipInfo.card_flowno : string.Empty);
             _needSpecial = false;
             frmQuery.ShowDialog();
             if (frmQuery.IsCancel)

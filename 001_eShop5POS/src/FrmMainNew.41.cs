@@ -335,9 +335,9 @@ namespace eShop5POS
                 return;
             }
 
-            // The member's card_flowno is passed to the receipt query dialog, so it assumes
-            // VipInfo is not null.
-            string vipNo = this.VipInfo.card_flowno;
+            // The member's card_flowno is passed to the receipt query dialog, or empty text when
+            // no member is entered.
+            string vipNo = this.VipInfo != null ? this.VipInfo.card_flowno : string.Empty;
 
             FrmVipBillQueryFlowNo frmPlugIn = new FrmVipBillQueryFlowNo(vipNo);
             this._needSpecial = false;
@@ -576,7 +576,7 @@ namespace eShop5POS
                     this.PrintPayInfo(_listPayFlow, _listSaleFlow, RetailGlobal.PrtVipReprint, false);
 
                     //W订单打印收货信息
-                    if (isWStore)
+                    if (isWStore && dt != null && dt.Rows.Count > 0)
                     {
                         List<PrintString> LWS = new List<PrintString>();
                         LWS.Add(new PrintString("微单号:" + dt.Rows[0]["sheet_no"].ToString()));
