@@ -737,7 +737,7 @@ namespace eShop5POS
                 MessageBox.Show("断网情况下不允许查询会员余额", RetailGlobal.AppTitle);
                 return;
             }
-            if (string.IsNullOrEmpty(VipInfo.card_id))
+            if (VipInfo == null || string.IsNullOrEmpty(VipInfo.card_id))
             {
                 _needSpecial = false;
                 MessageBox.Show("请先输入会员", RetailGlobal.AppTitle);

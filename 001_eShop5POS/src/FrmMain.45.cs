@@ -545,6 +545,8 @@ namespace eShop5POS
                 {
                     ShowMessage("保存核销数据失败!");
                     WriteCavLog(sheetNo, "保存核销数据失败，" + ex.Message);
+                    ClearCav();
+                    return;
                 }
                 // 会员零钱包
                 List<t_rm_payflow> changePays = cavPay.FindAll(a => a.pay_way == "LEV" || a.pay_way == "LEP");
@@ -560,7 +562,7 @@ namespace eShop5POS
                     }
                 }
                 if (cavPay.Exists(a => a.pay_way == "SHP") && RetailGlobal.IsCertUse
-                    && RetailGlobal.Bll.UpdateGift(_listPayFlow, VipInfo != null ? VipInfo.card_id : ""))
+                    && RetailGlobal.Bll.UpdateGift(cavPay, VipInfo != null ? VipInfo.card_id : ""))
                 {
                     WriteCavLog(Gfunc.GetFlowNo(false), "礼券状态更新");
                 }

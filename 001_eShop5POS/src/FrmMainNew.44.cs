@@ -154,7 +154,7 @@ namespace eShop5POS
                         {
                             // The saved items are reloaded as a live sale so the cashier can pay
                             // for them again. RetailGlobal.SaleMan and the other session globals
-                            // are not restored on this path.
+                            // are restored before returning.
                             this._listSaleFlow = cavTempSaleRow;
                             this.bindingSaleFlow.DataSource = cavTempSaleRow;
                             this.GvSaleFlow.DataSource = this.bindingSaleFlow;
@@ -180,6 +180,11 @@ namespace eShop5POS
                             // stops the same suspended bill from being settled twice.
                             RetailGlobal.Bll.UpdateCAVData(sheetNo);
                             this.CavFlowNo = "";
+                            RetailGlobal.SaleMan = saleMan;
+                            RetailGlobal.CounterNo = counterNo;
+                            RetailGlobal.CashierNo = operId;
+                            RetailGlobal.ShiftNumber = shiftNumber;
+                            RetailGlobal.PosId = posId;
                             return;
                         }
                         this.ShowMessage(Language.GetString("#90003"));
@@ -208,8 +213,8 @@ namespace eShop5POS
                         return;
                     }
                 }
-                // If the save fails, the error is only logged and shown. The steps below still
-                // run, and the temporary data is still marked as settled.
+                // If the save fails, the error is logged and shown. The steps below are skipped,
+                // and the temporary data is not marked as settled.
                 try
                 {
                     RetailGlobal.Bll.SavePosBill(SIString.TryStr(sheetNo).Trim(), SIString.TryStr(RetailGlobal.StoreNo).Trim(), SIString.TryStr(RetailGlobal.CounterNo).Trim(), 
@@ -239,6 +244,16 @@ namespace eShop5POS
                     model4.salePrice = 0M;
                     model4.isGenFlowNo = false;
                     RetailGlobal.OperLogger.WriteLog(model4);
+                    this._listPayFlow.Clear();
+                    this.bindingPayFlow.DataSource = this._listPayFlow;
+                    this.ResetSaleState(true, false);
+                    this.CavFlowNo = "";
+                    RetailGlobal.SaleMan = saleMan;
+                    RetailGlobal.CounterNo = counterNo;
+                    RetailGlobal.CashierNo = operId;
+                    RetailGlobal.ShiftNumber = shiftNumber;
+                    RetailGlobal.PosId = posId;
+                    return;
                 }
                 // The member small-change wallet is updated only when the option is on and the
                 // bill contains sale rows of way A or D. A failure here is logged and does not
@@ -259,8 +274,7 @@ namespace eShop5POS
                     }
                 }
                 // Gift vouchers are updated only when certificates are enabled. This uses
-                // _listPayFlow, which holds the saved pay rows only if the pre-payment check above
-                // ran.
+                // the bill's saved pay rows.
                 List<t_rm_payflow> list2 = cavTempPayRow.FindAll(a => a.pay_way == "SHP");
                 if (list2.Count > 0)
                 {
@@ -272,7 +286,7 @@ namespace eShop5POS
                         {
                             vipNo = this.VipInfo.card_id;
                         }
-                        flag = RetailGlobal.Bll.UpdateGift(this._listPayFlow, vipNo);
+                        flag = RetailGlobal.Bll.UpdateGift(cavTempPayRow, vipNo);
                         if (flag)
                         {
                             string str = Gfunc.GetFlowNo(false);
@@ -632,7 +646,7 @@ namespace eShop5POS
         {
             if (RetailGlobal.IsConnectonServer)
             {
-                if (string.IsNullOrEmpty(this.VipInfo.card_id))
+                if ((this.VipInfo == null) || string.IsNullOrEmpty(this.VipInfo.card_id))
                 {
                     this._needSpecial = false;
                     MessageBox.Show("请先输入会员", RetailGlobal.AppTitle);
