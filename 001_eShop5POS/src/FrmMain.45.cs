@@ -407,10 +407,14 @@ namespace eShop5POS
             t_rm_vip_info vipInfo = new t_rm_vip_info();
             if (!string.IsNullOrEmpty(frm.SaleflowList[0].card_id))
             {
-                vipInfo = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
-                _vipInfo = vipInfo;
-                _vipSaleState = true;
-                SetVip();
+                t_rm_vip_info foundVip = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
+                if (foundVip != null)
+                {
+                    vipInfo = foundVip;
+                    _vipInfo = vipInfo;
+                    _vipSaleState = true;
+                    SetVip();
+                }
             }
             List<t_rm_saleflow> temp = new List<t_rm_saleflow>();
             foreach (t_rm_saleflow saleflow in frm.SaleflowList)

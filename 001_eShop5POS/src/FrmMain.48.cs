@@ -142,6 +142,7 @@ namespace eShop5POS
             if (CurSaleWay == PosSaleWay.Return)
             {
                 ShowMessage("退货状态，此功能键无效!");
+                return;
             }
             if (!RetailGlobal.ServerBll.TestConnection())
             {

@@ -22,11 +22,12 @@ namespace eShop5POS
             {
                 return;
             }
-            // In return mode this only shows a message and does not return, so the remaining
-            // checks and the upload still run.
+            // In return mode this shows a message and returns, so the remaining
+            // checks and the upload do not run.
             if (CurSaleWay == PosSaleWay.Return)
             {
                 this.ShowMessage("退货状态，此功能键无效!");
+                return;
             }
             if (!RetailGlobal.ServerBll.TestConnection())
             {
@@ -592,10 +593,14 @@ salesMan, shiftNo, posId, operid, vip, listSaleflow, listPayflow);
                 // card, vipInfo stays an empty object, so card_no below gets its default value.
                 if (!string.IsNullOrEmpty(frm.SaleflowList[0].card_id))
                 {
-                    vipInfo = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
-                    _vipInfo = vipInfo;
-                    _vipSaleState = true;
-                    this.SetVip();
+                    t_rm_vip_info foundVip = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
+                    if (foundVip != null)
+                    {
+                        vipInfo = foundVip;
+                        _vipInfo = vipInfo;
+                        _vipSaleState = true;
+                        this.SetVip();
+                    }
                 }
                 List<t_rm_saleflow> temp = new List<t_rm_saleflow>();
                 foreach (var saleflow in frm.SaleflowList)
@@ -926,8 +931,13 @@ salesMan, shiftNo, posId, operid, vip, listSaleflow, listPayflow);
                     flow.oper_date = RetailGlobal.Bll.GetOperDataTime();
                     RetailGlobal.Bll.SaveDepositCollect(flow);
                 }
-                // Runs whether or not SaveDepositCollect succeeded, so the deposit status is
-                // updated and the flow number advanced even when the server save returned false.
+                else
+                {
+                    MessageBox.Show("订金返还保存失败！", RetailGlobal.AppTitle);
+                    return;
+                }
+                // Runs only after SaveDepositCollect succeeded, so the deposit status is
+                // updated and the flow number advanced only when the server save returned true.
                 // It passes both the original deposit order number and the new refund flow number.
                 RetailGlobal.ServerBll.UpdateDepositStatus(orderFlowNo, flowNo, 0, RetailGlobal.CashierNo);
                 // Advances the local flow number after flowNo has been used for the server row,
