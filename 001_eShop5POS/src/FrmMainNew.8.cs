@@ -221,11 +221,10 @@ namespace eShop5POS
 												{
 													if ((vipPolicyPc == "0" && (specFlag != "pc" && specFlag != "pd")) || vipPolicyPc == "1")
 													{
-														// In mode "0" this branch compares basePrice itself
-														// with minRate, while the sale side compares
-														// salePrice / basePrice. The two sides are therefore
-														// not symmetric for the same line.
-														if (itemJfFlag == "0" || (itemJfFlag == "1" && ((itemJfMode == "0" && basePrice >= minRate) || (itemJfMode == "1" && profitRate >= minRate))))
+														// In mode "0" this branch compares salePrice / basePrice
+														// with minRate, the same as the sale side, so both sides
+														// are symmetric for the same line.
+														if (itemJfFlag == "0" || (itemJfFlag == "1" && ((itemJfMode == "0" && salePrice / basePrice >= minRate) || (itemJfMode == "1" && profitRate >= minRate))))
 														{
 															DataRow excludedRow = excludedTable.NewRow();
 															excludedRow["sale_money"] = Convert.ToDecimal(returnRow["sale_money"]) * rate;
@@ -854,7 +853,7 @@ namespace eShop5POS
 							string birthFlag = vipInfoTable.Rows[0]["bth_flag"].ToString();
 							// A member with no birthday on record gets a placeholder date here.
 							// Only its month and day take part in the comparisons below.
-							string birthday = (vipInfoTable.Rows[0]["birthday"] != DBNull.Value) ? Convert.ToDateTime(vipInfoTable.Rows[0]["birthday"]).ToString("yyyy-MM-dd") : "1900-01-01 00:00:00";
+							string birthday = (vipInfoTable.Rows[0]["birthday"] != DBNull.Value) ? Convert.ToDateTime(vipInfoTable.Rows[0]["birthday"]).ToString("yyyy-MM-dd") : "1900-00-00";
 							string today = DateTime.Now.ToString("yyyy-MM-dd");
 							// The lunar date is built in the same yyyy-MM-dd shape as the stored
 							// birthday, so both can be compared by substring. A member with
@@ -869,7 +868,7 @@ namespace eShop5POS
 								baseScore = (int)baseScore;
 							}
 							// Every multiplier works from the same base. The rules are checked in
-							// the order birthday, birth month, month-length day and weekday, and
+							// the order birthday, birth month, day of month and weekday, and
 							// the last one that matches sets multipliedScore. The results never
 							// stack.
 							decimal baseForMultiple = baseScore;
@@ -911,11 +910,9 @@ namespace eShop5POS
 									// whole entries only. Without a "|", the multiple defaults to
 									// 2.
 									string multipleDays = (multipleText.IndexOf("|") > 0) ? ("," + multipleText.Substring(0, multipleText.IndexOf("|")) + ",") : ("," + multipleText + ",");
-									// The test matches on the number of days in the current month,
-									// not on today's day of the month. For example, in a 30-day
-									// month the rule applies when the list holds 30, whichever day
-									// it is.
-									string daysInMonth = "," + DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month).ToString() + ",";
+									// The test matches on today's day of the month. For example,
+									// on the 15th the rule applies when the list holds 15.
+									string daysInMonth = "," + DateTime.Now.Day.ToString() + ",";
 									if (multipleDays.IndexOf(daysInMonth) > -1)
 									{
 										multipliedScore = baseForMultiple * multiple;

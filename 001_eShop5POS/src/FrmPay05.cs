@@ -928,7 +928,7 @@ namespace eShop5POS
 
                 DataTable vipTable = RetailGlobal.Bll.GetVipInfoByID(_frmMain.VipInfo.card_id);
                 string ts_vip_birthtype = vipTable.Rows[0]["bth_flag"].ToString();
-                string ts_vip_birthday = (vipTable.Rows[0]["birthday"] == DBNull.Value) ? "1900-01-01 00:00:00" : Convert.ToDateTime(vipTable.Rows[0]["birthday"]).ToString("yyyy-MM-dd");
+                string ts_vip_birthday = (vipTable.Rows[0]["birthday"] == DBNull.Value) ? "1900-00-00" : Convert.ToDateTime(vipTable.Rows[0]["birthday"]).ToString("yyyy-MM-dd");
                 string ts_now = DateTime.Now.ToString("yyyy-MM-dd");
                 string cu_birthday = year.ToString() + "-" + month.ToString() + "-" + day.ToString();
                 string v_father_card = vipTable.Rows[0]["father_card"].ToString();
@@ -957,7 +957,7 @@ namespace eShop5POS
                     mulit = vipBirthDay.Substring(2, vipBirthDay.Length - 2) == "0" ? 1 : Convert.ToDecimal(vipBirthDay.Substring(2, vipBirthDay.Length - 2));
                     // bth_flag "1" compares against the lunar date built above, and "0" compares
                     // against today's Gregorian date. Both compare from position 5 of the string
-                    // onward. A member with no birthday is compared as 01-01.
+                    // onward. A member with no birthday never matches.
                     if ((ts_vip_birthtype == "1" && ts_vip_birthday.Substring(5) == cu_birthday.Substring(5))
                        || (ts_vip_birthtype == "0" && ts_vip_birthday.Substring(5) == ts_now.Substring(5)))
                     {

@@ -1007,9 +1007,9 @@ namespace eShop5POS
                     int iDay = chinese_date.GetDayOfMonth(DateTime.Now);
                     DataTable dtVipInfo = RetailGlobal.Bll.GetVipInfoByID(_frmMain.VipInfo.card_id);
                     string mixed = dtVipInfo.Rows[0]["bth_flag"].ToString();
-                    // A member with no birthday gets a placeholder that matches only on the same
-                    // month and day.
-                    string blr = dtVipInfo.Rows[0]["birthday"] != DBNull.Value ? Convert.ToDateTime(dtVipInfo.Rows[0]["birthday"]).ToString("yyyy-MM-dd") : "1900-01-01 00:00:00";
+                    // A member with no birthday gets a placeholder whose month and day never
+                    // match.
+                    string blr = dtVipInfo.Rows[0]["birthday"] != DBNull.Value ? Convert.ToDateTime(dtVipInfo.Rows[0]["birthday"]).ToString("yyyy-MM-dd") : "1900-00-00";
                     string nowrq = DateTime.Now.ToString("yyyy-MM-dd");
                     string qrzj = iYear.ToString() + "-" + iMonth.ToString() + "-" + iDay.ToString();
                     string fatherCard = dtVipInfo.Rows[0]["father_card"].ToString();
