@@ -119,9 +119,9 @@ namespace eShop5POS
 			result.sale_qnty = ((flag != 0) ? new decimal(1) : saleflowFrom.sale_qnty);
 			result.source_price = sale_price;
 			result.sale_price = sale_price;
-			// sale_money is set to the unit price, not price times quantity, so a flag-0 line with
-			// quantity 3 at 100 carries a money of 100.
-			result.sale_money = sale_price;
+			// sale_money is set to the price times quantity, so a flag-0 line with
+			// quantity 3 at 100 carries a money of 300.
+			result.sale_money = sale_price * result.sale_qnty;
 			result.item_name = ((flag != 0) ? "礼品" : saleflowFrom.item_name);
 			result.item_subname = ((flag != 0) ? "礼品" : saleflowFrom.item_subname);
 			return result;
@@ -713,7 +713,7 @@ namespace eShop5POS
                                 // When name plus quantity fit the line, the name is cut to half
                                 // the spare width, assuming two bytes per character; a long name
                                 // is passed whole for wrapping.
-                                nameText = ((lineWidth <= Encoding.Default.GetByteCount(saleFlow.item_subname + qtyText)) ? saleFlow.item_subname : saleFlow.item_subname.Substring(0, (lineWidth - qtyText.Length) / 2));
+                                nameText = ((lineWidth <= Encoding.Default.GetByteCount(saleFlow.item_subname + qtyText)) ? saleFlow.item_subname : saleFlow.item_subname.Substring(0, Math.Min(saleFlow.item_subname.Length, (lineWidth - qtyText.Length) / 2)));
                                 headerLines = this.MergeLst(headerLines, this.CombineStringAndSplitWithMaxByteCount(nameText, qtyText, lineWidth, true));
                             }
                             totalMoney += saleFlow.sale_money;
@@ -783,7 +783,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            nameText = ((lineWidth <= Encoding.Default.GetByteCount(singleFlow.item_subname + qtyText)) ? singleFlow.item_subname : singleFlow.item_subname.Substring(0, (lineWidth - qtyText.Length) / 2));
+                            nameText = ((lineWidth <= Encoding.Default.GetByteCount(singleFlow.item_subname + qtyText)) ? singleFlow.item_subname : singleFlow.item_subname.Substring(0, Math.Min(singleFlow.item_subname.Length, (lineWidth - qtyText.Length) / 2)));
                             lines = this.MergeLst(lines, this.CombineStringAndSplitWithMaxByteCount(nameText, qtyText, lineWidth, true));
                         }
                         totalMoney += singleFlow.sale_money;
