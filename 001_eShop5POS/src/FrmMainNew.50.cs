@@ -284,8 +284,8 @@ namespace eShop5POS
                         bool getNewVip = false;
                         // sale_way "1" uses the member price tier named by price_type. Codes "0",
                         // "1" and any unknown code use vip_price. A tier of zero or less falls
-                        // back to vip_price, or to the current sale price when the changed line
-                        // has no member price.
+                        // back to vip_price, or to the current sale price when the line has no
+                        // member price.
                         if (_vipInfo.sale_way == "1")
                         {
                             if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
@@ -314,7 +314,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -356,7 +356,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -566,7 +566,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -607,7 +607,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }

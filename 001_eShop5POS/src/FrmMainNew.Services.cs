@@ -785,7 +785,7 @@ namespace eShop5POS
 
                                         if (discountVal <= 0)
                                         {
-                                            if (saleflow.vip_price <= 0)
+                                            if (sale.vip_price <= 0)
                                             {
                                                 discountVal = sale.sale_price;
                                             }
@@ -803,7 +803,7 @@ namespace eShop5POS
                                 {
                                     if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                                     {
-                                        decimal dDisc = GetClsDiscount(this.MemberKeZhi.PriceDiscount, saleflow.item_clsno);
+                                        decimal dDisc = GetClsDiscount(this.MemberKeZhi.PriceDiscount, sale.item_clsno);
 
                                         switch (flagKZ)
                                         {
@@ -832,7 +832,7 @@ namespace eShop5POS
 
                                         if (discountVal <= 0)
                                         {
-                                            if (saleflow.vip_price <= 0)
+                                            if (sale.vip_price <= 0)
                                             {
                                                 discountVal = sale.sale_price;
                                             }
