@@ -192,8 +192,13 @@ namespace eShop5POS
                     RetailGlobal.Bll.SaveDepositCollect(dt_rm_payflow);
                     dt_rm_payflow = null;
                 }
+                if (!ret)
+                {
+                    MessageBox.Show("订金返还保存失败！", RetailGlobal.AppTitle);
+                    return;
+                }
                 // Links the deposit number to the new refund flow number, with zero passed as the
-                // amount. This runs after the save attempt whatever it returned.
+                // amount. This runs only after the save succeeded.
                 RetailGlobal.ServerBll.UpdateDepositStatus(flowNo, flow_no, 0M, RetailGlobal.CashierNo);
                 // Moves the flow number on once it has been used for the refund record.
                 Gfunc.SetFlowNo();

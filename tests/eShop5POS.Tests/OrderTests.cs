@@ -405,6 +405,40 @@ namespace eShop5POS.Tests
             Assert.Single(Sales("select * from t_rm_payflow where sell_way='B'").Rows);           // paid back once
         }
 
+        /// <summary>订金返还 that the back office refuses (another till paid the deposit back meanwhile): no refund slip is printed.</summary>
+        [Fact]
+        public void DepositRefund_RefusedByTheBackOffice_PrintsNoSlip()
+        {
+            if (PosRun.Parent()) return;
+            Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", Application.StartupPath + "\\sxebakPOS.ini");
+            Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", Application.StartupPath + "\\sxebakPOS.ini");
+            string flow = null;
+            Ui.When<FrmDepositCollect>(f =>
+            {
+                if (Ui.Field<bool>(f, "_isReturn"))
+                {
+                    BoExec("update t_rm_salespe_info set pay_flag='2'");                // paid back at another till meanwhile
+                    Ui.Type(f, "\n");
+                    return;
+                }
+                Text(f, "txtCustName", "李雷");
+                Text(f, "txtAmt", "30");
+                Ui.Type(f, "\n");
+            });
+            Ui.When<FrmCustOrderPayWay>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmCustOrderPayWayByCancel>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmRetInputFlowNo>(f => { Text(f, "txtFlowNo", flow); Press(f, "btnOk"); });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Other(main, "订金管理", "订金收取");
+                flow = Bo("select flow_no from t_rm_salespe_info").Rows[0][0].ToString();
+                Other(main, "订金管理", "订金返还");
+            });
+            string slips = string.Join("", System.IO.Directory.GetFiles("DeviceOutput", "*COM1*").Select(f => System.IO.File.ReadAllText(f, System.Text.Encoding.UTF8)));
+            Assert.Contains("订金收取", slips);
+            Assert.DoesNotContain("订金返还", slips);
+        }
+
         [Fact]
         public void CakeOrder_Cancelled_DepositPaidBack_CannotBePickedUp()
         {
