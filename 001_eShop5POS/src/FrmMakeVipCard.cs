@@ -389,6 +389,8 @@ namespace eShop5POS
             // "未记录" means no face ID is recorded. Save treats it the same as an empty box.
             txtAliFaceId.Text = "未记录";
             txtWxFaceId.Text = "未记录";
+            face_id = string.Empty;
+            faceDate = new FaceRecognition.Model.FaceData();
 
             string TradeVersions = RetailGlobal.Bll.GetSysParm("TradeVersions").Trim();
             if (TradeVersions == "2")
