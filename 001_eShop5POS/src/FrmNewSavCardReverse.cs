@@ -1224,6 +1224,7 @@ namespace eShop5POS
                         MessageBox.Show("未查询到门店的会员信息，请先注册", RetailGlobal.AppTitle);
                         return;
                     }
+                    isInit = false;
                     vipInfo = CommonMethod.GetVipAllInfoOther(singleCardNo, 2, "", false);
                     if (vipInfo != null)
                     {
@@ -1634,7 +1635,7 @@ namespace eShop5POS
                     tbxSavAmt.Text = tempstr;
                     tbxAmt.Text = tempstr;                    
                 }
-                else if (Convert.ToDecimal(tbxAmt.Text.Trim()) >= 9999999)
+                else if (SIString.TryDec(tbxAmt.Text.Trim()) >= 9999999)
                 {
                     MessageBox.Show("实退金额数值过大，须小于9999999。", RetailGlobal.AppTitle);
                     tbxSavAmt.Text = tempstr;

@@ -37,6 +37,31 @@ namespace eShop5POS.Tests
             Ui.Key(f, Keys.Return);
         }
 
+        /// <summary>
+        /// The amount to reverse is mistyped, refused (both amount boxes emptied) and typed again: on
+        /// leaving the box it is taken and copied to the refund box.
+        /// </summary>
+        [Fact]
+        public void ReversalAmount_RetypedAfterASlip_IsCopiedToTheRefundBox()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmVipQueryChoose>(f => Ui.Key(f, Keys.F11));                 // 储值卡反冲
+            string refund = null;
+            Ui.When<FrmNewSavCardReverse>(f =>
+            {
+                TextBox amount = Ui.Field<TextBox>(f, "tbxSavAmt");
+                amount.Text = "1..0";
+                Ui.Call(f, "tbxSavAmt_Leave", null, EventArgs.Empty);             // refused
+                amount.Text = "10";
+                Ui.Call(f, "tbxSavAmt_Leave", null, EventArgs.Empty);
+                refund = Ui.Field<TextBox>(f, "tbxAmt").Text;
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F4));
+            Assert.Contains("请输入有效金额", Ui.Messages);
+            Assert.Equal("10", refund);
+        }
+
         [Fact]
         public void Alipay1TopUp_Reversed_TheBalanceFallsAndTheTradeIsRefunded()
         {
