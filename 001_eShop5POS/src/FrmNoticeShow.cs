@@ -193,16 +193,19 @@ namespace eShop5POS
 
         private void FrmNoticeShowEx_Load(object sender, EventArgs e)
         {
-            // This form's Load shows the notice modally and closes itself once the notice closes,
-            // so the overlay lives exactly as long as the notice.
-            using (FrmNoticeShow frm = new FrmNoticeShow())
+            // This form's Load queues the notice to be shown modally once this form is on screen,
+            // and closes itself once the notice closes, so the overlay lives exactly as long as the notice.
+            this.BeginInvoke(new MethodInvoker(() =>
             {
-                frm.ex = this;
-                frm.ShowDialog();
-            }
+                using (FrmNoticeShow frm = new FrmNoticeShow())
+                {
+                    frm.ex = this;
+                    frm.ShowDialog();
+                }
 
-            this.DialogResult = DialogResult.OK;
-            this.Close();
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+            }));
         }
 
     }

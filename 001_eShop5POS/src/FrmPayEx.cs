@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace eShop5POS
 {
     /// <summary>
-    /// 付款界面的半透明遮罩：Load 时以相同参数打开 FrmPayNew(其 ex 指回本窗体，显示后调用 setOpacity)，
+    /// 付款界面的半透明遮罩：Load 时排队，待本窗体显示后以相同参数打开 FrmPayNew(其 ex 指回本窗体，显示后调用 setOpacity)，
     /// 付款窗体关闭后带回 ScanText 和 DialogResult 并关闭自己(同 FrmNoticeShowEx)
     /// </summary>
     public partial class FrmPayEx : Form
@@ -40,15 +40,18 @@ namespace eShop5POS
 
         private void FrmPayEx_Load(object sender, EventArgs e)
         {
-            DialogResult result;
-            using (FrmPayNew frm = _createPay())
+            this.BeginInvoke(new MethodInvoker(() =>
             {
-                frm.ex = this;
-                result = frm.ShowDialog();
-                ScanText = frm.ScanText;
-            }
-            this.DialogResult = result;
-            this.Close();
+                DialogResult result;
+                using (FrmPayNew frm = _createPay())
+                {
+                    frm.ex = this;
+                    result = frm.ShowDialog();
+                    ScanText = frm.ScanText;
+                }
+                this.DialogResult = result;
+                this.Close();
+            }));
         }
     }
 }
