@@ -115,7 +115,7 @@ namespace eShop5POS
 						RetailGlobal.DevOSDWriter.Init();
 
                         // For this model a false Check stops the test before any text is sent.
-                        if (!RetailGlobal.DevOSDWriter.Check(ip, prot2, str))
+                        if (!RetailGlobal.DevOSDWriter.Check(ip, prot2, this.textBoxOSDSN.Text.ToString().Trim()))
                         {
                             MessageBox.Show("叠加器初始化失败！", RetailGlobal.AppTitle);
                             return;
