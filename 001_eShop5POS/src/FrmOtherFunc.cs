@@ -1355,6 +1355,10 @@ namespace eShop5POS
                 {
                     Close();
                 }
+                else if (isMoreOrReturnEvent)
+                {
+                    Show();
+                }
             }
             catch (Exception)
             {
