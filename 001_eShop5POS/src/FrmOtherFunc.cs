@@ -130,6 +130,7 @@ namespace eShop5POS
             // The timer is started in the constructor, so the outside-click check runs from the
             // moment the form exists.
             Timer t = new Timer();
+            this.Disposed += (s, ev) => t.Dispose();
             t.Interval = 100;
             t.Tick += T_Tick;
             t.Enabled = true;
@@ -149,6 +150,7 @@ namespace eShop5POS
             branchFormatSupports = RetailGlobal.Bll.GetBranchFormatList();
             style = RetailGlobal.Bll.GetCashierStyle();
             Timer t = new Timer();
+            this.Disposed += (s, ev) => t.Dispose();
             t.Interval = 100;
             t.Tick += T_Tick;
             t.Enabled = true;

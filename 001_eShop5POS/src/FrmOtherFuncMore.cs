@@ -102,6 +102,7 @@ namespace eShop5POS
             // Polls every 100 ms. A left mouse button held down anywhere outside this form closes
             // it, so clicking back on the sales screen dismisses the panel.
             Timer t = new Timer();
+            this.FormClosed += (s, ev) => t.Dispose();
             t.Interval = 100;
             t.Tick += new EventHandler(t_Tick);
             t.Enabled = true;
@@ -127,6 +128,7 @@ namespace eShop5POS
             _poskeyDt = RetailGlobal.Bll.GetFuncKeysDt();
             _frmOF = new FrmOtherFunc(frm);
             Timer t = new Timer();
+            this.FormClosed += (s, ev) => t.Dispose();
             t.Interval = 100;
             t.Tick += new EventHandler(t_Tick);
             t.Enabled = true;
