@@ -443,7 +443,7 @@ namespace eShop5POS
                         // pay and reserve are skipped for orders already paid online.
                         return;
                     }
-                    if (RetailGlobal.ServerBll.TestConnection() && !SIString.TryStr(this._frmMain.VipInfo.card_id).Trim().Equals(""))
+                    if (this._frmMain.VipInfo != null && RetailGlobal.ServerBll.TestConnection() && !SIString.TryStr(this._frmMain.VipInfo.card_id).Trim().Equals(""))
                     {
                         EVMETOR.MODEL.t_rm_vip_info vipOld = CommonMethod.GetVipInfo(this._frmMain.VipInfo.card_id, 2, "");
                         if (vipOld != null && this._frmMain.BalanceAllPayAmt > 0)
