@@ -210,11 +210,11 @@ namespace eShop5POS
             rows.sale_qnty = flag == 0 ? saleflowFrom.sale_qnty : 1;//数量类型
 
 
-            // All three prices get the same value, and sale_money is not multiplied by the
-            // quantity.
+            // All three prices start from the same value, and sale_money is the price multiplied
+            // by the quantity.
             rows.source_price = sale_price;//等于SALE_PRICE
             rows.sale_price = sale_price;//卖价
-            rows.sale_money = sale_price;//应收金额
+            rows.sale_money = sale_price * rows.sale_qnty;//应收金额
 
 
 
@@ -889,11 +889,10 @@ namespace eShop5POS
             }
 
             var sMinus = new decimal(0);
-            // The placeholder text stands for the full BalancePayAmt, without subtracting what was
-            // already paid.
+            // The placeholder text stands for the BalancePayAmt less what was already paid.
             if (this.txtPayInput.Text == "请扫码支付/默认全款")
             {
-                sMinus = this._frmMain.BalancePayAmt;
+                sMinus = this._frmMain.BalancePayAmt - this._frmMain.GetTotalPayedAmt();
             }
             else
             {

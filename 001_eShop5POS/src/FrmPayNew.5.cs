@@ -413,11 +413,10 @@ namespace eShop5POS
             }
             decimal decTextPayInput = 0;
 
-            // The placeholder text stands for the full BalancePayAmt, not the balance minus what
-            // has already been paid.
+            // The placeholder text stands for the BalancePayAmt less what was already paid.
             if (this.txtPayInput.Text == "请扫码支付/默认全款")
             {
-                decTextPayInput = _frmMain.BalancePayAmt;
+                decTextPayInput = _frmMain.BalancePayAmt - _frmMain.GetTotalPayedAmt();
             }
             else
             {
