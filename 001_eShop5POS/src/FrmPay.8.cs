@@ -495,6 +495,11 @@ namespace eShop5POS
                     break;
                 }
 
+                if (discountMoney == otherPrefAmt)
+                {
+                    ShowMessage(Language.GetString("#0044"));
+                    return false;
+                }
                 if (otherPrefAmt != 0)
                 {
                     // An amount below the fixed part leaves a negative share for the negotiable

@@ -529,6 +529,11 @@ namespace eShop5POS
                     }
                 }
 
+                if (_chgAmt == _negotiateMoney)
+                {
+                    ShowMessage(Language.GetString("#0044"));
+                    return false;
+                }
                 //用输入金额-议价额度=金额差值,再用金额差值/商品金额差值=本次打折比例
                 if (_negotiateMoney != 0)
                 {
