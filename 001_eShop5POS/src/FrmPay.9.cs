@@ -195,7 +195,7 @@ namespace eShop5POS
                                                 Gfunc.WriteSHPLog(true, "退优惠券到线上时" + (res ? "成功" : "失败") + "！单号：" + Gfunc.GetFlowNo() + "，劵号：" + item.pay_card + "。" + result);
                                                 // Any non-empty result aborts the cancel, even when
                                                 // the refund call returned true. An exception is
-                                                // only logged, and the cancel goes on to remove the
+                                                // logged and also aborts the cancel, keeping the
                                                 // row.
                                                 if (result != string.Empty)
                                                 {
@@ -210,6 +210,9 @@ namespace eShop5POS
                                 catch (Exception ex)
                                 {
                                     Gfunc.WriteSHPLog(true, "退优惠券到线上时失败，请检查网络连接。单号：" + Gfunc.GetFlowNo() + "。异常：" + ex.StackTrace);
+                                    _frmMain._needSpecial = false;
+                                    MessageBox.Show("线上优惠券退券未成功，请检查网络连接！", RetailGlobal.AppTitle);
+                                    return false;
                                 }
                             }
                         }

@@ -238,8 +238,7 @@ namespace eShop5POS
 
                                             // The store code is the third '|' field when present,
                                             // else the second. A memo with no '|' throws here and
-                                            // lands in the catch, which only logs, so removal
-                                            // still goes ahead.
+                                            // lands in the catch, which logs it and keeps the row.
                                             string strStoreCode = refMemo.Length > 2 ? refMemo[2] : refMemo[1];
 
                                             blRemove = eShop5POS.Commen.WeChatStoreHelper.RefundDiscountVoucher(curFlow.card_id, strStoreCode, _frmMain.ReturnSrcFlowNo, ref removeMsg);
@@ -260,6 +259,9 @@ namespace eShop5POS
                                 catch (Exception ex)
                                 {
                                     Gfunc.WriteSHPLog(true, string.Format("退优惠券到线上时失败，请检查网络连接。单号：{0}。异常：{1}", Gfunc.GetFlowNo(), ex.StackTrace));
+                                    _frmMain._needSpecial = false;
+                                    MessageBox.Show("线上优惠券退券未成功，请检查网络连接！", RetailGlobal.AppTitle);
+                                    return false;
                                 }
 
                             }
