@@ -226,12 +226,11 @@ namespace eShop5POS
                                     {
                                         if ((policySpec == "0" && spec_flag != "pc" && spec_flag != "pd") || policySpec == "1")
                                         {
-                                            // On returns, mode "0" compares the source-price
-                                            // divisor itself with the threshold, not the price
-                                            // ratio used on sales.
+                                            // On returns, mode "0" compares the same price
+                                            // ratio with the threshold as on sales.
                                             if ((posVipAccFlg == "0")
                      || (posVipAccFlg == "1" &&
-                         ((posVipAccMint == "0" && dd >= posVipAccNum)
+                         ((posVipAccMint == "0" && saleprice / dd >= posVipAccNum)
                           || (posVipAccMint == "1" && gross >= posVipAccNum))))
                                             {
                                                 //积分扣减
@@ -364,7 +363,7 @@ namespace eShop5POS
                                         {
                                             if ((posVipAccFlg == "0")
                      || (posVipAccFlg == "1" &&
-                         ((posVipAccMint == "0" && dd >= posVipAccNum)
+                         ((posVipAccMint == "0" && saleprice / dd >= posVipAccNum)
                           || (posVipAccMint == "1" && gross >= posVipAccNum))))
                                             {
                                                 vipCurConsumeByPc += (Convert.ToDecimal(dr["sale_qnty"]) * (drs[0]["vip_acc_num"] == null ? 0 : Convert.ToDecimal(dr["vip_acc_num"])) * iReturn);
@@ -494,7 +493,7 @@ namespace eShop5POS
                                         {
                                             if ((posVipAccFlg == "0")
                   || (posVipAccFlg == "1" &&
-                      ((posVipAccMint == "0" && dd >= posVipAccNum)
+                      ((posVipAccMint == "0" && saleprice / dd >= posVipAccNum)
                        || (posVipAccMint == "1" && gross >= posVipAccNum))))
                                             {
                                                 bool flag = false;
@@ -714,7 +713,7 @@ namespace eShop5POS
                                         {
                                             if ((posVipAccFlg == "0")
                    || (posVipAccFlg == "1" &&
-                       ((posVipAccMint == "0" && dd >= posVipAccNum)
+                       ((posVipAccMint == "0" && saleprice / dd >= posVipAccNum)
                         || (posVipAccMint == "1" && gross >= posVipAccNum))))
                                             {
                                                 bool flag = false;
@@ -918,7 +917,7 @@ namespace eShop5POS
 
 
 
-                // The lunar year, month and day are joined into a yyyy-m-d string used for lunar
+                // The lunar year, month and day are joined into a yyyy-MM-dd string used for lunar
                 // birthdays.
                 DateTime curdate = DateTime.Now;
                 ChineseLunisolarCalendar cc = new ChineseLunisolarCalendar();
@@ -930,7 +929,7 @@ namespace eShop5POS
                 string ts_vip_birthtype = vipTable.Rows[0]["bth_flag"].ToString();
                 string ts_vip_birthday = (vipTable.Rows[0]["birthday"] == DBNull.Value) ? "1900-00-00" : Convert.ToDateTime(vipTable.Rows[0]["birthday"]).ToString("yyyy-MM-dd");
                 string ts_now = DateTime.Now.ToString("yyyy-MM-dd");
-                string cu_birthday = year.ToString() + "-" + month.ToString() + "-" + day.ToString();
+                string cu_birthday = year.ToString() + "-" + month.ToString("00") + "-" + day.ToString("00");
                 string v_father_card = vipTable.Rows[0]["father_card"].ToString();
                 // Truncation goes toward zero: 12.9 becomes 12 and -12.9 becomes -12.
                 if (vipAccInteger == "1")
@@ -993,16 +992,16 @@ namespace eShop5POS
                     string ms = "";
                     if (sMonthAndDate.IndexOf("|") > 0)
                     {
-                        ms = "," + sMonthAndDate.Substring(0, sMonthAndDate.IndexOf("|") - 1) + ",";
+                        ms = "," + sMonthAndDate.Substring(0, sMonthAndDate.IndexOf("|")) + ",";
                     }
                     else
                     {
                         ms = "," + sMonthAndDate + ",";
                     }
-                    // The match key is the day count of the current Gregorian month wrapped in
-                    // commas, for example ",31,". It is searched for inside the comma-wrapped list
-                    // taken from the setting.
-                    string monthAndDate = "," + System.DateTime.DaysInMonth(System.DateTime.Now.Year, System.DateTime.Now.Month).ToString() + ",";
+                    // The match key is today's Gregorian day of the month wrapped in commas, for
+                    // example ",31,". It is searched for inside the comma-wrapped list taken from
+                    // the setting.
+                    string monthAndDate = "," + System.DateTime.Now.Day.ToString() + ",";
                     if (ms.IndexOf(monthAndDate) > -1)
                     {
                         vippoint2 = vippoint * mulit;
