@@ -225,7 +225,13 @@ namespace eShop5POS
                 {
                     return;
                 }
-                this._payAmt = Convert.ToDecimal(tBxAmt.Text.Trim());
+                decimal parsedAmt;
+                if (!decimal.TryParse(tBxAmt.Text.Trim(), out parsedAmt))
+                {
+                    this.tBxAmt.SelectAll();
+                    return;
+                }
+                this._payAmt = parsedAmt;
             }
             // This is the only place _isCancel becomes false. Cancel, Escape or closing the window
             // all leave IsCancel true.
