@@ -211,7 +211,13 @@ namespace eShop5POS
             // entry of 150 is refused and the amount is selected for retyping.
             if (_curPayway == "CRD" || _curPayway == "CHQ")
             {
-                if (Convert.ToDecimal(tBxAmt.Text.Trim()) > _NeedPay)
+                decimal enteredAmt;
+                if (!decimal.TryParse(tBxAmt.Text.Trim(), out enteredAmt))
+                {
+                    tBxAmt.SelectAll();
+                    return;
+                }
+                if (enteredAmt > _NeedPay)
                 {
                     MessageBox.Show("付款金额不能大于待付金额" + _NeedPay.ToString() + "！", RetailGlobal.AppTitle);
                     tBxAmt.SelectAll();
