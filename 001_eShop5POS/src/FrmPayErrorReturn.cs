@@ -275,7 +275,7 @@ namespace eShop5POS
             {
                 //销售单退款未知结果异常处理
                 var isok = RetailGlobal.Bll.BackErrorPayBill(model.flow_no, pay_amount_all, model.oper_date);
-                // A false result logs nothing and shows no message; the list is still refreshed
+                // A false result is logged and reported to the user; the list is still refreshed
                 // below.
                 if(isok)
                 {
@@ -286,6 +286,17 @@ namespace eShop5POS
                                                        , cardNo
                                                        , third_tradeno
                     ));
+                }
+                else
+                {
+                    RetailGlobal.Bll.LogCheckout(string.Format("线下异常数据处理失败：flow_no: {0}, payway:{1},amt:{2},pay_card:{3},tradeno:{4} "
+                                                       , model.flow_no
+                                                       , paywayEnum.ToString()
+                                                       , pay_amount_all
+                                                       , cardNo
+                                                       , third_tradeno
+                    ));
+                    MessageBox.Show("退款已完成，但线下异常数据处理失败，请勿重复退款，请手工处理该记录！");
                 }
                
             }
