@@ -246,7 +246,7 @@ namespace eShop5POS
             if (!string.IsNullOrEmpty(RetailGlobal.WxShopId) && eShop5POS.Commen.WeChatStoreHelper.IsWxShopV3(RetailGlobal.WxShopId) && !string.IsNullOrEmpty(_vipInfo.openid))
             {
                 WeChatStoreHelper.GetDiscountVoucherInfoByCardId(_vipInfo.card_id, ref onlinecert);
-                if (onlinecert != null)
+                if (onlinecert != null && dt != null)
                 {
                     // The "from" column is added only when online coupons are merged into the
                     // member's voucher table. Online rows are stored as type "0", with their
@@ -373,12 +373,12 @@ namespace eShop5POS
                 }
                 var vipinfo = CommonMethod.GetVipInfo(_vipInfo.card_id, 0, RetailGlobal.VipdctType);
                 // GWQAmt may be null. A null balance skips both limit checks. The second check
-                // also refuses an amount equal to the balance.
+                // refuses an amount above the balance.
                 if (vipinfo != null && vipinfo.GWQAmt <= 0 && vipinfo.GWQAmt != null)
                 {
                     MessageBox.Show("会员领购券总额不足，无法进行付款", RetailGlobal.AppTitle); return;
                 }
-                if (vipinfo != null && vipinfo.GWQAmt <= Convert.ToDecimal(tbxMoney.Text.Trim()) && vipinfo.GWQAmt != null)
+                if (vipinfo != null && vipinfo.GWQAmt < SIString.TryDec(tbxMoney.Text.Trim()) && vipinfo.GWQAmt != null)
                 {
                     MessageBox.Show("输入的领购券金额超过该会员所拥有的领购券总额，无法进行付款", RetailGlobal.AppTitle); return;
                 }
@@ -1504,8 +1504,8 @@ namespace eShop5POS
                         return false;
                     }
                     // This is a partial match. The amount becomes the eligible goods total, the
-                    // box is locked and isInit is set, but false is returned so the entry is not
-                    // committed on this pass.
+                    // box is locked, isInit is set and true is returned so the capped amount can
+                    // be committed.
                     if (goodsAmt < _gift.gift_money)
                     {
                         MessageBox.Show(String.Format("券号[{0}]为限类别或品牌购物券，销售商品中仅部分商品可以使用！", giftNo), RetailGlobal.AppTitle);
@@ -1513,7 +1513,7 @@ namespace eShop5POS
                         tbxMoney.Enabled = false;
                         tbxMemo.Focus();
                         isInit = true;
-                        return false;
+                        return true;
                     }
                 }
             }
