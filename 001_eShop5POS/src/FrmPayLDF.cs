@@ -226,7 +226,7 @@ namespace eShop5POS
                     dic["orderRefundAmount"] = _totalAmt.ToString();//订单退款金额
                     dic["pointRefundAmount"] = ReturnMoney.ToString();//消费积分退款金额
                     var str4 = "YOUR_SIGN_KEY";
-                    var str5 = _totalAmt.ToString() + "&" + Gfunc.GetFlowNo() + "&" + ReturnMoney.ToString() + "&" + cbBranch.SelectedValue.ToString() + "&" + str4;
+                    var str5 = _totalAmt.ToString() + "&" + _returnFlowNo + "&" + ReturnMoney.ToString() + "&" + cbBranch.SelectedValue.ToString() + "&" + str4;
                     dic["sign"] = DigestUtilsMd5Hex(str5);
                     var param = Getparam(dic);
                     var inPara = "{" + param + "}";
@@ -260,6 +260,7 @@ namespace eShop5POS
             catch (Exception ex)
             {
                 Gfunc.WriteErrorLog(ex.Message);
+                MessageBox.Show("众享接口访问异常，请重试!", RetailGlobal.AppTitle);
             }
         }
 
