@@ -436,7 +436,7 @@ namespace eShop5POS
                 {
                     return;
                 }
-                if (RetailGlobal.ServerBll.TestConnection() && !SIString.TryStr(_frmMain.VipInfo.card_id).Trim().Equals(""))
+                if (_frmMain.VipInfo != null && RetailGlobal.ServerBll.TestConnection() && !SIString.TryStr(_frmMain.VipInfo.card_id).Trim().Equals(""))
                 {
 
                     t_rm_vip_info _vipInfo = CommonMethod.GetVipInfo(_frmMain.VipInfo.card_id, 2, "");
