@@ -421,15 +421,17 @@ namespace eShop5POS
                 }
             }
 
-            // Only one delayed task runs at a time. It clears _delayTask when it finishes, so
-            // every early return inside it must clear _delayTask as well, or no later key would
-            // start a new task.
+            // Only one delayed task runs at a time. It runs on the UI thread once this key is
+            // handled, and its finally clears _delayTask, also after an early return or an
+            // exception, so a later key can start a new task.
             if (_delayTask == null)
             {
                 try
                 {
                     _delayTask = Task.Factory.StartNew(() =>
                     {
+                      try
+                      {
                         lock (delayLock)
                         {
                             bool bin = false, bvip = false, bbarcode = false, bmatch = false, bpay = false, bUIinput = false;
@@ -529,8 +531,8 @@ namespace eShop5POS
                                         {
                                             if (strOld.Length >= 3)
                                             {
-                                                // This return skips the reset at the end of the
-                                                // task, so _delayTask and _hostKey are cleared here.
+                                                // The finally clears _delayTask; _hostKey is
+                                                // cleared here.
                                                 this._delayTask = null;
                                                 this._hostKey = "";
                                                 return;
@@ -588,8 +590,8 @@ namespace eShop5POS
                             else
                             {
                                 // ESC cancels the payment screen: routing stops, the POS returns
-                                // to PLU and the dialog closes with Cancel. The return skips
-                                // the reset at the end of the task, so the state is cleared here.
+                                // to PLU and the dialog closes with Cancel. The finally clears
+                                // _delayTask; the rest of the state is cleared here.
                                 if ("ESC" == strOld)
                                 {
                                     isPayEnd = false;
@@ -693,8 +695,16 @@ namespace eShop5POS
                                 }
                             }//开始执行
                         }
+                      }
+                      catch (Exception ex)
+                      {
+                          Gfunc.WriteErrorLog("延迟触发任务出错:" + ex.Message);
+                      }
+                      finally
+                      {
                         this._delayTask = null;
-                    });
+                      }
+                    }, System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 catch (Exception Error)
                 {
