@@ -266,8 +266,7 @@ namespace eShop5POS
 									// Type "2" gives a fixed score once the net weighted money
 									// reaches the limit, whatever the amount above it. A net
 									// return takes the same score off, with the sign following
-									// weightedMoney. If both are zero the fixed score still
-									// applies, because 0 >= 0 and the else branch is taken.
+									// weightedMoney. A net amount of zero gives no score.
 									if (Math.Abs(weightedMoney) >= moneyLimit)
 									{
 										if (weightedMoney > 0m)
@@ -275,7 +274,7 @@ namespace eShop5POS
 											score = fixedScore;
 											baseScore = fixedScore;
 										}
-										else
+										else if (weightedMoney < 0m)
 										{
 											score = -fixedScore;
 											baseScore = -fixedScore;
@@ -848,6 +847,8 @@ namespace eShop5POS
 							ChineseLunisolarCalendar lunarCalendar = new ChineseLunisolarCalendar();
 							int lunarYear = lunarCalendar.GetYear(DateTime.Now);
 							int lunarMonth = lunarCalendar.GetMonth(DateTime.Now);
+							int lunarLeap = lunarCalendar.GetLeapMonth(lunarYear);
+							if (lunarLeap > 0 && lunarMonth >= lunarLeap) lunarMonth--;
 							int lunarDay = lunarCalendar.GetDayOfMonth(DateTime.Now);
 							DataTable vipInfoTable = RetailGlobal.Bll.GetVipInfoByID(this.VipInfo.card_id);
 							string birthFlag = vipInfoTable.Rows[0]["bth_flag"].ToString();

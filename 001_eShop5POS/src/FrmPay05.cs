@@ -286,7 +286,7 @@ namespace eShop5POS
                                 vipCurConsumeByTiemNum = vipTimeScore;
                                 vipCurConsumeByItemNum = vipTimeScore;
                             }
-                            else
+                            else if (totalSale < 0)
                             {
                                 vipCurConsumeByTiemNum = -vipTimeScore;
                                 vipCurConsumeByItemNum = -vipTimeScore;
@@ -923,6 +923,8 @@ namespace eShop5POS
                 ChineseLunisolarCalendar cc = new ChineseLunisolarCalendar();
                 int year = cc.GetYear(curdate);
                 int month = cc.GetMonth(curdate);
+                int leap = cc.GetLeapMonth(year);
+                if (leap > 0 && month >= leap) month--;
                 int day = cc.GetDayOfMonth(curdate);
 
                 DataTable vipTable = RetailGlobal.Bll.GetVipInfoByID(_frmMain.VipInfo.card_id);

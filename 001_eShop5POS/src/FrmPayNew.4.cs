@@ -246,7 +246,7 @@ namespace eShop5POS
                                             if (JfRatePc == "0" && spec_flag != "pc" && spec_flag != "pd"
                                                  || JfRatePc == "1")
                                             {
-                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && disnow >=  limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
+                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && (salePrice / disnow) >= limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
                                                 {
                                                     DataRow drSaleMoney = dtSaleMoney.NewRow();
                                                     drSaleMoney["sale_money"] = Convert.ToDecimal(dr_return["sale_money"]) * scoreVarValue;;
@@ -300,7 +300,7 @@ namespace eShop5POS
                                     vipaccnum = bytiemscores;
                                     vipaccnum1 = bytiemscores;
                                 }
-                                else
+                                else if (vipaccmoney < 0)
                                 {
                                     vipaccnum = -bytiemscores;
                                     vipaccnum1 = -bytiemscores;
@@ -387,7 +387,7 @@ namespace eShop5POS
                                             if (JfRatePc == "0" && spec_flag != "pc" && spec_flag != "pd"
                                                  || JfRatePc == "1")
                                             {
-                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && disnow >=  limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
+                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && (salePrice / disnow) >= limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
                                                 {
                                                     return_vipaccmoney = return_vipaccmoney + (saleqnty * vipAccNum * scoreVarValue);
                                                     return_vipaccmoney1 = return_vipaccmoney1 + (saleqnty * vipAccNum);
@@ -540,7 +540,7 @@ namespace eShop5POS
                                             if (JfRatePc == "0" && spec_flag != "pc" && spec_flag != "pd"
                                                  || JfRatePc == "1")
                                             {
-                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && disnow >=  limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
+                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && (salePrice / disnow) >= limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
                                                 {
                                                     bool re = false;
                                                     foreach (DataRow dr in dtReturnMoney.Rows)
@@ -784,7 +784,7 @@ namespace eShop5POS
                                             if (JfRatePc == "0" && spec_flag != "pc" && spec_flag != "pd"
                                                  || JfRatePc == "1")
                                             {
-                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && disnow >=  limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
+                                                if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && (salePrice / disnow) >= limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
                                                 {
                                                     bool re = false;
                                                     foreach (DataRow drd in dtReturnMoney.Rows)
@@ -1004,6 +1004,8 @@ namespace eShop5POS
                     ChineseLunisolarCalendar chinese_date = new ChineseLunisolarCalendar();
                     int iYear = chinese_date.GetYear(DateTime.Now);
                     int iMonth = chinese_date.GetMonth(DateTime.Now);
+                    int iLeap = chinese_date.GetLeapMonth(iYear);
+                    if (iLeap > 0 && iMonth >= iLeap) iMonth--;
                     int iDay = chinese_date.GetDayOfMonth(DateTime.Now);
                     DataTable dtVipInfo = RetailGlobal.Bll.GetVipInfoByID(_frmMain.VipInfo.card_id);
                     string mixed = dtVipInfo.Rows[0]["bth_flag"].ToString();
@@ -1011,7 +1013,7 @@ namespace eShop5POS
                     // match.
                     string blr = dtVipInfo.Rows[0]["birthday"] != DBNull.Value ? Convert.ToDateTime(dtVipInfo.Rows[0]["birthday"]).ToString("yyyy-MM-dd") : "1900-00-00";
                     string nowrq = DateTime.Now.ToString("yyyy-MM-dd");
-                    string qrzj = iYear.ToString() + "-" + iMonth.ToString() + "-" + iDay.ToString();
+                    string qrzj = iYear.ToString() + "-" + iMonth.ToString("00") + "-" + iDay.ToString("00");
                     string fatherCard = dtVipInfo.Rows[0]["father_card"].ToString();
                     // The cast truncates toward zero, for example 12.7 becomes 12 and -12.7
                     // becomes -12. Gift points are added later and are not truncated.
@@ -1038,7 +1040,7 @@ namespace eShop5POS
                             {
                                 // Each bonus rule below overwrites jfssje1 when it matches, so
                                 // they do not add up. The last matching rule in the order birthday
-                                // day, birthday month, month list, weekday sets the bonus.
+                                // day, birthday month, day list, weekday sets the bonus.
                                 jfssje1 = cur_vipaccnum0 * jfbl;
                             }
                         }
@@ -1068,13 +1070,13 @@ namespace eShop5POS
                             string str;
                             if (jfl.IndexOf("|") > 0)
                             {
-                                str = "," + jfl.Substring(0, (jfl.IndexOf("|") - 1)) + ",";
+                                str = "," + jfl.Substring(0, jfl.IndexOf("|")) + ",";
                             }
                             else
                             {
                                 str = "," + jfl + ",";
                             }
-                            string blyf = "," + DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month).ToString() + ",";
+                            string blyf = "," + DateTime.Now.Day.ToString() + ",";
                             if (str.IndexOf(blyf) > -1)
                             {
                                 jfssje1 = cur_vipaccnum0 * jfbl;
