@@ -200,9 +200,9 @@ namespace eShop5POS
             saleflow.sale_qnty = flag == 0 ? saleflowFrom.sale_qnty : 1;//为零返回原来的数量，不为零，就为一
             saleflow.source_price = sale_price;
             saleflow.sale_price = sale_price;
-            // sale_money is the unit price, not price times quantity, even on the flag 0 line when
-            // its quantity is above 1.
-            saleflow.sale_money = sale_price;
+            // sale_money is the price times the line quantity, so the flag 0 line carries its
+            // full quantity.
+            saleflow.sale_money = sale_price * saleflow.sale_qnty;
             saleflow.item_name = flag == 0 ? saleflowFrom.item_name : "礼品";//名称
             saleflow.item_subname = flag == 0 ? saleflowFrom.item_subname : "礼品";//名称
             return saleflow;
