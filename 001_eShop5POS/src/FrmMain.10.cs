@@ -374,7 +374,7 @@ namespace eShop5POS
                         {
 
                             item.Low_Price = item.sale_price;
-                            item.spec_flag_bk = item.spec_flag_bk;
+                            item.spec_flag_bk = item.spec_flag;
                         }
 
                     }
@@ -491,7 +491,7 @@ namespace eShop5POS
                         if (item.sale_price != item.source_price)
                         {
                             item.Low_Price = item.sale_price;
-                            item.spec_flag_bk = item.spec_flag_bk;
+                            item.spec_flag_bk = item.spec_flag;
                         }
 
                     }

@@ -449,11 +449,24 @@ namespace eShop5POS
                             continue;
                         }
 
+                        if (sf.is_saleprice)
+                        {
+                            if (RetailGlobal.IsManualDctPrc)
+                            {
+                                PriceDiscount += sf.sale_qnty * sf.source_price;
+                            }
+                            else
+                            {
+                                PriceDiscount += sf.sale_qnty * sf.sale_price;
+                            }
+                            continue;
+                        }
+
                         //增加发生过折扣的商品除原价及零售价不做折扣调整前改价的最低价
                         if (sf.sale_price != sf.source_price)
                         {
                             sf.Low_Price = sf.sale_price;
-                            sf.spec_flag_bk = sf.spec_flag_bk;
+                            sf.spec_flag_bk = sf.spec_flag;
                         }
                     }
 
@@ -573,7 +586,7 @@ namespace eShop5POS
                         if (sf.sale_price != sf.source_price)
                         {
                             sf.Low_Price = sf.sale_price;
-                            sf.spec_flag_bk = sf.spec_flag_bk;
+                            sf.spec_flag_bk = sf.spec_flag;
                         }
                     }
                     if (!sf.allowDiscount.Equals("1") && !RetailGlobal.DctItemBill)

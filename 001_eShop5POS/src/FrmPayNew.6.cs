@@ -397,6 +397,18 @@ namespace eShop5POS
                                 continue;
                             }
                         }
+                        if (saleItem.is_saleprice)
+                        {
+                            if (RetailGlobal.IsManualDctPrc)
+                            {
+                                giftAmt = giftAmt + saleItem.sale_qnty * saleItem.source_price;
+                            }
+                            else
+                            {
+                                giftAmt = giftAmt + saleItem.sale_qnty * saleItem.sale_price;
+                            }
+                            continue;
+                        }
                         //不用作折扣的商品视作原价
                         if (saleItem.sale_price != saleItem.source_price)
                         {
@@ -405,7 +417,7 @@ namespace eShop5POS
                             // this price. Example: source 10.00, current 8.00 and rate 0.9 give
                             // 9.00, so the line stays at 8.00.
                             saleItem.Low_Price = saleItem.sale_price;
-                            saleItem.spec_flag_bk = saleItem.spec_flag_bk;
+                            saleItem.spec_flag_bk = saleItem.spec_flag;
                         }
                     }
                     // Unless DctItemBill is set, lines that do not allow discount keep their price
@@ -528,7 +540,7 @@ namespace eShop5POS
                         if (saleItem.sale_price != saleItem.source_price)
                         {
                             saleItem.Low_Price = saleItem.sale_price;
-                            saleItem.spec_flag_bk = saleItem.spec_flag_bk;
+                            saleItem.spec_flag_bk = saleItem.spec_flag;
                         }
                     }
                     if (saleItem.allowDiscount.Equals("1") == false && !RetailGlobal.DctItemBill)
