@@ -405,10 +405,16 @@ namespace eShop5POS
                             }
                             else
                             {
-                                // Here every counted row needs a backup entry, or backSaleRow is
-                                // null.
-                                discountMoney += Math.Round(backSaleRow.sale_price * backSaleRow.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
+                                // A row without a backup entry adds nothing to the base.
+                                if (backSaleRow != null)
+                                    discountMoney += Math.Round(backSaleRow.sale_price * backSaleRow.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                             }
+                        }
+
+                        if (discountMoney == 0)
+                        {
+                            ShowMessage(Language.GetString("#0044"));
+                            return false;
                         }
                     }
 
@@ -552,9 +558,9 @@ namespace eShop5POS
                         continue;
                     }
 
-                    // In this mode, outside IsManualDctPrc, every row reaching here needs a backup
-                    // entry, because Find returns null when the flow_id is missing.
-                    if (RetailGlobal.IsNegotiatePrcBill)
+                    // A row without a backup entry (Find returns null) keeps its price, as in the
+                    // other mode.
+                    if (RetailGlobal.IsNegotiatePrcBill && backSaleRow != null)
                     {
                         if (RetailGlobal.IsManualDctPrc)
                         {
@@ -624,7 +630,7 @@ namespace eShop5POS
                         continue;
                     }
 
-                    if (RetailGlobal.IsNegotiatePrcBill)
+                    if (RetailGlobal.IsNegotiatePrcBill && backSaleRow != null)
                     {
                         if (RetailGlobal.IsManualDctPrc)
                         {

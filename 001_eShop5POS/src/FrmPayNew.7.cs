@@ -443,10 +443,16 @@ namespace eShop5POS
                             else
                             {
                                 //计算最大议价的金额(最大优惠金额)
-                                _chgAmt = _chgAmt + Math.Round(_initSaleFlow.sale_price * _initSaleFlow.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
+                                if (_initSaleFlow != null)
+                                    _chgAmt = _chgAmt + Math.Round(_initSaleFlow.sale_price * _initSaleFlow.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                             }
                         }
 
+                        if (_chgAmt == 0)
+                        {
+                            ShowMessage(Language.GetString("#0044"));
+                            return false;
+                        }
                     }
                     _msgString = "整单优惠改金额";
                     if (!string.IsNullOrEmpty(RetailGlobal.PriceDiscount))
@@ -586,7 +592,7 @@ namespace eShop5POS
                     {
                         continue;
                     }
-                    if (RetailGlobal.IsNegotiatePrcBill)
+                    if (RetailGlobal.IsNegotiatePrcBill && _initSaleFlow != null)
                     {
                         if (RetailGlobal.IsManualDctPrc)
                         {
@@ -650,7 +656,7 @@ namespace eShop5POS
                     {
                         continue;
                     }
-                    if (RetailGlobal.IsNegotiatePrcBill)
+                    if (RetailGlobal.IsNegotiatePrcBill && _initSaleFlow != null)
                     {
                         if (RetailGlobal.IsManualDctPrc)
                         {
