@@ -179,8 +179,8 @@ namespace eShop5POS
                                         string[] mArry = flpay.memo.Split('|');
                                         // The card info is the third '|' field when it exists,
                                         // otherwise the second. A memo with no '|' throws here.
-                                        // The catch below only logs that, and the line is still
-                                        // removed.
+                                        // The catch below logs and shows that, and the line is
+                                        // kept.
                                         string cardInfo = mArry.Length > 2 ? mArry[2] : mArry[1];
                                         flag = WeChatStoreHelper.RefundDiscountVoucher(flpay.card_id, cardInfo, _frmMain.ReturnSrcFlowNo, ref msg);
                                         Gfunc.WriteSHPLog(true, string.Format("退优惠券到线上时{0}！单号：{1}，劵号：{2}。{3}", (flag ? "成功" : "失败"), Gfunc.GetFlowNo(), flpay.pay_card, msg));
@@ -196,6 +196,8 @@ namespace eShop5POS
                                 catch (Exception e)
                                 {
                                     Gfunc.WriteSHPLog(true, string.Format("退优惠券到线上时失败，请检查网络连接。单号：{0}。异常：{1}", Gfunc.GetFlowNo(), e.StackTrace));
+                                    MessageBox.Show("线上优惠券退券未成功,请检查网络连接！", RetailGlobal.AppTitle);
+                                    return;
                                 }
                             }
                         }

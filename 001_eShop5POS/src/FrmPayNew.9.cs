@@ -194,7 +194,7 @@ namespace eShop5POS
                                     string[] shpmemo = pays.memo.Split('|');
                                     // With at least three '|' parts the code comes from the third,
                                     // otherwise from the second. A memo with no '|' throws here,
-                                    // and that is only logged by the catch below.
+                                    // and the catch below logs and shows that and keeps the line.
                                     string promocode = shpmemo.Length > 2 ? shpmemo[2] : shpmemo[1];
                                     //退券
                                     b = Commen.WeChatStoreHelper.RefundDiscountVoucher(pays.card_id, promocode, this._frmMain.ReturnSrcFlowNo, ref msg);
@@ -213,11 +213,11 @@ namespace eShop5POS
                             }
                             catch (Exception ex)
                             {
-                                // An exception is only logged, and the line is still removed
-                                // below. With no server connection the online coupon is not
-                                // returned at all.
+                                // An exception is logged and shown, and the line is kept. With no
+                                // server connection the online coupon is not returned at all.
                                 Gfunc.WriteSHPLog(true, string.Format("退优惠券到线上时失败，请检查网络连接。单号：{0}。异常：{1}", Gfunc.GetFlowNo(), ex.StackTrace));
-
+                                MessageBox.Show("线上优惠券退券未成功,请检查网络连接！", RetailGlobal.AppTitle);
+                                return;
                             }
                         }
 
