@@ -256,7 +256,7 @@ namespace eShop5POS
             if (!string.IsNullOrEmpty(strCardNo))
             {
                 t_rm_vip_info vipInfo = CommonMethod.GetVipInfo(strCardNo, 2, "");
-                if (vipInfo != null)
+                if (vipInfo != null && string.IsNullOrEmpty(vipInfo.card_pass))
                 {
                     tbxPass.Text = vipInfo.card_pass;
                 }

@@ -260,7 +260,7 @@ namespace eShop5POS
             if (!string.IsNullOrEmpty(cardNo))
             {
                 t_rm_vip_info info = CommonMethod.GetVipInfo(cardNo, 2, "");
-                if (info != null)
+                if (info != null && string.IsNullOrEmpty(info.card_pass))
                 {
                     this.tbxPass.Text = info.card_pass;
                 }
