@@ -98,7 +98,7 @@ namespace eShop5POS
 
                         case SavPayState.Search:
                             GetCardId();
-                            break;
+                            return;
                         case SavPayState.PayAmt:
                             // _payStatic is cleared after a successful charge, so pressing pay
                             // again on the same dialog returns here without charging the card a
@@ -332,7 +332,7 @@ namespace eShop5POS
                                             IEnumerable<t_rm_saleflow> saleList = null;
                                             if (_frmMain != null && _frmMain._listSaleFlow != null)
                                             {
-                                                saleList = _frmMain._listSaleFlow.Where(x => x.com_clscode == dr["cls_code"] && x.item_code == dr["item_no"]);
+                                                saleList = _frmMain._listSaleFlow.Where(x => x.com_clscode == dr["cls_code"].ToString() && x.item_code == dr["item_no"].ToString());
                                                 saleAssPayAmt = saleList.Sum(x => x.sale_money);
                                                 if (saleAssPayAmt != 0)
                                                 {
@@ -358,8 +358,8 @@ namespace eShop5POS
                                             {
                                                 if (_frmMain != null && _frmMain._listSaleFlow != null)
                                                 {
-                                                    saleList = _frmMain._listSaleFlow.FindAll(x => x.com_clscode == dr["cls_code"]
-                                                                                                && x.item_code == dr["item_no"]
+                                                    saleList = _frmMain._listSaleFlow.FindAll(x => x.com_clscode == dr["cls_code"].ToString()
+                                                                                                && x.item_code == dr["item_no"].ToString()
                                                                                                 && !(x.item_attr == "S")
                                                                                                 && !(x.item_attr == "D")
                                                                                                 );
