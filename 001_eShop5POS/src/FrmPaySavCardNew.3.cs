@@ -543,6 +543,14 @@ namespace eShop5POS
                             {
                                 if (saveDiff <= 0)
                                 {
+                                    if ("0".Equals(dr["value_type"]))
+                                    {
+                                        totalAmt1 -= SIString.TryDec(dr["available_amt"]);
+                                    }
+                                    else
+                                    {
+                                        totalAmt2 -= SIString.TryDec(dr["available_amt"]);
+                                    }
                                     dr["available_amt"] = 0.0M;
                                     dr["chk_item"] = "0";
                                     continue;
@@ -570,6 +578,7 @@ namespace eShop5POS
                                             amt1 = saveDiff;
                                             dr["available_amt"] = amt1.ToString(RetailGlobal.PosSaleAmtPoint);
                                             dr["chk_item"] = "1";
+                                            saveDiff = 0;
                                         }
                                         else
                                         {

@@ -1025,6 +1025,14 @@ namespace eShop5POS
                         {
                             if (ammAmt <= 0)
                             {
+                                if ("0".Equals(dr["value_type"]))
+                                {
+                                    specAmt -= SIString.TryDec(dr["available_amt"]);
+                                }
+                                else
+                                {
+                                    specAmtSend -= SIString.TryDec(dr["available_amt"]);
+                                }
                                 dr["available_amt"] = 0;
                                 dr["chk_item"] = "0";
                                 continue;
@@ -1050,6 +1058,7 @@ namespace eShop5POS
                                             amt = ammAmt;
                                             dr["available_amt"] = amt.ToString(RetailGlobal.PosSaleAmtPoint);
                                             dr["chk_item"] = "1";
+                                            ammAmt = 0;
                                         }
                                         else
                                         {

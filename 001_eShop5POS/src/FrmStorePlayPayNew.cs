@@ -982,6 +982,14 @@ namespace eShop5POS
                         {
                             if (restPayAmt <= 0.00M)
                             {
+                                if ("0".Equals(dr["value_type"]))
+                                {
+                                    payAmtSum -= SIString.TryDec(dr["available_amt"]);
+                                }
+                                else
+                                {
+                                    specAmtSum -= SIString.TryDec(dr["available_amt"]);
+                                }
                                 dr["available_amt"] = 0.00M;
                                 dr["chk_item"] = "0";
                                 continue;
@@ -1009,6 +1017,7 @@ namespace eShop5POS
 
                                         dr["available_amt"] = dNum.ToString(RetailGlobal.PosSaleAmtPoint);
                                         dr["chk_item"] = "1";
+                                        restPayAmt = 0.00M;
                                     }
                                     else
                                     {
