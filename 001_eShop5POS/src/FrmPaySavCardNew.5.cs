@@ -207,7 +207,7 @@ namespace eShop5POS
                 }
                 // maxPayAmt is passed as both the pay amount and the amount due, so payAmt starts
                 // equal to specAmt.
-                Boolean bReturn = PayCard(savState, "", tCard, model2.vip_name, model2.card_id, _lbRemainMoney, maxPayAmt.ToString(eShop5POS.RetailGlobal.PosSaleAmtPoint), maxPayAmt.ToString(eShop5POS.RetailGlobal.PosSaleAmtPoint), ref model, frmMain);
+                Boolean bReturn = PayCard(savState, _savCardNo, tCard, model2.vip_name, model2.card_id, _lbRemainMoney, maxPayAmt.ToString(eShop5POS.RetailGlobal.PosSaleAmtPoint), maxPayAmt.ToString(eShop5POS.RetailGlobal.PosSaleAmtPoint), ref model, frmMain);
 
                 return bReturn;
             }
