@@ -688,10 +688,10 @@ namespace eShop5POS
                 if (tmp != null && tmp.Visible && key.Equals(tmp.TopRightText.ToLower()))
                 {
                     btn_Click(tmp, null);
-                    break;
+                    return;
                 }
             }
-            // This runs even when no visible button matched the letter, so the dialog closes with
+            // This runs when no visible button matched the letter, so the dialog closes with
             // whatever is currently selected.
             btnOK_Click(null, null);
         }
