@@ -356,14 +356,6 @@ namespace eShop5POS
                 }
                 foreach (t_rm_saleflow item in sf)
                 {
-                    if (RetailGlobal.IsManualDctPrc)
-                    {
-                        dMaxSaleAmt += item.sale_qnty * item.source_price;
-                    }
-                    else
-                    {
-                        dMaxSaleAmt += item.sale_qnty * item.sale_price;
-                    }
                     // Lines not yet marked "pd" are skipped if coupon-redeemed or fixed-price.
                     // When IsDctZbPrc is off, lines already priced off source are also skipped.
                     if (item.spec_flag != "pd")
@@ -382,7 +374,7 @@ namespace eShop5POS
                         {
 
                             item.Low_Price = item.sale_price;
-                            item.spec_flag_bk = item.spec_flag_bk;
+                            item.spec_flag_bk = item.spec_flag;
                         }
 
                     }
@@ -390,6 +382,14 @@ namespace eShop5POS
                     // "1".
                     if (item.allowDiscount.Equals("1") || RetailGlobal.DctItemBill)
                     {
+                        if (RetailGlobal.IsManualDctPrc)
+                        {
+                            dMaxSaleAmt += item.sale_qnty * item.source_price;
+                        }
+                        else
+                        {
+                            dMaxSaleAmt += item.sale_qnty * item.sale_price;
+                        }
                         if (RetailGlobal.IsManualDctPrc)
                         {
                             dInputAmt = Math.Round(item.source_price * drValue, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
@@ -400,6 +400,7 @@ namespace eShop5POS
                             {
                                 item.sale_price = (decimal)item.Low_Price;
                                 item.spec_flag = item.spec_flag_bk;
+                                dDctAmt += item.sale_qnty * item.sale_price;
                                 continue;
                             }                            
                         }
@@ -490,7 +491,7 @@ namespace eShop5POS
                         if (item.sale_price != item.source_price)
                         {
                             item.Low_Price = item.sale_price;
-                            item.spec_flag_bk = item.spec_flag_bk;
+                            item.spec_flag_bk = item.spec_flag;
                         }
 
                     }
@@ -736,7 +737,7 @@ namespace eShop5POS
                 MessageBox.Show("断网情况下不允许查询会员余额", RetailGlobal.AppTitle);
                 return;
             }
-            if (string.IsNullOrEmpty(VipInfo.card_id))
+            if (VipInfo == null || string.IsNullOrEmpty(VipInfo.card_id))
             {
                 _needSpecial = false;
                 MessageBox.Show("请先输入会员", RetailGlobal.AppTitle);

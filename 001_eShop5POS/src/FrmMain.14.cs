@@ -318,8 +318,8 @@ namespace eShop5POS
                         bool getNewVip = false;
                         // sale_way "1" uses the member price tier named by price_type. Codes "0",
                         // "1" and any unknown code use vip_price. A tier of zero or less falls
-                        // back to vip_price, or to the current sale price when the changed line
-                        // has no member price.
+                        // back to vip_price, or to the current sale price when the line has no
+                        // member price.
                         if (_vipInfo.sale_way == "1")
                         {
                             if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
@@ -348,7 +348,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -390,7 +390,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -565,7 +565,7 @@ namespace eShop5POS
                     }
                     #endregion
                     // The second member source is priced only when no regular member is active.
-                    // Its sale_way "2" branch still reads VipInfo and _vipInfo.
+                    // Its price tier and discount come from the card itself.
                     if (!_vipSaleState && MemberKeZhi != null)
                     {
                         decimal decVip = 0;
@@ -600,7 +600,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -617,7 +617,7 @@ namespace eShop5POS
                         {
                             if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                             {
-                                switch (VipInfo.price_type)
+                                switch (priceType)
                                 {
                                     case "0":
                                     case "1":
@@ -641,7 +641,7 @@ namespace eShop5POS
                                 }
                                 if (decSourse <= 0)
                                 {
-                                    if (saleflow.vip_price <= 0)
+                                    if (sale.vip_price <= 0)
                                     {
                                         decSourse = sale.sale_price;
                                     }
@@ -650,7 +650,7 @@ namespace eShop5POS
                                         decSourse = sale.vip_price;
                                     }
                                 }
-                                decimal decClsDis = GetClsDiscount(_vipInfo.discount, sale.item_clsno);
+                                decimal decClsDis = GetClsDiscount(MemberKeZhi.PriceDiscount, sale.item_clsno);
                                 decVip = decSourse * decClsDis;
                                 getNewVip = true;
                             }

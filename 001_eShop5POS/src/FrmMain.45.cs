@@ -310,6 +310,12 @@ namespace eShop5POS
                     _lstReturnFlow = RetailGlobal.Bll.SavePosCusJC(flowNo.Trim(), RetailGlobal.StoreNo, RetailGlobal.SaleMan.Trim(),
                         RetailGlobal.PosId, RetailGlobal.CashierNo, cusInfo, _listSaleFlow, false, ReturnSrcFlowNo, out isSucc);
                     ShowMessage("已经提交寄存取货信息.....");
+                    if (!isSucc)
+                    {
+                        _needSpecial = false;
+                        MessageBox.Show("取货保存失败！", RetailGlobal.AppTitle);
+                        return;
+                    }
                     foreach (t_rm_saleflow line in _listSaleFlow)
                     {
                         line.sale_qnty = line.BarcodeQty;
@@ -401,10 +407,14 @@ namespace eShop5POS
             t_rm_vip_info vipInfo = new t_rm_vip_info();
             if (!string.IsNullOrEmpty(frm.SaleflowList[0].card_id))
             {
-                vipInfo = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
-                _vipInfo = vipInfo;
-                _vipSaleState = true;
-                SetVip();
+                t_rm_vip_info foundVip = CommonMethod.GetVipInfo(frm.SaleflowList[0].card_id, 0, RetailGlobal.VipdctType);
+                if (foundVip != null)
+                {
+                    vipInfo = foundVip;
+                    _vipInfo = vipInfo;
+                    _vipSaleState = true;
+                    SetVip();
+                }
             }
             List<t_rm_saleflow> temp = new List<t_rm_saleflow>();
             foreach (t_rm_saleflow saleflow in frm.SaleflowList)
@@ -539,6 +549,8 @@ namespace eShop5POS
                 {
                     ShowMessage("保存核销数据失败!");
                     WriteCavLog(sheetNo, "保存核销数据失败，" + ex.Message);
+                    ClearCav();
+                    return;
                 }
                 // 会员零钱包
                 List<t_rm_payflow> changePays = cavPay.FindAll(a => a.pay_way == "LEV" || a.pay_way == "LEP");
@@ -554,7 +566,7 @@ namespace eShop5POS
                     }
                 }
                 if (cavPay.Exists(a => a.pay_way == "SHP") && RetailGlobal.IsCertUse
-                    && RetailGlobal.Bll.UpdateGift(_listPayFlow, VipInfo != null ? VipInfo.card_id : ""))
+                    && RetailGlobal.Bll.UpdateGift(cavPay, VipInfo != null ? VipInfo.card_id : ""))
                 {
                     WriteCavLog(Gfunc.GetFlowNo(false), "礼券状态更新");
                 }

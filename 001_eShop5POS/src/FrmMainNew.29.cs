@@ -125,7 +125,7 @@ namespace eShop5POS
             decimal dSalePreAmt = this.SaleTotalPreAmt;
             decimal dSaleQty = 0;
             decimal dSaveAmt = 0;
-            foreach (t_rm_saleflow tempSaleFlow1 in listSaleFlow)
+            foreach (t_rm_saleflow tempSaleFlow1 in listSaleFlow ?? new List<t_rm_saleflow>())
             {
                 // Rows with sell_way 'B' count against the quantity. For example, 3 sold and 1 'B'
                 // give 2.
@@ -141,7 +141,7 @@ namespace eShop5POS
             }
             #endregion
             decimal dBalanceAmt = 0;
-            if (listPayFlow.Count <= 0)
+            if (listPayFlow == null || listPayFlow.Count <= 0)
                 dBalanceAmt = this.BalancePayAmt;
             else
             {
@@ -156,21 +156,20 @@ namespace eShop5POS
                     dBalanceAmt = this.BalancePayAmt;
             }
             decimal dRetPaySum = 0;
-            if (_bIsPrintAgaint)
+            if (_bIsPrintAgaint && listPayFlow != null && listPayFlow.Count > 0)
             {
                 dRetPaySum = listPayFlow[0].sale_amount;
             }
 
             // For a return, the amounts are forced negative whatever sign they arrive with.
-            // SaleTotalPreAmt is a form field and is negated in place, so each call during a
-            // return flips its sign again.
+            // SaleTotalPreAmt is a form field and is also forced negative in place.
             if (this.CurSaleWay == PosSaleWay.Return)
             {
                 //退货时的处理
                 dSaleAmt = -Math.Abs(dSaleAmt);
                 dSalePreAmt = -Math.Abs(dSalePreAmt);
                 dRetPaySum = -Math.Abs(dBalanceAmt);
-                this.SaleTotalPreAmt = -this.SaleTotalPreAmt;
+                this.SaleTotalPreAmt = -Math.Abs(this.SaleTotalPreAmt);
             }
 
             List<PrintString> ListStr = new List<PrintString>();

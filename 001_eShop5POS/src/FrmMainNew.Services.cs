@@ -785,7 +785,7 @@ namespace eShop5POS
 
                                         if (discountVal <= 0)
                                         {
-                                            if (saleflow.vip_price <= 0)
+                                            if (sale.vip_price <= 0)
                                             {
                                                 discountVal = sale.sale_price;
                                             }
@@ -803,12 +803,9 @@ namespace eShop5POS
                                 {
                                     if (sale.allowDiscount == "1" || RetailGlobal.VipDctItem)
                                     {
-                                        decimal dDisc = GetClsDiscount(this.MemberKeZhi.PriceDiscount, saleflow.item_clsno);
+                                        decimal dDisc = GetClsDiscount(this.MemberKeZhi.PriceDiscount, sale.item_clsno);
 
-                                        // This branch picks the price level from
-                                        // VipInfo.price_type, not from the member's own price type
-                                        // as sale_way "1" does.
-                                        switch (VipInfo.price_type)
+                                        switch (flagKZ)
                                         {
                                             case "0":
                                                 discountVal = sale.vip_price;
@@ -835,7 +832,7 @@ namespace eShop5POS
 
                                         if (discountVal <= 0)
                                         {
-                                            if (saleflow.vip_price <= 0)
+                                            if (sale.vip_price <= 0)
                                             {
                                                 discountVal = sale.sale_price;
                                             }

@@ -49,6 +49,29 @@ namespace eShop5POS.Tests
             Assert.Equal(14m, System.Convert.ToDecimal(Sales("select sum(sale_money) from t_rm_saleflow").Rows[0][0]));
         }
 
+        /// <summary>
+        /// A bill held under salesperson 0001 and recalled keeps 0001, so a line added after the recall
+        /// is saved under 0001 as well.
+        /// </summary>
+        [Fact]
+        public void HoldBill_Recalled_KeepsItsSalesperson()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputSaler>(f =>
+            {
+                Ui.Field<Control>(f, "txtSaleMan").Text = "0001";
+                Ui.Call(f, "btnOk_Click", null, System.EventArgs.Empty);
+            });
+            Ui.When<FrmHungBill>(f => Ui.Key(Ui.Field<DataGridView>(f, "gvBillList"), Keys.Return));
+            PayCash("14");
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Type(main, "l6900000000011\np");                         // 营业员 0001, a line, held
+                Ui.Type(main, "p6900000000028\n+");                         // recalled, one more line, paid
+            });
+            Assert.Equal(new[] { "000001 0001", "000002 0001" }, Sales("select item_no, sale_man from t_rm_saleflow order by flow_id").Rows.Cast<DataRow>().Select(r => r["item_no"] + " " + r["sale_man"]));
+        }
+
         static string LastFlowNo() => Sales("select flow_no from t_rm_payflow order by oper_date desc, flow_no desc limit 1").Rows[0][0].ToString();
 
         /// <summary>Answers the return dialogs: the first reason, "with receipt" (the message box's OK), the receipt number, then the lines.</summary>
@@ -84,6 +107,38 @@ namespace eShop5POS.Tests
             Assert.Equal("RMB", refund.Rows[0]["pay_way"].ToString());
             Assert.Equal(8m, System.Convert.ToDecimal(refund.Rows[0]["pay_amount"]));
             Assert.Equal(sold, refund.Rows[0]["voucher_no"].ToString());
+        }
+
+        /// <summary>
+        /// A return with the receipt on the new sale form while one of its items is still stored
+        /// (寄存) at the shop: only the item taken home (000002, 6.00) is offered and refunded.
+        /// </summary>
+        [Fact]
+        public void ReturnWithReceipt_OnTheNewSaleForm_LeavesOutGoodsStillStored()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            string sold = null;
+            ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            var cash = new Queue<string>(new[] { "14", "6" });
+            Ui.When<FrmPayNew>(pay =>
+            {
+                Ui.Tap(pay, cash.Dequeue().Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main =>
+            {
+                Ui.Type(main, "6900000000011\n6900000000028\n+");
+                sold = LastFlowNo();
+                Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_luggage(flow_no,flow_id,branch_no,item_no,item_barcode,sale_price,source_price,limit_qty,real_qty) values (@p0,1,'0001','000001',@p1,8,8,1,0)",
+                    sold, Sales("select item_barcode from t_rm_saleflow where item_no='000001'").Rows[0][0].ToString());
+                Ui.Type(main, "a");
+                Assert.Equal(new[] { "000002" }, Ui.Field<List<t_rm_saleflow>>(main, "_listSaleFlow").Select(l => l.item_no));
+                Ui.Type(main, "+");
+            });
+            Assert.Equal(6m, System.Convert.ToDecimal(Sales("select sum(pay_amount) from t_rm_payflow where sell_way = 'B'").Rows[0][0]));
         }
 
         [Fact]

@@ -167,6 +167,29 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "21001 0.75 30 22.5 A", "21001 0.5 30 15 A" }, saved);
         }
 
+        /// <summary>
+        /// 折扣券 with the coupon check on: a discount coupon of 0.8 whose type has no settings on the
+        /// back office is taken and prices the line at 80 %.
+        /// </summary>
+        [Fact]
+        public void DiscountCoupon_OfATypeWithoutSettings_PricesTheLine()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.HeadOffice("pos_check_shp", "1", true);
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date,oper_date) values ('ZK0000000001','2',0.8,'0','','','','ZK01','','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00')");
+            Next<FrmInputZKQ>(f =>
+            {
+                Ui.Field<Control>(f, "txtGiftNo").Text = "ZK0000000001";
+                Ui.Call(f, "btnOK_Click", null, EventArgs.Empty);
+            });
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                main.FunKeyZKQ();
+            }, "item_no, sale_price, sale_money");
+            Assert.Equal(new[] { "000001 6.4 6.4" }, saved);
+        }
+
         [Fact]
         public void Salesperson_AndItemMemo()
         {
@@ -286,6 +309,27 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "21001 0.333 9.99", "000021 1 9" }, saved);
             Assert.Equal(18.9m, due);                             // 18.99 due as 18.90
             Assert.Equal(new[] { "RMB 19 A", "RMB 0.1 D", "CHG 0.09 A" }, Rows(Saved("select pay_way, pay_amount, sell_way from t_rm_payflow order by flow_id")));
+        }
+
+        /// <summary>
+        /// 删除 (u) after a row number on the new sale form: the grid numbers its rows from 1, and
+        /// the row typed goes (here the first, 000001 at 8.00), not the one after it.
+        /// </summary>
+        [Fact]
+        public void Delete_TheTypedRowNumber_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            Ui.When<FrmPayNew>(pay =>
+            {
+                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val"))).ToString();
+                Ui.Tap(pay, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000028\n1u+"));
+            Assert.Equal(new[] { "000002 6" }, Rows(Saved("select item_no, sale_money from t_rm_saleflow")));
         }
     }
 }

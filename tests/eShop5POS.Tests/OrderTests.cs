@@ -405,6 +405,40 @@ namespace eShop5POS.Tests
             Assert.Single(Sales("select * from t_rm_payflow where sell_way='B'").Rows);           // paid back once
         }
 
+        /// <summary>订金返还 that the back office refuses (another till paid the deposit back meanwhile): no refund slip is printed.</summary>
+        [Fact]
+        public void DepositRefund_RefusedByTheBackOffice_PrintsNoSlip()
+        {
+            if (PosRun.Parent()) return;
+            Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", Application.StartupPath + "\\sxebakPOS.ini");
+            Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", Application.StartupPath + "\\sxebakPOS.ini");
+            string flow = null;
+            Ui.When<FrmDepositCollect>(f =>
+            {
+                if (Ui.Field<bool>(f, "_isReturn"))
+                {
+                    BoExec("update t_rm_salespe_info set pay_flag='2'");                // paid back at another till meanwhile
+                    Ui.Type(f, "\n");
+                    return;
+                }
+                Text(f, "txtCustName", "李雷");
+                Text(f, "txtAmt", "30");
+                Ui.Type(f, "\n");
+            });
+            Ui.When<FrmCustOrderPayWay>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmCustOrderPayWayByCancel>(f => Ui.Type(f, "\n"));
+            Ui.When<FrmRetInputFlowNo>(f => { Text(f, "txtFlowNo", flow); Press(f, "btnOk"); });
+            Pos.Sale<FrmMain>(main =>
+            {
+                Other(main, "订金管理", "订金收取");
+                flow = Bo("select flow_no from t_rm_salespe_info").Rows[0][0].ToString();
+                Other(main, "订金管理", "订金返还");
+            });
+            string slips = string.Join("", System.IO.Directory.GetFiles("DeviceOutput", "*COM1*").Select(f => System.IO.File.ReadAllText(f, System.Text.Encoding.UTF8)));
+            Assert.Contains("订金收取", slips);
+            Assert.DoesNotContain("订金返还", slips);
+        }
+
         [Fact]
         public void CakeOrder_Cancelled_DepositPaidBack_CannotBePickedUp()
         {
@@ -434,6 +468,34 @@ namespace eShop5POS.Tests
             Assert.Contains("取消订货单,返还订金成功！", Ui.Messages);
             Assert.Equal("3", Bo("select status from bo_cus_order").Rows[0][0]);
             Assert.Equal(0, listed);
+        }
+
+        [Fact]
+        public void AccountRepayment_AllUnticked_DownIntoTheListAgain_PaysTheOrderTicked()
+        {
+            if (PosRun.Parent()) return;
+            // 测试公司 bought 120 on account earlier
+            BoExec("insert into t_rm_gzcustomer(flow_no,branch_no,temp_cust_no,cust_name,cust_man,cust_tel,sale_amt,pay_amt,pay_flag,oper_id,oper_date) " +
+                   "values ('00010124010100001','0001','GZ00012401010001','测试公司','王五','010-00000002',120,0,'0','1001','2024-01-01 10:00:00')");
+            Ui.When<FrmGZCusFlow>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(f, "dgvOrderMaster");
+                Ui.WaitUntil(() => grid.Rows.Count == 1);
+                Ui.Key(f, Keys.F6);                                             // 全不选
+                Ui.Key(f, Keys.F1);                                             // back to the query box
+                Ui.Key(f, Keys.Down);                                           // and down into the list
+                grid.Rows[0].Cells[0].Value = true;                             // ticked again
+                Press(f, "btnOK");
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                Ui.Tap(pay, "1", "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "挂账回款"));                  // gsh
+            DataTable gz = Bo("select pay_amt, pay_flag from t_rm_gzcustomer");
+            Assert.Equal("120 1", System.Convert.ToDecimal(gz.Rows[0]["pay_amt"]).ToString("0") + " " + gz.Rows[0]["pay_flag"]);
         }
 
         [Fact]
