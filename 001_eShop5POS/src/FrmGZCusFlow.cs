@@ -379,7 +379,7 @@ namespace eShop5POS
                     }
 
                     // source_price is the original-price total of this row's own order.
-                    DtGzPay.Rows.Add(flow_no, pay_amt, temp_cust_no, cust_name, cust_tel, GetFlowSourcePrice(flow_no));
+                    DtGzPay.Rows.Add(flow_no, pay_amt, temp_cust_no, cust_name, cust_tel, SumSourcePrice(RetailGlobal.Bll.GetSaleFlowDetails(flow_no)));
 
                     // Builds a comma-separated list of order numbers. Here it only decides whether
                     // anything was ticked.
@@ -467,7 +467,6 @@ namespace eShop5POS
         private void LoadFlowDetails(string flowNo)
         {
             DataTable dtFlowDetail = RetailGlobal.Bll.GetSaleFlowDetails(flowNo);
-            source_price = 0;
             for (int i = 0; i < dtFlowDetail.Rows.Count; i++)
             {
                 if (dtFlowDetail.Rows[i]["sale_man"].ToString().Trim() != "")
@@ -483,11 +482,8 @@ namespace eShop5POS
                         dtFlowDetail.Rows[i]["sale_man"] = RetailGlobal.Bll.GetSalerName(dtFlowDetail.Rows[i]["sale_man"].ToString().Trim());
                     }
                 }
-                if (dtFlowDetail.Rows[i]["source_price"].ToString().Trim() != "")
-                {
-                    source_price += decimal.Parse(dtFlowDetail.Rows[i]["source_price"].ToString().Trim());
-                }
             }
+            source_price = SumSourcePrice(dtFlowDetail);
             if (dtFlowDetail.Rows.Count > 0 && dtFlowDetail.Rows[0]["card_id"].ToString().Trim() != "")
             {
                 Card_Id = dtFlowDetail.Rows[0]["card_id"].ToString().Trim();
@@ -496,9 +492,8 @@ namespace eShop5POS
             dgvFlowDetail.DataSource = dtFlowDetail.DefaultView.ToTable(false, columnNames);
         }
 
-        private decimal GetFlowSourcePrice(string flowNo)
+        private decimal SumSourcePrice(DataTable dtFlowDetail)
         {
-            DataTable dtFlowDetail = RetailGlobal.Bll.GetSaleFlowDetails(flowNo);
             decimal total = 0;
             for (int i = 0; i < dtFlowDetail.Rows.Count; i++)
             {

@@ -277,25 +277,15 @@ namespace eShop5POS
                 var isok = RetailGlobal.Bll.BackErrorPayBill(model.flow_no, pay_amount_all, model.oper_date);
                 // A false result is logged and reported to the user; the list is still refreshed
                 // below.
-                if(isok)
-                {
-                    RetailGlobal.Bll.LogCheckout(string.Format("线下处理完成：flow_no: {0}, payway:{1},amt:{2},pay_card:{3},tradeno:{4} "
+                RetailGlobal.Bll.LogCheckout(string.Format((isok ? "线下处理完成" : "线下异常数据处理失败") + "：flow_no: {0}, payway:{1},amt:{2},pay_card:{3},tradeno:{4} "
                                                        , model.flow_no
                                                        , paywayEnum.ToString()
                                                        , pay_amount_all
                                                        , cardNo
                                                        , third_tradeno
-                    ));
-                }
-                else
+                ));
+                if (!isok)
                 {
-                    RetailGlobal.Bll.LogCheckout(string.Format("线下异常数据处理失败：flow_no: {0}, payway:{1},amt:{2},pay_card:{3},tradeno:{4} "
-                                                       , model.flow_no
-                                                       , paywayEnum.ToString()
-                                                       , pay_amount_all
-                                                       , cardNo
-                                                       , third_tradeno
-                    ));
                     MessageBox.Show("退款已完成，但线下异常数据处理失败，请勿重复退款，请手工处理该记录！");
                 }
                
