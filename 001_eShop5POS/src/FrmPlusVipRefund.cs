@@ -293,7 +293,7 @@ namespace eShop5POS
                 return;
             }
             DataSet ds = RetailGlobal.ServerBll.GetVipPlusFlow(_cardId);
-            DataTable dtFlow = ds.Tables["GetVipPlusFlow"];
+            DataTable dtFlow = ds != null ? ds.Tables["GetVipPlusFlow"] : null;
             if (ds != null && ds.Tables.Count > 0 && dtFlow != null && dtFlow.Rows.Count > 0)
             {
                 DataTable dtCopy = dtFlow.Copy();
@@ -322,6 +322,7 @@ namespace eShop5POS
             }
             else
             {
+                labPlus.Tag = null;
                 labPlus.Text = "PLUS可退款不存在";
             }
         }
@@ -348,7 +349,7 @@ namespace eShop5POS
             string[] strOrder = new string[] { "chk_item", "giftcert_no", "gift_type_name", "gift_money", "memo", "oper_date", "status" };
             // The grid is rebound to a table reordered to the designer's column order, using each
             // column's DataPropertyName.
-            this.dgvList.DataSource = new DataView(dt.Copy(), string.Empty, string.Empty, DataViewRowState.CurrentRows).ToTable(false, strOrder);
+            this.dgvList.DataSource = dt == null ? null : new DataView(dt.Copy(), string.Empty, string.Empty, DataViewRowState.CurrentRows).ToTable(false, strOrder);
         }
 
         /// <summary>
@@ -888,6 +889,8 @@ namespace eShop5POS
             }
             foreach (t_rm_payflow pay in payflow)
             {
+                // The shift report (GetPayCash2) files PLUS flows by this memo; sell way 'B' marks
+                // them as the refund.
                 pay.memo = "PLUS会员购买";
                 pay.sale_man = RetailGlobal.SaleMan;
                 pay.shift_no = RetailGlobal.ShiftNumber;
@@ -920,7 +923,7 @@ namespace eShop5POS
                 // PLUS flow rows.
                 DataTable tmpDt = labPlus.Tag as DataTable;
                 tmpDt.TableName = "dtPlusFlow";
-                ds.Tables.Add(tmpDt);
+                ds.Tables.Add(tmpDt.Copy());
             }
             //实物券
             string certNos = string.Format("'{0}'", string.Join("','", lstCert));

@@ -80,6 +80,32 @@ namespace eShop5POS.Tests
         }
     
         [Fact]
+        public void RefundPlus_RefusedByTheServer_GoesThroughWhenPressedAgain()
+        {
+            if (PosRun.Parent()) return;
+            int opened = 0;
+            Ui.When<FrmPlusVipBuy>(frm =>
+            {
+                Card(frm);
+                if (opened++ == 0) { Ui.Key(frm, Keys.F2); return; }
+                Ui.Key(frm, Keys.F9);
+                Ui.Key(frm, Keys.Escape);
+            });
+            Ui.When<FrmPlusVipRefund>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "tbxAmt").Text = "99";
+                ServerExec("insert into t_rm_vip_plus_flow(flow_no,card_id,sell_way) values ('" + Gfunc.GetFlowNo() + "','88000001','B')");
+                Ui.Key(frm, Keys.F3);                                   // the server refuses (the flow number is taken),
+                ServerExec("delete from t_rm_vip_plus_flow where card_id='88000001' and sell_way='B'");
+                Ui.Key(frm, Keys.F3);                                   // then takes the refund pressed again
+            });
+            Pos.Sale<FrmMain>(main => OpenPlus(main, 2));
+            Assert.Contains("退款失败，请联系管理员！", Ui.Messages);
+            Assert.Contains("退款成功！", Ui.Messages);
+            Assert.Equal("A|1;B|0", Server("select sell_way, ret_flag from t_rm_vip_plus_flow order by sell_way"));
+        }
+    
+        [Fact]
         public void CumulativeGift_EarnedBySpending_TakenWithTheNextSale()
         {
             if (PosRun.Parent()) return;
