@@ -288,8 +288,8 @@ namespace eShop5POS
             {
                 b.BaseColor = _defaultColor;
                 _choosedItems.Remove(b.MyText);
-                // Removes by reference; a button rebuilt by LoadControls holds a new MakeMethod
-                // object, so after paging away and back this may not remove the earlier entry.
+                // MakeMethod is a struct, so this removes by value; a button rebuilt by
+                // LoadControls after paging away and back holds an equal one.
                 this.SelectedItems.Remove(b.MakeMethod);
             }
             b.Refresh();
