@@ -191,9 +191,17 @@ namespace eShop5POS
                 
             }
 
-            // Convert.ToDecimal throws on text that is not a number, such as a lone "." or
-            // "1.2.3". The value is stored in ReturnNumber even when a later check rejects it.
-            _returnNumber = Convert.ToDecimal(tbxInput.Text.Trim());
+            // Text that is not a number, such as a lone "." or "1.2.3", is refused here.
+            // The value is stored in ReturnNumber even when a later check rejects it.
+            decimal parsed;
+            if (!decimal.TryParse(tbxInput.Text.Trim(), out parsed))
+            {
+                MessageBox.Show("价格格式不正确，请重新输入！", RetailGlobal.AppTitle);
+                tbxInput.SelectAll();
+                _isCancel = true;
+                return false;
+            }
+            _returnNumber = parsed;
             // Upper bound for any entry: 999999 passes, 999999.01 is rejected.
             if (_returnNumber > 999999)
             {

@@ -153,6 +153,26 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void ChangePrice_TextThatIsNoNumber_IsAskedAgain()
+        {
+            if (PosRun.Parent()) return;
+            string[] saved = Sell(main =>
+            {
+                Ui.Type(main, "000021\n");
+                Next<FrmPriceInput>(f =>
+                {
+                    Ui.Field<Control>(f, "tbxInput").Text = ".";
+                    Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);   // refused with a message; the window stays
+                    Ui.Field<Control>(f, "tbxInput").Text = "8";
+                    Ui.Call(f, "btnOk_Click", null, EventArgs.Empty);
+                });
+                Ui.Type(main, "w");
+            });
+            Assert.Contains("价格格式不正确，请重新输入！", Ui.Messages);
+            Assert.Equal(new[] { "000021 1 8 8 A" }, saved);
+        }
+
+        [Fact]
         public void WeighGoods_FromTheScaleAndByScaleBarcode()
         {
             if (PosRun.Parent()) return;
