@@ -41,6 +41,9 @@ namespace eShop5POS
             this.frmDmSheetDetail = frm;
 
             InitializeComponent();
+            datebeginDate.Value = DateTime.Now.AddMonths(-1);
+            dateendDate.Value = DateTime.Now;
+            SetCloumns();
         }
 
 
