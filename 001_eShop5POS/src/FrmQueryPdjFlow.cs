@@ -268,6 +268,7 @@ namespace eShop5POS
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
