@@ -643,6 +643,7 @@ namespace eShop5POS
                     }
                     else
                     {
+                        txtRecordNo.Text = "";
                         MessageBox.Show("保存失败!", RetailGlobal.AppTitle);
                         return;
                     }
@@ -674,6 +675,10 @@ namespace eShop5POS
                             return;
                         }
                         MessageBox.Show("保存成功!", RetailGlobal.AppTitle);
+                    }
+                    else
+                    {
+                        MessageBox.Show("保存失败!", RetailGlobal.AppTitle);
                     }
                 }
             }
