@@ -359,9 +359,13 @@ namespace eShop5POS
                 {
                     #region
                     // An empty discount box counts as 1, which this code treats as no discount.
-                    // Convert.ToDecimal throws FormatException on non-numeric text, and nothing in
-                    // this method catches it.
-                    decimal _sale_discount = Convert.ToDecimal(string.IsNullOrEmpty(txtSaleDiscount.Text.Trim()) ? "1" : txtSaleDiscount.Text);
+                    // Non-numeric text is reported and the dialog stays open.
+                    decimal _sale_discount;
+                    if (!decimal.TryParse(string.IsNullOrEmpty(txtSaleDiscount.Text.Trim()) ? "1" : txtSaleDiscount.Text, out _sale_discount))
+                    {
+                        MessageBox.Show("零售价折扣格式不正确，请重新输入！", RetailGlobal.AppTitle);
+                        return;
+                    }
                     // A record is accepted only if its discount is no higher than the one already
                     // applied, e.g. current 0.9 and new 0.8 passes, new 0.95 is refused. With no
                     // record chosen the stored discount is 1, so any discount up to 1 passes.
