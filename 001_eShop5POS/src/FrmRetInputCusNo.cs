@@ -180,11 +180,24 @@ namespace eShop5POS
             {
                 //查询一次数据库
                 System.Data.DataTable dt = RetailGlobal.ServerBll.GetSaleFlowByFlow(_flowNo);
-                // The placeholder row is only reached when dt is non-null and empty; a null result
-                // would fail at NewRow. The row is filled from the main form's current member, and
+                // The placeholder row is added when dt is null or empty; a null result is replaced
+                // by a table holding the placeholder columns. The row is filled from the main form's current member, and
                 // the name and mobile are blanked when no card is attached.
                 if (dt == null || dt.Rows.Count == 0)
                 {
+                    if (dt == null)
+                    {
+                        dt = new System.Data.DataTable();
+                        dt.Columns.Add("flow_id", typeof(int));
+                        dt.Columns.Add("flow_no", typeof(string));
+                        dt.Columns.Add("rdm_no", typeof(string));
+                        dt.Columns.Add("oper_date", typeof(DateTime));
+                        dt.Columns.Add("cashier_no", typeof(string));
+                        dt.Columns.Add("sale_amount", typeof(decimal));
+                        dt.Columns.Add("card_id", typeof(string));
+                        dt.Columns.Add("vip_name", typeof(string));
+                        dt.Columns.Add("mobile", typeof(string));
+                    }
                     DataRow row = dt.NewRow();
                     row["flow_id"] = 1;
                     row["flow_no"] = _flowNo;
