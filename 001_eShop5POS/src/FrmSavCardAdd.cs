@@ -199,6 +199,7 @@ namespace eShop5POS
                 {
                     if (pi.acc_flag == '1')
                     {
+                        index++;
                         continue;
                     }
                     if (pi.pay_way.Equals(payWayDefault))
