@@ -205,6 +205,7 @@ namespace eShop5POS
                     // The first row is the upper limit; Up on row 0 does nothing.
                     if (bindingSavCardList.Position > 0)
                     {
+                        e.Handled = true;
                         bindingSavCardList.Position = bindingSavCardList.Position = bindingSavCardList.Position - 1;
                         gvSavCardList.Refresh();
                     }
