@@ -371,8 +371,8 @@ namespace eShop5POS
 
                 string tempvalue = dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 for (int i = 0, j = this.dGVplukeys.Rows.Count; i < j; i++) {
-                    if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == string.Empty) {
-                        return;
+                    if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == string.Empty) {
+                        continue;
                     }
 
                     if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == tempvalue && i != e.RowIndex) {
@@ -405,8 +405,8 @@ namespace eShop5POS
 
                 string tempvalue = dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 for (int i = 0, j = this.dGVplukeys.Rows.Count; i < j; i++) {
-                    if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == string.Empty) {
-                        return;
+                    if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == string.Empty) {
+                        continue;
                     }
 
                     if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == tempvalue && i != e.RowIndex) {
