@@ -135,7 +135,8 @@ namespace eShop5POS
                     {
                         flow_id = i.ToString();
                         // GetDefautVerHot can return fewer than nine ids if the default list runs
-                        // out; an index past its end would throw here.
+                        // out; the remaining keys then keep the values loaded above.
+                        if (i - 21 >= verhot.Count) break;
                         key = verhot[i - 21];
                         switch (flow_id)
                         {
@@ -523,9 +524,8 @@ namespace eShop5POS
                     // The downloaded bytes always go to InitFile, whatever setting type this form
                     // was opened for.
                     byte[] file = RetailGlobal.ServerBll.GetPosSetting(storeno, posNo);
-                    // OpenOrCreate does not truncate, so when the download is shorter than the
-                    // existing file, the old bytes past its end stay in the file.
-                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.OpenOrCreate, FileAccess.Write))
+                    // Create truncates any existing file, so only the downloaded bytes remain.
+                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(file, 0, file.Length);
                         fs.Flush();
