@@ -102,7 +102,7 @@ namespace eShop5POS
 
                     // The server bytes must be on disk before the Get*Settings calls below,
                     // because those calls read the local file.
-                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(TempData, 0, TempData.Length);
                         fs.Flush();
@@ -158,7 +158,7 @@ namespace eShop5POS
                 {
                     byte[] TempData = RetailGlobal.ServerBll.GetPosSetting(Convert.ToInt32(PosSetType.BaSetType));
 
-                    using (FileStream fs = new FileStream(RetailGlobal.BaSetting, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fs = new FileStream(RetailGlobal.BaSetting, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(TempData, 0, TempData.Length);
                         fs.Flush();
@@ -491,7 +491,7 @@ namespace eShop5POS
                             drv.EndEdit();
                             return;
                         }
-                        drv[col.Name] = SIString.TryStr(drv["item_no"]).Trim();
+                        drv[col.Name] = string.Empty;
                         if (!string.IsNullOrEmpty(err))
                         {
                             MessageBox.Show(err, RetailGlobal.AppTitle);

@@ -851,10 +851,9 @@ namespace eShop5POS
                             return;
                         }
 
-                        // The duplicate branch keeps the typed number and leaves the name as it
-                        // was. The line's own trimmed value is written back, and the row-number
+                        // The duplicate number is cleared from the cell, and the row-number
                         // message is shown.
-                        rowView[curColumn.Name] = SIString.TryStr(rowView["item_no"]).Trim();
+                        rowView[curColumn.Name] = string.Empty;
                         if (!string.IsNullOrEmpty(retMsg))
                         {
                             MessageBox.Show(retMsg, RetailGlobal.AppTitle);
