@@ -73,14 +73,14 @@ namespace eShop5POS
                 // started goes straight on to its settings form.
                 if (pMgr.IsOn)
                 {
-                    // A status of 0 only shows a warning. The settings form is still opened after
-                    // it.
+                    // A status of 0 only shows a warning. The settings form is opened only for
+                    // other statuses.
                     if (pMgr.ViceFromStatus == 0)
                     {
                         MessageBox.Show("副屏界面已经显示，禁止进行设置！", RetailGlobal.AppName);
 
                     }
-                    if (!pMgr.ShowSettingFrom())
+                    else if (!pMgr.ShowSettingFrom())
                     {
                         MessageBox.Show("设置副屏程序失败！", RetailGlobal.AppName);
                     }
@@ -125,19 +125,23 @@ namespace eShop5POS
                     try
                     {
                         // The POS ini is copied first and the balance ini second. If the second
-                        // copy fails, the first one stays in place, and the empty catch still
-                        // leads to the success message.
+                        // copy fails, the first one stays in place, and the catch reports the
+                        // error and stops before the reload.
                         File.Copy(iniPos, RetailGlobal.InitFile, true);
                         iniPos = txtPOSini.Text + @"\eShop4Balance.ini";
                         File.Copy(iniPos, RetailGlobal.BaSetting, true);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("配置转移失败！" + ex.Message, RetailGlobal.AppTitle);
+                        return;
+                    }
                 }
             }
             else
             {
                 // In copy-folder mode only the POS ini is checked for existence. A missing balance
-                // ini is swallowed by the catch.
+                // ini is reported by the catch.
                 string iniPos = txtCopyIni.Text + @"\eShop4POS.ini";
                 if (!File.Exists(iniPos))
                 {
@@ -150,7 +154,11 @@ namespace eShop5POS
                     iniPos = txtCopyIni.Text + @"\eShop4Balance.ini";
                     File.Copy(iniPos, RetailGlobal.BaSetting, true);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("配置转移失败！" + ex.Message, RetailGlobal.AppTitle);
+                    return;
+                }
             }
 
             // After the copy, the screen reloads every group of settings from the new files, so

@@ -453,14 +453,13 @@ namespace eShop5POS
                 //显示设置界面
                 if (viceManager.IsOn)
                 {
-                    // Status 0 shows a warning, but the settings form is still opened afterwards.
+                    // Status 0 shows a warning, and the settings form is opened only for other statuses.
                     if (viceManager.ViceFromStatus == 0)
                     {
                         MessageBox.Show("副屏界面已经显示，禁止进行设置！", RetailGlobal.AppName);
                     }
-
                     //显示副屏程序界面
-                    if (!viceManager.ShowSettingFrom())
+                    else if (!viceManager.ShowSettingFrom())
                     {
                         MessageBox.Show("设置副屏程序失败！", RetailGlobal.AppName);
                     }
@@ -501,15 +500,18 @@ namespace eShop5POS
                 }
                 try
                 {
-                    // The old POS INI replaces the current one outright. The empty catch means a
-                    // missing balance INI, or any other copy error, is silent and the success
-                    // message still appears.
+                    // The old POS INI replaces the current one outright. A missing balance INI, or
+                    // any other copy error, is reported by the catch, which stops before the reload.
                     File.Copy(filepath, RetailGlobal.InitFile, true);
 
                     filepath = this.txtPOSini.Text + "\\eShop4Balance.ini";
                     File.Copy(filepath, RetailGlobal.BaSetting, true);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("配置转移失败！" + ex.Message, RetailGlobal.AppTitle);
+                    return;
+                }
             }
             else
             {
@@ -528,7 +530,11 @@ namespace eShop5POS
                     filepath = this.txtCopyIni.Text + "\\eShop4Balance.ini";
                     File.Copy(filepath, RetailGlobal.BaSetting, true);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("配置转移失败！" + ex.Message, RetailGlobal.AppTitle);
+                    return;
+                }
             }
 
             // After the files are copied, every settings tab for the current setup type is
