@@ -616,14 +616,17 @@ namespace eShop5POS
         #region 保存
 
         /// <summary>
-        /// Requires a selected scale row; with nothing selected, typeID is null and reading Row
-        /// throws. Always returns true.
+        /// With no scale row selected, the scale type is left as stored and the other settings
+        /// are still saved. Always returns true.
         /// </summary>
         public bool SavePCScalesType()
         {//箱子电子秤
             DataRowView typeID = (lstPCSet.SelectedItem as DataRowView);
 
-            eShop5POS.Gfunc.SetLocalSysParam("pos", "pc_scalestype", typeID.Row["type_id"].ToString().Trim(), RetailGlobal.InitFile);
+            if (typeID != null)
+            {
+                eShop5POS.Gfunc.SetLocalSysParam("pos", "pc_scalestype", typeID.Row["type_id"].ToString().Trim(), RetailGlobal.InitFile);
+            }
             eShop5POS.Gfunc.SetLocalSysParam("PricingScale", "pos_continuity_get_weight", this.chkContinuity.Checked ? "1" : "0", RetailGlobal.InitFile);
             eShop5POS.Gfunc.SetLocalSysParam("PricingScale", "pos_is_showwgt", this.chkShowWgt.Checked ? "1" : "0", RetailGlobal.InitFile);
             eShop5POS.Gfunc.SetLocalSysParam("pos", "pc_isds982", this.chkDS982.Checked ? "1" : "0", RetailGlobal.InitFile);

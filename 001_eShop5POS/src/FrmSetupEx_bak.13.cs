@@ -719,13 +719,14 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// Writes the chosen model and the scale options to the settings file. It expects an item
-        /// to be selected, because drv is used without a null check.
+        /// Writes the chosen model and the scale options to the settings file. With no item
+        /// selected, the model is left as stored and the other options are still written.
         /// </summary>
         public bool SavePCScalesType()
         {
             DataRowView drv = lstPCSet.SelectedItem as DataRowView;
-            Gfunc.SetLocalSysParam("pos", "pc_scalestype", drv.Row["type_id"].ToString().Trim(), RetailGlobal.InitFile);
+            if (drv != null)
+                Gfunc.SetLocalSysParam("pos", "pc_scalestype", drv.Row["type_id"].ToString().Trim(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("PricingScale", "pos_continuity_get_weight", chkContinuity.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("PricingScale", "pos_is_showwgt", chkShowWgt.Checked ? "1" : "0", RetailGlobal.InitFile);
 

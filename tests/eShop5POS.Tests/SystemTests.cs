@@ -212,6 +212,25 @@ namespace eShop5POS.Tests
             });
         }
 
+        /// <summary>The setup form's save, with a stored 箱子电子秤 model (7, 好事特) the list no longer offers.</summary>
+        [Fact]
+        public void Setup_SavesWithAStoredScaleModelNoLongerListed()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Pos.Setting("pc_scalestype", "7");
+            Ui.When<FrmLoginSelectSetup>(s => Ui.Key(s, Keys.F1));                 // POS前台设置
+            Ui.When<FrmSetupEx>(f => Ui.Field<Button>(f, "btnSave").PerformClick());
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F1);                                                 // F1: log in to the settings
+            Ui.Check();
+            Assert.Contains("系统设置已经修改，重新登录将生效！", Ui.Messages);
+            Assert.Equal("7", eShop5POS.Gfunc.GetLocalSysParam("pos", "pc_scalestype", "", RetailGlobal.InitFile));
+        }
+
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
         static string ConsumeCountCard(string uses)
         {
