@@ -782,10 +782,12 @@ namespace eShop5POS
                     {
                         if (ctrl is CheckBox)
                         {
-                            // The match is a prefix LIKE with quotes doubled, so when several
-                            // saved names share a prefix the first matching row wins. Checkboxes
+                            // An exact name match is preferred; otherwise a prefix LIKE with
+                            // quotes doubled is used and the first matching row wins. Checkboxes
                             // with no match keep their current state.
-                            DataRow[] drs = dtOtherKeys.Select("fun_name like '" + ctrl.Text.Replace("'", "''") + "%'");
+                            DataRow[] drs = dtOtherKeys.Select("fun_name = '" + ctrl.Text.Replace("'", "''") + "'");
+                            if (drs.Length == 0)
+                                drs = dtOtherKeys.Select("fun_name like '" + ctrl.Text.Replace("'", "''") + "%'");
                             if (drs.Length > 0) 
                             {
                                 bool isShow = drs[0]["is_show"].ToString() == "1";

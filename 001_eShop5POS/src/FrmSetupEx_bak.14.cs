@@ -781,10 +781,13 @@ namespace eShop5POS
                     {
                         if (c is CheckBox)
                         {
-                            // The saved names are matched by prefix with LIKE, and single quotes
-                            // are doubled so a quote in the caption cannot break the filter. If
-                            // several rows match, the first one decides the box.
-                            DataRow[] drs = dt.Select("fun_name like '" + c.Text.Replace("'", "''") + "%'");
+                            // An exact name match is preferred; otherwise the saved names are
+                            // matched by prefix with LIKE, and single quotes are doubled so a quote
+                            // in the caption cannot break the filter. If several rows match, the
+                            // first one decides the box.
+                            DataRow[] drs = dt.Select("fun_name = '" + c.Text.Replace("'", "''") + "'");
+                            if (drs.Length == 0)
+                                drs = dt.Select("fun_name like '" + c.Text.Replace("'", "''") + "%'");
                             // A checkbox with no matching saved row keeps its current state.
                             if (drs.Length > 0)
                             {
