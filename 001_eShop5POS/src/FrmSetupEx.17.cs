@@ -984,6 +984,7 @@ namespace eShop5POS
             this.buttonEx41.Tag = "hfspsj|恢复商品售价";
             this.buttonEx41.UseMnemonic = false;
             this.buttonEx41.UseVisualStyleBackColor = true;
+            this.buttonEx41.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.btnKeyPreviewKeyDown);
             // 
             // label31
             // 
