@@ -495,7 +495,8 @@ namespace eShop5POS
                     msg = msg + id;
                     msg = msg + "," + item_name;
                     msg_feshwgtno = price.ToString("   0.00");
-                    msg = msg + "," + msg_feshwgtno.Substring(0, 4).Trim() + msg_feshwgtno.Substring(5, 2);
+                    intvalue = msg_feshwgtno.IndexOf(".");
+                    msg = msg + "," + msg_feshwgtno.Substring(0, intvalue).Trim() + msg_feshwgtno.Substring(intvalue + 1, 2);
                     if (row["weighing"].ToString() == "计重")
                         xslb = "1";
                     else
@@ -853,7 +854,9 @@ namespace eShop5POS
             DataTable tab = dGVSpitem.DataSource as DataTable;
             if (dGVSpitem.CurrentRow != null)
             {
-                tab.Rows.Remove(tab.Rows[dGVSpitem.CurrentRow.Index]);
+                DataRowView drv = dGVSpitem.CurrentRow.DataBoundItem as DataRowView;
+                if (drv != null)
+                    tab.Rows.Remove(drv.Row);
             }
         }
 

@@ -231,6 +231,30 @@ namespace eShop5POS.Tests
             Assert.Equal("7", eShop5POS.Gfunc.GetLocalSysParam("pos", "pc_scalestype", "", RetailGlobal.InitFile));
         }
 
+        /// <summary>电子秤设置 (F12, 2): a weighed item exported for 寺岗-2 carries its price 48.00 as 4800.</summary>
+        [Fact]
+        public void ScaleExport_Teraoka2_WritesThePriceWithoutItsDot()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Sqlite.Exec("item.db", "insert into t_rm_balance(flow,partno,id,item_no,weighing,usedate,tare,packweight) values ('1','01','1','000005','1','3',0,0)");
+            string file = Path.Combine(Application.StartupPath, "scale.txt");
+            Ui.When<FrmSysSetup>(s =>
+            {
+                Ui.Key(s, Keys.D2);                                                 // 电子秤设置
+                s.Close();
+            });
+            Ui.When<FrmSetupEx>(f =>
+            {
+                Ui.Field<ComboBox>(f, "cbBBarscale").Text = "5:寺岗-2";
+                Ui.Field<TextBox>(f, "tBxFilename").Text = file;
+                Click(Ui.Field<Control>(f, "btnGet"));
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F12));                     // 系统设置
+            Assert.Contains(",4800,1,000005,", File.ReadAllText(file, Encoding.GetEncoding("gb2312")));
+        }
+
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
         static string ConsumeCountCard(string uses)
         {
