@@ -138,7 +138,7 @@ namespace eShop5POS
             cbxKitchenPrinter1.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print1", "NONE",RetailGlobal.InitFile);
             cbxKitchenStyle1.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print1_style", "58mm", RetailGlobal.InitFile);
             cbxKitchenPrinter2.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print2", "NONE", RetailGlobal.InitFile);
-            cbxKitchenStyle2.Text = Gfunc.GetLocalSysParam("pos", "kitchen_prin2_style", "58mm", RetailGlobal.InitFile);
+            cbxKitchenStyle2.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print2_style", "58mm", RetailGlobal.InitFile);
             cbxKitchenPrinter3.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print3", "NONE", RetailGlobal.InitFile);
             cbxKitchenStyle3.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print3_style", "58mm", RetailGlobal.InitFile);
             cbxKitchenPrinter4.Text = Gfunc.GetLocalSysParam("pos", "kitchen_print4", "NONE", RetailGlobal.InitFile);

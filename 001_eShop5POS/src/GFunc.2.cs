@@ -1136,7 +1136,7 @@ namespace eShop5POS
                     {"kitchen_print1",GetLocalSysParam("pos", "kitchen_print1", "NONE", RetailGlobal.InitFile)},
                     {"kitchen_print1_style",GetLocalSysParam("pos", "kitchen_print1_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print2",GetLocalSysParam("pos", "kitchen_print2", "NONE", RetailGlobal.InitFile)},
-                    {"kitchen_prin2_style",GetLocalSysParam("pos", "kitchen_prin2_style", "58mm", RetailGlobal.InitFile)},
+                    {"kitchen_print2_style",GetLocalSysParam("pos", "kitchen_print2_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print3",GetLocalSysParam("pos", "kitchen_print3", "NONE", RetailGlobal.InitFile)},
                     {"kitchen_print3_style",GetLocalSysParam("pos", "kitchen_print3_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print4",GetLocalSysParam("pos", "kitchen_print4", "NONE", RetailGlobal.InitFile)},
