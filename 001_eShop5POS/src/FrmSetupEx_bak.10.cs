@@ -161,8 +161,8 @@ namespace eShop5POS
 				
 				return;
 			}
-			// The loop compares plu_key with funcId, not with the pressed key name, so it only
-			// catches a product whose shortcut text equals the function id.
+			// The loop compares plu_key with the pressed key name, so it catches a product whose
+			// shortcut text equals that key.
 			if (funcId != "")
 			{
 				foreach (DataGridViewRow row in dGVplukeys.Rows)
@@ -170,7 +170,7 @@ namespace eShop5POS
 					if (SIString.TryStr(row.Cells["item_no"].Value).Trim() == string.Empty)
 						continue;
 					if (SIString.TryStr(row.Cells["plu_key"].Value).Trim().ToLower() ==
-						funcId.Trim().ToLower())
+						funcName.Trim().ToLower())
 					{
 						string strMsg = string.Format("提示信息：当前按键“{0}”已经在商品自定义中被商品“{1}”使用，请选择其它按键！", funcName,
 													  SIString.TryStr(row.Cells["item_name"].Value).Trim());
@@ -316,11 +316,10 @@ namespace eShop5POS
 				string itemNo = dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 				for (int i = 0; i < dGVplukeys.Rows.Count; i++)
 				{
-					// This checks the edited row's value, not row i's, so the first row whose cell
-					// is null ends the whole duplicate scan early; later rows are then not
-					// checked.
+					// A row whose cell is null is skipped, so the duplicate scan goes on to the
+					// later rows.
 					if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == string.Empty)
-						return;
+						continue;
 
 					if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == itemNo && i != e.RowIndex)
 					{
@@ -352,7 +351,7 @@ namespace eShop5POS
 				for (int i = 0; i < dGVplukeys.Rows.Count; i++)
 				{
 					if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value == null || dGVplukeys.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == string.Empty)
-						return;
+						continue;
 
 					if (dGVplukeys.Rows[i].Cells[e.ColumnIndex].Value.ToString() == pluKey && i != e.RowIndex)
 					{
