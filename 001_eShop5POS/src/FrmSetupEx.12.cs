@@ -371,7 +371,7 @@ namespace eShop5POS
             DataTable dt = dgvItem.DataSource as DataTable;
             if (dgvItem.CurrentRow != null)
             { 
-                dt.Rows.Remove(dt.Rows[dgvItem.CurrentRow.Index]);
+                dt.Rows.Remove(((DataRowView)dgvItem.CurrentRow.DataBoundItem).Row);
             
             }        
         }

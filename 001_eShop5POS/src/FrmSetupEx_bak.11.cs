@@ -321,7 +321,7 @@ namespace eShop5POS
                     byte[] bys = RetailGlobal.ServerBll.GetPosSetting(branchNo, posId);
 
                     // The downloaded bytes always go to InitFile, whatever _setType is.
-                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(bys, 0, bys.Length);
                         fs.Flush();
@@ -457,7 +457,7 @@ namespace eShop5POS
                     #region POS设置
                     byte[] bys = RetailGlobal.ServerBll.GetPosSetting(Convert.ToInt32(PosSetType.POSSetType));
 
-                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fs = new FileStream(RetailGlobal.InitFile, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(bys, 0, bys.Length);
                         fs.Flush();
@@ -511,7 +511,7 @@ namespace eShop5POS
                 {
                     byte[] bys = RetailGlobal.ServerBll.GetPosSetting(Convert.ToInt32(PosSetType.BaSetType));
 
-                    using (FileStream fs = new FileStream(RetailGlobal.BaSetting, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fs = new FileStream(RetailGlobal.BaSetting, FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(bys, 0, bys.Length);
                         fs.Flush();
@@ -731,9 +731,9 @@ namespace eShop5POS
             DataTable dt = dgvItem.DataSource as DataTable;
             if (dgvItem.CurrentRow != null)
             {
-                // The row is found by the grid's current index in the table. This assumes the grid
-                // order matches the DataTable row order.
-                dt.Rows.Remove(dt.Rows[dgvItem.CurrentRow.Index]);
+                // The row is found through the item bound to the grid's current row, so the grid
+                // order need not match the DataTable row order.
+                dt.Rows.Remove(((DataRowView)dgvItem.CurrentRow.DataBoundItem).Row);
             }
         }
 
