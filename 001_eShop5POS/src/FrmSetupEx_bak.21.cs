@@ -999,6 +999,7 @@ namespace eShop5POS
             this.buttonEx47.Text = "未设置";
             this.buttonEx47.UseMnemonic = false;
             this.buttonEx47.UseVisualStyleBackColor = true;
+            this.buttonEx47.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.btnKeyPreviewKeyDown2Tot);
             //
             // label192
             //
