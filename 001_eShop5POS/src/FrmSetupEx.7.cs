@@ -112,7 +112,7 @@ namespace eShop5POS
             tBxFreshno.Enabled = true;
 
             //取得门店设备件物单位
-            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_type", "bs_weight_unit", RetailGlobal.BaSetting);
+            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_weight_unit", "", RetailGlobal.BaSetting);
             if (string.IsNullOrEmpty(_defaultUnit))
                 _defaultUnit = string.Empty;
 
@@ -784,10 +784,10 @@ namespace eShop5POS
                             continue;
                         }
 
-                        // An empty measure flag stores "0", which is neither the weighed nor the
-                        // counted label. In this form, only "2" means counted.
+                        // An empty measure flag stores the weighed label, as on load. In this
+                        // form, only "2" means counted.
                         if (string.IsNullOrEmpty(retval.measure_flag))
-                            dr["weighing"] = "0";
+                            dr["weighing"] = "计重";
                         else
                         {
                             if (retval.measure_flag == "2")

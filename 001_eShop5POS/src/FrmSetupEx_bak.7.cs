@@ -142,7 +142,7 @@ namespace eShop5POS
             }
             tBxFreshno.Enabled = true;
 
-            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_type", "bs_weight_unit", RetailGlobal.BaSetting);
+            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_weight_unit", "", RetailGlobal.BaSetting);
             if (string.IsNullOrEmpty(_defaultUnit))
             {
                 _defaultUnit = string.Empty;
@@ -630,7 +630,8 @@ namespace eShop5POS
                     // The spaces in the format string are literal, so the text always starts with
                     // three spaces before the number.
                     tmpStr2 = deciPrice.ToString("   0.00");         // 原商品价格
-                    prestr = prestr + "," + tmpStr2.Substring(0, 4).Trim() + tmpStr2.Substring(5, 2);
+                    idotPosition = tmpStr2.IndexOf(".");
+                    prestr = prestr + "," + tmpStr2.Substring(0, idotPosition).Trim() + tmpStr2.Substring(idotPosition + 1, 2);
 
                     if (row["weighing"].ToString() == "计重")
                     {
@@ -961,11 +962,10 @@ namespace eShop5POS
                             MessageBox.Show("已存在相同商品[" + item.item_no + "]!", RetailGlobal.AppTitle);
                             continue;
                         }
-                        // An empty measure flag stores "0". The export treats any value other than
-                        // the count label as weighed.
+                        // An empty measure flag stores the weighed label, as on load.
                         if (string.IsNullOrEmpty(item.measure_flag))
                         {
-                            dGVrow["weighing"] = "0";
+                            dGVrow["weighing"] = "计重";
                         }
                         else if (item.measure_flag == "2")
                         {
@@ -1031,7 +1031,7 @@ namespace eShop5POS
             DataTable dt = dGVSpitem.DataSource as DataTable;
             if (dGVSpitem.CurrentRow != null)
             {
-                dt.Rows.Remove(dt.Rows[this.dGVSpitem.CurrentRow.Index]);
+                dt.Rows.Remove(((DataRowView)this.dGVSpitem.CurrentRow.DataBoundItem).Row);
             }
         }
 
