@@ -37,8 +37,8 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// Voids the invoice selected in the issued-invoices grid. Delete reaches this from either
-        /// tab, so it always acts on gv_Created, never on gv_destroy.
+        /// Voids the invoice selected in the issued-invoices grid. Delete reaches this only from the
+        /// issued-invoices tab, and it always acts on gv_Created, never on gv_destroy.
         /// </summary>
         private void btnDestroy_Click(object sender, EventArgs e)
         {
@@ -144,7 +144,7 @@ namespace eShop5POS
             {
                 base.Close();
             }
-            else if (e.KeyCode == Keys.Delete)
+            else if (e.KeyCode == Keys.Delete && this.tabTicketQuery.SelectedIndex == 0 && !this.txtCreatedSearchKey.ContainsFocus)
             {
                 this.btnDestroy_Click(null, null);
             }
