@@ -902,6 +902,11 @@ namespace eShop5POS
         /// </summary>
         private bool PayWXF(decimal payAmt, string curFlowNo, PosSaleWay CurSaleWay)
         {
+            if (payAmt < 0)
+            {
+                MessageBox.Show("微支付付款金额不能为负数！", RetailGlobal.AppTitle);
+                return false;
+            }
             try
             {
                 string idString = Gfunc.GetFlowNo(false);
@@ -922,8 +927,7 @@ namespace eShop5POS
                     PayWx payWx = new PayWx();
                     Evmetor.Payments.Core.TradePayResponse outPayResponse = new TradePayResponse();
                     // The trade number sent is the flow number from its 9th character on. The
-                    // amount is sent in cents as a positive value. For example, 12.5 gives 1250
-                    // and -12.5 also gives 1250.
+                    // amount is sent in cents. For example, 12.5 gives 1250.
                     outPayResponse = payWx.Pay(false, 0, curFlowNo.Substring(8),
                                                 Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * new decimal(100)),
                                                 "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");
@@ -996,6 +1000,11 @@ namespace eShop5POS
 
         private bool PayZFB(decimal payAmt, string sheetNo)
         {
+            if (payAmt < 0)
+            {
+                MessageBox.Show("支付宝付款金额不能为负数！", RetailGlobal.AppTitle);
+                return false;
+            }
             // Any Alipay version other than "1.0" uses the direct barcode API. With authorization
             // off, it needs the app id and both keys; with authorization on, only the app id.
             if (RetailGlobal.Alipay_version != "1.0")
