@@ -196,8 +196,8 @@ namespace eShop5POS
             TimeSpan ts = nowDate - vld_date;//根据时间的秒计算
             TimeSpan ts2 = nowDate - app_date;
 
-            // Only the selected row's dates are checked here, but every row with a use count above
-            // zero is redeemed below. A positive ts means the end time has passed, and a negative
+            // The selected row's dates are checked here, and every row with a use count above zero
+            // is checked again below. A positive ts means the end time has passed, and a negative
             // ts2 means the start date is still in the future.
             if (ts.TotalSeconds > 0 || ts2.TotalSeconds < 0)
             {
@@ -244,6 +244,12 @@ namespace eShop5POS
                     // edited; they are just ignored here.
                     if (tQty > 0)
                     {
+                        DateTime rowVldDate = Convert.ToDateTime(row["end_date"]).AddHours(23).AddMinutes(59).AddSeconds(59);
+                        if (nowDate > rowVldDate || nowDate < Convert.ToDateTime(row["begin_date"]))
+                        {
+                            MessageBox.Show("消费项目的有效时期已失效！", RetailGlobal.AppTitle);
+                            return;
+                        }
                         itemNo = row["item_no"].ToString();
                         // Stopped or retired items are collected, not rejected on the spot, so the
                         // cashier sees every offending item in one message after the loop. Their

@@ -347,6 +347,37 @@ namespace eShop5POS.Tests
             Assert.Equal(2m, Convert.ToDecimal(Local("sale.db", "select sum(sale_qnty) from t_rm_saleflow where item_no='000004'")));   // the sale is kept
         }
 
+        /// <summary>项目储值 with a use count on an item whose validity has not begun, while a valid item is the selected row: nothing is used.</summary>
+        [Fact]
+        public void StoredValueItems_ACountOnAnItemNotYetValid_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            BackOffice("insert into t_rm_tend_vip_info(card_id,card_no,item_no,limit_qty,real_qty,sale_price,limit_amt,com_flag,begin_date,end_date) values ('88000001','88000001','000002',5,0,6,30,'0','2099-01-01 00:00:00','2099-12-31 00:00:00')");
+            Ui.When<FrmInputVip>(v =>
+            {
+                Ui.Field<TextBox>(v, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(v, "txtInput"), Keys.Return);
+            });
+            When("FrmTendValueSelect", c => Ui.Key(c, Keys.D1));                    // 1 消费
+            Ui.When<FrmInputPwd>(p =>
+            {
+                Ui.Field<TextBox>(p, "txtPwd").Text = "123456";
+                Ui.Field<Button>(p, "btnOk").PerformClick();
+            });
+            When("FrmTendSaleList", l =>
+            {
+                var grid = Ui.Field<DataGridView>(l, "dataGridView1");
+                ((DataTable)grid.DataSource).Rows[0]["use_qty"] = 1;                // 000002 牛角包, valid from 2099
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;                                       // 000004 矿泉水, valid now
+                Ui.Key(l, Keys.Return);
+                l.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "b"));                          // cfp 项目储值
+            Assert.Contains("消费项目的有效时期已失效！", Ui.Messages);
+            Assert.Equal(0L, Convert.ToInt64(BackOffice("select sum(real_qty) from t_rm_tend_vip_info where card_id='88000001'")));
+        }
+
         /// <summary>The settings files through the kernel32 stand-in (Gfunc) and the POS's managed ini (SIIniFile), which share them.</summary>
         [Fact]
         public void Ini_ChineseSectionsKeysAndValues_BackslashPaths_ReadBackByBothWriters()
