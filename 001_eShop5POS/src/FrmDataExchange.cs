@@ -2104,11 +2104,13 @@ namespace eShop5POS
 
         System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(theDownLoadUrl);
 
-        System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+        using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse())
+        {
 
         long totalBytes = response.ContentLength;
-        Stream st = response.GetResponseStream();
-        Stream so = new FileStream(theFilePath, FileMode.Create);
+        using (Stream st = response.GetResponseStream())
+        using (Stream so = new FileStream(theFilePath, FileMode.Create))
+        {
 
         long totalDownloadedByte = 0;
         byte[] by = new byte[1024];
@@ -2132,6 +2134,8 @@ namespace eShop5POS
 
         so.Close();
         st.Close();
+        }
+        }
         this._theCurrentZipFile = theFilePath;
       }
       catch (Exception ex)

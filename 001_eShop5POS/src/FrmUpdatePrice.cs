@@ -48,6 +48,7 @@ namespace eShop5POS
         private delegate void MyThreadMessageProg(string message, int vale);
 
         string _threadErrorMessage = string.Empty;
+        bool _monStyleAfterOk = false;
         #endregion        
 
         #region --- 控件定义
@@ -362,12 +363,14 @@ namespace eShop5POS
                     throw new IOException("文件名无效");
 
                 HttpWebRequest httpWeb = (HttpWebRequest)WebRequest.Create(url);
-                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWeb.GetResponse();
+                using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWeb.GetResponse())
+                {
 
                 long len = httpWebResponse.ContentLength;
 
-                Stream stream = httpWebResponse.GetResponseStream();
-                Stream streamNew = new FileStream(to_path, FileMode.Create);
+                using (Stream stream = httpWebResponse.GetResponseStream())
+                using (Stream streamNew = new FileStream(to_path, FileMode.Create))
+                {
                 long curLength = 0;
                 byte[] by = new byte[1024];
                 int getByteSize = stream.Read(by, 0, (int)by.Length); //Read方法将返回读入by变量中的总字节数
@@ -390,6 +393,8 @@ namespace eShop5POS
                 }
                 streamNew.Close();
                 stream.Close();
+                }
+                }
                 // The path is recorded only after a full copy. The callers unzip whatever this
                 // field names, so a failed download never updates it.
                 _theCurrentZipFile = to_path;
@@ -525,6 +530,8 @@ namespace eShop5POS
                     
                     //更新门店信息 数据验证
                     MonStyleAfter();
+                    if (!_monStyleAfterOk)
+                        break;
 
                     myprogress(Language.GetString("#040D"), 98);
                     // 重设系统参数信息
@@ -542,12 +549,12 @@ namespace eShop5POS
                     RetailGlobal.Bll.WriteDownloadLog(RetailGlobal.DownloadExpLogFile, RetailGlobal.DefDateTime.ToString() + "：\r\n" + err.Message);
                     icheckcount = icheckcount + 1;
 
+                    // 重新连接当前数据库   
+                    RetailGlobal.Bll.dbClose();
+                    RetailGlobal.Bll.dbOpen();
+
                     if (icheckcount < 3)
                     {
-                        // 重新连接当前数据库   
-                        RetailGlobal.Bll.dbClose();
-                        RetailGlobal.Bll.dbOpen();
-
                         DialogResult mydret;
                         mydret = MessageBox.Show(Language.GetString("#707"), RetailGlobal.AppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                         if (mydret == DialogResult.No)
@@ -570,6 +577,7 @@ namespace eShop5POS
         public void MonStyleAfter()
         {
             int icheckcount = 0;
+            _monStyleAfterOk = false;
             while (icheckcount < 3)
             {
                 try
@@ -718,6 +726,7 @@ namespace eShop5POS
                     RetailGlobal.Bll.ImportVipTypeInfo(zipDbfFile, isGetAll);
                     // Leaves the loop after all tables are imported. Success is recorded by the
                     // caller.
+                    _monStyleAfterOk = true;
                     break;
                 }
                 catch (Exception err)
