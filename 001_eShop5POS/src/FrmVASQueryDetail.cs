@@ -531,13 +531,19 @@ namespace eShop5POS
                         return;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     if ((cmbPayment.SelectedItem as ListItem).Value.Trim() == "ZFB"
-                        || (cmbPayment.SelectedItem as ListItem).Value.Trim() == "WXF")
+                        || (cmbPayment.SelectedItem as ListItem).Value.Trim() == "WXF"
+                        || (cmbPayment.SelectedItem as ListItem).Value.Trim() == "SPAY")
                     {
                         MessageBox.Show(string.Format("购买失败，支付金额[{1}]元，单据流水号[{0}]，请截图并联系系统管理员！", flowno, amt), RetailGlobal.AppTitle);
                     }
+                    else
+                    {
+                        MessageBox.Show(ex.Message, RetailGlobal.AppTitle);
+                    }
+                    return;
                 }
                 // The next flow number is advanced only after this purchase has gone through the
                 // payment and save steps.
