@@ -257,9 +257,8 @@ namespace eShop5POS
             }
             if (vipVipBillTable != null && vipVipBillTable.Rows.Count>0)
             {
-                // Sums sale_amount over every returned row before the distinct projection below,
-                // so duplicate rows add to the total.
-                decimal vTotalAmt = SIString.TryDec(vipVipBillTable.Compute(" Sum(sale_amount) ", ""));
+                // Sums sale_amount once per receipt, over the distinct flow_no and sale_amount rows.
+                decimal vTotalAmt = SIString.TryDec(vipVipBillTable.DefaultView.ToTable(true, "flow_no", "sale_amount").Compute(" Sum(sale_amount) ", ""));
                 lblSumAmount.Text = "单据金额汇总：" + vTotalAmt;
             }
             else
@@ -389,7 +388,7 @@ namespace eShop5POS
                     return;
                 }
             }
-            else if (e.KeyCode == Keys.P)
+            else if (e.KeyCode == Keys.P && !this.txtFlowNO.Focused && !this.textBoxEx1.Focused)
             {
                 btnPrint_Click(null, null);
             }
