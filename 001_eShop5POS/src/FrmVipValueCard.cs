@@ -446,9 +446,9 @@ namespace eShop5POS
                 }
 
                 // Removal is local only and takes effect on the server at the next save. The
-                // grid's current index is used as the table row index, which assumes the grid is
-                // neither sorted nor filtered.
-                dt.Rows.Remove(dt.Rows[dgGoods.CurrentRow.Index]);
+                // table row is taken from the grid row's bound item, so sorting does not change
+                // which row is removed.
+                dt.Rows.Remove(((DataRowView) dgGoods.CurrentRow.DataBoundItem).Row);
             }
             finally
             {
@@ -463,6 +463,10 @@ namespace eShop5POS
         /// <param name="e"></param>
         private void btnItem_Click(object sender, EventArgs e)
         {
+            if (!(dgGoods.DataSource is DataTable))
+            {
+                return;
+            }
             FrmItemSelect frm = new FrmItemSelect();
             frm.ShowDialog();
 
@@ -471,9 +475,9 @@ namespace eShop5POS
             {
                 this.showMessage("正在获取项目商品信息......");
 
-                // The cast assumes a card has been loaded, because DataSource is only set in
-                // SetVipInfo. The F5 key calls this method directly, even while btnItem is
-                // disabled.
+                // DataSource is only set in SetVipInfo, and the check above returns before any
+                // card has been loaded. The F5 key calls this method directly, even while btnItem
+                // is disabled.
                 DataTable dt = (DataTable) dgGoods.DataSource;
                 string card_id = string.Empty;
                 foreach (string item_no in frm.ItemNoList)
@@ -531,6 +535,12 @@ namespace eShop5POS
         /// <param name="e"></param>
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(_cardId))
+            {
+                MessageBox.Show("请输入会员卡号", RetailGlobal.AppTitle);
+                return;
+            }
+
             // The row count is 0 both when no card is loaded and when every item has been deleted,
             // so an empty item list is never submitted.
             if (dgGoods.Rows.Count <= 0)
