@@ -20,6 +20,7 @@ namespace eShop5POS
         /// Starts at -1 so the first selection always binds the detail grid.
         /// </summary>
         private int _selectIndex = -1; //以前选中的行
+        private bool _keepDateRange = false;
         
         #region 定义公有属性
 
@@ -92,6 +93,7 @@ namespace eShop5POS
             InitializeComponent();
             this.dtpFrom.Text = dtStart.ToString();
             this.dtpTo.Text = dtEnd.ToString(); ;
+            _keepDateRange = true;
             BindWOrderMaster(RetailGlobal.BranchNo, string.Format(" and oper_date between '{0}' and '{1}'", dtpFrom.Value, dtpTo.Value));
         }
 
@@ -104,8 +106,11 @@ namespace eShop5POS
                 txtSearchKey.ForeColor = System.Drawing.Color.Silver;
                 // By default the date range runs from the first day of the current month up to
                 // now.
-                this.dtpFrom.Text = DateTime.Now.Year + "-" + DateTime.Now.Month + "-1";
-                this.dtpTo.Text = System.DateTime.Now.ToString();
+                if (!_keepDateRange)
+                {
+                    this.dtpFrom.Text = DateTime.Now.Year + "-" + DateTime.Now.Month + "-1";
+                    this.dtpTo.Text = System.DateTime.Now.ToString();
+                }
             }
             else
             {
@@ -157,7 +162,7 @@ namespace eShop5POS
                     dgvOrderMaster.Focus();
                     break;
                 case Keys.F5:
-                    btnSend_Click(null, null);
+                    if (btnSend.Enabled) btnSend_Click(null, null);
                     break;
                 case Keys.F2:
                     // F2 cycles the pickup filter through all, in-store pickup and delivery. F3
@@ -566,6 +571,7 @@ namespace eShop5POS
             {
                 if (MessageBox.Show("本单已付款,是否结束本单？", "提示", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
+                    this.IsPrintSend = true;//表明是完成发货操作
                     btnOK_Click(null, null);
                 }
             }
