@@ -209,12 +209,11 @@ namespace eShop5POS
             if (orderParam.delivery_type == 1)
             {
                 // SelectedValue is read as long? via "as", so a null or non-long value leaves
-                // express_company null; the "<= 0" check is false for null, so that case is not
-                // caught here.
+                // express_company null; the guard below rejects that case as well.
                 orderParam.express_company = cboBoxDeliveryType1.SelectedValue as long?;
                 orderParam.other_express_company_name = cboBoxDeliveryType1.Text.Trim();
-                // A null express_company compares false against 0 and passes this guard.
-                if (orderParam.express_company <= 0)
+                // A null express_company compares false against 0, so it is tested separately.
+                if (orderParam.express_company == null || orderParam.express_company <= 0)
                 {
                     MessageBox.Show("没有选择快递公司,请选择快递公司后配送。", RetailGlobal.AppTitle);
                     return;
@@ -222,10 +221,10 @@ namespace eShop5POS
             }
             else if (orderParam.delivery_type == 2)
             {
-                // Same rule as for express_company: a null delivery_man passes the "<= 0" guard
+                // Same rule as for express_company: a null delivery_man is rejected by the guard
                 // below.
                 orderParam.delivery_man = cboBoxDeliveryType2.SelectedValue as long?;
-                if (orderParam.delivery_man <= 0)
+                if (orderParam.delivery_man == null || orderParam.delivery_man <= 0)
                 {
                     MessageBox.Show("没有选择配送员,请选择配送员后配送。", RetailGlobal.AppTitle);
                     return;
