@@ -143,6 +143,7 @@ namespace eShop5POS
                     if (dgvOrderMaster.Focused)
                     {
                         btnOK_Click(null, null);
+                        e.Handled = true;
                     }
                     else
                     {

@@ -636,6 +636,8 @@ namespace eShop5POS
                 {
                     this._oldFlowNo = this.dgvOrderMaster.Rows[rowInx].Cells[0].Value.ToString();
                     this._orderAmt = Convert.ToDecimal(0);
+                    this._operType = "SAV";
+                    this._isSendToHome = false;
                     // _dt is the cached search result, so drs has at least one row for a sheet_no
                     // that came from the grid.
                     DataRow[] drs = this._dt.Select(string.Format(" sheet_no='{0}' ", this._oldFlowNo));
@@ -732,12 +734,6 @@ namespace eShop5POS
                             sflow.item_stock = mode_item.item_stock;
                             sflow.combine_sta = mode_item.combine_sta;
                         }
-                        // countQty is 0 here, so the stock test fails only when available stock
-                        // has already dropped below zero.
-                        if (!this.CheckItemStockQty(0M, sflow))
-                        {
-                            return;
-                        }
                         // Batch-tracked items (stock_type "P") need a batch. A single batch is
                         // verified without a dialog; more batches require the operator to pick
                         // one, and cancelling the pick aborts the whole order.
@@ -769,6 +765,11 @@ namespace eShop5POS
                                     break;
                                 }
                             }
+                        }
+                        // The line quantity is checked against stock once the batch is known.
+                        if (!this.CheckItemStockQty(sflow.sale_qnty, sflow))
+                        {
+                            return;
                         }
                         // A mixed item ("A") must have at least one element with a positive
                         // quantity. Otherwise the lines built so far are cleared and checkout is
@@ -1108,7 +1109,7 @@ namespace eShop5POS
                             string msg_for_alert = string.Empty;
                             string msg_for_none = string.Empty;
                             decimal daysum = RetailGlobal.ServerBll.GetItemDaysum(RetailGlobal.StoreNo, saleflow.item_no);
-                            daysum = saleflow.sale_qnty + countQty;
+                            daysum = countQty;
                             List<MODEL.t_bd_item_combsplit> list = RetailGlobal.Bll.GetListCombsplit(saleflow.item_no);
                             foreach (MODEL.t_bd_item_combsplit comsplit in list)
                             {
@@ -1228,6 +1229,7 @@ namespace eShop5POS
                     if (this.dgvOrderMaster.Focused)
                     {
                         this.btnOK_Click(null, null);
+                        e.Handled = true;
                     }
                     else
                     {
