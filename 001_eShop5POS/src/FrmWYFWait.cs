@@ -64,8 +64,11 @@ namespace eShop5POS
                         }
                         else if(dr == DialogResult.Cancel)
                         {
-                            DialogResult = DialogResult.Cancel;
-                            this.Close();
+                            this.BeginInvoke((MethodInvoker)delegate
+                            {
+                                DialogResult = DialogResult.Cancel;
+                                this.Close();
+                            });
                             timer.Enabled = false;
                             System.Threading.Thread.CurrentThread.Abort();
                         }
@@ -286,8 +289,11 @@ namespace eShop5POS
                     {
                         _isStopThread = false;
                         timer.Enabled = false;
-                        DialogResult = DialogResult.OK;
-                        this.Close();
+                        this.BeginInvoke((MethodInvoker)delegate
+                        {
+                            DialogResult = DialogResult.OK;
+                            this.Close();
+                        });
                     }
                     else if (queryEntity.result.data.txnStatus.ToLower() == "c")//取消
                     {
