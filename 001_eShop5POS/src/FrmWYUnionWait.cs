@@ -139,6 +139,7 @@ namespace eShop5POS
                         item.Text = "  " + line;
                         items.Add(item);
                     }
+                    sr.Close();
 
                     RetailGlobal.PosPrinter.OpenPrinter(RetailGlobal.PrinterName, RetailGlobal.PrinterPort);
 
@@ -174,6 +175,7 @@ namespace eShop5POS
                             item.Text = "  " + line;
                             items.Add(item);
                         }
+                        sr.Close();
 
                         RetailGlobal.PosPrinter.OpenPrinter(RetailGlobal.PrinterName, RetailGlobal.PrinterPort);
 
