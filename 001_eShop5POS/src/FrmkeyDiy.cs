@@ -62,7 +62,7 @@ namespace eShop5POS
                             // Only a single-character key is appended after the Tag label (e.g.
                             // "退货" + " " + "r"). Otherwise the function's own name from the lookup
                             // replaces the label.
-                            if (!string.IsNullOrEmpty(funct.Value.pos_key.ToLower())
+                            if (!string.IsNullOrEmpty(funct.Value.pos_key)
                             && funct.Value.pos_key.ToLower().Length == 1)
                             {
                                 ctrl.Text = func_name + " " + funct.Value.pos_key.ToLower();
