@@ -1328,6 +1328,7 @@ namespace eShop5POS
                 }
 
 
+                RetailGlobal.IsUseScaleAPI = GetLocalSysParam("pos", "is_use_PCScaleAPI", "0", RetailGlobal.InitFile) == "1";       //是否采用C++动态库的方式获取电子称的重量
                 if (RetailGlobal.IsUseScaleAPI == true)
                 {
                     RetailGlobal.EvmetorBalanceFactory.Init();
@@ -1356,7 +1357,6 @@ namespace eShop5POS
                         BizerKH800Printer.SetTicketMode();
                     }
                 }
-              RetailGlobal.IsUseScaleAPI = GetLocalSysParam("pos", "is_use_PCScaleAPI", "0", RetailGlobal.InitFile) == "1";       //是否采用C++动态库的方式获取电子称的重量
 
                 //是否启用双屏幕显示
                 RetailGlobal.IsDoubleModule = true;
