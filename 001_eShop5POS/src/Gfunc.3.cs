@@ -76,6 +76,8 @@ namespace eShop5POS
                 }
                 else
                 {
+                    sReader.Close();
+                    fReader.Close();
                     temp = "读取流水号文件信息失败!";
                 }
             }

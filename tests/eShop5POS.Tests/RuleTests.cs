@@ -141,6 +141,15 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void FlowNo_AnEmptyFileIsWrittenAnewAtTheStart()
+        {
+            if (PosRun.Parent()) return;
+            File.WriteAllText("flowno.isf", "");
+            Pos.Start();
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + "||" + RetailGlobal.FlowNo, File.ReadAllText("flowno.isf"));
+        }
+
+        [Fact]
         public void Grant_ByPosition_ByAuthoriser_NotByAStoppedOperator()
         {
             if (PosRun.Parent()) return;
