@@ -194,6 +194,11 @@ namespace eShop5POS
             // that footer feed and cut come after the drawer has opened.
             if (RetailGlobal.CashBoxPort == "钱箱驱动文件")
             {
+                if (RetailGlobal.PosPrinter.IsWindowPrinter)
+                {
+                    RetailGlobal.PosPrinter.PrintOut(_listWinPrtStr);
+                    _listWinPrtStr.Clear();
+                }
                 if (File.Exists(RetailGlobal.CashOpenFile))
                 {
                     System.Diagnostics.ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -226,24 +231,11 @@ namespace eShop5POS
 
         public static void SendToPrintNoOpenCashBox()
         {
-            if (RetailGlobal.CashBoxPort == "钱箱驱动文件")
+            // Same as SendToPrint, but the drawer is never opened.
+            if (RetailGlobal.PosPrinter.IsWindowPrinter)
             {
-                if (File.Exists(RetailGlobal.CashOpenFile))
-                {
-                    System.Diagnostics.ProcessStartInfo startInfo = new ProcessStartInfo();
-                    startInfo.FileName = RetailGlobal.CashOpenFile;
-                    var pro = System.Diagnostics.Process.Start(startInfo);
-                    pro.WaitForExit();
-                }
-            }
-            else
-            {
-                // Same as SendToPrint, but with a device printer the drawer is not opened.
-                if (RetailGlobal.PosPrinter.IsWindowPrinter)
-                {
-                    RetailGlobal.PosPrinter.PrintOut(_listWinPrtStr);
-                    _listWinPrtStr.Clear();
-                }
+                RetailGlobal.PosPrinter.PrintOut(_listWinPrtStr);
+                _listWinPrtStr.Clear();
             }
             RetailGlobal.PosPrinter.FooterEmptyLine();
             RetailGlobal.PosPrinter.PrintCut();
