@@ -175,7 +175,7 @@ namespace eShop5POS
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                xmlDoc.Load("Application.xml");
+                xmlDoc.Load(_startParth + "\\" + "Application.xml");
 
                 XmlNamespaceManager nsMgr = new XmlNamespaceManager(xmlDoc.NameTable);
                 XmlNode nodeServer = xmlDoc.SelectSingleNode("applicationConfig/ServerUrl", nsMgr);

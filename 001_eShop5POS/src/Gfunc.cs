@@ -129,7 +129,7 @@ namespace eShop5POS
 
                 if (!File.Exists(Application.StartupPath + "\\salelog.db"))
                 {
-                    File.Create(Application.StartupPath + "\\salelog.db");
+                    File.Create(Application.StartupPath + "\\salelog.db").Dispose();
                     File.Copy(Application.StartupPath + "\\sale.db", Application.StartupPath + "\\salelog.db", true);
                 }
 
@@ -598,7 +598,7 @@ namespace eShop5POS
             {
                 XmlDocument xd = new XmlDocument();
                 xd.XmlResolver = null;
-                xd.Load("Application.xml");
+                xd.Load(Application.StartupPath + "\\Application.xml");
                 XmlNamespaceManager xnm = new XmlNamespaceManager(xd.NameTable);
                 XmlNode xn = xd.SelectSingleNode("applicationConfig/ServerUrl", xnm);
                 RetailGlobal.HttpAddress = xn.InnerText;

@@ -48,6 +48,16 @@ namespace eShop5POS.Tests
             string maxTs = ws.GetMaxTS("t_bd_item_info");
             Assert.Equal(maxTs, ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "").Split('_')[3]);
         }
+
+        [Fact]
+        public void Start_FromAnotherWorkingFolder_ReadsTheApplicationXmlBesideTheProgram()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(0, Step("InitBaseInfo"));
+            Directory.SetCurrentDirectory(Directory.CreateDirectory("elsewhere").FullName);   // a shortcut that starts it in another folder
+            Assert.Equal(1, Step("InitEnvironment"));
+            Assert.Equal("0001", RetailGlobal.BranchNo);
+        }
     }
 
     /// <summary>
