@@ -33,7 +33,7 @@ namespace eShop5POS
             // In the last column, move to the first cell of the next row. For example, with 4
             // columns, Right at row 2 column 3 lands on row 3 column 0. At the grid's last cell
             // the key is consumed and nothing moves.
-            if (CurrentCell.ColumnIndex == ColumnCount - 1)
+            if (CurrentCell != null && CurrentCell.ColumnIndex == ColumnCount - 1)
             {
                 if (CurrentCell.RowIndex == RowCount - 1)
                 {
@@ -55,7 +55,7 @@ namespace eShop5POS
         {
                 // Mirror of the right-key wrap: column 0 jumps to the last cell of the previous
                 // row, and the first cell swallows the key.
-                if (CurrentCell.ColumnIndex == 0 )
+                if (CurrentCell != null && CurrentCell.ColumnIndex == 0 )
                 {
                     if (CurrentCell.RowIndex ==0)
                     {
