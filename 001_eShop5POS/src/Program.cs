@@ -100,7 +100,7 @@ namespace eShop5POS
         /// </summary>
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-           Gfunc.WriteStartLog(string.Format("时间：{0}，系统UI线程异常退出 退出原因："+e.ToString(), RetailGlobal.DefDateTime));
+           Gfunc.WriteStartLog(string.Format("时间：{0}，系统UI线程异常退出 退出原因：{1}", RetailGlobal.DefDateTime, e.Exception));
              }
     }
 }
