@@ -32,7 +32,7 @@ namespace eShop5POS
             decimal dMoney = 0;
             ArrayList listClass = new ArrayList();
             ArrayList listBrands = new ArrayList();
-            int iItemNum = 0;
+            decimal iItemNum = 0;
             // 键:参数形式“ITEM1=900000473”，值：参数“ITEM1=900000473”中的数量属性（NIT1）
             Dictionary<string, int> listItemAndNum = new Dictionary<string, int>();
 
@@ -55,13 +55,13 @@ namespace eShop5POS
             // item is enough; the others need not be present.
             foreach (string ItemKey in listItemAndNum.Keys)
             {
+                iItemNum = 0;
                 foreach (t_rm_saleflow saleFlowMd in listSaleFlow)
                 {
                     if (saleFlowMd.item_no == ItemKey)
                     {
-                        iItemNum += 1;
-                        // Each matching sale line counts as one. The line's sale quantity is not
-                        // used here.
+                        iItemNum += saleFlowMd.sale_qnty;
+                        // The item's quantity is summed over its sale lines.
                         if (iItemNum >= listItemAndNum[ItemKey])
                         {
                             bExist = true;
