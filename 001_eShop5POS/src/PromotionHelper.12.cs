@@ -45,11 +45,12 @@ namespace eShop5POS
                     tmpI++;
                 }
             }
-            // tmpCount is never reset between items, so it is a running quantity across all listed
-            // items, checked against each item's own threshold. With NIT1=3 and two lines of that
+            // tmpCount is reset for each item, so it is that item's quantity across its lines,
+            // checked against the item's own threshold. With NIT1=3 and two lines of that
             // item at qty 2, it reaches 4 and qualifies.
             foreach (var item in dicRFlag.Keys)
             {
+                tmpCount = 0;
                 foreach (var itemModel in listSaleFlow)
                 {
                     if (itemModel.item_no == item)
@@ -97,6 +98,7 @@ namespace eShop5POS
             // A null selection ends the plan with false before any line is added.
             if (frmSend.ArrSelectedRow == null) return false;
             bool blAdded = false;
+            int intAddedCount = 0;
             bool blDataGridViewRowsRemoveFlag = false;
             if (frmSend.ArrSelectedRow.Length > 0)
             {
@@ -109,7 +111,12 @@ namespace eShop5POS
                         decQty = SIString.TryDec(frmSend.ArrSelectedRow[i].Cells["real_qty"].Value, 1);
                         t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                                 RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                        // This sums the unit sale_price of every non-null selected row. A row
+                        if (saleflowModel == null || decQty == 0)
+                        {
+                            intItemCount--;
+                            continue;
+                        }
+                        // This sums the unit sale_price of every kept selected row. A row
                         // later dropped at the batch prompt still stays in this total, which is
                         // the denominator for the proportional split.
                         decPronetMoney += SIString.TryDec(saleflowModel.sale_price, 0);
@@ -119,15 +126,16 @@ namespace eShop5POS
                             // 检查上条销售流水中的批次品号
                             while (true)
                             {
-                                // The loop only ends once a batch is taken, or the cashier
-                                // confirms not gifting. If the single batch fails verification,
-                                // the form is rebuilt and the check runs again.
+                                // The loop ends once a batch is taken, the single batch fails
+                                // its check, or the cashier confirms not gifting. The last two
+                                // drop the row.
                                 var batchForm = new FrmItemBarCodeSelect(saleflowModel, PosSaleWay.Return, listSaleFlow);
                                 if (1 == batchForm.GetBatchCount())
                                 {
                                     if (!batchForm.OneBatchVerification())
                                     {
-                                        continue;
+                                        blDataGridViewRowsRemoveFlag = true;
+                                        break;
                                     }
                                     saleflowModel.item_barcode = batchForm._itemBarCode;
                                     saleflowModel.produce_date = batchForm._produceDate;
@@ -158,7 +166,11 @@ namespace eShop5POS
                                 }
                             }
                             // Nulling the row keeps the second pass from adding it.
-                            if (blDataGridViewRowsRemoveFlag) frmSend.ArrSelectedRow[i] = null;
+                            if (blDataGridViewRowsRemoveFlag)
+                            {
+                                frmSend.ArrSelectedRow[i] = null;
+                                intItemCount--;
+                            }
                         }
                         // The flag is reset so a refusal on one row does not drop the rows after
                         // it.
@@ -179,12 +191,12 @@ namespace eShop5POS
                 {
                     strItemNo = SIString.TryStr(frmSend.ArrSelectedRow[i].Cells["item_no"].Value);
                     decQty = SIString.TryDec(frmSend.ArrSelectedRow[i].Cells["real_qty"].Value, 1);
-                    // A zero quantity skips this row, but its share is still counted in
+                    // A zero quantity skips this row; the first pass already left it out of
                     // intItemCount and decPronetMoney.
                     if (decQty == 0) continue;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
+                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
                         // The share is taken from unit prices, not from price times quantity.
@@ -202,10 +214,10 @@ namespace eShop5POS
                         }
                         else if (decSalePrice == 0) decPricePerItem = 0;
                         else decPricePerItem = decXPPMoney * (decSalePrice / decPronetMoney);
-                        // The row whose array position equals the counted row total takes whatever
+                        // The last row added takes whatever
                         // the earlier rows left. With an amount of 10 over three equal rows, that
                         // gives 3.3333, 3.3333 and then 3.3334, so the parts add up exactly.
-                        if (i + 1 == intItemCount)
+                        if (++intAddedCount == intItemCount)
                         {
                             decPricePerItem = decXPPMoney - decSendMoney;
                         }
@@ -369,6 +381,7 @@ namespace eShop5POS
             frmSend.ShowDialog();
             if (frmSend.ArrSelectedRow == null) return false;
             bool blAdded = false;
+            int intAddedCount = 0;
             bool blDataGridViewRowsRemoveFlag = false;
             if (frmSend.ArrSelectedRow.Length > 0)
             {
@@ -376,13 +389,18 @@ namespace eShop5POS
                 {
                     if (frmSend.ArrSelectedRow[i] != null)
                     {
-                        // The count includes rows that may still be dropped at the batch prompt
-                        // below.
+                        // Rows dropped at the batch prompt below are taken off the count
+                        // again.
                         intItemCount++;
                         strItemNo = SIString.TryStr(frmSend.ArrSelectedRow[i].Cells["item_no"].Value);
                         decQty = SIString.TryDec(frmSend.ArrSelectedRow[i].Cells["real_qty"].Value, 1);
                         t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                                 RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
+                        if (saleflowModel == null || decQty == 0)
+                        {
+                            intItemCount--;
+                            continue;
+                        }
                         // Unit prices are summed as the denominator for the proportional split,
                         // even for rows dropped later.
                         decPronetMoney += SIString.TryDec(saleflowModel.sale_price, 0);
@@ -395,9 +413,13 @@ namespace eShop5POS
                                 var batchForm = new FrmItemBarCodeSelect(saleflowModel, PosSaleWay.Return, listSaleFlow);
                                 if (1 == batchForm.GetBatchCount())
                                 {
-                                    // A failed single-batch check rebuilds the form and tries
-                                    // again, so the loop only leaves through one of the breaks.
-                                    if (!batchForm.OneBatchVerification()) continue;
+                                    // A failed single-batch check drops the row, as the
+                                    // refusal below does.
+                                    if (!batchForm.OneBatchVerification())
+                                    {
+                                        blDataGridViewRowsRemoveFlag = true;
+                                        break;
+                                    }
                                     saleflowModel.item_barcode = batchForm._itemBarCode;
                                     saleflowModel.produce_date = batchForm._produceDate;
                                     saleflowModel.valid_date = batchForm._validDate;
@@ -424,7 +446,11 @@ namespace eShop5POS
                                 }
                             }
                             // The dropped row is nulled so the second pass skips it.
-                            if (blDataGridViewRowsRemoveFlag) frmSend.ArrSelectedRow[i] = null;
+                            if (blDataGridViewRowsRemoveFlag)
+                            {
+                                frmSend.ArrSelectedRow[i] = null;
+                                intItemCount--;
+                            }
                         }
                         if (blDataGridViewRowsRemoveFlag) blDataGridViewRowsRemoveFlag = false;
                     }
@@ -445,7 +471,7 @@ namespace eShop5POS
                     if (decQty == 0) continue;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
+                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
                         decSalePrice = SIString.TryDec(saleflowModel.sale_price, 0);
@@ -463,9 +489,9 @@ namespace eShop5POS
                         else if (decSalePrice == 0) decPricePerItem = 0;
                         else decPricePerItem = decXPPMoney * (decSalePrice / decPronetMoney);
 
-                        // The row at this position takes the remainder, so the shares add up to
+                        // The last row added takes the remainder, so the shares add up to
                         // the amount before rounding.
-                        if (i + 1 == intItemCount)
+                        if (++intAddedCount == intItemCount)
                         {
                             decPricePerItem = decXPPMoney - decSendMoney;
                         }
@@ -624,7 +650,7 @@ namespace eShop5POS
                     if (decQty == 0) return false;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
+                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
                         if (saleflowModel.stock_type == "P")
@@ -635,7 +661,11 @@ namespace eShop5POS
                                 var batchForm = new FrmItemBarCodeSelect(saleflowModel, PosSaleWay.Return, listSaleFlow);
                                 if (1 == batchForm.GetBatchCount())
                                 {
-                                    if (!batchForm.OneBatchVerification()) continue;
+                                    if (!batchForm.OneBatchVerification())
+                                    {
+                                        blDataGridViewRowsRemoveFlag = true;
+                                        break;
+                                    }
                                     saleflowModel.item_barcode = batchForm._itemBarCode;
                                     saleflowModel.produce_date = batchForm._produceDate;
                                     saleflowModel.valid_date = batchForm._validDate;
@@ -763,7 +793,7 @@ namespace eShop5POS
                     if (decQty == 0) return false;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
+                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
                         if (saleflowModel.stock_type == "P")
@@ -774,7 +804,11 @@ namespace eShop5POS
                                 var batchForm = new FrmItemBarCodeSelect(saleflowModel, PosSaleWay.Return, listSaleFlow);
                                 if (1 == batchForm.GetBatchCount())
                                 {
-                                    if (!batchForm.OneBatchVerification()) continue;
+                                    if (!batchForm.OneBatchVerification())
+                                    {
+                                        blDataGridViewRowsRemoveFlag = true;
+                                        break;
+                                    }
                                     saleflowModel.item_barcode = batchForm._itemBarCode;
                                     saleflowModel.produce_date = batchForm._produceDate;
                                     saleflowModel.valid_date = batchForm._validDate;
