@@ -69,15 +69,15 @@ namespace eShop5POS
                 }
                 else if (planMaster.PlanModel.range_flag.Equals("B"))
                 {
-                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm["BRAND1"] == planMaster.PlanModel.DicParm["BRAND1"]);
+                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm.ContainsKey("BRAND1") && a.PlanModel.DicParm["BRAND1"] == planMaster.PlanModel.DicParm["BRAND1"]);
                 }
                 else if (planMaster.PlanModel.range_flag.Equals("C"))
                 {
-                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm["CLS1"] == planMaster.PlanModel.DicParm["CLS1"]);
+                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm.ContainsKey("CLS1") && a.PlanModel.DicParm["CLS1"] == planMaster.PlanModel.DicParm["CLS1"]);
                 }
                 else if (planMaster.PlanModel.range_flag.Equals("I"))
                 {
-                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm["ITEM1"] == planMaster.PlanModel.DicParm["ITEM1"]);
+                    listMaster = listMasterEx.FindAll(a => a.PlanModel.rule_no == planMaster.PlanModel.rule_no && a.PlanModel.range_flag == planMaster.PlanModel.range_flag && a.PlanModel.DicParm.ContainsKey("ITEM1") && a.PlanModel.DicParm["ITEM1"] == planMaster.PlanModel.DicParm["ITEM1"]);
                 }
                 else if (planMaster.PlanModel.range_flag.Equals("O") || planMaster.PlanModel.range_flag.Equals("W"))
                 {
