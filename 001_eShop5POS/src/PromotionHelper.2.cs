@@ -982,7 +982,7 @@ namespace eShop5POS
                 {
                     //此处特别需要注意,原始促销判断时是根据内容部件判断是否全部具备,
                     //换购判断却是,如果其中一个件码具备就OK
-                    int iCount = 0;
+                    decimal iCount = 0;
                     bool isAddFlag = false;
                     Dictionary<string, int> dict = new Dictionary<string, int>();
                     int iDict = 1;
@@ -1000,13 +1000,14 @@ namespace eShop5POS
 
                     foreach (String item in dict.Keys)
                     {
-                        // Each sale line with the item adds one, whatever its quantity. Once the
-                        // count reaches the required number, the search stops.
+                        iCount = 0;
+                        // Each sale line with the item adds its quantity. Once the count reaches
+                        // the required number, the search stops.
                         foreach (EVMETOR.MODEL.t_rm_saleflow sfv in listSaleFlow)
                         {
                             if (sfv.item_no == item)
                             {
-                                iCount++;
+                                iCount += sfv.sale_qnty;
                                 if (iCount >= dict[item]) // 2010.09.08 改--一般默认全部
                                 {
                                     isAddFlag = true;
@@ -1293,7 +1294,7 @@ namespace eShop5POS
 
                             //品牌
                             bool isMatchB = brand.Contains(sfv.item_brand.ToUpper());
-                            if (isMatchB)
+                            if (isMatchB && !isMatchI)
                             {
                                 if (couple.Result.IsAmt)
                                 {
@@ -1315,7 +1316,7 @@ namespace eShop5POS
                             //类
                             for (int j = 1; j <= ((int)(sfv.item_clsno.Length / 2)); j++)
                             {
-                                if (cls.Contains(sfv.item_clsno.Substring(0, (2 * j))))
+                                if (!isMatchI && !isMatchB && cls.Contains(sfv.item_clsno.Substring(0, (2 * j))))
                                 {
                                     if (couple.Result.IsAmt)
                                     {
@@ -1332,6 +1333,7 @@ namespace eShop5POS
                                     {
                                         dbInput += sfv.sale_qnty;
                                     }
+                                    break;
                                 }
                             }
                         }
