@@ -28,7 +28,7 @@ namespace eShop5POS
             decimal comparison = 0; 
             decimal result = 0;
             decimal source = 0;
-            int matchItem = 0;
+            decimal matchItem = 0;
 
             #region 序号
 
@@ -50,17 +50,17 @@ namespace eShop5POS
             }
 
 
-            // matchItem is shared across all required items and never reset, so lines counted for
-            // one item carry over to the next. Each matching sale line adds one, whatever its
+            // matchItem restarts at zero for each required item. Each matching sale line adds its
             // quantity. For example, with a required count of 2, two separate lines of the item
-            // pass, but one line with quantity 5 does not.
+            // pass, and so does one line with quantity 5.
             foreach (string item in dicItemNo.Keys)
             {
+                matchItem = 0;
                 foreach (t_rm_saleflow sale in listSaleFlow)
                 {
                     if (sale.item_no == item)
                     {
-                        matchItem++;
+                        matchItem += sale.sale_qnty;
                         if (matchItem >= dicItemNo[item])
                         {
                             itemNo = true;
@@ -718,7 +718,7 @@ expression, master, dicPram, ref specialExpression, ref times);
             decimal result = 0;
             decimal source = 0;
             decimal displayTemp = 0;
-            int matchItem = 0;
+            decimal matchItem = 0;
 
             #region 序号
 
@@ -737,15 +737,15 @@ expression, master, dicPram, ref specialExpression, ref times);
             }
 
 
-            // The counter is shared across required items and counts lines, not quantities, as in
-            // FFU.
+            // The counter restarts for each required item and sums quantities, as in FFU.
             foreach (string item in dicItemNo.Keys)
             {
+                matchItem = 0;
                 foreach (t_rm_saleflow sale in listSaleFlow)
                 {
                     if (sale.item_no == item)
                     {
-                        matchItem++;
+                        matchItem += sale.sale_qnty;
                         if (matchItem >= dicItemNo[item])
                         {
                             itemNo = true;
