@@ -91,7 +91,7 @@ namespace eShop5POS
                 {
                     #region 跨类和跨品牌
                     // Cross-category and cross-brand conditions add up qualifying lines against
-                    // the T thresholds, instead of using ParmA or ParmB.
+                    // the T thresholds, in place of ParmA.
                     if (li.Result.TypeNo == "WBCLS" || li.Result.TypeNo == "OBCLS")
                     {
                         ArrayList alCls = new ArrayList();
@@ -352,8 +352,9 @@ namespace eShop5POS
                                 break;
                             }
 
-                            // decParmB keeps whatever value it had earlier in the loop, which is
-                            // zero unless an earlier ordinary term set it.
+                            // decParmB is read from the term's second operand, such as R1. With
+                            // no operator it is 0.
+                            decParmB = GetParamData(li.ParmB, dicPram, allModel, listCls, listBrand, itemModel, curSale);
                             decResult = GetResult(li.Operator, decParmA, decParmB);
 
                             bool iswow = false;
@@ -723,12 +724,12 @@ namespace eShop5POS
                     // repriced, so an existing lower price is never raised.
                     if (item.sale_price >= model.has_spe_price && item.spec_flag != "pc")
                     {
-                        // Points are deducted before the check. Example: 100 points, T1 10 and
-                        // quantity 3 leave 70. If the result would go negative, the line is not
-                        // repriced, but the reduced balance is still carried to the next line.
-                        decCurPoint = decCurPoint - decT * item.sale_qnty;
-                        if (!(decCurPoint < 0))
+                        // Points are deducted only when the balance covers the line. Example: 100
+                        // points, T1 10 and quantity 3 leave 70. If the result would go negative,
+                        // the line is not repriced and the balance is kept for the next line.
+                        if (!(decCurPoint - decT * item.sale_qnty < 0))
                         {
+                            decCurPoint = decCurPoint - decT * item.sale_qnty;
                             decNum_1 = decNum_1 - item.sale_qnty;
                             item.spec_flag = string.Empty;
                             // The second character of PosSaleAmtPointF is read as the number of
@@ -945,13 +946,12 @@ namespace eShop5POS
                                 saleCopy.sale_qnty = item.sale_qnty - decT;
                                 saleCopy.sale_money = Math.Round(saleCopy.sale_qnty * saleCopy.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                                 saleCopy.source_money = Math.Round(saleCopy.source_price * saleCopy.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
-                                // i is advanced because the copy is appended after the loop's
-                                // current end, and the extra step keeps the copy out of this
-                                // pass's quantity count.
-                                saleCopy.BarcodeQty = saleCopy.sale_qnty; i++;
+                                // The copy is appended after the loop's current end, so the next
+                                // original line is still visited in this pass.
+                                saleCopy.BarcodeQty = saleCopy.sale_qnty;
                                 listSaleFlow.Insert(listSaleFlow.Count, saleCopy);
 
-                                if (saleCopy.CurPlan.has_spe_price != model.has_spe_price)
+                                if (saleCopy.CurPlan == null || saleCopy.CurPlan.has_spe_price != model.has_spe_price)
                                 {
                                     saleCopy.CurPlan = model;
                                 }
