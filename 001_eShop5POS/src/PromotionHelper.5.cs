@@ -568,11 +568,11 @@ namespace eShop5POS
                 if (item.Gift_type == "1") continue;
                 if (!(item.sale_qnty > 1)) continue;
                 // The loop runs while j is below sale_qnty, so a fractional quantity such as 2.5
-                // gives 3 single-unit clones.
+                // gives 2 single-unit clones and a last clone holding the remaining 0.5.
                 for (int j = 0; j < item.sale_qnty; j++)
                 {
                     t_rm_saleflow dr2 = item.Clone() as t_rm_saleflow;
-                    dr2.sale_qnty = 1;
+                    dr2.sale_qnty = Math.Min(1, item.sale_qnty - j);
                     dr2.sale_money = Math.Round(dr2.sale_qnty * dr2.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                     dr2.source_money = Math.Round(dr2.source_price * dr2.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                     ListAdd.Add(dr2);
@@ -967,10 +967,9 @@ namespace eShop5POS
                             {
                                 //这一行为会员且按规则退
                                 decimal vipPrice = GetVipPriceInfo(_vipInfo, item, VipTypeClsDiscount);
-                                // For a member line the unit price is discounted, but sale_money
-                                // is taken from the undiscounted member price times the quantity.
+                                // For a member line the discount is applied to the member price.
                                 item.sale_price = RetailGlobal.Double_Rate * vipPrice;
-                                item.sale_money = vipPrice * item.sale_qnty;
+                                item.sale_money = item.sale_price * item.sale_qnty;
                                 excheFlow++;
                                 continue;
                             }
