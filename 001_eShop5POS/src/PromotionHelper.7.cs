@@ -903,6 +903,7 @@ namespace eShop5POS
                 {
                     //执行其他促销方案
                     curSale.sale_price = Math.Round(extendPlanModel.has_spe_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
+                    curSale.sale_money = Math.Round(curSale.sale_price * curSale.sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                     curSale.CurPlan = extendPlanModel;
                     return true;
                 }
