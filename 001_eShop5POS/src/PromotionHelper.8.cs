@@ -98,7 +98,7 @@ namespace eShop5POS
                     }
 
                     //判断是否还能参与促销
-                    if (dec_T2 < item.sale_qnty)
+                    if (dec_T2 < item.sale_qnty && (matchBarCode || !(master.rule_no == "PS" && master.other_para == "1")))
                     {
                         // Package lines are never split. When the quota is short, they get no
                         // price and the quota is left as it is.
@@ -723,15 +723,15 @@ namespace eShop5POS
                         continue;
                     }
                     t_rm_saleflow Item = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, itemNo, _qty, RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    Item.last_item_name = RetailGlobal.Bll.ItemNameFormat(Item.item_no, Item.item_name);
                     if (Item != null)
                     {
+                        Item.last_item_name = RetailGlobal.Bll.ItemNameFormat(Item.item_no, Item.item_name);
                         //含批次的商品，弹出商品批次选择
                         if (Item.stock_type == "P")
                         {
-                            // Batch-tracked goods (stock_type "P") repeat until a batch is chosen
-                            // or the cashier confirms giving the goods without a batch, which
-                            // skips the row.
+                            // Batch-tracked goods (stock_type "P") repeat until a batch is chosen,
+                            // the only batch fails its check, or the cashier confirms giving the
+                            // goods without a batch. The last two skip the row.
                             while (true)
                             {
                                 FrmItemBarCodeSelect frm = new FrmItemBarCodeSelect(Item, PosSaleWay.Return, listSaleFlow, false);
@@ -740,7 +740,8 @@ namespace eShop5POS
                                 {
                                     if (!frm.OneBatchVerification())
                                     {
-                                        continue;
+                                        isValiBatch = true;
+                                        break;
                                     }
                                     Item.item_barcode = frm._itemBarCode;
                                     Item.produce_date = frm._produceDate;
@@ -915,9 +916,9 @@ namespace eShop5POS
                     }
                      
                     t_rm_saleflow Item = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, itemNo, _qty, RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    Item.last_item_name = RetailGlobal.Bll.ItemNameFormat(Item.item_no, Item.item_name);
                     if (Item != null)
                     {
+                        Item.last_item_name = RetailGlobal.Bll.ItemNameFormat(Item.item_no, Item.item_name);
                         //含批次的商品，弹出商品批次选择
                         if (Item.stock_type == "P")
                         {
@@ -929,7 +930,8 @@ namespace eShop5POS
                                 {
                                     if (!frm.OneBatchVerification())
                                     {
-                                        continue;
+                                        isValiBatch = true;
+                                        break;
                                     }
                                     Item.item_barcode = frm._itemBarCode;
                                     Item.produce_date = frm._produceDate;
