@@ -197,7 +197,7 @@ namespace eShop5POS
             decimal needAmt = 0;               //Required investment per unit
             decimal moneyTot = 0;              //The final amount needs to be exempt
             decimal orgAmt = 0;                //Full promotional thresholds
-            int moneyTotCount = 0;
+            decimal moneyTotCount = 0;
             //The amount of the scheme given is 0, and the sales in the relevant goods are a few, and the quantity is involved, directly exit
             bool flag = false;
             // Each MITEM key is paired with NIT1, NIT2, … in the order the keys are enumerated. A
@@ -213,16 +213,17 @@ namespace eShop5POS
                     count++;
                 }
             }
-            // The counter rises once per matching sale line, not per unit of sale_qnty, and it is
-            // shared across all required items. The promotion applies as soon as the count reaches
-            // the required number for the item being scanned.
+            // The counter sums sale_qnty over matching sale lines and restarts for each required
+            // item. The promotion applies as soon as the count reaches the required number for the
+            // item being scanned.
             foreach (string key in dicitem.Keys)
             {
+                moneyTotCount = 0;
                 foreach (t_rm_saleflow sf in listSaleFlow)
                 {
                     if (sf.item_no == key)
                     {
-                        moneyTotCount++;
+                        moneyTotCount += sf.sale_qnty;
                         if (moneyTotCount >= dicitem[key])
                         {
                             flag = true;
@@ -421,7 +422,15 @@ namespace eShop5POS
             {
                 // calAmt is the denominator for every line's share, so it must be computed over
                 // the same lines that are flagged below.
-                calAmt = GetWOAmtQty(listSaleFlow, planModel);
+                foreach (t_rm_saleflow sfW in listSaleFlow)
+                {
+                    if (sfW.sale_price != 0 && sfW.Gift_type != "1" && sfW.sell_way != 'C'
+                        && (RetailGlobal.IsSpePriceJoinFull || sfW.sale_price >= sfW.source_price)
+                        && IsWOActivityLine(sfW, planModel.range_flag, listRCls, listRBrand))
+                    {
+                        calAmt += sfW.sale_money;
+                    }
+                }
             }
             int tmpI = 0;
             int resultIndex = 0;
@@ -632,6 +641,44 @@ namespace eShop5POS
                 }
             }
             return true;
+        }
+
+        private static bool IsWOActivityLine(t_rm_saleflow saleFlow, string rangeFlag, ArrayList listRCls, ArrayList listRBrand)
+        {
+            bool isCls = false;
+            bool isBrand = false;
+            for (int cls = 1; cls <= saleFlow.item_clsno.Length / 2; cls++)
+            {
+                if (listRCls.Contains(saleFlow.item_clsno.Substring(0, 2 * cls)))
+                {
+                    isCls = true;
+                }
+            }
+            if (!RetailGlobal.OpenBrandOneLevel6bit)
+            {
+                for (int brand = 1; brand <= saleFlow.item_brand.Length / 2; brand++)
+                {
+                    if (listRBrand.Contains(saleFlow.item_brand.Substring(0, 2 * brand)))
+                    {
+                        isBrand = true;
+                    }
+                }
+                if (!isBrand && (saleFlow.item_brand.Length % 2 > 0))
+                {
+                    for (int brand = 1; brand <= (saleFlow.item_brand.Length / 2) + 1; brand++)
+                    {
+                        if (listRBrand.Contains(saleFlow.item_brand.Substring(0, 2 * brand - 1)))
+                        {
+                            isBrand = true;
+                        }
+                    }
+                }
+            }
+            else if (listRBrand.Contains(saleFlow.item_brand.ToUpper()))
+            {
+                isBrand = true;
+            }
+            return rangeFlag == "W" ? (isCls && isBrand) : (isCls || isBrand);
         }
 
         /// <summary>
