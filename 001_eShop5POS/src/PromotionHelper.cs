@@ -759,8 +759,9 @@ namespace eShop5POS
                             isExit = false;
                             break;
                         }
-                        // parmB is never changed from 0 in this method. With "+", "-" or no
-                        // operator, parmC equals the T value. With "*" or "/" it is 0.
+                        // parmB is read from the condition's second operand, such as R1. With no
+                        // operator it is 0, so parmC equals the T value.
+                        parmB = GetParamData(lgModel.ParmB, dicPram, allModel, listCls, listBrand, itemModel, curSale);
                         parmC = GetResult(lgModel.Operator, parmA, parmB);
                         bool subResult = false;
                         switch (lgModel.LogicaFlag)
