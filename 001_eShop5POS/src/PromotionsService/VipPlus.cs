@@ -210,7 +210,7 @@ namespace eShop5POS.PromotionsService
                     decimal remainMon = vipInfo.limit_consume - vipInfo.cur_mon_plus_amt - alreadyUseMon;
                     // A single unit, or a budget smaller than one unit's PLUS price, cannot be
                     // split, so the line keeps its price and only a warning is set.
-                    if (saleFlows[i].sale_qnty == 1 || (plusPrice != 0 && remainMon / plusPrice < 1))
+                    if (saleFlows[i].sale_qnty == 1 || plusPrice == 0 || remainMon / plusPrice < 1)
                     {
                         errorMsg = string.Format("您的PLUS消费额度将超限，本单部分商品不享受PLUS价。每月限额：{0:N2}，本月已消费：{1:N2}，本单已消费：{2:N2}，剩余可用额度：{3:N2}。",
                         vipInfo.limit_consume, vipInfo.cur_mon_plus_amt, alreadyUseMon, remainMon);
@@ -224,6 +224,7 @@ namespace eShop5POS.PromotionsService
                         decimal useQty = Math.Floor(remainMon / plusPrice);
                         saleFlows[i].sale_qnty = useQty;
                         SetPlusPrice(saleFlows[i], plusPrice);
+                        saleFlows[i].sale_money = Math.Round(saleFlows[i].sale_price * saleFlows[i].sale_qnty, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                         // The copy is taken after SetPlusPrice, so the old price and flag have to
                         // be restored from before_plus_price and spec_flag_bk.
                         t_rm_saleflow newSaleFlow = saleFlows[i].Clone() as t_rm_saleflow;
