@@ -92,9 +92,8 @@ namespace eShop5POS
         public static short TryShort(object obj, short defInt)
         {
             short i = 0;
-            // This throws if the value is not a short. A value containing a dot makes short.Parse
-            // throw FormatException, so "1.0" raises an exception rather than returning the
-            // default.
+            // A value containing a dot keeps only the part before the dot, so "1.0" gives 1.
+            // Anything that still does not parse as a short returns the default.
             if (obj == null || obj == DBNull.Value || obj.Equals(string.Empty))
             {
                 return defInt;
@@ -103,7 +102,7 @@ namespace eShop5POS
             obj = obj.ToString().Replace("￥", "").Replace("$", "");
             if (obj.ToString().Contains("."))
             {
-                obj = short.Parse(obj.ToString());
+                obj = obj.ToString().Substring(0, obj.ToString().IndexOf("."));
             }
             if (short.TryParse(obj.ToString(), out i))
             {
@@ -450,8 +449,12 @@ namespace eShop5POS
                     }
 
                     // getCharPos is never negative. If the first character alone is wider than
-                    // len, it becomes 0, nothing is removed and the loop does not end. Callers
-                    // need len of at least 2.
+                    // len, it is taken by itself, and if no cut was found the rest is taken, so
+                    // the loop always advances.
+                    if (getCharPos == 0)
+                    {
+                        getCharPos = posLen > len ? 1 : strLength;
+                    }
                     if (getCharPos >= 0)
                     {
                         getStr = str.Substring(0, getCharPos);
@@ -975,7 +978,7 @@ namespace eShop5POS
                 return "W";
             }
 
-            else if (iCurrentCode >= 52980 && iCurrentCode <= 53640)
+            else if (iCurrentCode >= 52980 && iCurrentCode <= 53688)
             {
                 return "X";
             }
