@@ -149,12 +149,17 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// A form calls this when Enter or Escape maps to this as its accept or cancel button. Only
-        /// Click is raised; the inner button does not click.
+        /// A form calls this when Enter or Escape maps to this as its accept or cancel button. Click
+        /// is raised and the stored DialogResult is passed to the form; the inner button does not click.
         /// </summary>
         public void PerformClick()
         {
             OnClick(EventArgs.Empty);
+            Form form = this.FindForm();
+            if (form != null && m_DialogResult != DialogResult.None)
+            {
+                form.DialogResult = m_DialogResult;
+            }
         }
 
         protected override void Dispose(bool disposing)
