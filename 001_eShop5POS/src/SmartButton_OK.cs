@@ -141,6 +141,11 @@ namespace eShop5POS
         /// </summary>
         public void PerformClick()
         {
+            Form form = this.FindForm();
+            if (form != null && m_DialogResult != DialogResult.None)
+            {
+                form.DialogResult = m_DialogResult;
+            }
             OnClick(EventArgs.Empty);
         }
 
