@@ -124,12 +124,13 @@ namespace eShop5POS
                 branch += string.Format("  {0} ", branchName);
             }
             string cardID = "会员卡号:   " + cardId.ToString();
-            // The member row is read again from the server, and the code expects at least one row
-            // for this card.
+            // The member row is read again from the server, and without a row the name and mobile
+            // are printed empty.
             DataTable dtVipInfo = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "", false, false);
-            string vipname = "会员姓名：  " + dtVipInfo.Rows[0]["vip_name"].ToString();
-            string vipmobile1 = "会员电话：  " + dtVipInfo.Rows[0]["mobile"].ToString();
-            if (RetailGlobal.IsVipMobileProtect)
+            bool hasVip = dtVipInfo != null && dtVipInfo.Rows.Count > 0;
+            string vipname = "会员姓名：  " + (hasVip ? dtVipInfo.Rows[0]["vip_name"].ToString() : string.Empty);
+            string vipmobile1 = "会员电话：  " + (hasVip ? dtVipInfo.Rows[0]["mobile"].ToString() : string.Empty);
+            if (hasVip && RetailGlobal.IsVipMobileProtect)
             {
                 // A number of 11 or more characters keeps (length - 4) / 2 leading characters,
                 // then four stars, then the tail. For "12345678901", (11 - 4) / 2 = 3, which gives
@@ -332,6 +333,12 @@ namespace eShop5POS
                         row["pay_name"] = row["pay_name"].ToString().Replace("思迅Pay", "扫码付");
                     }
                 }
+            }
+
+            if (dt == null)
+            {
+                dgvList.DataSource = null;
+                return;
             }
 
             // chk_item is a string column starting at "0", so it matches the checkbox FalseValue

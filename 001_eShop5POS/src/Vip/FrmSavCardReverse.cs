@@ -1210,6 +1210,12 @@ namespace eShop5POS.Vip
                }
             }
 
+            if (dtSource == null)
+            {
+                dgvList.DataSource = null;
+                return;
+            }
+
             // The added selection column defaults to "0", which matches the checkbox column's
             // FalseValue, so every row starts unticked. The view then keeps only the listed
             // columns, in that order, for binding.
@@ -1318,12 +1324,13 @@ namespace eShop5POS.Vip
             // The member is read again from the server for the receipt. Row 0 supplies the name
             // and mobile number.
             DataTable dt = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "",false,false);
-            string name1_Five = "会员姓名：  " + dt.Rows[0]["vip_name"].ToString();
-            string name2_Five = "会员电话：  " + dt.Rows[0]["mobile"].ToString();
+            bool hasVip = dt != null && dt.Rows.Count > 0;
+            string name1_Five = "会员姓名：  " + (hasVip ? dt.Rows[0]["vip_name"].ToString() : string.Empty);
+            string name2_Five = "会员电话：  " + (hasVip ? dt.Rows[0]["mobile"].ToString() : string.Empty);
             // The middle of the mobile number is masked. For an 11-digit number, (11-4)/2 = 3
             // leading digits are kept, then "****", then the digits from position 7 on, so the
             // last four remain. Numbers shorter than 11 digits are printed as they are.
-            if (RetailGlobal.IsVipMobileProtect && dt.Rows[0]["mobile"].ToString().Length >= 11)
+            if (hasVip && RetailGlobal.IsVipMobileProtect && dt.Rows[0]["mobile"].ToString().Length >= 11)
             {
                 string phonetoPrint = dt.Rows[0]["mobile"].ToString();
                 phonetoPrint = dt.Rows[0]["mobile"].ToString().Substring(0, ((dt.Rows[0]["mobile"].ToString().Length - 4) / 2));
@@ -1474,7 +1481,7 @@ namespace eShop5POS.Vip
                     tbxAmt.Text = tempstr;
                     return;
                 }
-                if (Convert.ToDecimal(tbxAmt.Text.Trim()) >= 9999999)
+                if (SIString.TryDec(tbxAmt.Text.Trim()) >= 9999999)
                 {
                     MessageBox.Show("实退金额数值过大，须小于9999999。", RetailGlobal.AppTitle);
                     tbxSavAmt.Text = tempstr;
