@@ -141,7 +141,11 @@ namespace eShop5POS
             else if (e.KeyCode == Keys.F6)
             {
                 if (btnSave.Enabled)
+                {
+                    if (tbSendNum.Focused && tbSendNum.Text != _tbSendNum_Text)
+                        tbSendNum_Leave(tbSendNum, EventArgs.Empty);
                     saveSheet();
+                }
             }
             else if (e.KeyCode == Keys.F10)
             {
@@ -167,7 +171,11 @@ namespace eShop5POS
             else if (e.KeyCode == Keys.F5)
             {
                 if (btnApprove.Enabled)
+                {
+                    if (tbSendNum.Focused && tbSendNum.Text != _tbSendNum_Text)
+                        tbSendNum_Leave(tbSendNum, EventArgs.Empty);
                     approveSheet();
+                }
             }
             else if (e.KeyCode == Keys.F9)
             {
@@ -1368,7 +1376,9 @@ namespace eShop5POS
             // may already have been taken above.
             if (string.IsNullOrEmpty(tbSheetNo1.Text.Trim()))
             {
-                MessageBox.Show("审核失败！", RetailGlobal.AppTitle);
+                string payErr = string.Format("计次充值已付款但单据未保存，付款方式[{0}]，金额[{1}]，业务流水号[{2}]，交易号[{3}]", (cbPayWay.SelectedItem as ListItem).Value, payAmt, orgFlowNO, cOther);
+                Gfunc.WriteErrorLog(payErr);
+                MessageBox.Show("审核失败！" + payErr, RetailGlobal.AppTitle);
                 return;
             }
 

@@ -318,6 +318,47 @@ namespace eShop5POS.Tests
             Assert.Equal(2L, BackOffice("select count(*) from t_rm_vip_stored where card_id='88000001' and server_no='P001' and approve_flag='1' and ret_num=10"));
         }
 
+        /// <summary>
+        /// A cashier without the grant to give free uses types 5 into the bonus box and saves with F6
+        /// while still in it: the grant is asked, refused, and the sheet is saved with no bonus.
+        /// </summary>
+        [Fact]
+        public void CountCard_BonusSavedWithF6_AsksTheGrantFirst()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Login("1002");
+            QuickKeys("28=jccz");
+            When("FrmJiCiPlanList", l => Ui.Key(l, Keys.F2));
+            Ui.When<FrmJiCiRecharge>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbCustNo1").Text = "88000001";
+                Ui.Key(f, Keys.F2);
+                Ui.Key(f, Keys.F3);
+                Click(Ui.Field<Control>(f, "btnSaleMan"));
+                TextBox bonus = Ui.Field<TextBox>(f, "tbSendNum");
+                bonus.Focus();
+                bonus.Text = "5";
+                Ui.Key(f, Keys.F6);
+                f.Close();
+            });
+            int grants = 0;
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.When<Form>(g =>
+                {
+                    if (!g.Text.Contains("需要授权")) return;
+                    if (grants++ > 0) { g.DialogResult = DialogResult.Cancel; return; }   // the bonus: no manager at hand
+                    TextBox[] boxes = g.Controls.OfType<TextBox>().ToArray();          // the top-up itself: the manager grants it
+                    boxes[0].Text = "1001";
+                    boxes[1].Text = "123";
+                    g.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+                Ui.Tap(main, "jccz");
+            });
+            Assert.Contains("授权已取消", Ui.Messages);
+            Assert.Equal("0", Convert.ToDecimal(BackOffice("select send_num from t_rm_vip_stored where oper_id='1002'")).ToString("0"));
+        }
+
         [Fact]
         public void StoredValueItems_ConsumesTwoOfTheMembersStoredWaters()
         {
