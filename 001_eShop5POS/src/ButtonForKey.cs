@@ -820,13 +820,12 @@ namespace eShop5POS
 
             if (IsBorderShow)
             {
-                // The border and split line use e.ClipRectangle, so a partial repaint draws them
-                // around just the invalidated area rather than the whole control.
-                Draw(e.ClipRectangle, e.Graphics, Radius);
+                // The border and split line are drawn around the whole control, also on a partial repaint.
+                Draw(this.ClientRectangle, e.Graphics, Radius);
             }
             if (IsBorderSplit)
             {
-                DrawSpilt(e.ClipRectangle, e.Graphics, Radius);
+                DrawSpilt(this.ClientRectangle, e.Graphics, Radius);
             }
         }
 

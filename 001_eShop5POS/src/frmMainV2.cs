@@ -153,7 +153,7 @@ namespace eShop5POS
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var rect = e.ClipRectangle;
+            var rect = this.ClientRectangle;
             // The outline is drawn when DisplayBorder's underlying value is 0 or BorderType is
             // Fill. Otherwise only the fill below is painted, using the uninset rectangle.
             if ((int)_displayBorder == 0 || _borderType == DockStyle.Fill)
@@ -259,18 +259,18 @@ namespace eShop5POS
                 case DockStyle.Top:
                     // The end point is Width - 1 so the line ends on the last visible pixel. With
                     // a width of 200, it runs from x 0 to x 199.
-                    pe.Graphics.DrawLine(borderPen, 0, 0, pe.ClipRectangle.Width - 1, 0);
+                    pe.Graphics.DrawLine(borderPen, 0, 0, this.ClientRectangle.Width - 1, 0);
                     break;
 
                 case DockStyle.Left:
-                    pe.Graphics.DrawLine(borderPen, 0, 0, 0, pe.ClipRectangle.Height - 1);
+                    pe.Graphics.DrawLine(borderPen, 0, 0, 0, this.ClientRectangle.Height - 1);
                     break;
                 case DockStyle.Right:
-                    pe.Graphics.DrawLine(borderPen, pe.ClipRectangle.Width - 1, 0, pe.ClipRectangle.Width - 1, pe.ClipRectangle.Height - 1);
+                    pe.Graphics.DrawLine(borderPen, this.ClientRectangle.Width - 1, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                     break;
 
                 case DockStyle.Bottom:
-                    pe.Graphics.DrawLine(borderPen, 0, pe.ClipRectangle.Height - 1, pe.ClipRectangle.Width - 1, pe.ClipRectangle.Height - 1);
+                    pe.Graphics.DrawLine(borderPen, 0, this.ClientRectangle.Height - 1, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                     break;
                 // Fill draws nothing here and also skips base.OnPaint.
                 case DockStyle.Fill:
