@@ -123,6 +123,8 @@ namespace eShop5POS
             // The colours must be set before InitData builds the buttons.
             InitializeComponent();
             InitAllParColor();
+            labelTitle1.Text = title;
+            rtbMemo.Text = memoValue;
 
             InitData();
         }
@@ -137,9 +139,11 @@ namespace eShop5POS
         {
             InitializeComponent();
             InitAllParColor();
+            labelTitle1.Text = title;
+            rtbMemo.Text = memoValue;
 
-            // Returned items get no cooking note. The form closes before the grid is built, and
-            // IsCancel stays true, so the caller sees a cancel.
+            // Returned items get no cooking note. The form closes as soon as it loads, the grid is
+            // never built, and IsCancel stays true, so the caller sees a cancel.
             if (sellWay == 'B')
             {
                 MessageBox.Show("退货商品没有必要添加做法信息！", RetailGlobal.AppTitle);
@@ -147,7 +151,7 @@ namespace eShop5POS
                 _iscancel
                     = true;
 
-                this.Close();
+                this.Load += delegate { this.Close(); };
 
                 return;
             }
