@@ -100,8 +100,8 @@ namespace eShop5POS
                             {
                                 // Only a single-character key is shown next to the name, e.g. "支付宝
                                 // f". Any other length falls back to func_name with no key shown.
-                                // A null pos_key throws here.
-                                if (!string.IsNullOrEmpty(kvp.Value.pos_key.ToLower()) && kvp.Value.pos_key.ToLower().Length == 1)
+                                // A null pos_key also falls back to func_name.
+                                if (!string.IsNullOrEmpty(kvp.Value.pos_key) && kvp.Value.pos_key.Length == 1)
                                 {
                                     oneControl.Text = t_rm_function_name + " " + kvp.Value.pos_key.ToLower();
                                     break;
