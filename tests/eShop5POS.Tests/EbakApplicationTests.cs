@@ -122,6 +122,21 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void CakeOrder_UpdateCakeFlowsState_StoreMakingItsOwnCakeGoesOnWithoutADecorationSheet()
+        {
+            Exec("insert into t_bd_branch_info values ('0001', '门店', '0')");
+            Exec("insert into t_bd_item_info values ('C001', '蛋糕', 128)");
+            Exec("insert into t_CustomMake_flow (sheet_no, flow_id, deal_branch_no, deal_type, make_state, item_no, real_qty) values ('YD1', 1, '0001', '0', '0', 'C001', 2)");
+            Exec("insert into t_rm_order_saleflow (flow_no, flow_id, g_branch_no, d_branch_no, sale_qnty, sale_price, sale_money) values ('YD1', 1, '0001', '0001', 2, 120, 240)");
+            var conditions = new Dictionary<string, JToken> { { "sheet_no", "YD1" }, { "flow_id", 1 }, { "state", "1" } };
+            IResult ir = new CakeOrderAppService().UpdateCakeFlowsState(conditions, "0001", "1001", "", "", "", "");
+            Assert.True(ir.State, ir.Msg);
+            Assert.Equal("1", Scalar("select make_state from t_CustomMake_flow"));
+            Assert.Equal("", Scalar("select relation_mcid from t_rm_order_saleflow"));
+            Assert.Contains("未自动生成裱花单", Scalar("select log_content from t_CustomMake_flow_log"));
+        }
+
+        [Fact]
         public void ItemPractice_QueryPracticeType_MatchesCodeOrName()
         {
             Assert.Equal(new[] { "02" }, Column(new ItemPracticeAppService().QueryPracticeType("写"), "ch_typeno"));

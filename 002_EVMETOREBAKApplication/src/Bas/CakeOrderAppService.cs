@@ -270,7 +270,13 @@ namespace EVMETOR.EBAK.Application.Bas
             //查询负责生产的门店
             var predicates1 = new List<Expression<Func<t_bd_branch_info, bool>>>();
             var branchs = Repository.Query<t_bd_branch_info, string>(predicates1, null, true, null, null, out totalCount);
-            var branch = branchs.Where(a => orderSaleflow.d_branch_no.StartsWith(a.branch_no) && a.trade_type == "5").FirstOrDefault().branch_no;
+            var branchInfo = branchs.Where(a => orderSaleflow.d_branch_no.StartsWith(a.branch_no) && a.trade_type == "5").FirstOrDefault();
+            if (branchInfo == null)
+            {
+                rinfo = "未找到生产门店";
+                return null;
+            }
+            var branch = branchInfo.branch_no;
 
             //新建生产单
             MCMasterDominDTO dto = new MCMasterDominDTO();
@@ -321,11 +327,17 @@ namespace EVMETOR.EBAK.Application.Bas
             dto.oper_date = DateTime.Now;
             dto.oper_id = operId;
             dto.oper_name = operName;
-            dto.branch_no = branchs.Where(a => orderSaleflow.d_branch_no.StartsWith(a.branch_no) && a.trade_type == "5").FirstOrDefault().branch_no;
-            dto.branch_name = branchs.Where(a => orderSaleflow.d_branch_no.StartsWith(a.branch_no) && a.trade_type == "5").FirstOrDefault().branch_name;
+            var outBranch = branchs.Where(a => orderSaleflow.d_branch_no.StartsWith(a.branch_no) && a.trade_type == "5").FirstOrDefault();
+            var inBranch = branchs.Where(a => orderSaleflow.g_branch_no.StartsWith(a.branch_no) && a.trade_type != "5").FirstOrDefault();
+            if (outBranch == null || inBranch == null)
+            {
+                return null;
+            }
+            dto.branch_no = outBranch.branch_no;
+            dto.branch_name = outBranch.branch_name;
 
-            dto.d_branch_no = branchs.Where(a => orderSaleflow.g_branch_no.StartsWith(a.branch_no) && a.trade_type != "5").FirstOrDefault().branch_no;
-            dto.d_branch_name = branchs.Where(a => orderSaleflow.g_branch_no.StartsWith(a.branch_no) && a.trade_type != "5").FirstOrDefault().branch_name;
+            dto.d_branch_no = inBranch.branch_no;
+            dto.d_branch_name = inBranch.branch_name;
 
             dto.order_man = operId;
             dto.sheet_amt = orderSaleflow.sale_money;
