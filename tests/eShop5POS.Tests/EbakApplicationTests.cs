@@ -93,6 +93,15 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void BranchAPI_SaveOutItemData_KeepsAnotherBranchsOrderOfTheSameNumber()
+        {
+            Exec("insert into t_bsg_master (branch_no, order_no, show_no, status) values ('0001', 'WX1', 'A1', 3)");
+            IResult ir = new BranchAPIAppService().SaveOutItemData(new CallItemModel { branch_no = "0002", order_no = "WX1", show_no = "B1" });
+            Assert.True(ir.State, ir.Msg);
+            Assert.Equal("0001/A1,0002/B1", Scalar("select group_concat(branch_no || '/' || show_no) from (select * from t_bsg_master order by branch_no)"));
+        }
+
+        [Fact]
         public void CakeOrder_GetCakeNoticeInterval_ReadsTheSystemSetting()
         {
             Exec("insert into t_sys_system values ('cake_notice_interval', '30')");

@@ -34,10 +34,10 @@ namespace EVMETOR.EBAK.Application.Branch
 
             try
             {
-                int num = SIString.TryInt(DBHelper.GetSingle("select count(1) from t_bsg_master where order_no = @order_no", new SqlParameter[] { new SqlParameter("@order_no", data.order_no ?? "") }, tran));
+                int num = SIString.TryInt(DBHelper.GetSingle("select count(1) from t_bsg_master where order_no = @order_no and branch_no = @branch_no", new SqlParameter[] { new SqlParameter("@order_no", data.order_no ?? ""), new SqlParameter("@branch_no", data.branch_no ?? "") }, tran));
                 if (num>0)
                 {
-                    DBHelper.ExecuteSql("delete from t_bsg_master where  order_no = @order_no", new SqlParameter[] { new SqlParameter("@order_no", data.order_no ?? "") }, tran);
+                    DBHelper.ExecuteSql("delete from t_bsg_master where  order_no = @order_no and branch_no = @branch_no", new SqlParameter[] { new SqlParameter("@order_no", data.order_no ?? ""), new SqlParameter("@branch_no", data.branch_no ?? "") }, tran);
                 }
                 string sql = string.Format( " insert into t_bsg_master (branch_no,order_no,source,show_no,updated,status,oper,memo)\r\n                                                                  values(@branch_no,@order_no,@source,@show_no,@updated,@status,@oper,@memo) ");
 
