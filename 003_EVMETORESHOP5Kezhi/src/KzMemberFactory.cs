@@ -80,10 +80,13 @@ namespace EVMETOR.ESHOP5.Kezhi
                 // attempt.
                 if (_instace == null || global.IsInitMandatory)
                 {
-                    // If the level is None, _instace stays null and the Instace calls below throw
-                    // NotSupportedException. The catch block then rethrows it through
-                    // ThrowExError.
+                    // If the level is None, _instace stays null and initialization ends here with
+                    // the feature switched off.
                     InitFactory(global.Lv, global.Version);
+                    if (_instace == null)
+                    {
+                        return temBool;
+                    }
                     // All collaborators are injected before Instace.InitGlobal so the
                     // implementation can use them while it initializes.
                     Instace.SetGFunc(global.KezhiGFunc);
