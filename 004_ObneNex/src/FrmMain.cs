@@ -72,9 +72,9 @@ namespace ObneNex
             this.StartPosition = FormStartPosition.Manual;
             // Centres the form on the primary working area by hand, because StartPosition is
             // switched to Manual just above. Example: width 1366 minus form width 553 is 813; 813
-            // / 2 = 406.5, which "N0" rounds to "407".
-            this.Left = int.Parse(((decimal)(Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2).ToString("N0"));
-            this.Top = int.Parse(((decimal)(Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2).ToString("N0"));
+            // / 2 = 406.5, which "F0" rounds to "407".
+            this.Left = int.Parse(((decimal)(Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2).ToString("F0"));
+            this.Top = int.Parse(((decimal)(Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2).ToString("F0"));
 
         }
 
@@ -276,11 +276,10 @@ namespace ObneNex
                     int fw = this.Width;
                     int fh = this.Height;
 
-                    // Re-centres the fixed-size panel inside the maximized form. "N0" rounding
-                    // uses the current culture, and int.Parse reads it back under the same
-                    // culture.
-                    int pnlleft = int.Parse(((decimal)(fw - pnlMain.Width) / 2).ToString("N0"));
-                    int pnltop = int.Parse(((decimal)(fh - pnlMain.Height) / 2).ToString("N0"));
+                    // Re-centres the fixed-size panel inside the maximized form. "F0" rounds
+                    // without a group separator, so int.Parse reads it back.
+                    int pnlleft = int.Parse(((decimal)(fw - pnlMain.Width) / 2).ToString("F0"));
+                    int pnltop = int.Parse(((decimal)(fh - pnlMain.Height) / 2).ToString("F0"));
                     pnlMain.Location = new Point(pnlleft, pnltop);
 
                 }
@@ -403,12 +402,14 @@ namespace ObneNex
         bool isBusy; //防止超速手工点击在付款界面
         /// <summary>
         /// Validates input and submits either a sale or a refund. For a refund, the order number is
-        /// used as out_request_no. isBusy is set first and cleared by the Enter handler, not here.
+        /// used as out_request_no. isBusy is set first and cleared when this method returns.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
             //注意二维码付款时没有这个控件
             this.isBusy = true;
+            try
+            {
             this.lblMessage.Visible = false;
             GParam._curPayCliOperType = PayClientOperType.Common;
             RT.PayClientOperType = PayClientOperType.Common;
@@ -509,6 +510,11 @@ namespace ObneNex
             {
                 GLog.WLog("btnok:" + exp.Message);
                 MU.ShowOK_top(exp.Message);
+            }
+            }
+            finally
+            {
+                this.isBusy = false;
             }
         }
 

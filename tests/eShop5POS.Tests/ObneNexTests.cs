@@ -114,6 +114,50 @@ namespace eShop5POS.Tests
             }
         }
 
+        [Fact]
+        public void ObneNex_RefundRefusedByItsChecksCanStillBeCancelledWithEscape()
+        {
+            Ali2ReturnToProduct refunded = null;
+            Exception error = null;
+            bool stuck = false;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    // The refund is submitted at once and refused (no server address); the window stays open.
+                    AlipayV2PayInfo refund = Info();
+                    refund.server_ip = "";
+                    refund.sell_way = "B";
+                    refund.flow_no = "1213000125";
+                    refund.total_amount = "12.34";
+                    refund.refund_amount = "12.34";
+                    int ticks = 0;
+                    System.Windows.Forms.Timer cashier = new System.Windows.Forms.Timer { Interval = 300 };
+                    cashier.Tick += (s, e) =>
+                    {
+                        Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ObneNex.FrmMain && f.Visible);
+                        if (frm == null) return;
+                        if (++ticks > 1) { stuck = true; cashier.Stop(); frm.Close(); return; }
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(frm, new object[] { new KeyEventArgs(Keys.Escape) });
+                    };
+                    cashier.Start();
+                    refunded = new EvmetorAlipay2Main().Main(refund);
+                    cashier.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "the ObneNex window did not finish");
+            Assert.Null(error);
+            Assert.False(stuck, "Escape was ignored");
+            Assert.Equal(0, refunded.tradeflag);
+        }
+
         static AlipayV2PayInfo Info()
         {
             return new AlipayV2PayInfo
