@@ -112,7 +112,7 @@ namespace eShop5POS
             tBxFreshno.Enabled = true;
 
             //取得门店设备件物单位
-            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_type", "bs_weight_unit", RetailGlobal.BaSetting);
+            _defaultUnit = Gfunc.GetLocalSysParam("app_env", "bs_weight_unit", "", RetailGlobal.BaSetting);
             if (string.IsNullOrEmpty(_defaultUnit))
                 _defaultUnit = string.Empty;
 
@@ -495,7 +495,8 @@ namespace eShop5POS
                     msg = msg + id;
                     msg = msg + "," + item_name;
                     msg_feshwgtno = price.ToString("   0.00");
-                    msg = msg + "," + msg_feshwgtno.Substring(0, 4).Trim() + msg_feshwgtno.Substring(5, 2);
+                    intvalue = msg_feshwgtno.IndexOf(".");
+                    msg = msg + "," + msg_feshwgtno.Substring(0, intvalue).Trim() + msg_feshwgtno.Substring(intvalue + 1, 2);
                     if (row["weighing"].ToString() == "计重")
                         xslb = "1";
                     else
@@ -783,10 +784,10 @@ namespace eShop5POS
                             continue;
                         }
 
-                        // An empty measure flag stores "0", which is neither the weighed nor the
-                        // counted label. In this form, only "2" means counted.
+                        // An empty measure flag stores the weighed label, as on load. In this
+                        // form, only "2" means counted.
                         if (string.IsNullOrEmpty(retval.measure_flag))
-                            dr["weighing"] = "0";
+                            dr["weighing"] = "计重";
                         else
                         {
                             if (retval.measure_flag == "2")
@@ -853,7 +854,9 @@ namespace eShop5POS
             DataTable tab = dGVSpitem.DataSource as DataTable;
             if (dGVSpitem.CurrentRow != null)
             {
-                tab.Rows.Remove(tab.Rows[dGVSpitem.CurrentRow.Index]);
+                DataRowView drv = dGVSpitem.CurrentRow.DataBoundItem as DataRowView;
+                if (drv != null)
+                    tab.Rows.Remove(drv.Row);
             }
         }
 

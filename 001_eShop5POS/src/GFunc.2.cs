@@ -1136,7 +1136,7 @@ namespace eShop5POS
                     {"kitchen_print1",GetLocalSysParam("pos", "kitchen_print1", "NONE", RetailGlobal.InitFile)},
                     {"kitchen_print1_style",GetLocalSysParam("pos", "kitchen_print1_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print2",GetLocalSysParam("pos", "kitchen_print2", "NONE", RetailGlobal.InitFile)},
-                    {"kitchen_prin2_style",GetLocalSysParam("pos", "kitchen_prin2_style", "58mm", RetailGlobal.InitFile)},
+                    {"kitchen_print2_style",GetLocalSysParam("pos", "kitchen_print2_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print3",GetLocalSysParam("pos", "kitchen_print3", "NONE", RetailGlobal.InitFile)},
                     {"kitchen_print3_style",GetLocalSysParam("pos", "kitchen_print3_style", "58mm", RetailGlobal.InitFile)},
                     {"kitchen_print4",GetLocalSysParam("pos", "kitchen_print4", "NONE", RetailGlobal.InitFile)},
@@ -1328,6 +1328,7 @@ namespace eShop5POS
                 }
 
 
+                RetailGlobal.IsUseScaleAPI = GetLocalSysParam("pos", "is_use_PCScaleAPI", "0", RetailGlobal.InitFile) == "1";       //是否采用C++动态库的方式获取电子称的重量
                 if (RetailGlobal.IsUseScaleAPI == true)
                 {
                     RetailGlobal.EvmetorBalanceFactory.Init();
@@ -1356,7 +1357,6 @@ namespace eShop5POS
                         BizerKH800Printer.SetTicketMode();
                     }
                 }
-              RetailGlobal.IsUseScaleAPI = GetLocalSysParam("pos", "is_use_PCScaleAPI", "0", RetailGlobal.InitFile) == "1";       //是否采用C++动态库的方式获取电子称的重量
 
                 //是否启用双屏幕显示
                 RetailGlobal.IsDoubleModule = true;

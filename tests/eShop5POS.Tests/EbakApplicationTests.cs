@@ -93,6 +93,15 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void BranchAPI_SaveOutItemData_KeepsAnotherBranchsOrderOfTheSameNumber()
+        {
+            Exec("insert into t_bsg_master (branch_no, order_no, show_no, status) values ('0001', 'WX1', 'A1', 3)");
+            IResult ir = new BranchAPIAppService().SaveOutItemData(new CallItemModel { branch_no = "0002", order_no = "WX1", show_no = "B1" });
+            Assert.True(ir.State, ir.Msg);
+            Assert.Equal("0001/A1,0002/B1", Scalar("select group_concat(branch_no || '/' || show_no) from (select * from t_bsg_master order by branch_no)"));
+        }
+
+        [Fact]
         public void CakeOrder_GetCakeNoticeInterval_ReadsTheSystemSetting()
         {
             Exec("insert into t_sys_system values ('cake_notice_interval', '30')");
@@ -119,6 +128,21 @@ namespace eShop5POS.Tests
             Assert.Equal("DO/0002/0001/1/240/做法：写字", Scalar("select m.trans_no || '/' || m.branch_no || '/' || m.d_branch_no || '/' || m.approve_flag || '/' || d.sub_amt || '/' || d.memo from t_rm_order_saleflow s join t_im_sheet_master m on m.sheet_no = s.relation_doid join t_im_sheet_detail d on d.sheet_no = m.sheet_no"));
             Assert.Equal("DI/0001/1/蛋糕/2", Scalar("select m.trans_no || '/' || m.branch_no || '/' || (m.voucher_no = s.relation_doid) || '/' || d.item_name || '/' || d.real_qty from t_rm_order_saleflow s join t_im_sheet_master m on m.sheet_no = s.relation_diid join t_im_sheet_detail d on d.sheet_no = m.sheet_no"));
             Assert.Equal("4", Scalar("select count(*) from t_CustomMake_flow_log"));
+        }
+
+        [Fact]
+        public void CakeOrder_UpdateCakeFlowsState_StoreMakingItsOwnCakeGoesOnWithoutADecorationSheet()
+        {
+            Exec("insert into t_bd_branch_info values ('0001', '门店', '0')");
+            Exec("insert into t_bd_item_info values ('C001', '蛋糕', 128)");
+            Exec("insert into t_CustomMake_flow (sheet_no, flow_id, deal_branch_no, deal_type, make_state, item_no, real_qty) values ('YD1', 1, '0001', '0', '0', 'C001', 2)");
+            Exec("insert into t_rm_order_saleflow (flow_no, flow_id, g_branch_no, d_branch_no, sale_qnty, sale_price, sale_money) values ('YD1', 1, '0001', '0001', 2, 120, 240)");
+            var conditions = new Dictionary<string, JToken> { { "sheet_no", "YD1" }, { "flow_id", 1 }, { "state", "1" } };
+            IResult ir = new CakeOrderAppService().UpdateCakeFlowsState(conditions, "0001", "1001", "", "", "", "");
+            Assert.True(ir.State, ir.Msg);
+            Assert.Equal("1", Scalar("select make_state from t_CustomMake_flow"));
+            Assert.Equal("", Scalar("select relation_mcid from t_rm_order_saleflow"));
+            Assert.Contains("未自动生成裱花单", Scalar("select log_content from t_CustomMake_flow_log"));
         }
 
         [Fact]

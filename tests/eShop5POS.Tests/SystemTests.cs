@@ -212,6 +212,49 @@ namespace eShop5POS.Tests
             });
         }
 
+        /// <summary>The setup form's save, with a stored 箱子电子秤 model (7, 好事特) the list no longer offers.</summary>
+        [Fact]
+        public void Setup_SavesWithAStoredScaleModelNoLongerListed()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Pos.Setting("pc_scalestype", "7");
+            Ui.When<FrmLoginSelectSetup>(s => Ui.Key(s, Keys.F1));                 // POS前台设置
+            Ui.When<FrmSetupEx>(f => Ui.Field<Button>(f, "btnSave").PerformClick());
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F1);                                                 // F1: log in to the settings
+            Ui.Check();
+            Assert.Contains("系统设置已经修改，重新登录将生效！", Ui.Messages);
+            Assert.Equal("7", eShop5POS.Gfunc.GetLocalSysParam("pos", "pc_scalestype", "", RetailGlobal.InitFile));
+        }
+
+        /// <summary>电子秤设置 (F12, 2): a weighed item exported for 寺岗-2 carries its price 48.00 as 4800.</summary>
+        [Fact]
+        public void ScaleExport_Teraoka2_WritesThePriceWithoutItsDot()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Sqlite.Exec("item.db", "insert into t_rm_balance(flow,partno,id,item_no,weighing,usedate,tare,packweight) values ('1','01','1','000005','1','3',0,0)");
+            string file = Path.Combine(Application.StartupPath, "scale.txt");
+            Ui.When<FrmSysSetup>(s =>
+            {
+                Ui.Key(s, Keys.D2);                                                 // 电子秤设置
+                s.Close();
+            });
+            Ui.When<FrmSetupEx>(f =>
+            {
+                Ui.Field<ComboBox>(f, "cbBBarscale").Text = "5:寺岗-2";
+                Ui.Field<TextBox>(f, "tBxFilename").Text = file;
+                Click(Ui.Field<Control>(f, "btnGet"));
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Key(main, Keys.F12));                     // 系统设置
+            Assert.Contains(",4800,1,000005,", File.ReadAllText(file, Encoding.GetEncoding("gb2312")));
+        }
+
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
         static string ConsumeCountCard(string uses)
         {
@@ -275,6 +318,47 @@ namespace eShop5POS.Tests
             Assert.Equal(2L, BackOffice("select count(*) from t_rm_vip_stored where card_id='88000001' and server_no='P001' and approve_flag='1' and ret_num=10"));
         }
 
+        /// <summary>
+        /// A cashier without the grant to give free uses types 5 into the bonus box and saves with F6
+        /// while still in it: the grant is asked, refused, and the sheet is saved with no bonus.
+        /// </summary>
+        [Fact]
+        public void CountCard_BonusSavedWithF6_AsksTheGrantFirst()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Login("1002");
+            QuickKeys("28=jccz");
+            When("FrmJiCiPlanList", l => Ui.Key(l, Keys.F2));
+            Ui.When<FrmJiCiRecharge>(f =>
+            {
+                Ui.Field<TextBox>(f, "tbCustNo1").Text = "88000001";
+                Ui.Key(f, Keys.F2);
+                Ui.Key(f, Keys.F3);
+                Click(Ui.Field<Control>(f, "btnSaleMan"));
+                TextBox bonus = Ui.Field<TextBox>(f, "tbSendNum");
+                bonus.Focus();
+                bonus.Text = "5";
+                Ui.Key(f, Keys.F6);
+                f.Close();
+            });
+            int grants = 0;
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.When<Form>(g =>
+                {
+                    if (!g.Text.Contains("需要授权")) return;
+                    if (grants++ > 0) { g.DialogResult = DialogResult.Cancel; return; }   // the bonus: no manager at hand
+                    TextBox[] boxes = g.Controls.OfType<TextBox>().ToArray();          // the top-up itself: the manager grants it
+                    boxes[0].Text = "1001";
+                    boxes[1].Text = "123";
+                    g.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+                Ui.Tap(main, "jccz");
+            });
+            Assert.Contains("授权已取消", Ui.Messages);
+            Assert.Equal("0", Convert.ToDecimal(BackOffice("select send_num from t_rm_vip_stored where oper_id='1002'")).ToString("0"));
+        }
+
         [Fact]
         public void StoredValueItems_ConsumesTwoOfTheMembersStoredWaters()
         {
@@ -302,6 +386,37 @@ namespace eShop5POS.Tests
             Assert.Contains("消费成功!", Ui.Messages);
             Assert.Equal(2L, Convert.ToInt64(BackOffice("select real_qty from t_rm_tend_vip_info where card_id='88000001' and item_no='000004'")));
             Assert.Equal(2m, Convert.ToDecimal(Local("sale.db", "select sum(sale_qnty) from t_rm_saleflow where item_no='000004'")));   // the sale is kept
+        }
+
+        /// <summary>项目储值 with a use count on an item whose validity has not begun, while a valid item is the selected row: nothing is used.</summary>
+        [Fact]
+        public void StoredValueItems_ACountOnAnItemNotYetValid_IsRefused()
+        {
+            if (PosRun.Parent()) return;
+            BackOffice("insert into t_rm_tend_vip_info(card_id,card_no,item_no,limit_qty,real_qty,sale_price,limit_amt,com_flag,begin_date,end_date) values ('88000001','88000001','000002',5,0,6,30,'0','2099-01-01 00:00:00','2099-12-31 00:00:00')");
+            Ui.When<FrmInputVip>(v =>
+            {
+                Ui.Field<TextBox>(v, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(v, "txtInput"), Keys.Return);
+            });
+            When("FrmTendValueSelect", c => Ui.Key(c, Keys.D1));                    // 1 消费
+            Ui.When<FrmInputPwd>(p =>
+            {
+                Ui.Field<TextBox>(p, "txtPwd").Text = "123456";
+                Ui.Field<Button>(p, "btnOk").PerformClick();
+            });
+            When("FrmTendSaleList", l =>
+            {
+                var grid = Ui.Field<DataGridView>(l, "dataGridView1");
+                ((DataTable)grid.DataSource).Rows[0]["use_qty"] = 1;                // 000002 牛角包, valid from 2099
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;                                       // 000004 矿泉水, valid now
+                Ui.Key(l, Keys.Return);
+                l.Close();
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "b"));                          // cfp 项目储值
+            Assert.Contains("消费项目的有效时期已失效！", Ui.Messages);
+            Assert.Equal(0L, Convert.ToInt64(BackOffice("select sum(real_qty) from t_rm_tend_vip_info where card_id='88000001'")));
         }
 
         /// <summary>The settings files through the kernel32 stand-in (Gfunc) and the POS's managed ini (SIIniFile), which share them.</summary>
