@@ -81,17 +81,22 @@ namespace eShop5POS
                 string operId = RetailGlobal.CashierNo;
                 string shiftNumber = RetailGlobal.ShiftNumber;
                 string posId = RetailGlobal.PosId;
+                // Puts the cashier's own session values back; each way out after they change calls it.
+                void RestoreSession()
+                {
+                    RetailGlobal.SaleMan = saleMan;
+                    RetailGlobal.CounterNo = counterNo;
+                    RetailGlobal.CashierNo = operId;
+                    RetailGlobal.ShiftNumber = shiftNumber;
+                    RetailGlobal.PosId = posId;
+                }
                 // With no pay rows there is no way to find the original cashier, shift or member,
                 // so the bill cannot be settled. The globals have not been changed yet, so putting
                 // them back here does nothing.
                 if (cavTempPayRow.Count <= 0)
                 {
                     MessageBox.Show("核销数据不存在，不能进行核销！", RetailGlobal.AppTitle);
-                    RetailGlobal.SaleMan = saleMan;
-                    RetailGlobal.CounterNo = counterNo;
-                    RetailGlobal.CashierNo = operId;
-                    RetailGlobal.ShiftNumber = shiftNumber;
-                    RetailGlobal.PosId = posId;
+                    RestoreSession();
                     return;
                 }
                 // The first pay row provides the member and the session fields for the whole bill.
@@ -180,11 +185,7 @@ namespace eShop5POS
                             // stops the same suspended bill from being settled twice.
                             RetailGlobal.Bll.UpdateCAVData(sheetNo);
                             this.CavFlowNo = "";
-                            RetailGlobal.SaleMan = saleMan;
-                            RetailGlobal.CounterNo = counterNo;
-                            RetailGlobal.CashierNo = operId;
-                            RetailGlobal.ShiftNumber = shiftNumber;
-                            RetailGlobal.PosId = posId;
+                            RestoreSession();
                             return;
                         }
                         this.ShowMessage(Language.GetString("#90003"));
@@ -195,11 +196,7 @@ namespace eShop5POS
                         this._listSaleFlow.Clear();
                         this.ResetSaleState(true, false);
                         this.CavFlowNo = "";
-                        RetailGlobal.SaleMan = saleMan;
-                        RetailGlobal.CounterNo = counterNo;
-                        RetailGlobal.CashierNo = operId;
-                        RetailGlobal.ShiftNumber = shiftNumber;
-                        RetailGlobal.PosId = posId;
+                        RestoreSession();
                         LoggerModel model2 = new LoggerModel();
                         model2.sheetNo = sheetNo;
                         model2.operType = "TOT";
@@ -248,11 +245,7 @@ namespace eShop5POS
                     this.bindingPayFlow.DataSource = this._listPayFlow;
                     this.ResetSaleState(true, false);
                     this.CavFlowNo = "";
-                    RetailGlobal.SaleMan = saleMan;
-                    RetailGlobal.CounterNo = counterNo;
-                    RetailGlobal.CashierNo = operId;
-                    RetailGlobal.ShiftNumber = shiftNumber;
-                    RetailGlobal.PosId = posId;
+                    RestoreSession();
                     return;
                 }
                 // The member small-change wallet is updated only when the option is on and the
@@ -345,11 +338,7 @@ namespace eShop5POS
                 MessageBox.Show("核销成功！", RetailGlobal.AppTitle);
                 // The cashier's own session values are restored so that later sales are not booked
                 // under the settled bill's cashier or shift.
-                RetailGlobal.SaleMan = saleMan;
-                RetailGlobal.CounterNo = counterNo;
-                RetailGlobal.CashierNo = operId;
-                RetailGlobal.ShiftNumber = shiftNumber;
-                RetailGlobal.PosId = posId;
+                RestoreSession();
             }
         }
 
