@@ -196,9 +196,9 @@ namespace eShop5POS
                     if (decQty == 0) continue;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
+                        saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                         // The share is taken from unit prices, not from price times quantity.
                         decSalePrice = SIString.TryDec(saleflowModel.sale_price, 0);
                         // 赠金额赠品视为抵扣
@@ -471,9 +471,9 @@ namespace eShop5POS
                     if (decQty == 0) continue;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
+                        saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                         decSalePrice = SIString.TryDec(saleflowModel.sale_price, 0);
                         // 赠金额赠品视为抵扣
                         if (decXPPMoney == 0) saleflowModel.sell_way = 'C';
@@ -650,9 +650,9 @@ namespace eShop5POS
                     if (decQty == 0) return false;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
+                        saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                         if (saleflowModel.stock_type == "P")
                         {
                             // 检查上条销售流水中的批次品号
@@ -793,9 +793,9 @@ namespace eShop5POS
                     if (decQty == 0) return false;
                     t_rm_saleflow saleflowModel = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, strItemNo, decQty,
                             RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType);
-                    if (saleflowModel != null) saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                     if (saleflowModel != null)
                     {
+                        saleflowModel.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflowModel.item_no, saleflowModel.item_name);
                         if (saleflowModel.stock_type == "P")
                         {
                             // 检查上条销售流水中的批次品号
