@@ -662,7 +662,7 @@ namespace eShop5POS
                                 saleMore = DiffSaleItem(frmDetail.lstSaleFlow); //增加销售个数判断.
                                 // The reprint header uses the original salesman and flow number of
                                 // the order instead of the current ones.
-                                PrintOldHeader((string)frmDetail.OldSaleMan, frmDetail.OldFlowNo);
+                                PrintOldHeader(frmDetail.OldSaleMan, frmDetail.OldFlowNo);
                                 PrintSaleItem(frmDetail.lstSaleFlow);
 
                                 //现在数据都在一个List里面了

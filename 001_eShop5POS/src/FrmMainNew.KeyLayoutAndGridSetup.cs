@@ -371,7 +371,7 @@ namespace eShop5POS
                 // The widths are a share of the grid width after the row-number column. For
                 // example, a 600px grid gives (600-50)*0.12 = 66px for quantity. The Fill and
                 // auto-size modes set below can override these widths at run time.
-                saleQntyColumn.Width = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.12));
+                saleQntyColumn.Width = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.12m);
                 saleQntyColumn.Resizable = DataGridViewTriState.False;
                 styleTemp = new DataGridViewCellStyle();
                 styleTemp.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -394,7 +394,7 @@ namespace eShop5POS
                 sourcePriceColumn.DataPropertyName = "source_price";
                 sourcePriceColumn.ReadOnly = true;
                 sourcePriceColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                sourcePriceColumn.Width = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.13));
+                sourcePriceColumn.Width = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.13m);
                 sourcePriceColumn.Resizable = DataGridViewTriState.False;
                 styleTemp = new DataGridViewCellStyle();
                 styleTemp.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -415,7 +415,7 @@ namespace eShop5POS
                 salePriceColumn.DataPropertyName = "sale_price";
                 salePriceColumn.ReadOnly = true;
                 salePriceColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                salePriceColumn.Width = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.13));
+                salePriceColumn.Width = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.13m);
                 salePriceColumn.Resizable = DataGridViewTriState.False;
                 styleTemp = new DataGridViewCellStyle();
                 styleTemp.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -454,10 +454,10 @@ namespace eShop5POS
             flowIdColumn.Width = 43;
             // Minimum widths keep the auto-sized columns readable when the grid is narrow. Their
             // shares (0.30+0.13+0.17+0.22) total 0.82 of the width after the row-number column.
-            itemNameColumn.MinimumWidth = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.30));
-            saleQntyColumn.MinimumWidth = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.13));
-            salePriceColumn.MinimumWidth = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.17));
-            saleMoneyColumn.MinimumWidth = (int)((decimal)(GvSaleFlow.Width - flowIdColumn.Width) * (decimal)(0.22));
+            itemNameColumn.MinimumWidth = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.30m);
+            saleQntyColumn.MinimumWidth = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.13m);
+            salePriceColumn.MinimumWidth = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.17m);
+            saleMoneyColumn.MinimumWidth = (int)((GvSaleFlow.Width - flowIdColumn.Width) * 0.22m);
             GvSaleFlow.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Raised;
             DataGridViewCellStyle ColumnCellStyle = new DataGridViewCellStyle();
             ColumnCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;

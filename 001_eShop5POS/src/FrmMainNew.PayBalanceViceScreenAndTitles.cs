@@ -878,7 +878,7 @@ namespace eShop5POS {
         /// </summary>
         /// <returns>是否成功打印</returns>
         public bool PrintHeader() {
-            return PrintHeader((List<t_rm_saleflow>)null, (List<t_rm_payflow>)null, true);
+            return PrintHeader(null, null, true);
         }
 
         public void SetTicketLogo() {

@@ -101,8 +101,8 @@ namespace eShop5POS
             {
                 text = string.Format("[套]{0}", text);
             }
-            float num2 = Convert.ToSingle((int)e.RowBounds.Width - 20);
-            int num3 = Convert.ToInt16((float)this.GvSaleFlow.Width * num);
+            float num2 = Convert.ToSingle(e.RowBounds.Width - 20);
+            int num3 = Convert.ToInt16(this.GvSaleFlow.Width * num);
             TextGraphics textGraphics = new TextGraphics(this.CreateGraphics());
             Size size = textGraphics.MeasureText("A", this._gridNameFont);
             textGraphics.Dispose();
@@ -116,7 +116,7 @@ namespace eShop5POS
             // The name is cut only when it is wider than the allowed width plus 40 px and also
             // longer than the budget. The gift and stored tags are added after this cut, so they
             // are never truncated.
-            if (sizeF.Width > (float)(num3 + 40) && text.Length > num4)
+            if (sizeF.Width > num3 + 40 && text.Length > num4)
             {
                 text = text.Substring(0, num4) + "...";
             }
