@@ -112,8 +112,7 @@ namespace eShop5POS
         /// </summary>
         public t_rm_saleflow LoadTSaleFlowForCigarate2(int flag, t_rm_saleflow saleflowFrom, decimal sale_price)
 		{
-			t_rm_saleflow result = new t_rm_saleflow();
-			result = (saleflowFrom.Clone() as t_rm_saleflow);
+			t_rm_saleflow result = (saleflowFrom.Clone() as t_rm_saleflow);
 			if (flag != 0 && flag != 1)
 				sale_price = saleflowFrom.sale_price;
 			result.sale_qnty = ((flag != 0) ? new decimal(1) : saleflowFrom.sale_qnty);
@@ -129,9 +128,7 @@ namespace eShop5POS
 
 		public t_rm_saleflow LoadSaleFlowForCigarate(t_rm_saleflow saleflowFrom)
 		{
-			t_rm_saleflow result = new t_rm_saleflow();
-			result = (saleflowFrom.Clone() as t_rm_saleflow);
-			return result;
+			return (saleflowFrom.Clone() as t_rm_saleflow);
 		}
 
         /// <summary>

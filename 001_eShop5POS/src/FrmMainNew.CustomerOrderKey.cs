@@ -100,8 +100,7 @@ namespace eShop5POS
                             // order number.
                             string lstFlow = Gfunc.GetFlowNo(); //创建一个共用的流水号
                             //读取组合付款方式信息
-                            List<PayWayAndAmount> payWayList = new List<PayWayAndAmount>();
-                            payWayList = frm.payWayQuery;
+                            List<PayWayAndAmount> payWayList = frm.payWayQuery;
                             if (payWayList != null && payWayList.Count > 0)
                             {
                                 for (int i = 0; i < payWayList.Count; i++)

@@ -235,8 +235,7 @@ namespace eShop5POS
 
         private bool GetCustPayProc(string curFlowNo)
         {
-            bool flag = true;
-            return flag;
+            return true;
         }
         private bool ShowWGForm()
         {
