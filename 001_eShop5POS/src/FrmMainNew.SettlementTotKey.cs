@@ -492,7 +492,7 @@ namespace eShop5POS
                         salePrice = 0,
                         isGenFlowNo = false
                     });
-                    RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "", Language.GetString("#02026"), 2);
+                    RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "", Language.GetString("#02026"), LogErrorLevel.Debug);
                 }
             }
             // For returns made against a receipt, the cashier may stop using the gift vouchers

@@ -441,7 +441,7 @@ namespace eShop5POS
                     }
                     // On DIGI5800 the result is set directly to the success value tested below, so
                     // this branch always reports success whatever GetData returned.
-                    result = 240;
+                    result = PCScaleBalance.Success;
                     break;
                 case BalanceType.TLDISMART:
                     result = TLDISMART.send_zero_stdcall();
@@ -449,7 +449,7 @@ namespace eShop5POS
             }
 
             // Only 240 counts as success. Any other value is shown in front of the failure text.
-            if (result != 240)
+            if (result != PCScaleBalance.Success)
             {
                 ShowMessage(Convert.ToString(result) + " 清零失败!");
                 return;
@@ -484,7 +484,7 @@ namespace eShop5POS
                     break;
             }
 
-            if (result != 240)
+            if (result != PCScaleBalance.Success)
             {
                 ShowMessage(Convert.ToString(result) + " 清皮失败!");
                 return;
