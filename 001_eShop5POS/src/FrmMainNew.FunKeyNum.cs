@@ -843,7 +843,7 @@ namespace eShop5POS
             // values.
             bindingSaleFlow.ResetBindings(false);
             ResetSaleFlowData();
-            //JIRA:51357 解决键值调整数量，重新变成子母商品问题
+            //解决键值调整数量，重新变成子母商品问题
             SetTotalAmt();
             GvSaleFlow.Refresh();
             ClearInput();
