@@ -389,8 +389,8 @@ namespace eShop5POS
                         if (item != null)
                         {
                             item.sell_way = 'A';
-                            item.sale_price = Convert.ToDecimal(frmGift.selectItemPrice);
-                            item.sale_money = Convert.ToDecimal(frmGift.selectItemPrice);
+                            item.sale_price = frmGift.selectItemPrice;
+                            item.sale_money = frmGift.selectItemPrice;
                             // Take the digit count from the second character of PosSaleAmtPointF.
                             // For example, a setting of "F2" gives 2 decimals. Source 12.50, price
                             // 10.00 and qty 1 give a pref_amt of 2.50.

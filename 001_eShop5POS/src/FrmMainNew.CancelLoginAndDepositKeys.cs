@@ -423,7 +423,7 @@ namespace eShop5POS
                 payFlow.coin_rate = 1;
                 payFlow.sale_amount = 0;
                 payFlow.pay_amount = cusOrder.CusOrdAmt;
-                payFlow.sell_way = Convert.ToChar((Object)CurSaleWay);
+                payFlow.sell_way = Convert.ToChar(CurSaleWay);
                 payFlow.memo = "ORDER_PAY";
                 string flowNo = Gfunc.GetFlowNo();
                 // If the server save fails, the method returns before anything is printed or any
