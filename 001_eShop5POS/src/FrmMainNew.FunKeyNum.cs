@@ -509,7 +509,7 @@ namespace eShop5POS
             // till.
             RetailGlobal.Bll.SaveTempSaleRow(_listSaleFlow);
             _msgString = String.Format(Language.GetString("#0088"), saleflow.flow_id.ToString(), saleflow.item_no, saleflow.sale_qnty.ToString(RetailGlobal.PosSaleNumPoint));
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, LogErrorLevel.Debug);
 
             ClearInput();
         }
@@ -850,7 +850,7 @@ namespace eShop5POS
             //保存到本地数据库
             RetailGlobal.Bll.SaveTempSaleRow(_listSaleFlow);
             _msgString = String.Format(Language.GetString("#0088"), saleflow.flow_id.ToString(), saleflow.item_no, saleflow.sale_qnty.ToString(RetailGlobal.PosSaleNumPoint));
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, LogErrorLevel.Debug);
 
             ClearInput();
         }

@@ -2189,7 +2189,7 @@ namespace eShop5POS
                             }
                         }
                         _msgString = "交易商品<" + saleflow.item_no + ">数量为<" + saleflow.sale_qnty.ToString(RetailGlobal.PosSaleNumPoint) + ">";
-                        RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, 2);
+                        RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, LogErrorLevel.Debug);
                         // Fresh-item lines skip ResetSaleFlowData.
                         if (!IsFreshItem)
                         {

@@ -748,7 +748,7 @@ namespace eShop5POS
                         Gfunc.SetFlowNo();
                         Gfunc.WriteSaleFlowLog(listReSaleFlow);
                         Gfunc.WritePayFlowLog(listPayFlow);
-                        RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "数据保存成功!", "付款数据保存成功,交易完毕。", 2);
+                        RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "数据保存成功!", "付款数据保存成功,交易完毕。", LogErrorLevel.Debug);
                     }
                     ShowMessage("已完成储值退货！");
                     //打印 b退

@@ -123,7 +123,7 @@ namespace eShop5POS
                 bill.IsKz = MemberKeZhi != null ? "1" : "0";
                 RetailGlobal.Bll.InsertHungBill(_listSaleFlow, bill);
                 string msg = "挂单成功，挂单号：" + flowNo;
-                RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, msg, msg, 2);
+                RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, msg, msg, LogErrorLevel.Debug);
                 // The held bill keeps its flow number; the next sale takes a new one. The lines
                 // are cleared first so the reset does not treat the held bill as a finished sale.
                 bindingSaleFlow.Clear();
@@ -185,7 +185,7 @@ namespace eShop5POS
                 SetTotalAmt();
                 RetailGlobal.Bll.SaveTempSaleRow(_listSaleFlow);
                 string msg = "取回挂单：" + bill.Flow_no;
-                RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, msg, msg, 2);
+                RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, msg, msg, LogErrorLevel.Debug);
                 ShowMessage(msg);
             }
         }
@@ -269,7 +269,7 @@ namespace eShop5POS
                 _bIsPrintAgaint = false;
             }
             _msgString = "查询交易。交易流水号：" + LookBillFlowNo;
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, _msgString, _msgString, LogErrorLevel.Debug);
             t_rm_payflow pay = (t_rm_payflow)bindingPayFlow.Current;
             ShowMessage(string.Format(Language.GetString("#0192"), LookBillFlowNo, pay.oper_date.ToString("yyyy.MM.dd HH:mm")));
         }

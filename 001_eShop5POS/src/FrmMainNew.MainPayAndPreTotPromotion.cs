@@ -217,7 +217,7 @@ namespace eShop5POS
             }
             Gfunc.WriteSaleFlowLog(_listSaleFlow);
             Gfunc.WritePayFlowLog(_listPayFlow);
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "数据保存成功!", "付款数据保存成功,交易完毕。", 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, "数据保存成功!", "付款数据保存成功,交易完毕。", LogErrorLevel.Debug);
             if (RetailGlobal.IsOpenDrawerAfterPay && _listPayFlow.Exists(p => p.pay_way == "RMB" || p.pay_way == "HKD" || p.pay_way == "USD"))
             {
                 OpenCashbox(true);

@@ -724,7 +724,7 @@ namespace eShop5POS
             }
 
             this._msgString = "查询交易。交易流水号：" + LookBillFlowNo;
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, this._msgString, this._msgString, 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, this._msgString, this._msgString, LogErrorLevel.Debug);
 
             t_rm_saleflow fs = (t_rm_saleflow)this.bindingSaleFlow.Current;
             t_rm_payflow gd = (t_rm_payflow)this.bindingPayFlow.Current;

@@ -290,7 +290,7 @@ namespace eShop5POS
             // The temporary sale rows are saved here so the repriced lines are kept even if
             // printing below fails. They are saved again at the end.
             RetailGlobal.Bll.SaveTempSaleRow(_listSaleFlow);
-            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, vipMsg, vipMsg, 2);
+            RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, vipMsg, vipMsg, LogErrorLevel.Debug);
 
             if (RetailGlobal.IsPrintAtOnce)
             {
