@@ -177,7 +177,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            //#1987 【1.1.6 f5录入商品是否按楼面编辑配置调用不同录入窗体】
+                            //f5录入商品是否按楼面编辑配置调用不同录入窗体
                             #region 是否F5录入商品销售录入界面调用标签编辑（带图片显示）商品信息录入界面
                             if (RetailGlobal.ItemQueryStockQty)
                             {
@@ -288,7 +288,7 @@ namespace eShop5POS
                 && !IsOpenCusOrderFlow
                 && RetailGlobal.Bll.GetSysParm("item_batch") == "1")
             {
-                //#1985 【1.1.6 批次可控 选择批次界面带图片显示】
+                //批次可控 选择批次界面带图片显示
                 if (!saleFlow.IsJC)
                 {
                     if (!RetailGlobal.ItemBarCodeSelect)
@@ -358,7 +358,7 @@ namespace eShop5POS
                             {
                                 if (clsRlflow.item_no == saleFlow.item_no
                                     && clsRlflow.item_barcode == saleFlow.item_barcode
-                                    && clsRlflow.sale_price > 0) //#1478 排除返券
+                                    && clsRlflow.sale_price > 0) //排除返券
                                 {
                                     sale_qty += clsRlflow.sale_qnty;
                                 }
@@ -427,7 +427,6 @@ namespace eShop5POS
                     }
                     else
                     {
-                        //#1582 【1.33.0_V35 -- 优先级1 -- 线上线下去掉小数正 & 反写称总金额和模式自定义数量的修改没有同环境分支】 
                         decSaleQnty = Convert.ToDecimal(decSaleQnty.ToString("F" + RetailGlobal.WeightDec));
                     }
 
@@ -449,7 +448,6 @@ namespace eShop5POS
                     }
                     else
                     {
-                        //#1582 【1.33.0_V35 -- 优先级1 -- 线上线下去掉小数正 & 反写称总金额和模式自定义数量的修改没有同环境分支】 
                         decSaleQnty = Convert.ToDecimal(decSaleQnty.ToString("F" + RetailGlobal.WeightDec_Js));
                     }
                 }
@@ -596,7 +594,7 @@ namespace eShop5POS
             #endregion
             saleFlow.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleFlow.item_no, saleFlow.item_name);
 
-            if (RetailGlobal.IsNonStockAlert == false && RetailGlobal.IsNonStockSale == true || RetailGlobal.ChkStockQty == false)//#1478
+            if (RetailGlobal.IsNonStockAlert == false && RetailGlobal.IsNonStockSale == true || RetailGlobal.ChkStockQty == false)
             {
                 if (RetailGlobal.DisplayStockqty == true)
                 {
@@ -775,7 +773,7 @@ namespace eShop5POS
 
             // Weighed items that were not read from a fresh barcode take their quantity from the
             // scale.
-            if (bFresh == false)//#1918
+            if (bFresh == false)
             {
                 if (saleFlow.measure_type == "1")
                 {
@@ -894,7 +892,6 @@ namespace eShop5POS
                 }
             }
 
-            //#1466
             if (saleFlow.combine_sta.Equals("P"))
             {
                 // Auto-processed items (combine_sta "P") need components defined, just like
@@ -2259,7 +2256,7 @@ namespace eShop5POS
             #endregion
 
             #region 副屏显示
-            if (RetailGlobal.IsDoubleModule && ViceManager.GetViceManager().IsOn) //#1962
+            if (RetailGlobal.IsDoubleModule && ViceManager.GetViceManager().IsOn)
             {
                 SendSellDataToViceOrEndSell();
             }
@@ -2381,7 +2378,7 @@ namespace eShop5POS
                 }
             }
 
-            if (RetailGlobal.DevOSDWriter != null)//#780
+            if (RetailGlobal.DevOSDWriter != null)
             {
                 // The customer display gets true for the first line, which starts a new screen,
                 // and false for later lines.

@@ -218,7 +218,7 @@ namespace eShop5POS
                             }
                             else if (PlanMaster.rule_no == "PE" && PlanMaster.range_flag != "I")
                             {
-                                //第一行插入 满x送GWP--67模型一卡化 bug#14115_消费累计满X元打折 计算折扣为空导致金额为0
+                                //第一行插入 满x送GWP--67模型一卡化 消费累计满X元打折 计算折扣为空导致金额为0
                                 List<t_rm_plan_master> listResult67 = new List<t_rm_plan_master>();
                                 listResult67.Add(PlanMaster);
                                 SaleQtyAddInPLU(_listSaleFlow, sale, 0, listResult67);
