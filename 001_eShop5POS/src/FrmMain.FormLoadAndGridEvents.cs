@@ -598,7 +598,7 @@ namespace eShop5POS
                 // until it is written off.
                 if (RetailGlobal.SavNeedHX)
                 {
-                    exsit = (bool)RetailGlobal.Bll.IsExistsNoHXSavPay();
+                    exsit = RetailGlobal.Bll.IsExistsNoHXSavPay();
                     if (exsit)
                     {
                         MessageBox.Show("存在异常储值卡付款记录，不允许退出系统，请核销后再退出！", RetailGlobal.AppTitle);

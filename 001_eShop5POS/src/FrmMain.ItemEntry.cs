@@ -434,7 +434,7 @@ namespace eShop5POS
                     {
                         // When the multiply option is on, a weighed quantity is doubled. For
                         // example, 0.750 becomes 1.500.
-                        decSaleQnty = decSaleQnty * (decimal)2;
+                        decSaleQnty = decSaleQnty * 2;
                     }
                 }
                 else if (saleFlow.measure_type == "2")

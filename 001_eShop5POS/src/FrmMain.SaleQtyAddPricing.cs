@@ -996,19 +996,19 @@ namespace eShop5POS
                                 // barcodes the amount is first recomputed as price times quantity.
                                 // The source amount uses the default banker's rounding unless it
                                 // is recomputed as well.
-                                decimal result = Math.Round((decimal)sale.sale_money, RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
+                                decimal result = Math.Round(sale.sale_money, RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
                                 if (sale.BarcodeType == EnumBarcodeType.ByWgQtyByAmt)
                                 {
-                                    result = Math.Round((decimal)(sale.sale_price * sale.sale_qnty), RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
+                                    result = Math.Round(sale.sale_price * sale.sale_qnty, RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
                                 }
 
                                 sale.sale_money = result;
-                                result = Math.Round((decimal)(sale.source_money), RetailGlobal.WeightXSW);
+                                result = Math.Round(sale.source_money, RetailGlobal.WeightXSW);
                                 if (sale.BarcodeType == EnumBarcodeType.ByWgQtyByAmt)
                                 {
-                                    result = Math.Round((decimal)(sale.source_price * sale.sale_qnty), RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
+                                    result = Math.Round(sale.source_price * sale.sale_qnty, RetailGlobal.WeightXSW, MidpointRounding.AwayFromZero);
                                 }
-                                sale.source_money = (decimal)result;
+                                sale.source_money = result;
                             }
 
                         }

@@ -148,10 +148,10 @@ namespace eShop5POS
             _sizeInputTextNt = textGraph.MeasureText("A", lbInputNt.Font);
             textGraph.Dispose();
 
-            lbCursor.Top = (int)((lbInput.Height - lbCursor.Height) / 2);
+            lbCursor.Top = (lbInput.Height - lbCursor.Height) / 2;
             // This is the number of characters that fit, minus one to leave room for the cursor.
-            _inputDisplayMax = (int)lbInput.Width / _sizeInputText.Width - 1;
-            _inputNoTouchDisplayMax = (int)lbInputNt.Width / _sizeInputTextNt.Width - 1;
+            _inputDisplayMax = lbInput.Width / _sizeInputText.Width - 1;
+            _inputNoTouchDisplayMax = lbInputNt.Width / _sizeInputTextNt.Width - 1;
         }
 
         void ResetPayCursor()
@@ -176,9 +176,9 @@ namespace eShop5POS
             // Capacities are recomputed on every call because the labels may have been resized.
             // For example, a 400 px label with 12 px characters gives 400 / (12 - 2) - 6 = 34
             // characters.
-            _inputNoTouchDisplayMax = (int)(lbInputNt.Width / (_sizeInputTextNt.Width - 4));
+            _inputNoTouchDisplayMax = lbInputNt.Width / (_sizeInputTextNt.Width - 4);
 
-            _inputDisplayMax = (int)(lbInput.Width / (_sizeInputText.Width - 2)) - 6;
+            _inputDisplayMax = lbInput.Width / (_sizeInputText.Width - 2) - 6;
 
             if (_inputText.Length > _inputDisplayMax)
             {
