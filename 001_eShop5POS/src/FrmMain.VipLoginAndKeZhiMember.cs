@@ -168,7 +168,7 @@ namespace eShop5POS
                             ClearInput();
                             return;
                         }
-                        //#70977：改变sale_way为0时校验该字段
+                        //sale_way为0时校验该字段
                         if (vipInfo.discount > 1 && vipInfo.sale_way == "0")
                         {
                             ShowMessage(Language.GetString("#01998"));

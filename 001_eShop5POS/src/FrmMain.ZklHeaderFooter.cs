@@ -78,8 +78,8 @@ namespace eShop5POS
                 RetailGlobal.Bll.GetBranchName(PrtBranchNoStr);
                 saleMan = SIString.TryStr(payFlow.sale_man).Trim();
                 saleManName = RetailGlobal.Bll.GetSalerName(saleMan);
-                // Salesperson code 9999 prints as "9999" whatever the lookup returns, and line 160
-                // later replaces its name with the default-salesperson text.
+                // Salesperson code 9999 prints as "9999" whatever the lookup returns, and the
+                // salesperson line below replaces its name with the default-salesperson text.
                 if (saleMan == "9999")
                     saleManName = "9999";
                 saleTime = payFlow.oper_date.ToString();
@@ -173,7 +173,7 @@ namespace eShop5POS
             }
             #region 英文字符替换
             // The English substitution is applied here because these two texts are built
-            // separately. The whole list is converted again at line 249, so text in strLst is
+            // separately. The whole list is converted again further down, so text in strLst is
             // translated by that later pass.
             if (RetailGlobal.Pos_print_eg)
             {
@@ -186,7 +186,7 @@ namespace eShop5POS
             Text6 = "部门:";
 
             // The department line always prints the raw brand code, followed by the brand name
-            // only when the lookup returned one. The lookup at line 59 calls Trim, so it depends
+            // only when the lookup returned one. The lookup at the top calls Trim, so it depends
             // on GetItemBrandName not returning null.
             Text6 = Text6 + item_brand + " ";
             if (string.IsNullOrEmpty(item_brandName) == false)
