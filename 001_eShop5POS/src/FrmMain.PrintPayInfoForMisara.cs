@@ -167,7 +167,7 @@ namespace eShop5POS
             // row instead of the live balance.
             if (_bIsPrintAgaint)
             {
-                nPrintPayAmt = (decimal)listPayFlow[0].sale_amount;
+                nPrintPayAmt = listPayFlow[0].sale_amount;
 
             }
             // Returns force every amount negative whatever its stored sign. SaleTotalPreAmt is a
@@ -409,7 +409,7 @@ namespace eShop5POS
                         else
                         {
                             //20170621 外币编写
-                            var changeAmt = Math.Round((decimal)(nSummary / payRow.coin_rate), 2);
+                            var changeAmt = Math.Round(nSummary / payRow.coin_rate, 2);
                             strPayLen = Gfunc.PrintStrAlign(changeAmt.ToString("##0.00"), nAmtLen, TextAlign.Right);
                             strChgHeader = strChgHeader + strPayType + strPayLen;
                         }
@@ -435,7 +435,7 @@ namespace eShop5POS
                     // For example, pay_amount 100 with chg_amt 14 at rate 1 prints 114.00. This
                     // also divides by coin_rate, so a zero rate throws DivideByZeroException here
                     // for every non-'D' row.
-                    nChange = Math.Round((decimal)(payRow.chg_amt / payRow.coin_rate), Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1))) + payRow.pay_amount;
+                    nChange = Math.Round(payRow.chg_amt / payRow.coin_rate, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1))) + payRow.pay_amount;
                     if (RetailGlobal.PosPrtChg)
                     {
                         strPayLen = Gfunc.PrintStrAlign(nChange.ToString("#######0.00"), RetailGlobal.PayLen, TextAlign.Right);

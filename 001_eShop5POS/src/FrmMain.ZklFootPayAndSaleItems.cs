@@ -577,7 +577,7 @@ namespace eShop5POS
             if (RetailGlobal.PrtLen > 4)
             {
                 string strStar;
-                strStar = "".PadLeft(RetailGlobal.PrtLen < 0 ? 0 : Convert.ToInt32((RetailGlobal.PrtLen - 4) / 2), '*');
+                strStar = "".PadLeft(RetailGlobal.PrtLen < 0 ? 0 : (RetailGlobal.PrtLen - 4) / 2, '*');
 
                 stitle = strStar + tempTitle + strStar;
                 if (index == 1)
