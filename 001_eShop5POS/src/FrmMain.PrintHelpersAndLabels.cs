@@ -748,7 +748,6 @@ namespace eShop5POS
 
                 saleMan = SIString.TryStr(payFlow.sale_man).Trim();
                 string salerName = RetailGlobal.Bll.GetSalerName(saleMan);
-                bool specSaleMan = saleMan == "9999" ? true : false;
 
                 cashierNo = payFlow.oper_id;
                 string cashierName = RetailGlobal.Bll.GetCashierName(cashierNo);
@@ -769,7 +768,6 @@ namespace eShop5POS
 
                 saleMan = RetailGlobal.SaleMan;
                 string salerName = RetailGlobal.Bll.GetSalerName(saleMan);
-                bool specSaleMan = saleMan == "9999" ? true : false;
 
                 cashierNo = RetailGlobal.CashierNo;
                 string cashierName = RetailGlobal.Bll.GetCashierName(cashierNo);

@@ -861,16 +861,13 @@ namespace eShop5POS
 	        {
 	            string text17 = "";
 	            string[] array = RetailGlobal.GiftTempStr.Split(',');
-	            string[] array2 = array;
-	            foreach (string text18 in array2)
+	            foreach (string text18 in array)
 	            {
 	                text17 += (((text17 == "") ? "" : ",") + "'" + text18 + "'");
 	            }
-	            DataTable dataTable3;
 	            if (RetailGlobal.PrtGiftCert)
 	            {
-	                dataTable3 = RetailGlobal.ServerBll.GetGiftCertInfo(text17);
-	                RetailGlobal.PosPrinter.Coupon = dataTable3;
+	                RetailGlobal.PosPrinter.Coupon = RetailGlobal.ServerBll.GetGiftCertInfo(text17);
 	            }
 	            RetailGlobal.ServerBll.UpdateGiftCertSendFlow(text17, Gfunc.GetFlowNo());
 	            RetailGlobal.GiftTempStr = "";

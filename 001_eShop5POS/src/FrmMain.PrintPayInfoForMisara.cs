@@ -942,8 +942,7 @@ namespace eShop5POS
                 //查找数据
                 if (RetailGlobal.PrtGiftCert)
                 {
-                    DataTable dt = RetailGlobal.ServerBll.GetGiftCertInfo(strIn);
-                    RetailGlobal.PosPrinter.Coupon = dt;
+                    RetailGlobal.PosPrinter.Coupon = RetailGlobal.ServerBll.GetGiftCertInfo(strIn);
                 }
                 //
                 RetailGlobal.ServerBll.UpdateGiftCertSendFlow(strIn, Gfunc.GetFlowNo());

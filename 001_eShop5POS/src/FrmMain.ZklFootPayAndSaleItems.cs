@@ -77,7 +77,6 @@ namespace eShop5POS
                 string sSN = RetailGlobal.Bll.GetBranchName(storeNo);
                 saleMan = SIString.TryStr(entity.sale_man).Trim();
                 string sSale = RetailGlobal.Bll.GetSalerName(saleMan);
-                bool isOut = saleMan == "9999";
                 operId = entity.oper_id;
                 string sOperName = RetailGlobal.Bll.GetCashierName(operId);
                 defDateTime = entity.oper_date;
@@ -92,7 +91,6 @@ namespace eShop5POS
                 string sSN = RetailGlobal.Bll.GetBranchName(storeNo);
                 saleMan = RetailGlobal.SaleMan;
                 string sSale = RetailGlobal.Bll.GetSalerName(saleMan);
-                bool isOut = saleMan == "9999";
                 operId = RetailGlobal.CashierNo;
                 string sOperName = RetailGlobal.Bll.GetCashierName(operId);
                 // With no stored records, a flow number and a random number are taken fresh from
@@ -163,17 +161,12 @@ namespace eShop5POS
                 }
             }
 
-            if (_bIsPrintAgaint && fuhelei)
-            {
-                var saletotal = listPayFlow[0].sale_amount;
-            }
             // For a return, the amounts are forced negative whatever sign they arrive with.
             // SaleTotalPreAmt is also forced negative in place on the form's own property.
             if (this.CurSaleWay == PosSaleWay.Return)
             {
                 leftAmount = -Math.Abs(leftAmount);
                 leftPreAmount = -Math.Abs(leftPreAmount);
-                var balancePayValue = -Math.Abs(balancePayAmt);
                 SaleTotalPreAmt = -Math.Abs(SaleTotalPreAmt);
 
             }
