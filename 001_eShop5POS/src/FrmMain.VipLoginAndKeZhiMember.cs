@@ -197,20 +197,20 @@ namespace eShop5POS
                 //获取会员类别折扣
                 if (!string.IsNullOrEmpty(vipInfo.card_type))
                 {
-                    LogVipInput(string.Format("开始获取会员类别折扣"));
+                    LogVipInput("开始获取会员类别折扣");
                     List<t_rm_vip_cls_discount> lst = CommonMethod.GetVipTypeClsDiscount(vipInfo.card_type);
                     _lstVipTypeClsDis.Clear();
                     _lstVipTypeClsDis.AddRange(lst);
-                    LogVipInput(string.Format("结束获取会员类别折扣"));
+                    LogVipInput("结束获取会员类别折扣");
                 }
                 //获取会员分类(日)折扣
                 if (RetailGlobal.Vipday_discount.Split('/')[0].ToString() == "1")
                 {
-                    LogVipInput(string.Format("开始获取会员日折扣"));
+                    LogVipInput("开始获取会员日折扣");
                     List<MODEL.t_rm_vipday_itemcls> lst = RetailGlobal.Bll.GetVipDayClsDiscount();
                     _lstVipDayClsDis.Clear();
                     _lstVipDayClsDis.AddRange(lst);
-                    LogVipInput(string.Format("结束获取会员日折扣"));
+                    LogVipInput("结束获取会员日折扣");
                 }
                 else
                 {

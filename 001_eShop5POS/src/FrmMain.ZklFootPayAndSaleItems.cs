@@ -574,7 +574,7 @@ namespace eShop5POS
 
                 stitle = strStar + tempTitle + strStar;
                 if (index == 1)
-                    stitle = "".PadLeft(RetailGlobal.PrtLen < 0 ? 0 : RetailGlobal.PrtLen, '*'); ;
+                    stitle = "".PadLeft(RetailGlobal.PrtLen < 0 ? 0 : RetailGlobal.PrtLen, '*');
             }
             // A title that comes back empty from GetRealString adds no line, so the returned list
             // may be empty.

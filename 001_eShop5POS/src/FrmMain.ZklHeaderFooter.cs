@@ -40,7 +40,7 @@ namespace eShop5POS
             string newFlowNo = string.Empty;
             string saleTime = string.Empty;
             string item_brandStr = item_brand;
-            string item_brandName = RetailGlobal.Bll.GetItemBrandName(item_brandStr).Trim(); ;
+            string item_brandName = RetailGlobal.Bll.GetItemBrandName(item_brandStr).Trim();
 
             // Header data comes from the first pay-flow row only when both lists are non-null and
             // non-empty; otherwise it falls back to the global branch, salesperson and a fresh
