@@ -91,8 +91,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string flow_no = ws.checkCHOrderNewState(sheet_no);
-                    return flow_no;
+                    return ws.checkCHOrderNewState(sheet_no);
                 }
                 catch (Exception ex)
                 {
@@ -114,8 +113,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string state = ws.checkOrderRetStatus(billno);
-                    return state;
+                    return ws.checkOrderRetStatus(billno);
                 }
                 catch (Exception ex)
                 {
@@ -137,8 +135,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string sheet = ws.getFlowNo(orderno);
-                    return sheet;
+                    return ws.getFlowNo(orderno);
                 }
                 catch (Exception ex)
                 {
@@ -160,8 +157,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string result = ws.CheckNewChOrderNew(branchNo);
-                    return result;
+                    return ws.CheckNewChOrderNew(branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -184,8 +180,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt_result = ws.GetCHOrderNewDetail(sheet_no);
-                    return dt_result;
+                    return ws.GetCHOrderNewDetail(sheet_no);
                 }
                 catch (Exception ex)
                 {
@@ -241,8 +236,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string dtScan = ws.ScanShopingNeedRefundFull(orderNo);
-                    return dtScan;
+                    return ws.ScanShopingNeedRefundFull(orderNo);
                 }
                 catch (Exception ex)
                 {
@@ -269,8 +263,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string dtScan = ws.ScanShopingNeedRefundPart(orderNo, dto);
-                    return dtScan;
+                    return ws.ScanShopingNeedRefundPart(orderNo, dto);
                 }
                 catch (Exception ex)
                 {
@@ -294,8 +287,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string dtScan = ws.ScanShopingBeforeRefundPart(orderNo);
-                    return dtScan;
+                    return ws.ScanShopingBeforeRefundPart(orderNo);
                 }
                 catch (Exception ex)
                 {
@@ -320,8 +312,7 @@ namespace eShop5POS
                 {
                     WebServicePosInfo.PosService ws = new WebServicePosInfo.PosService();
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataSet dtScan = ws.ScanShopingRefundOrder(branchNo, strwhere);
-                    return dtScan;
+                    return ws.ScanShopingRefundOrder(branchNo, strwhere);
                 }
                 catch (Exception ex)
                 {
@@ -345,8 +336,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtItem = ws.GetCXItem(branchNo, days, topN);
-                    return dtItem;
+                    return ws.GetCXItem(branchNo, days, topN);
                 }
                 catch (Exception ex)
                 {
@@ -371,8 +361,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtItem = ws.UpdateCXItem();
-                    return dtItem;
+                    return ws.UpdateCXItem();
                 }
                 catch (Exception ex)
                 {
@@ -488,8 +477,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtgzcustomer = ws.GetGZCustomer(strgzcustomer);
-                    return dtgzcustomer;
+                    return ws.GetGZCustomer(strgzcustomer);
                 }
                 catch (Exception ex)
                 {
@@ -514,8 +502,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string gzcustomerNo = ws.GetGZCustomerNo(strBranchNo);
-                    return gzcustomerNo;
+                    return ws.GetGZCustomerNo(strBranchNo);
                 }
                 catch (Exception ex)
                 {
@@ -544,8 +531,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtgzcustomer = ws.GetGZCustomerFlow(strgzcustomer);
-                    return dtgzcustomer;
+                    return ws.GetGZCustomerFlow(strgzcustomer);
                 }
                 catch (Exception ex)
                 {
@@ -605,8 +591,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtmodel = ws.GetPosCertficateDataTable(certCode, certNum, branchNo, out errMsg);
-                    return dtmodel;
+                    return ws.GetPosCertficateDataTable(certCode, certNum, branchNo, out errMsg);
                 }
                 catch (Exception ex)
                 {
@@ -631,8 +616,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtResult = ws.IsExistGiftCertNo(giftCertNos);
-                    return dtResult;
+                    return ws.IsExistGiftCertNo(giftCertNos);
                 }
                 catch (Exception ex)
                 {
@@ -657,8 +641,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int intResult = ws.SaveGiftCertNo(strSave);
-                    return intResult;
+                    return ws.SaveGiftCertNo(strSave);
                 }
                 catch (Exception ex)
                 {
@@ -685,8 +668,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int intResult = ws.DeleteGiftCertNo(strDel);
-                    return intResult;
+                    return ws.DeleteGiftCertNo(strDel);
                 }
                 catch (Exception ex)
                 {
@@ -713,8 +695,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int i = ws.UpdateGiftCertStatus(strGiftCerts, status);
-                    return i;
+                    return ws.UpdateGiftCertStatus(strGiftCerts, status);
                 }
                 catch (Exception ex)
                 {
@@ -767,8 +748,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable giftCertInfo = ws.GetGiftCertInfoList(flowNo, cardId);
-                    return giftCertInfo;
+                    return ws.GetGiftCertInfoList(flowNo, cardId);
                 }
                 catch (Exception ex)
                 {
@@ -932,8 +912,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtResult = ws.GetGiftCertInfoBySaleFlowNo(saleFlowNo);
-                    return dtResult;
+                    return ws.GetGiftCertInfoBySaleFlowNo(saleFlowNo);
                 }
                 catch (Exception ex)
                 {
@@ -958,8 +937,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool IsLimit = ws.IsLimitSendBranch(certCode, branchNo);
-                    return IsLimit;
+                    return ws.IsLimitSendBranch(certCode, branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -1147,8 +1125,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt_result = ws.GetCSOrderNewDetail(branch_no, pay_flag, flow_no);
-                    return dt_result;
+                    return ws.GetCSOrderNewDetail(branch_no, pay_flag, flow_no);
                 }
                 catch (Exception ex)
                 {
@@ -1175,8 +1152,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetSaleFlowInfo(branchNo, flowNo);
-                    return dt;
+                    return service.GetSaleFlowInfo(branchNo, flowNo);
                 }
                 catch (Exception ex)
                 {
@@ -1201,8 +1177,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetPayFlowDetails(branchNo, flowNo);
-                    return dt;
+                    return service.GetPayFlowDetails(branchNo, flowNo);
                 }
                 catch (Exception ex)
                 {
@@ -1406,8 +1381,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool bResult = ws.SavePosJcItemStock(dtSale, isJC);
-                    return bResult;
+                    return ws.SavePosJcItemStock(dtSale, isJC);
                 }
                 catch (Exception ex)
                 {
@@ -1460,8 +1434,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int asd = ws.DelPdjSaleflow(voucherNoList.ToArray());
-                    return asd;
+                    return ws.DelPdjSaleflow(voucherNoList.ToArray());
                 }
                 catch (Exception ex)
                 {
@@ -1487,8 +1460,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable asd = ws.GetPdjSaleflow(branch_no, number, beginDate, endDate);
-                    return asd;
+                    return ws.GetPdjSaleflow(branch_no, number, beginDate, endDate);
                 }
                 catch (Exception ex)
                 {

@@ -322,8 +322,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = ws.GetOldSaleFlowNew(vipType, card_id);
-                    return dt;
+                    return ws.GetOldSaleFlowNew(vipType, card_id);
                 }
                 catch (Exception ex)
                 {
@@ -623,8 +622,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = ws.GetPosWOrder(sheet_no, branchNo);
-                    return dt;
+                    return ws.GetPosWOrder(sheet_no, branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -656,8 +654,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = ws.GetWOrderByWhere(branchNo, strwhere);
-                    return dt;
+                    return ws.GetWOrderByWhere(branchNo, strwhere);
                 }
                 catch (Exception ex)
                 {
@@ -825,8 +822,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int i = ws.CheckNewWOrder(branchNo);
-                    return i;
+                    return ws.CheckNewWOrder(branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -855,8 +851,7 @@ namespace eShop5POS
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The table name string must stay identical to the one used for the break
                     // point lookup above.
-                    bool b = ws.CheckPrice("t_pc_branch_price", date, RetailGlobal.BranchNo);
-                    return b;
+                    return ws.CheckPrice("t_pc_branch_price", date, RetailGlobal.BranchNo);
                 }
                 catch (Exception ex)
                 {
@@ -882,8 +877,7 @@ namespace eShop5POS
                     // name sent to CheckPromotionProject on the next call.
                     DateTime date = RetailGlobal.Bll.GetDateBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId, "t_rm_plan_master");
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool b = ws.CheckPromotionProject("t_rm_plan_master", date, RetailGlobal.BranchNo);
-                    return b;
+                    return ws.CheckPromotionProject("t_rm_plan_master", date, RetailGlobal.BranchNo);
                 }
                 catch (Exception ex)
                 {
@@ -914,8 +908,7 @@ namespace eShop5POS
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The service's own result is returned, so false can mean either offline or a
                     // refusal by the service.
-                    bool b = ws.UpdateWorderState(sheet_no, source_id, isWRD);
-                    return b;
+                    return ws.UpdateWorderState(sheet_no, source_id, isWRD);
                 }
                 catch (Exception ex)
                 {
@@ -943,8 +936,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = ws.GetWOrderPayList(orderno);
-                    return dt;
+                    return ws.GetWOrderPayList(orderno);
                 }
                 catch (Exception ex)
                 {
@@ -974,8 +966,7 @@ namespace eShop5POS
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The service's own result is returned, so online false comes from the server.
-                    bool b = ws.SetWOrderPrint(orderno);
-                    return b;
+                    return ws.SetWOrderPrint(orderno);
                 }
                 catch (Exception ex)
                 {
@@ -1004,8 +995,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool b = ws.SetCHOrderPrint(orderno);
-                    return b;
+                    return ws.SetCHOrderPrint(orderno);
                 }
                 catch (Exception ex)
                 {
@@ -1042,8 +1032,7 @@ namespace eShop5POS
                     // branch to query.
                     string pos_branchNo = string.Empty;
                     pos_branchNo = RetailGlobal.BranchNo;
-                    DataTable dt = ws.GetWOrderNewByWhere(pos_branchNo, branchNo, strwhere);
-                    return dt;
+                    return ws.GetWOrderNewByWhere(pos_branchNo, branchNo, strwhere);
                 }
                 catch (Exception ex)
                 {
@@ -1075,8 +1064,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = ws.GetWOrderNewDetail(sheet_no);
-                    return dt;
+                    return ws.GetWOrderNewDetail(sheet_no);
                 }
                 catch (Exception ex)
                 {
@@ -1210,8 +1198,7 @@ namespace eShop5POS
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The string is passed through unparsed, so any reply format change on the
                     // service side reaches callers directly.
-                    string s = ws.CheckNewWOrderNew(branchNo);
-                    return s;
+                    return ws.CheckNewWOrderNew(branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -1242,8 +1229,7 @@ namespace eShop5POS
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The state text comes straight from the service.
-                    string s = ws.checkWOrderNewState(sheet_no);
-                    return s;
+                    return ws.checkWOrderNewState(sheet_no);
                 }
                 catch (Exception ex)
                 {
@@ -1273,8 +1259,7 @@ namespace eShop5POS
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // The permission comes from the server's view of the order.
-                    bool b = ws.CheckWOrderAllowPrinted(sheet_no);
-                    return b;
+                    return ws.CheckWOrderAllowPrinted(sheet_no);
                 }
                 catch (Exception ex)
                 {
@@ -1309,8 +1294,7 @@ namespace eShop5POS
                     string pos_branchNo = string.Empty;
                     pos_branchNo = RetailGlobal.BranchNo;
                     // strwhere is forwarded unchanged to the service.
-                    DataTable dt = ws.GetCHOrderNewByWhere(pos_branchNo, branchNo, strwhere);
-                    return dt;
+                    return ws.GetCHOrderNewByWhere(pos_branchNo, branchNo, strwhere);
                 }
                 catch (Exception ex)
                 {
@@ -1345,8 +1329,7 @@ namespace eShop5POS
                     string pos_branchNo = string.Empty;
                     pos_branchNo = RetailGlobal.BranchNo;
                     // strwhere is forwarded as given.
-                    DataTable dt = ws.GetToRetCHOrderByWhere(pos_branchNo, branchNo, strwhere);
-                    return dt;
+                    return ws.GetToRetCHOrderByWhere(pos_branchNo, branchNo, strwhere);
                 }
                 catch (Exception ex)
                 {

@@ -598,8 +598,7 @@ namespace eShop5POS
         {
             return ExecuteMethod(ws =>
             {
-                DataSet dataSet = ws.GetVipPlusFlow(cardId);
-                return dataSet;
+                return ws.GetVipPlusFlow(cardId);
             });
         }
 

@@ -411,8 +411,7 @@ namespace eShop5POS
                 try
                 {
                     webService.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtIsNeedConvert = webService.GetAutoConvertMainItems(lstItemNo);
-                    return dtIsNeedConvert;
+                    return webService.GetAutoConvertMainItems(lstItemNo);
                 }
                 catch (Exception ex)
                 {

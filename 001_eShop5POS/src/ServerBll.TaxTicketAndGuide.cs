@@ -372,8 +372,7 @@ namespace eShop5POS
                 try
                 {
                     ws.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    string strRs = ws.FaceCardId_ex(faceId, cardId);
-                    return strRs;
+                    return ws.FaceCardId_ex(faceId, cardId);
                 }
                 catch (Exception ex)
                 {

@@ -767,8 +767,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool isSuccess = service.SavePosCusOrder(ds);
-                    return isSuccess;
+                    return service.SavePosCusOrder(ds);
                 }
                 catch (Exception ex)
                 {
@@ -797,8 +796,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool isSuccess = service.SavePosCusAmt(ds);
-                    return isSuccess;
+                    return service.SavePosCusAmt(ds);
                 }
                 catch (Exception ex)
                 {
@@ -826,8 +824,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    System.Data.DataTable dt = service.SavePosLuggageEShop5(ds, isJC, returnFlow, saleMan);
-                    return dt;
+                    return service.SavePosLuggageEShop5(ds, isJC, returnFlow, saleMan);
                 }
                 catch (Exception ex)
                 {
@@ -856,8 +853,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetPosCusOrder(flow_no, branchNo);
-                    return dt;
+                    return service.GetPosCusOrder(flow_no, branchNo);
                 }
                 catch (Exception ex)
                 {
@@ -893,8 +889,7 @@ namespace eShop5POS
                     // methods that use finally.
                     PosService service = new PosService();
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool str = service.ReturnPosCusOrder(newFlowNo, oldFlowNo, branchNo, operId, counterNo, saleMan, orderAmt);
-                    return str;
+                    return service.ReturnPosCusOrder(newFlowNo, oldFlowNo, branchNo, operId, counterNo, saleMan, orderAmt);
                 }
                 catch (Exception ex)
                 {
@@ -923,8 +918,7 @@ namespace eShop5POS
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
                     // payWay is passed by reference, so the value the server writes back replaces
                     // the caller's variable.
-                    bool str = service.ReturnPosCusOrderWithPayWay(newFlowNo, oldFlowNo, branchNo, operId, counterNo, saleMan, orderAmt,ref payWay, payCard);
-                    return str;
+                    return service.ReturnPosCusOrderWithPayWay(newFlowNo, oldFlowNo, branchNo, operId, counterNo, saleMan, orderAmt,ref payWay, payCard);
                 }
                 catch (Exception ex)
                 {
@@ -950,8 +944,7 @@ namespace eShop5POS
                 {
                     PosService service = new PosService();
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool str = service.UpdateCusOrder(newFlowNo, oldFlowNo, outDate);
-                    return str;
+                    return service.UpdateCusOrder(newFlowNo, oldFlowNo, outDate);
                 }
                 catch (Exception ex)
                 {
@@ -969,8 +962,7 @@ namespace eShop5POS
                 {
                     PosService service = new PosService();
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool str = service.UpdateCusOrderForCancel(newFlowNo, oldFlowNo, outDate);
-                    return str;
+                    return service.UpdateCusOrderForCancel(newFlowNo, oldFlowNo, outDate);
                 }
                 catch (Exception ex)
                 {
@@ -990,8 +982,7 @@ namespace eShop5POS
             {
                 PosService service = new PosService();
                 service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                DataSet ds = service.GetPayCash(branchNo, cashierId, dtFrom, dtTo);
-                return ds;
+                return service.GetPayCash(branchNo, cashierId, dtFrom, dtTo);
             }
             catch (Exception ex)
             {
@@ -1164,8 +1155,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetSaleFlowGatherWeb(branchNo, flowNo);
-                    return dt;
+                    return service.GetSaleFlowGatherWeb(branchNo, flowNo);
                 }
                 catch (Exception ex)
                 {
@@ -1193,8 +1183,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetReturnSaleFlow(branchNo, flowNo, itemNo);
-                    return dt;
+                    return service.GetReturnSaleFlow(branchNo, flowNo, itemNo);
                 }
                 catch (Exception ex)
                 {
@@ -1220,8 +1209,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    decimal dt = service.GetSaleFlowByAmount(flowNo);
-                    return dt;
+                    return service.GetSaleFlowByAmount(flowNo);
                 }
                 catch (Exception ex)
                 {
@@ -1289,8 +1277,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetGZHCustomer(strWhere);
-                    return dt;
+                    return service.GetGZHCustomer(strWhere);
                 }
                 catch (Exception ex)
                 {
@@ -1356,8 +1343,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dt = service.GetReturnPay(branchNo, flowNo);
-                    return dt;
+                    return service.GetReturnPay(branchNo, flowNo);
                 }
                 catch (Exception ex)
                 {
@@ -1498,8 +1484,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    bool boolMail = service.CheckNewMailMsg(branchNo, msgOper);
-                    return boolMail;
+                    return service.CheckNewMailMsg(branchNo, msgOper);
                 }
                 catch (Exception ex)
                 {
@@ -1526,8 +1511,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    int retMsg = service.NewCheckNewMailMsg(branchNo, msgOper);
-                    return retMsg;
+                    return service.NewCheckNewMailMsg(branchNo, msgOper);
                 }
                 catch (Exception ex)
                 {
@@ -1556,8 +1540,7 @@ namespace eShop5POS
                 try
                 {
                     service.Url = GetWebUrl(RetailGlobal.WebPosServicePath);
-                    DataTable dtMail = service.GetMailMsgInfo(branchNo, msgOper);
-                    return dtMail;
+                    return service.GetMailMsgInfo(branchNo, msgOper);
                 }
                 catch (Exception ex)
                 {

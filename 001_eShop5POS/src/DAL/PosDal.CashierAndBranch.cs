@@ -1025,8 +1025,7 @@ namespace eShop5POS.DAL
             // These function names are left out of the other-function list.
             string sql = "select * from t_rm_function_other where "
                 + "  fun_name not in ('计次充值','计次消费','自助收银','接待','接待记录') ";
-            DataTable infoList = dbPosItem.GetData(sql);
-            return infoList;
+            return dbPosItem.GetData(sql);
         }
         #endregion
 

@@ -652,8 +652,7 @@ namespace eShop5POS.DAL
         public DataTable GetItemClassNames(string items)
         {
             string strSql = string.Format(@"select item_clsno,item_clsname from t_bd_item_cls where item_clsno in ({0})", items);
-            DataTable dt = dbPosItem.GetData(strSql);
-            return dt;
+            return dbPosItem.GetData(strSql);
         }
 
         /// <summary>
@@ -664,8 +663,7 @@ namespace eShop5POS.DAL
         public DataTable GetItemBrandNames(string items)
         {
             string strSql = string.Format(@"select item_brand,item_brandname from t_bd_item_brand where item_brand in ({0})", items);
-            DataTable dt = dbPosItem.GetData(strSql);
-            return dt;
+            return dbPosItem.GetData(strSql);
         }
 
 
@@ -677,8 +675,7 @@ namespace eShop5POS.DAL
         public DataTable GetItemNames(string items)
         {
             string strSql = string.Format(@"select item_no,item_name from t_bd_item_info where item_no in ({0})", items);
-            DataTable dt = dbPosItem.GetData(strSql);
-            return dt;
+            return dbPosItem.GetData(strSql);
         }
 
 

@@ -718,8 +718,7 @@ namespace eShop5POS.DAL
             {
                 throw exp;
             }
-            string masterItemNo = SIString.TryStr(obj, itemNo);
-            return masterItemNo;
+            return SIString.TryStr(obj, itemNo);
         }
 
         /// <summary>
@@ -742,8 +741,7 @@ namespace eShop5POS.DAL
             {
                 throw exp;
             }
-            decimal masterItemQty = SIString.TryDec(obj, 1);
-            return masterItemQty;
+            return SIString.TryDec(obj, 1);
         }
 
         #endregion

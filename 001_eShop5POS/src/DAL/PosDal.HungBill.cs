@@ -80,8 +80,7 @@ namespace eShop5POS.DAL
             // Lists hidden keys, using the same exclusion of custom key names and fixed names as
             // the shown list. Unlike GetOtherFuncKeyIsShow, there is no flow_id range.
             string sql = "select * from t_rm_function_other where is_show = '0' and fun_name not in (select func_name from t_rm_function_diy) and fun_name not in ('计次充值','计次消费','自助收银','接待','接待记录') ";
-            DataTable temp = dbPosItem.GetData(sql);
-            return temp;
+            return dbPosItem.GetData(sql);
         }
 
         /// <summary>

@@ -384,8 +384,7 @@ where a.item_no = @itemNo and ifnull((select b.sale_flag from t_pc_branch_price 
             // With blQueryItem true, the input itself is the LIKE pattern, so it matches exactly
             // unless it holds % or _. Otherwise it is wrapped in % to find any sub-code that
             // contains it.
-            DataTable ds = dbPosItem.GetData(cmdText, new SQLiteParameter("@itemNo", itemNo.Trim()), new SQLiteParameter("@itemNolike", blQueryItem?itemNo.Trim():('%' + itemNo.Trim() + '%')));
-            return ds;
+            return dbPosItem.GetData(cmdText, new SQLiteParameter("@itemNo", itemNo.Trim()), new SQLiteParameter("@itemNolike", blQueryItem?itemNo.Trim():('%' + itemNo.Trim() + '%')));
         }
 
         public DataTable GetItemBarCodeInfo(string itemNo,string itemBarCode,string branchNo)
@@ -394,8 +393,7 @@ where a.item_no = @itemNo and ifnull((select b.sale_flag from t_pc_branch_price 
             // date-only text through SQLite's date().
             string cmdText = "select m.item_no,branch_no,item_barcode,stock_qty,date(valid_date) as valid_date, date(produce_date) as produce_date from t_im_barcode_stock " + " m join t_bd_item_info b on m.item_no = b.item_no "
                 + " where m.item_no=@itemNo and branch_no=@branchNo and item_barcode like @itemBarCode";
-            DataTable ds = dbPosItem.GetData(cmdText, new SQLiteParameter("@itemNo", itemNo), new SQLiteParameter("@branchNo", branchNo), new SQLiteParameter("@itemBarCode", itemBarCode + "%"));
-            return ds;
+            return dbPosItem.GetData(cmdText, new SQLiteParameter("@itemNo", itemNo), new SQLiteParameter("@branchNo", branchNo), new SQLiteParameter("@itemBarCode", itemBarCode + "%"));
         }
 
 

@@ -262,8 +262,7 @@ namespace eShop5POS.DAL
                                    "from t_bd_item_combsplit, t_bd_item_info " +
                                    "where (t_bd_item_combsplit.item_no = t_bd_item_info.item_no ) " +
                                    "and ( t_bd_item_combsplit.comb_item_no=@itemNo )";
-            DataTable res = dbPosItem.GetData(selectString, new SQLiteParameter("@itemNo", itemNo ?? string.Empty));
-            return res;
+            return dbPosItem.GetData(selectString, new SQLiteParameter("@itemNo", itemNo ?? string.Empty));
         }
 
 
@@ -658,8 +657,7 @@ namespace eShop5POS.DAL
         public DataTable GetAllCls(string search)
         {
             string sql = @" select item_clsno,item_clsname from t_bd_item_cls where item_clsno like @search or item_clsname like @search  order by item_clsno asc  ";
-            DataTable dt = dbPosItem.GetData(sql, new SQLiteParameter("@search", "%" + search + "%"));
-            return dt;
+            return dbPosItem.GetData(sql, new SQLiteParameter("@search", "%" + search + "%"));
         }
         #endregion
 

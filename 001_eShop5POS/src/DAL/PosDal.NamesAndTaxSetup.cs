@@ -429,8 +429,7 @@ namespace eShop5POS.DAL
             string strSql = "select branch_no, branch_name,address,branch_tel from t_bd_branch_info where rtrim(branch_no) = @branchNo";
             try
             {
-                DataTable dt = dbPosItem.GetData(strSql, new SQLiteParameter("@branchNo", branchNo));
-                return dt;
+                return dbPosItem.GetData(strSql, new SQLiteParameter("@branchNo", branchNo));
             }
             catch (SQLiteException se)
             {

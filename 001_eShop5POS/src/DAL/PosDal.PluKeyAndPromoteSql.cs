@@ -288,8 +288,7 @@ namespace eShop5POS.DAL
                                      left join t_pc_branch_price c on   a.item_no = c.item_no
                                      and ifnull(c.branch_no,'" + RetailGlobal.BranchNo + @"')='" + RetailGlobal.BranchNo + @"'
                                      WHERE 1=1 and ifnull(c.sale_flag,'0') in('0','3')";
-                DataTable dt = dbPosItem.GetData(strsql);
-                return dt;
+                return dbPosItem.GetData(strsql);
             }
             catch (SQLiteException ex)
             {

@@ -58,8 +58,7 @@ namespace eShop5POS.DAL {
         public object GetPlusEndDate(string card_id) {
             try {
                 string s = "SELECT end_date FROM t_rm_vip_plusinfo WHERE card_id = @card_id";
-                object endDate = dbPosItem.GetObjectSingle(s, new SQLiteParameter("@card_id", card_id));
-                return endDate;
+                return dbPosItem.GetObjectSingle(s, new SQLiteParameter("@card_id", card_id));
             }
             catch (Exception ex) {
                 throw ex;
@@ -69,8 +68,7 @@ namespace eShop5POS.DAL {
         public DataTable GetPlusInfo(string card_id) {
             try {
                 string s = "SELECT * FROM t_rm_vip_plusinfo WHERE card_id = @card_id";
-                DataTable dt = dbPosItem.GetData(s, new SQLiteParameter("@card_id", card_id));
-                return dt;
+                return dbPosItem.GetData(s, new SQLiteParameter("@card_id", card_id));
             }
             catch (Exception ex) {
                 throw ex;
@@ -532,8 +530,7 @@ namespace eShop5POS.DAL {
                   + "\r\n              FROM      t_bd_base_code"
                   + "\r\n              WHERE     ( t_bd_base_code.type_no LIKE 'WD' )"
                   + "\r\n              ORDER BY  t_bd_base_code.code_id ASC  ";
-            DataTable dt = dbPosItem.GetData(sqlText);
-            return dt;
+            return dbPosItem.GetData(sqlText);
         }
 
         /// <summary>

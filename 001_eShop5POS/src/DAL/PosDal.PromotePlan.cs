@@ -336,8 +336,7 @@ from ( select distinct  t_rm_plan_master.plan_no as plan_no,
 
             string sql = string.Format(buf.ToString(), prefix);
             {
-                DataTable planMaster = dbPosItem.GetData(sql, paras.ToArray());
-                return planMaster;
+                return dbPosItem.GetData(sql, paras.ToArray());
             }
         }
         #endregion

@@ -859,8 +859,7 @@ namespace eShop5POS.DAL
                 string strSql = "SELECT sale_name FROM t_rm_saleman WHERE sale_id = @sale_id and sale_status='0'";
                 // Returns null when no active salesperson matches. The cast throws if sale_name is
                 // not stored as text.
-                string obj = (string)dbPosItem.GetObjectSingle(strSql, new SQLiteParameter("@sale_id", saleMan));
-                return obj;
+                return (string)dbPosItem.GetObjectSingle(strSql, new SQLiteParameter("@sale_id", saleMan));
             }
             catch (Exception ex)
             {

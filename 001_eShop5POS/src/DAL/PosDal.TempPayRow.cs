@@ -758,8 +758,7 @@ namespace eShop5POS.DAL
             );
             sb.AppendFormat(@" where Pay_way = '{0}' ", (payWay ?? string.Empty).Replace("'", "''"));
             sb.Append(@" order by Trans_no ");
-            DataTable dt = dbPosItem.GetData(sb.ToString());
-            return dt;
+            return dbPosItem.GetData(sb.ToString());
         }
 
         /// <summary>
@@ -779,8 +778,7 @@ cast(cost_amt as nvarchar(16)) as cost_price,cost_amt='0',cast(rent_amt as nvarc
             // wildcard, so branchNo must be at least 4 characters long.
             sb.AppendFormat(@" where i.branch_no like '{0}' ", branchNo.Substring(0, 4));
             sb.Append(" order by i.trans_no ");
-            DataTable dt = dbPosItem.GetData(sb.ToString());
-            return dt;
+            return dbPosItem.GetData(sb.ToString());
         }
 
         /// <summary>
@@ -812,8 +810,7 @@ left join t_is_lend_info i on i.trans_no = f.trans_no ");
                 sb.AppendFormat(" and f.c_name IN (SELECT vip_name FROM  t_rm_vip_info WHERE card_no= '{0}' ) ", card_no.Replace("'", "''"));
             }
             sb.Append(" order by f.trans_no ");
-            DataTable dt = dbPosItem.GetData(sb.ToString());
-            return dt;
+            return dbPosItem.GetData(sb.ToString());
         }
         #endregion
 

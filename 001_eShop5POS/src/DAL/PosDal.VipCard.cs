@@ -122,8 +122,7 @@ namespace eShop5POS.DAL
             strSql.AppendFormat("select a.vip_name,a.mobile ");
             strSql.AppendFormat(" from t_rm_vip_info a ");
             strSql.AppendFormat(" where (a.card_id='{0}') ", EscapeSql(cardId));
-            DataTable dt = dbPosItem.GetData(strSql.ToString());
-            return dt;
+            return dbPosItem.GetData(strSql.ToString());
         }
 
         /// <summary>
@@ -361,8 +360,7 @@ WHERE   a.card_id='{0}'", EscapeSql(cardId));
         {
             string strSql = string.Format("select * from t_rm_vip_cls_discount where vip_type='{0}'", EscapeSql(vipType));
 
-            DataTable dt = dbPosItem.GetData(strSql);
-            return dt;
+            return dbPosItem.GetData(strSql);
         }
 
         /// <summary>
