@@ -420,8 +420,8 @@ namespace eShop5POS
                 RetailGlobal.OrderPayMore = GetDicValue(RetailGlobal.SaleParm, "order_pay_more","0") == "1";
                 RetailGlobal.IsScanShopingNotTest = GetDicValue(RetailGlobal.SaleParm, "is_scanshoping_test", "1") == "1";
                 RetailGlobal.TimelyWXLottery = false;//强制设置为不及时
-                RetailGlobal.JcqhOldSaleman = (bool)GetDicValue(RetailGlobal.SaleParm, "pos_jcqh_oldsaleman", "0").Equals("1"); 
-                RetailGlobal.PosDisplayCardAmt =(bool) GetDicValue(RetailGlobal.SaleParm, "pos_display_cardamt", "0").Equals("1");
+                RetailGlobal.JcqhOldSaleman = GetDicValue(RetailGlobal.SaleParm, "pos_jcqh_oldsaleman", "0").Equals("1"); 
+                RetailGlobal.PosDisplayCardAmt = GetDicValue(RetailGlobal.SaleParm, "pos_display_cardamt", "0").Equals("1");
                 RetailGlobal.ItemSearchPrice = GetDicValue(RetailGlobal.SaleParm, "item_search_price", "0") == "1";                         //模糊查询显示进行查询价所在门店和零售价
                 RetailGlobal.NoPageZJM = GetDicValue(RetailGlobal.SaleParm, "no_page_zjm", "0") == "1";                                            //最先想查商品是否分页查询
                 RetailGlobal.PlanOneNotFg = GetDicValue(RetailGlobal.SaleParm, "pos_plan_one_notfg", "0") == "1";                                   //一笔套装方案不允许表分开

@@ -374,7 +374,7 @@ namespace eShop5POS.DAL
                 {
                     t_rm_payflow flow = new t_rm_payflow();
 
-                    flow.flow_id = (decimal)Convert.ToInt32(reader["flow_id"]);
+                    flow.flow_id = Convert.ToInt32(reader["flow_id"]);
                     flow.flow_no = reader["flow_no"].ToString().Trim();
                     flow.branch_no = reader["branch_no"].ToString().Trim();
                     flow.sale_amount = SIString.TryDec(reader["sale_amount"]);

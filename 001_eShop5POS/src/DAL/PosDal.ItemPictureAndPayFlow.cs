@@ -164,7 +164,7 @@ namespace eShop5POS.DAL
                 System.IO.Stream so = new System.IO.FileStream(localfile, System.IO.FileMode.Create);
                 byte[] by = new byte[1024];
                 long hasDown = 0;
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     hasDown = osize + hasDown;
@@ -172,7 +172,7 @@ namespace eShop5POS.DAL
                     // KB blocks on the UI thread.
                     Application.DoEvents();
                     so.Write(by, 0, osize);
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                 }
                 so.Close();
                 st.Close();

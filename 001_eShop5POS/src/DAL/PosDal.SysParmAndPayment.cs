@@ -539,8 +539,8 @@ public  bool GetPaymentInfo(string payWay, ref string payName, ref decimal rate)
             // A missing, null or non-positive rate becomes 1. Callers can multiply by the rate
             // without a zero check. For example, a stored rate of 0 or -0.5 yields 1, and 0.95
             // stays 0.95.
-            if (rate <= (decimal)0)
-                rate = (decimal)1;
+            if (rate <= 0)
+                rate = 1;
             return flag;
         }
 
@@ -582,13 +582,13 @@ public  List<t_bd_payment_info> GetPaymentInfo(string where)
                     paymentInfo.acc_flag = Convert.ToChar((dr["acc_flag"] == DBNull.Value) ? "0" : dr["acc_flag"]);
                     o = dr["rate"];
                     if (object.Equals(o, null) || object.Equals(o, DBNull.Value))
-                        paymentInfo.rate = (decimal)1;
+                        paymentInfo.rate = 1;
                     else
                         paymentInfo.rate = SIString.TryDec(o);
                     // Each rate at or below zero is forced to 1, the same rule as the
                     // single-pay-way overload.
-                    if (paymentInfo.rate <= (decimal)0)
-                        paymentInfo.rate = (decimal)1;
+                    if (paymentInfo.rate <= 0)
+                        paymentInfo.rate = 1;
                     paymentInfo.PayMemo = dr["pay_memo"].ToString().Trim();
                     paymentInfos.Add(paymentInfo);
                 }
@@ -628,11 +628,11 @@ public  List<t_bd_payment_info> GetPaymentsInfo(string where)
                     paymentInfo.acc_flag = Convert.ToChar((dr["acc_flag"] == DBNull.Value) ? "0" : dr["acc_flag"]);
                     o = dr["rate"];
                     if (object.Equals(o, null) || object.Equals(o, DBNull.Value))
-                        paymentInfo.rate = (decimal)1;
+                        paymentInfo.rate = 1;
                     else
                         paymentInfo.rate = SIString.TryDec(o);
-                    if (paymentInfo.rate <= (decimal)0)
-                        paymentInfo.rate = (decimal)1;
+                    if (paymentInfo.rate <= 0)
+                        paymentInfo.rate = 1;
                     paymentInfo.PayMemo = dr["pay_memo"].ToString().Trim();
                     paymentInfos.Add(paymentInfo);
                 }
