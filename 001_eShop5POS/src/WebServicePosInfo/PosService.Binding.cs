@@ -1,5 +1,5 @@
 // SOAP client of the back office's PosService.asmx; written by hand in the shape wsdl.exe gives, with
-// the web methods the POS calls (PosService.3.cs to PosService.7.cs). Callers set Url to
+// the web methods the POS calls (PosService.WebMethods.*.cs and PosService.SavCardPay.cs). Callers set Url to
 // ServerUrl + RetailGlobal.WebPosServicePath.
 using System.ComponentModel;
 using System.Diagnostics;
