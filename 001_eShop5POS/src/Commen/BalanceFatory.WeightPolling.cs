@@ -15,11 +15,10 @@ namespace eShop5POS.Commen
     public static class BalanceFatory
     {
         /// <summary>
-        /// Static field that only the ACSSY branch of DoWork assigns. The other branch declares a
-        /// local of the same name that hides it, so readers of this field see only the ACSSY
-        /// driver.
+        /// Static field that only the ACSSY branch of DoWork assigns. The other branch keeps its
+        /// driver in a local, so readers of this field see only the ACSSY driver.
         /// </summary>
-        public static BalanceBase Vivafather;
+        public static BalanceBase ScaleDriver;
 
         private static bool _isExit = false;
 
@@ -485,7 +484,7 @@ namespace eShop5POS.Commen
                 _isExit = false;
                 bool isopen = true;
                 string errorStr = string.Empty;
-                decimal lastwet = 0;
+                decimal lastWgt = 0;
                 string lasterror = string.Empty;
                 string isnow = string.Empty;
                 // Example: a value of 50 becomes 300, while 100 and above are kept.
@@ -511,21 +510,21 @@ namespace eShop5POS.Commen
                             object wgts = 0;
                             GetPCScaleAPI(out wgts);
 
-                            lastwet = decimal.Parse(wgts.ToString());
+                            lastWgt = decimal.Parse(wgts.ToString());
 
                             if (OnWgtChange != null)
                             {
-                                OnWgtChange(lastwet);
+                                OnWgtChange(lastWgt);
                             }
 
                             System.Threading.Thread.Sleep(Fresh_Time);
                         }
                     }
 
-                    // This local hides the static Vivafather field.
-                    BalanceBase Vivafather = GetBll(Balance);
+                    // This local, not the static ScaleDriver field, holds the driver here.
+                    BalanceBase scaleDriver = GetBll(Balance);
 
-                    if (Vivafather == null)
+                    if (scaleDriver == null)
                     {
                         errorStr = "没有对应的称!";
                         // Caught by the outer catch, which only sets _isFinish, so no OnError is
@@ -537,8 +536,8 @@ namespace eShop5POS.Commen
                     {
                         if (IsExit)
                         {
-                            if (Vivafather != null)
-                                Vivafather.Close();
+                            if (scaleDriver != null)
+                                scaleDriver.Close();
 
                             _isFinish = true;
                             break;
@@ -553,11 +552,11 @@ namespace eShop5POS.Commen
                             //首次进来端口打开
                             if (isopen)
                             {
-                                if (!Vivafather._isPCBalance)
+                                if (!scaleDriver._isPCBalance)
                                 {
                                     if (Balance == BalanceType.ACSSY)
                                     {
-                                        Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);
+                                        scaleDriver.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);
                                     }
                                     else if (Balance == BalanceType.ACS_40D_XB || Balance == BalanceType.PBXOS2X || Balance == BalanceType.ACS_L)
                                     {
@@ -567,13 +566,13 @@ namespace eShop5POS.Commen
                                         // 修正 端口
                                         SerialPortFixer.Execute(PrinterPort);
 
-                                        Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);
+                                        scaleDriver.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);
                                     }
                                 }
                             }
 
                             // 计价秤获取重量信息
-                            if (!Vivafather.GetData(ref decwgt, ref strStr))
+                            if (!scaleDriver.GetData(ref decwgt, ref strStr))
                             {
                                 // The error is re-raised only when its text changes or the
                                 // previous state was not an error. An identical repeated error is
@@ -595,16 +594,16 @@ namespace eShop5POS.Commen
                             {
                                 // Example: with readings 1.2, 1.2, 1.3, the event fires for the
                                 // first and third reading only, unless fixed-cycle mode is on.
-                                isfirst = !(lastwet == decwgt);
+                                isfirst = !(lastWgt == decwgt);
 
                                 if (isfirst || !isnow.Equals("wgt") || _isFixedCycle)
                                 {
                                     isnow = "wgt";
-                                    lastwet = decwgt;
+                                    lastWgt = decwgt;
 
                                     if (OnWgtChange != null)
                                     {
-                                        OnWgtChange(lastwet);
+                                        OnWgtChange(lastWgt);
                                     }
                                 }
                             }
@@ -667,7 +666,7 @@ namespace eShop5POS.Commen
                 _isExit = false;
                 bool isopen = true;
                 string errorStr = string.Empty;
-                decimal lastwet = 0;
+                decimal lastWgt = 0;
                 string lasterror = string.Empty;
                 string isnow = string.Empty;
                 if (Fresh_Time < 100)
@@ -689,20 +688,20 @@ namespace eShop5POS.Commen
                             object wgts = 0;
                             GetPCScaleAPI(out wgts);
 
-                            lastwet = decimal.Parse(wgts.ToString());
+                            lastWgt = decimal.Parse(wgts.ToString());
 
                             if (OnWgtChange != null)
                             {
-                                OnWgtChange(lastwet);
+                                OnWgtChange(lastWgt);
                             }
 
                             System.Threading.Thread.Sleep(Fresh_Time);
                         }
                     }
 
-                    Vivafather = GetBll(Balance);
+                    ScaleDriver = GetBll(Balance);
 
-                    if (Vivafather == null)
+                    if (ScaleDriver == null)
                     {
                         errorStr = "没有对应的称!";
                         throw new Exception(errorStr);
@@ -714,9 +713,9 @@ namespace eShop5POS.Commen
                         if (IsExit)
                         {
                             // Closes the static driver shared with GetBll's callers through
-                            // Vivafather.
-                            if (Vivafather != null)
-                                Vivafather.Close();
+                            // ScaleDriver.
+                            if (ScaleDriver != null)
+                                ScaleDriver.Close();
 
                             _isFinish = true;
                             break;
@@ -729,11 +728,11 @@ namespace eShop5POS.Commen
                         try
                         {
                             //首次进来端口打开
-                            if (isopen && !Vivafather._isPCBalance)
+                            if (isopen && !ScaleDriver._isPCBalance)
                             {
                                 if (Balance == BalanceType.ACSSY)
                                 {
-                                    Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);//开启端口
+                                    ScaleDriver.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);//开启端口
                                 }
                                 else if (Balance == BalanceType.ACS_40D_XB || Balance == BalanceType.ACS_L)
                                 {
@@ -743,12 +742,12 @@ namespace eShop5POS.Commen
                                     // 修正 端口
                                     SerialPortFixer.Execute(PrinterPort);
 
-                                    Vivafather.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);//开启端口
+                                    ScaleDriver.Open(PrinterPort, BaudRate, Cparity, ByteSize, StopBits);//开启端口
                                 }
                             }
 
                             // 计价秤获取重量信息
-                            if (!Vivafather.GetData(ref decwgt, ref strStr))
+                            if (!ScaleDriver.GetData(ref decwgt, ref strStr))
                             {
                                 isfirst = !lasterror.Equals(strStr);
 
@@ -765,15 +764,15 @@ namespace eShop5POS.Commen
                             }
                             else
                             {
-                                isfirst = !(lastwet == decwgt);
+                                isfirst = !(lastWgt == decwgt);
                                 if (isfirst || !isnow.Equals("wgt") || _isFixedCycle)
                                 {
                                     isnow = "wgt";
-                                    lastwet = decwgt;
+                                    lastWgt = decwgt;
 
                                     if (OnWgtChange != null)
                                     {
-                                        OnWgtChange(lastwet);
+                                        OnWgtChange(lastWgt);
                                     }
                                 }
                             }

@@ -120,8 +120,8 @@ namespace eShop5POS.DAL
                         DataTable dt_row_no = dbPosItem.GetData(sql1);
                         if (dt_row_no.Rows.Count > 0)
                         {
-                            int a1 = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
-                            row_no = (a1 + 1).ToString();
+                            int topRowNo = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
+                            row_no = (topRowNo + 1).ToString();
                         }
 
                         string strSqlInsert = @" insert into t_rm_function_other(row_no,fun_name,is_show )
@@ -167,8 +167,8 @@ namespace eShop5POS.DAL
                         DataTable dt_row_no = dbPosItem.GetData(sql1);
                         if (dt_row_no.Rows.Count > 0)
                         {
-                            int a1 = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
-                            row_no = (a1 + 1).ToString();
+                            int topRowNo = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
+                            row_no = (topRowNo + 1).ToString();
                         }
 
                         string strSqlInsert = @" insert into t_rm_function_other(row_no,fun_name,is_show )

@@ -47,8 +47,8 @@ namespace eShop5POS.DAL
                     // Pages are read by offset: 0, 100, 200 and so on. The source must not change
                     // during the import, or rows could be skipped or read twice.
                     startIndex = i * pagesize;
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     foreach (DataRow row in rowList)
                     {
                         SQLiteParameter[] parameters = { 
@@ -87,9 +87,9 @@ namespace eShop5POS.DAL
                         // roll back together.
                         dbPosItem.ExecuteSql(oltx, sb.ToString(), parameters);
                     }
-                    if (dtTbale != null)
+                    if (dtPage != null)
                     {
-                        dtTbale.Dispose();
+                        dtPage.Dispose();
                     }
                 }
                 // oltx is cleared after the commit, so the catch block never tries to roll back a
@@ -145,8 +145,8 @@ namespace eShop5POS.DAL
                 for (int i = 0; i < totalpage; i++)
                 {
                     startIndex = i * pagesize;
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     foreach (DataRow row in rowList)
                     {
                         SQLiteParameter[] parameters = { 
@@ -169,9 +169,9 @@ namespace eShop5POS.DAL
                         };
                         dbPosItem.ExecuteSql(oltx, sb.ToString(), parameters);
                     }
-                    if (dtTbale != null)
+                    if (dtPage != null)
                     {
-                        dtTbale.Dispose();
+                        dtPage.Dispose();
                     }
                 }
                 // The commit is followed by clearing oltx, so a later exception cannot trigger a
@@ -325,8 +325,8 @@ namespace eShop5POS.DAL
                 for (int i = 0; i < totalpage; i++)
                 {
                     startIndex = i * pagesize;
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     foreach (DataRow row in rowList)
                     {
                         if (!isGetAll)
@@ -345,9 +345,9 @@ namespace eShop5POS.DAL
                         };
                         dbPosItem.ExecuteSql(sb.ToString(), parameters);
                     }
-                    if (dtTbale != null)
+                    if (dtPage != null)
                     {
-                        dtTbale.Dispose();
+                        dtPage.Dispose();
                     }
                 }
                 oltx.Commit(); oltx = null;
@@ -460,8 +460,8 @@ namespace eShop5POS.DAL
                 for (int i = 0; i < totalpage; i++)
                 {
                     startIndex = i * pagesize;
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     foreach (DataRow row in rowList)
                     {
                         // Every incoming row first deletes all local styles for its branch_no,
@@ -480,7 +480,7 @@ namespace eShop5POS.DAL
                     }
                     // The page table is disposed after its rows are used, so at most one page is
                     // held in memory at a time.
-                    dtTbale.Dispose();
+                    dtPage.Dispose();
                 }
                 oltx.Commit();
                 UpdateDateBreakPoint("t_sys_branch_cashierstyle", dbSqlLite);
@@ -530,8 +530,8 @@ namespace eShop5POS.DAL
                 for (int i = 0; i < totalpage; i++)
                 {
                     startIndex = i * pagesize;
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     foreach (DataRow row in rowList)
                     {
                         if (!isGetAll) 
@@ -549,7 +549,7 @@ namespace eShop5POS.DAL
                         };
                         dbPosItem.ExecuteSql(oltx, sb.ToString(), parameters);
                     }
-                    dtTbale.Dispose();
+                    dtPage.Dispose();
                 }
                 oltx.Commit();
                 UpdateDateBreakPoint("t_sys_branch_formatsupport", dbSqlLite);
@@ -620,8 +620,8 @@ namespace eShop5POS.DAL
                     // timestamps untouched.
                     if (!hasData) hasData = true;
                     startIndex = i * pagesize;       //--分页处理修改点
-                    DataTable dtTbale = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
-                    DataRowCollection rowList = dtTbale.Rows;
+                    DataTable dtPage = dbSqlLite.FindByPaging(selectSql, startIndex, pagesize);
+                    DataRowCollection rowList = dtPage.Rows;
                     // The log records the offset and the page size, not the number of rows
                     // actually read in this page.
                     RetailGlobal.Bll.WriteDownloadLog(RetailGlobal.DataDownProcessLogFile, RetailGlobal.DefDateTime.ToString() + string.Format("：下载机构价格信息表 总量({0})当前下载({1}=>{2})", count, startIndex, pagesize));
@@ -666,9 +666,9 @@ namespace eShop5POS.DAL
                         };
                         dbPosItem.ExecuteSql(oltx, sb.ToString(), parameters);
                     }
-                    if (dtTbale != null)
+                    if (dtPage != null)
                     {
-                        dtTbale.Dispose();
+                        dtPage.Dispose();
                     }
                 }
                 oltx.Commit();
