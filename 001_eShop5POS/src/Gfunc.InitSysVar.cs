@@ -1204,7 +1204,7 @@ namespace eShop5POS
                 }
                 catch (Exception ePrint)
                 {
-                    MessageBox.Show(ePrint.Message + "" + Language.GetString("#0350") + "", RetailGlobal.AppTitle);
+                    MessageBox.Show(ePrint.Message + Language.GetString("#0350"), RetailGlobal.AppTitle);
                 }
 
               
