@@ -80,8 +80,7 @@ namespace eShop5POS.DAL
             // Lists hidden keys, using the same exclusion of custom key names and fixed names as
             // the shown list. Unlike GetOtherFuncKeyIsShow, there is no flow_id range.
             string sql = "select * from t_rm_function_other where is_show = '0' and fun_name not in (select func_name from t_rm_function_diy) and fun_name not in ('计次充值','计次消费','自助收银','接待','接待记录') ";
-            DataTable temp = dbPosItem.GetData(sql);
-            return temp;
+            return dbPosItem.GetData(sql);
         }
 
         /// <summary>
@@ -121,8 +120,8 @@ namespace eShop5POS.DAL
                         DataTable dt_row_no = dbPosItem.GetData(sql1);
                         if (dt_row_no.Rows.Count > 0)
                         {
-                            int a1 = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
-                            row_no = (a1 + 1).ToString();
+                            int topRowNo = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
+                            row_no = (topRowNo + 1).ToString();
                         }
 
                         string strSqlInsert = @" insert into t_rm_function_other(row_no,fun_name,is_show )
@@ -168,8 +167,8 @@ namespace eShop5POS.DAL
                         DataTable dt_row_no = dbPosItem.GetData(sql1);
                         if (dt_row_no.Rows.Count > 0)
                         {
-                            int a1 = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
-                            row_no = (a1 + 1).ToString();
+                            int topRowNo = Convert.ToInt32(dt_row_no.Rows[0]["row_no"].ToString());
+                            row_no = (topRowNo + 1).ToString();
                         }
 
                         string strSqlInsert = @" insert into t_rm_function_other(row_no,fun_name,is_show )
