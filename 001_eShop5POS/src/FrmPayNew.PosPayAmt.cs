@@ -7,7 +7,7 @@ using eShop5POS.MODEL;
 namespace eShop5POS
 {
     /// <summary>
-    /// 支付界面(FrmPay.4 对应部分)
+    /// 支付界面(FrmPay.PosPayAmt 对应部分)
     /// </summary>
     public partial class FrmPayNew : FrmBase, EVMETOR.ESHOP5.Kezhi.IFrmPay
     {
