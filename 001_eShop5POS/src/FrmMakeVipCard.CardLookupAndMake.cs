@@ -25,11 +25,11 @@ namespace eShop5POS
             string cardNo;
             if (isMake)
             {
-                cardNo = txtCardNO.Text.ToString().Trim();
+                cardNo = txtCardNO.Text.Trim();
             }
             else
             {
-                cardNo = tbxCardNo.Text.ToString().Trim();
+                cardNo = tbxCardNo.Text.Trim();
             }
             // The raw input is normalised before it is used as the lookup key, so the value shown
             // in the box may differ from the one queried.
@@ -298,7 +298,7 @@ namespace eShop5POS
                 {
                     // No matching member: the query box and member are cleared and isInit stays
                     // false.
-                    MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                    MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                     tbxCardNo.Text = "";
                     _cardId = "";
                     _cardNo = "";
@@ -491,7 +491,7 @@ namespace eShop5POS
         }
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            if (txtCardID.Text.ToString().Trim() == "")
+            if (txtCardID.Text.Trim() == "")
             {
                 MessageBox.Show("请先查询会员卡，然后再进行修改操作！", RetailGlobal.AppTitle);
                 return;
@@ -605,7 +605,7 @@ namespace eShop5POS
         {
             // The salesperson list is filtered by branch and the typed text. Several matches open
             // a picker, one match is used directly, and none clears the field.
-            DataTable salemans = RetailGlobal.Bll.getSaleManList(RetailGlobal.BranchNo, txtSaleID.Text.ToString().Trim());
+            DataTable salemans = RetailGlobal.Bll.getSaleManList(RetailGlobal.BranchNo, txtSaleID.Text.Trim());
             if (salemans != null && salemans.Rows.Count > 1)
             {
                 FrmSalerList frmSaler = new FrmSalerList(salemans);

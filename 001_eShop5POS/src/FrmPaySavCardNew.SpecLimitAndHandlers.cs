@@ -188,8 +188,8 @@ namespace eShop5POS
             }
             // Codes are upper-cased and empty entries dropped so a trailing comma or mixed case
             // still matches.
-            string[] Arr = row["check_items"].ToString().ToString().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.ToUpper()).ToArray();
-            string flag = row["check_flag"].ToString().ToString();  // 指定商品类型：C指定单个商品 B指定单个部类 I指定单个商品类别
+            string[] Arr = row["check_items"].ToString().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.ToUpper()).ToArray();
+            string flag = row["check_flag"].ToString();  // 指定商品类型：C指定单个商品 B指定单个部类 I指定单个商品类别
             List<string> lstItemNos = null;
             if ("C".Equals(flag))     // 只有指定单个
             {

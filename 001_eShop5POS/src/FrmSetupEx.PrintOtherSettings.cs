@@ -338,7 +338,7 @@ namespace eShop5POS
             // can still be saved while printing is off.
             if (chkLogo.Checked == true)
             {
-                if (txtLogoAddr.Text.ToString().Trim() == "")
+                if (txtLogoAddr.Text.Trim() == "")
                 {
                     MessageBox.Show("需选择对应的Logo图标文件地址！", RetailGlobal.AppTitle);
                     txtLogoAddr.Focus();
@@ -346,7 +346,7 @@ namespace eShop5POS
                 }
                 // The file must exist when the settings are saved. The file is not read or copied,
                 // so only the path is stored.
-                if (!File.Exists(txtLogoAddr.Text.ToString().Trim()))
+                if (!File.Exists(txtLogoAddr.Text.Trim()))
                 {
                     MessageBox.Show("所选Logo图标文件不存在，请重新选择！", RetailGlobal.AppTitle);
                     txtLogoAddr.Focus();
@@ -357,7 +357,7 @@ namespace eShop5POS
                     // The extension is taken from the text after the last dot and compared in
                     // upper case, so "logo.Png" passes. A path with no dot uses the whole path as
                     // its suffix, which fails the check.
-                    string[] filesuffix_list = txtLogoAddr.Text.ToString().Trim().Split('.');
+                    string[] filesuffix_list = txtLogoAddr.Text.Trim().Split('.');
                     string filesuffix = filesuffix_list[filesuffix_list.Length - 1].ToUpper().Trim();
                     if (filesuffix != "BMP" && filesuffix != "JPG" && filesuffix != "JPEG" && filesuffix != "GIF" && filesuffix != "PNG")
                     {
@@ -371,13 +371,13 @@ namespace eShop5POS
             // file exists, and it has an image extension.
             if (chkBImage.Checked == true)
             {
-                if (txtBImageAddr.Text.ToString().Trim() == "")
+                if (txtBImageAddr.Text.Trim() == "")
                 {
                     MessageBox.Show("需选择对应的二维码图标文件地址！", RetailGlobal.AppTitle);
                     txtBImageAddr.Focus();
                     return false;
                 }
-                if (!File.Exists(txtBImageAddr.Text.ToString().Trim()))
+                if (!File.Exists(txtBImageAddr.Text.Trim()))
                 {
                     MessageBox.Show("所选二维码图标文件不存在，请重新选择！", RetailGlobal.AppTitle);
                     txtBImageAddr.Focus();
@@ -385,7 +385,7 @@ namespace eShop5POS
                 }
                 else
                 {
-                    string[] filesuffix_list = txtBImageAddr.Text.ToString().Trim().Split('.');
+                    string[] filesuffix_list = txtBImageAddr.Text.Trim().Split('.');
                     string filesuffix = filesuffix_list[filesuffix_list.Length - 1].ToUpper().Trim();
                     if (filesuffix != "BMP" && filesuffix != "JPG" && filesuffix != "JPEG" && filesuffix != "GIF" && filesuffix != "PNG")
                     {
@@ -418,9 +418,9 @@ namespace eShop5POS
             Gfunc.SetLocalSysParam("pos", "xp_pay_print", cbPayAmt.Checked ? "1" : "0", RetailGlobal.InitFile);
 
             Gfunc.SetLocalSysParam("pos", "xp_logo_print", chkLogo.Checked ? "1" : "0", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "xp_logo_addr", txtLogoAddr.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "xp_logo_addr", txtLogoAddr.Text.Trim(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "xp_bimage_print", chkBImage.Checked ? "1" : "0", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "xp_bimage_addr", txtBImageAddr.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "xp_bimage_addr", txtBImageAddr.Text.Trim(), RetailGlobal.InitFile);
             //POS打印小票立即打印
             Gfunc.SetLocalSysParam("pos", "pos_prn_atonce", chkIsPrintAtOnce.Checked ? "1" : "0", RetailGlobal.InitFile);
             //POS打印挂单小票

@@ -26,7 +26,7 @@ namespace eShop5POS
             Gfunc.SetLocalSysParam("pos", "black_white", this.IsBlackWhite.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "RetMsg_NoRMB", this.RetMsg_NoRMB.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "AllPayWAY", this.AllPayWAY.Checked ? "1" : "0", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "TipVoiceFile", this.txtTipVoiceFile.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "TipVoiceFile", this.txtTipVoiceFile.Text.Trim(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "AutoConSoundMsg", this.chkAutoSoundMsg.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "cbBarcodePrice", this.cbBarcodePrice.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "numBarcode", this.numBarcode.Value.ToString().Trim(), RetailGlobal.InitFile);

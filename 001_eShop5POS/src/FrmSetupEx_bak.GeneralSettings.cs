@@ -525,7 +525,7 @@ namespace eShop5POS
             Gfunc.SetLocalSysParam("pos", "testConnectionTimeout", numberTestConnectionTimeout.Value.ToString()
 , RetailGlobal.InitFile);
 
-            Gfunc.SetLocalSysParam("pos", "cx_item_days", txtDays.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "cx_item_days", txtDays.Text.Trim(), RetailGlobal.InitFile);
 
             Gfunc.SetLocalSysParam("pos", "cx_item_topn", upTop.Value.ToString(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "pos_item_default", cbdefaultShow.Checked ? "0" : "1", RetailGlobal.InitFile);

@@ -340,7 +340,7 @@ namespace eShop5POS
             {
                 // The logo path is required and must exist only while logo printing is checked. An
                 // unchecked logo skips all of these checks, and its path is still saved as typed.
-                string sFile = txtLogoAddr.Text.ToString().Trim();
+                string sFile = txtLogoAddr.Text.Trim();
                 if (sFile == "")
                 {
                     MessageBox.Show("需选择对应的Logo图标文件地址！", RetailGlobal.AppTitle);
@@ -370,7 +370,7 @@ namespace eShop5POS
             {
                 // The QR image path gets the same checks as the logo path, and only when QR
                 // printing is checked.
-                string sFile = txtBImageAddr.Text.ToString().Trim();
+                string sFile = txtBImageAddr.Text.Trim();
                 if (sFile == "")
                 {
                     MessageBox.Show("需选择对应的二维码图标文件地址！", RetailGlobal.AppTitle);
@@ -413,9 +413,9 @@ namespace eShop5POS
             Gfunc.SetLocalSysParam("pos", "xp_payway_print", cbPayName.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "xp_pay_print", cbPayAmt.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "xp_logo_print", chkLogo.Checked ? "1" : "0", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "xp_logo_addr", txtLogoAddr.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "xp_logo_addr", txtLogoAddr.Text.Trim(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "xp_bimage_print", chkBImage.Checked ? "1" : "0", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "xp_bimage_addr", txtBImageAddr.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "xp_bimage_addr", txtBImageAddr.Text.Trim(), RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "pos_prn_atonce", chkIsPrintAtOnce.Checked == true ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "pos_prn_gd", chkIsPrtHangBill.Checked == true ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "pos_prn_piece", chkIsPrtPiece.Checked == true ? "1" : "0", RetailGlobal.InitFile);

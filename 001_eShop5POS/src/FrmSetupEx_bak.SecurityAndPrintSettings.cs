@@ -26,7 +26,7 @@ namespace eShop5POS
             Gfunc.SetLocalSysParam("pos", "AllPayWAY", AllPayWAY.Checked == true ? "1" : "0", RetailGlobal.InitFile);
             
             //声音提示文件
-            Gfunc.SetLocalSysParam("pos", "TipVoiceFile", this.txtTipVoiceFile.Text.ToString().Trim(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "TipVoiceFile", this.txtTipVoiceFile.Text.Trim(), RetailGlobal.InitFile);
             //是否启动声音播报
             Gfunc.SetLocalSysParam("pos", "AutoConSoundMsg", this.chkAutoSoundMsg.Checked == true ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "cbBarcodePrice", this.cbBarcodePrice.Checked == true ? "1" : "0", RetailGlobal.InitFile);
