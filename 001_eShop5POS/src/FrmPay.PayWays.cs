@@ -219,7 +219,7 @@ namespace eShop5POS
 
 
             rows.item_name = flag == 0 ? saleflowFrom.item_name : "礼品";
-            rows.item_subname = flag == 0 ? saleflowFrom.item_subname : "礼品"; ;
+            rows.item_subname = flag == 0 ? saleflowFrom.item_subname : "礼品";
 
             return rows;
         }

@@ -249,7 +249,7 @@ namespace eShop5POS
                                                 if (limitPriceFlag == "0" || limitPriceFlag == "1" && ((limitPriceValueType == "0" && (salePrice / disnow) >= limitPrice) || (limitPriceValueType == "1" && discountRate >= limitPrice)))
                                                 {
                                                     DataRow drSaleMoney = dtSaleMoney.NewRow();
-                                                    drSaleMoney["sale_money"] = Convert.ToDecimal(dr_return["sale_money"]) * scoreVarValue;;
+                                                    drSaleMoney["sale_money"] = Convert.ToDecimal(dr_return["sale_money"]) * scoreVarValue;
                                                     drSaleMoney["com_no"] = 0;
                                                     drSaleMoney["base_sale_money"] = Convert.ToDecimal(dr_return["sale_money"]);
                                                     dtSaleMoney.Rows.Add(drSaleMoney);

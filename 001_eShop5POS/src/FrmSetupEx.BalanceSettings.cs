@@ -502,7 +502,7 @@ namespace eShop5POS
                     else
                         xslb = "0";
                     msg = msg + "," + xslb;
-                    msg = msg + "," + row["item_no"].ToString(); ;
+                    msg = msg + "," + row["item_no"].ToString();
                     msg = msg + ",15";
                     msg_partno = "00" + row["partno"].ToString();
                     msg = msg + "," + msg_partno.Substring(msg_partno.Length - 2, 2);
@@ -596,7 +596,7 @@ namespace eShop5POS
                         msg = msg + row["item_no"].ToString() + ",";
                     }
                     msg = msg + row["usedate"] + ",";
-                    msg = msg + row["partno"];;
+                    msg = msg + row["partno"];
                     break;
                 case "9":
                     msg = "";

@@ -170,9 +170,9 @@ namespace eShop5POS
             numPrintFJYSR.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "pos_fjypay_num", "1", RetailGlobal.InitFile), 1);
             JCPrintNum.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "pos_jc_num", "1", RetailGlobal.InitFile), 1);
             numPrintBuffer.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "pos_print_buffer", "0", RetailGlobal.InitFile), 1);
-            numDropDown.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_qty_dec_digit", "2", RetailGlobal.InitFile), 1); ;
-            numPrice.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_price_dec_digit", "2", RetailGlobal.InitFile), 2); ;
-            numAmt.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_amt_dec_digit", "2", RetailGlobal.InitFile), 2); ;
+            numDropDown.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_qty_dec_digit", "2", RetailGlobal.InitFile), 1);
+            numPrice.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_price_dec_digit", "2", RetailGlobal.InitFile), 2);
+            numAmt.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_amt_dec_digit", "2", RetailGlobal.InitFile), 2);
             numSumAmt.Value = SIString.TryInt(Gfunc.GetLocalSysParam("pos", "print_sum_amt_dec_digit", "2", RetailGlobal.InitFile), 2);
 
             return true;

@@ -1272,7 +1272,7 @@ namespace eShop5POS
                             }
 
                             //件码
-                            bool isMatchI = item.Contains(sfv.item_no.ToUpper()); ;
+                            bool isMatchI = item.Contains(sfv.item_no.ToUpper());
                             if (isMatchI)
                             {
                                 if (couple.Result.IsAmt)
