@@ -213,8 +213,8 @@ namespace eShop5POS
 
             // TypeToInt is given the same fallback as the key's default. A missing value and an
             // unreadable value therefore both load as 2 minutes, or 5 for the screen saver.
-            this.nudSystemRest.Value = (decimal)Gfunc.TypeToInt(Gfunc.GetLocalSysParam("pos", "systemrest", "2", RetailGlobal.InitFile), 2);
-            this.nudScreenSaveTime.Value = (decimal)Gfunc.TypeToInt(Gfunc.GetLocalSysParam("pos", "screensave", "5", RetailGlobal.InitFile), 5);
+            this.nudSystemRest.Value = Gfunc.TypeToInt(Gfunc.GetLocalSysParam("pos", "systemrest", "2", RetailGlobal.InitFile), 2);
+            this.nudScreenSaveTime.Value = Gfunc.TypeToInt(Gfunc.GetLocalSysParam("pos", "screensave", "5", RetailGlobal.InitFile), 5);
 
             // The cleanup day counts default to 0. Each count is assigned straight to its spinner,
             // so it has to fall within that control's Minimum and Maximum.
@@ -618,7 +618,7 @@ namespace eShop5POS
             // Convert.ToDecimal throws on a non-numeric value, unlike the TryDec and TryInt calls
             // used elsewhere. A value outside the control's range also throws when it is assigned
             // to Value.
-            this.numEmptyline.Value = (decimal)Convert.ToDecimal(strValue);
+            this.numEmptyline.Value = Convert.ToDecimal(strValue);
 
             // 小票底部是否打印SISS
             this.cbbPrtEVMETOR.Checked = Gfunc.GetLocalSysParam("pos", "pos_prn_evmetor", "1", RetailGlobal.InitFile) == "1";

@@ -136,7 +136,7 @@ namespace eShop5POS
                             bool isMatchBrand = false;
 
                             //类
-                            for (int j = 1; j <= ((int)(cls1.Length / 2)); j++)
+                            for (int j = 1; j <= cls1.Length / 2; j++)
                             {
                                 if (cls.Contains(cls1.Substring(0, (2 * j))))
                                 {
@@ -149,7 +149,7 @@ namespace eShop5POS
                             {
                                 // Same two-character prefix walk for brands when six-digit
                                 // one-level brands are off.
-                                for (int j = 1; j <= ((int)(brand1.Length / 2)); j++)
+                                for (int j = 1; j <= brand1.Length / 2; j++)
                                 {
                                     if (brand.Contains(brand1.Substring(0, (2 * j))))
                                     {
@@ -160,9 +160,9 @@ namespace eShop5POS
                                 // For an odd-length brand with no even-prefix hit, odd-length
                                 // prefixes are tried as well. For "ABC" that is "A", then "ABC",
                                 // so the full code can still match.
-                                if (!isMatchBrand && (int)(brand1.Length % 2) > 0)
+                                if (!isMatchBrand && brand1.Length % 2 > 0)
                                 {
-                                    for (int j = 1; j <= ((int)(brand1.Length / 2) + 1); j++)
+                                    for (int j = 1; j <= brand1.Length / 2 + 1; j++)
                                     {
                                         if (brand.Contains(brand1.Substring(0, (2 * j - 1))))
                                         {
@@ -213,7 +213,7 @@ namespace eShop5POS
 
                             //类
                             bool isMatchB = false, isMatchBrandB = false;
-                            for (int j = 1; j <= ((int)(sfv.item_clsno.Length / 2)); j++)
+                            for (int j = 1; j <= sfv.item_clsno.Length / 2; j++)
                             {
                                 if (cls.Contains(sfv.item_clsno.Substring(0, (2 * j))))
                                 {
@@ -224,7 +224,7 @@ namespace eShop5POS
                             //品牌
                             if (!RetailGlobal.OpenBrandOneLevel6bit)
                             {
-                                for (int j = 1; j <= ((int)(sfv.item_brand.Length / 2)); j++)
+                                for (int j = 1; j <= sfv.item_brand.Length / 2; j++)
                                 {
                                     if (brand.Contains(sfv.item_brand.Substring(0, (2 * j))))
                                     {
@@ -232,9 +232,9 @@ namespace eShop5POS
                                     }
                                 }
 
-                                if (!isMatchBrandB && (int)(sfv.item_brand.Length % 2) > 0)
+                                if (!isMatchBrandB && sfv.item_brand.Length % 2 > 0)
                                 {
-                                    for (int j = 1; j <= ((int)(sfv.item_brand.Length / 2) + 1); j++)
+                                    for (int j = 1; j <= sfv.item_brand.Length / 2 + 1; j++)
                                     {
                                         if (brand.Contains(sfv.item_brand.Substring(0, (2 * j - 1))))
                                         {
@@ -428,7 +428,7 @@ namespace eShop5POS
                                 bool isMatchB = false;
                                 // Same two-character class prefix walk as above, adding sale_qnty
                                 // for each matching line.
-                                for (int j = 1; j <= ((int)(sfv.item_clsno.Length / 2)); j++)
+                                for (int j = 1; j <= sfv.item_clsno.Length / 2; j++)
                                 {
                                     if (cls.Contains(sfv.item_clsno.Substring(0, (2 * j))))
                                     {
@@ -558,7 +558,7 @@ namespace eShop5POS
                                 bool isMatchBrandB = false;
                                 // Only even-length brand prefixes are tried here. There is no
                                 // odd-prefix or six-digit exact fallback.
-                                for (int j = 1; j <= ((int)(sfv.item_brand.Length / 2)); j++)
+                                for (int j = 1; j <= sfv.item_brand.Length / 2; j++)
                                 {
                                     if (brand.Contains(sfv.item_brand.Substring(0, (2 * j))))
                                     {
@@ -1314,7 +1314,7 @@ namespace eShop5POS
                             }
 
                             //类
-                            for (int j = 1; j <= ((int)(sfv.item_clsno.Length / 2)); j++)
+                            for (int j = 1; j <= sfv.item_clsno.Length / 2; j++)
                             {
                                 if (!isMatchI && !isMatchB && cls.Contains(sfv.item_clsno.Substring(0, (2 * j))))
                                 {

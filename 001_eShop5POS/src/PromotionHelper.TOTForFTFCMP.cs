@@ -910,7 +910,7 @@ GroupModel allModel, List<GroupModel> listCls, List<GroupModel> listBrand, Group
                                 // by one here, which is why a for loop over Count is used.
                                 listSaleFlow.Insert(j, NewSaelFlow);
                                 j++;
-                                item.sale_qnty = item.sale_qnty - (decimal)parm1;
+                                item.sale_qnty = item.sale_qnty - parm1;
                                 // The remainder no longer carries the promotion, so its special
                                 // flag is cleared.
                                 item.spec_flag = string.Empty;
