@@ -300,13 +300,13 @@ namespace eShop5POS
 
         private void FrmPay_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyValue == 229) {//微信扫码回来后，输入法处于点击“ESC“后返回到英文输入，导致输入框无法输入，这里做个切换处理。
-                // With the IME open, the key is consumed here. When the conversion mode has bit
-                // 0x0008 set, the shape toggle hotkey is sent first.
+                // With the IME open, the key is consumed here. When the conversion mode has the
+                // full-shape bit set, the shape toggle hotkey is sent first.
                 IntPtr hIMC = ImmGetContext(Handle);
                 if (ImmGetOpenStatus(hIMC)) {
                     Int32 iimode = 0, isentence = 0;
                     bool bSuccess = ImmGetConversionStatus(hIMC, ref iimode, ref isentence);
-                    if (bSuccess && (iimode & 0x0008) > 0) // 中文输入法
+                    if (bSuccess && (iimode & IME_CMODE_FULLSHAPE) > 0) // 中文输入法
                     {
                         ImmSimulateHotKey(Handle, IME_CHOTKEY_SHAPE_TOGGLE);
                     }

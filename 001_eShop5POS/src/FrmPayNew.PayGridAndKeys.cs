@@ -320,8 +320,8 @@ namespace eShop5POS
             {
                 //关掉输入法半角、全角两种状态
                 IntPtr hWnd = ImmGetContext(this.Handle);
-                // 229 is what Windows reports while an IME handles the key. Bit 8 of the
-                // conversion mode is the full-width flag, so a full-width IME is switched to
+                // 229 is what Windows reports while an IME handles the key. The full-shape bit of the
+                // conversion mode marks full width, so a full-width IME is switched to
                 // half-width and the key is dropped. A closed IME falls through and the key is
                 // processed.
                 if (ImmGetOpenStatus(hWnd))
@@ -330,7 +330,7 @@ namespace eShop5POS
                     bool bSuccess = ImmGetConversionStatus(hWnd, ref iMode, ref iSentence);
                     if (bSuccess)
                     {
-                        if ((iMode & 8) > 0)
+                        if ((iMode & IME_CMODE_FULLSHAPE) > 0)
                         {
                             ImmSimulateHotKey(this.Handle, IME_CHOTKEY_SHAPE_TOGGLE);
                         }
