@@ -869,7 +869,7 @@ namespace eShop5POS
                 //如果启动数据库类型为可中支付，则进行程序初始化
                 if (KzMemberFactory.EnableNewPayKeZhi)
                 {
-                    Garnonix.KzMemberConvertFactory.Init();
+                    Kezhi.KzMemberConvertFactory.Init();
                 }
             } catch
             {

@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Linq;
 using System.Windows.Forms.VisualStyles;
 using PubPromotionFunc;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.PromotionsService;
 

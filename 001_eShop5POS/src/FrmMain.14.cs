@@ -26,7 +26,7 @@ using ViceController;
 using FaceRecognition;
 using ICSharpCode.SharpZipLib.Zip;
 using AutoPosAPI;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
 using EVMETOR.ESHOP5.Kezhi;
 using eShop5POS.Commen;
 

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using eShop5POS;
 using eShop5POS.Commen;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
 using eShop5POS.MODEL;
 using PubWShopFunc;
 using EVMETOR.ESHOP5.Kezhi;

@@ -17,7 +17,7 @@ using ViceController;
 using eShop5POS.Properties;
 using EVMETOR.ESHOP5.Kezhi;
 using System.IO;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
  
 namespace eShop5POS
 {
@@ -396,7 +396,7 @@ namespace eShop5POS
                     listMasterMage = RetailGlobal.Bll.GetPromoteMasterMage(RetailGlobal.BranchNo, "");
                     if (KzMemberFactory.EnableNewPayKeZhi)
                     {
-                        eShop5POS.Garnonix.KzMemberConvertFactory.KezhiGetPromotions(this, listMasterMage);
+                        eShop5POS.Kezhi.KzMemberConvertFactory.KezhiGetPromotions(this, listMasterMage);
                     }
                 }
 

@@ -14,7 +14,7 @@ using System.Media;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
 using System.Net.Sockets;
 using MODEL = eShop5POS.MODEL;
 using eShop5POS.Properties;

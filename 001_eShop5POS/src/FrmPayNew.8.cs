@@ -17,14 +17,12 @@ using System.Linq;
 using eShop5POS.MODEL;
 using EVMETOR.UnionPay;
 
-using Kezhi = EVMETOR.ESHOP5.Kezhi;
-
 namespace eShop5POS
 {
     /// <summary>
     /// 付款
     /// </summary> 
-    public partial class FrmPayNew : FrmBase, Kezhi.IFrmPay
+    public partial class FrmPayNew : FrmBase, EVMETOR.ESHOP5.Kezhi.IFrmPay
     {
 
         #region 取消
@@ -118,10 +116,10 @@ namespace eShop5POS
                     #region 设置是否客至取消
                     // Kezhi validation runs before the confirmation prompt, so a refusal here
                     // exits without asking the cashier anything.
-                    if (Kezhi.KzMemberFactory.EnableNewPayKeZhi)
+                    if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi)
                     {
 
-                        if (!Kezhi.KzMemberFactory.KezhiValidateCancel(_frmMain, "整单取消"))
+                        if (!EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiValidateCancel(_frmMain, "整单取消"))
                         {
 
                             return false;
@@ -365,12 +363,12 @@ namespace eShop5POS
                     // Cancelling one Kezhi row removes every Kezhi row in the list together. If
                     // KezhiFunc fails, nothing is removed, but totals, backup data and the message
                     // below still run.
-                    if (Kezhi.KzMemberFactory.EnableNewPayKeZhi && Kezhi.KzMemberFactory.IsKezhiPay(_currPayFlow.pay_way.ToUpper()))
+                    if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi && EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay(_currPayFlow.pay_way.ToUpper()))
                     {
-                        if (Kezhi.KzMemberFactory.KezhiFunc(_frmMain, this, "客至取消"))
+                        if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiFunc(_frmMain, this, "客至取消"))
                         {
                             //删除list中KZ的付款信息
-                            List<t_rm_payflow> lstkzpay = _frmMain._listPayFlow.FindAll(r => Kezhi.KzMemberFactory.IsKezhiPay(r.pay_way.ToUpper()));
+                            List<t_rm_payflow> lstkzpay = _frmMain._listPayFlow.FindAll(r => EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay(r.pay_way.ToUpper()));
 
                             if (lstkzpay != null && lstkzpay.Count > 0)
                             {
@@ -385,7 +383,7 @@ namespace eShop5POS
                                     _money += cur.pay_amount;
                                 });
 
-                                _frmMain._listPayFlow.RemoveAll(r => Kezhi.KzMemberFactory.IsKezhiPay(r.pay_way.ToUpper()));
+                                _frmMain._listPayFlow.RemoveAll(r => EVMETOR.ESHOP5.Kezhi.KzMemberFactory.IsKezhiPay(r.pay_way.ToUpper()));
 
                                 //记录日志
 
@@ -393,7 +391,7 @@ namespace eShop5POS
 
                                 RetailGlobal.OperLogger.WriteLog(new LoggerModel() { sheetNo = _saleNo1, operType = "KZ", money = _money, strMemo = strMemo, operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = true });
 
-                                Kezhi.KzMemberFactory.InitKezhiPaying();
+                                EVMETOR.ESHOP5.Kezhi.KzMemberFactory.InitKezhiPaying();
 
                                 // The list was changed directly rather than through the
                                 // BindingSource, which raises no change notification. The binding
@@ -602,8 +600,8 @@ namespace eShop5POS
                 }
                 else if (frmPayWayMore.SelectedItem.key == "KZ")
                 {
-                    if (Kezhi.KzMemberFactory.EnableNewPayKeZhi)
-                        Kezhi.KzMemberFactory.KezhiFunc(_frmMain, this, "客至付款");
+                    if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi)
+                        EVMETOR.ESHOP5.Kezhi.KzMemberFactory.KezhiFunc(_frmMain, this, "客至付款");
                 }
                 else if (frmPayWayMore.SelectedItem.key == "Spay")
                 {

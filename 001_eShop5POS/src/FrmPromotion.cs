@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Linq;
 using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
-using eShop5POS.Garnonix;
+using eShop5POS.Kezhi;
 
 namespace eShop5POS
 {

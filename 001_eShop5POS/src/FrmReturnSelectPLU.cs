@@ -14,11 +14,11 @@ namespace eShop5POS
         /// <summary>
         /// 自配送销售
         /// </summary>
-        private bool isGarnonixSelfDelivery;
-        public bool IsGarnonixSelfDelivery
+        private bool isKezhiSelfDelivery;
+        public bool IsKezhiSelfDelivery
         {
-            get { return isGarnonixSelfDelivery; }
-            set { isGarnonixSelfDelivery = value; }
+            get { return isKezhiSelfDelivery; }
+            set { isKezhiSelfDelivery = value; }
         }
 
 
@@ -83,7 +83,7 @@ namespace eShop5POS
 
             // For self-delivery every line is forced to "1" when data loads, and this early return
             // keeps clicks from clearing it.
-            if (this.IsGarnonixSelfDelivery)
+            if (this.IsKezhiSelfDelivery)
             {
                 //自配送强制全退
                 return;
@@ -213,7 +213,7 @@ namespace eShop5POS
             {
                 for (int i = 0; i < dataGridView1.RowCount; i++)
                 {
-                    if (this.IsGarnonixSelfDelivery)
+                    if (this.IsKezhiSelfDelivery)
                     {
                         //自配送，强制全退，退货数量和备注不可修改
                         dataGridView1.Rows[i].Cells["item_flag"].Value = "1";

@@ -587,21 +587,21 @@ namespace eShop5POS
                 radioClsOrderby.Checked = true;
             }
             //新支付
-            bool isNewPayGarnonix = false;
+            bool isNewPayKezhi = false;
             // This reads from the sale parameter dictionary, not from the init file. The value
             // turns the option on when it trims to "1" or when TryBool accepts it.
-            string paramGarnonix = Gfunc.GetDicValue(RetailGlobal.SaleParm, "new_pay_kezhi", "0");
-            if (!string.IsNullOrEmpty(paramGarnonix))
+            string paramKezhi = Gfunc.GetDicValue(RetailGlobal.SaleParm, "new_pay_kezhi", "0");
+            if (!string.IsNullOrEmpty(paramKezhi))
             {
-                if (paramGarnonix.Trim() == "1" || paramGarnonix.TryBool())
+                if (paramKezhi.Trim() == "1" || paramKezhi.TryBool())
                 {
-                    isNewPayGarnonix = true;
+                    isNewPayKezhi = true;
                 }
             }
             // The Tag holds the raw parameter text, even when that text is empty.
-            this.ckboxIsKezhi.Tag = paramGarnonix;
+            this.ckboxIsKezhi.Tag = paramKezhi;
             //以eshop的new_pay_kezhi参数为准：开启时该选项可用，未开启时不可用。
-            if (isNewPayGarnonix)
+            if (isNewPayKezhi)
             {
                 this.ckboxIsKezhi.Visible = true;
                 // This key is compared with "TRUE" in any letter case. Unlike the other flags, a

@@ -1432,7 +1432,7 @@ namespace eShop5POS
                 }
             }
 
-            eShop5POS.Garnonix.KzMemberConvertFactory.InitGlobal(paramType == InitParamType.LocalParam);
+            eShop5POS.Kezhi.KzMemberConvertFactory.InitGlobal(paramType == InitParamType.LocalParam);
             FrmSetupEx frmsetupex = new FrmSetupEx(0);
             frmsetupex.SetOtherKeySettingsDefault();
 

@@ -802,7 +802,7 @@ namespace eShop5POS
                 }
                 if (EVMETOR.ESHOP5.Kezhi.KzMemberFactory.EnableNewPayKeZhi)
                 {
-                    Garnonix.KzMemberConvertFactory.Init();
+                    Kezhi.KzMemberConvertFactory.Init();
                 }
             }
             catch { }

@@ -2,7 +2,7 @@ using EVMETOR.ESHOP5.Kezhi;
 using System.Collections.Generic;
 using eShop5POS.Commen;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Adapts the POS discount lookup to the component interface.

@@ -1,7 +1,7 @@
 using System;
 using EVMETOR.ESHOP5.Kezhi;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// POS组件

@@ -2,7 +2,7 @@ using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
 using System;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /** 组件对象 */
     public class InitDTO : IInitDTO

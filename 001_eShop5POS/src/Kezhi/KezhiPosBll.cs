@@ -5,7 +5,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Passes the component's POS calls through to RetailGlobal.Bll, converting between interface

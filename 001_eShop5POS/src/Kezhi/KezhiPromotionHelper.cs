@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using EVMETOR.ESHOP5.Kezhi;
 using EVMETOR.MODEL;
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Adapter that lets the Kezhi library call the POS's own PromotionHelper through the

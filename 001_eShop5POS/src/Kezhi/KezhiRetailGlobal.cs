@@ -1,5 +1,5 @@
 using EVMETOR.ESHOP5.Kezhi;
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Exposes the till's static RetailGlobal settings to the Kezhi library through

@@ -1,5 +1,5 @@
 using EVMETOR.ESHOP5.Kezhi;
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Exposes the POS SIString conversion helpers through the IKezhiSIString interface. Parsing

@@ -1,7 +1,7 @@
 using System.Data;
 using EVMETOR.ESHOP5.Kezhi;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Pass-through wrapper that sends each server call to RetailGlobal.ServerBll. It adds no

@@ -4,7 +4,7 @@ using EVMETOR.MODEL;
 using EVMETOR.ESHOP5.Kezhi;
 using static eShop5POS.Gfunc;
 
-namespace eShop5POS.Garnonix
+namespace eShop5POS.Kezhi
 {
     /// <summary>
     /// Bridges POS model lists to the Kezhi DTO lists. Each call copies the list in, lets Kezhi
