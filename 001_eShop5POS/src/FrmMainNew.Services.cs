@@ -599,10 +599,10 @@ namespace eShop5POS
 
 
                                     // With no member-price change, the VIP branch ends here. The
-                                    // KeZhi pass and the money totals still run at dsfdsfds.
+                                    // KeZhi pass and the money totals still run at KezhiMemberPrice.
                                     if (!isChangeVipPrice)    //如果vip没有价格变动就跳出
                                     {
-                                        goto dsfdsfds;
+                                        goto KezhiMemberPrice;
                                     }
 
                                     decimal _VipPriceBirDay = 0m;
@@ -651,7 +651,7 @@ namespace eShop5POS
                                     if (RetailGlobal.EvendisSourcePrice && sale.isOddNumber)     //非牛奶处理方式
                                     {
                                         sale.sale_price = sale.source_price;
-                                        goto dsfdsfds;
+                                        goto KezhiMemberPrice;
                                     }
                                     else
                                     {
@@ -685,7 +685,7 @@ namespace eShop5POS
                                         {
                                             sale.sale_price = sale.source_price;
                                             saleflow.before_spec_price = sale.sale_price;
-                                            goto dsfdsfds;
+                                            goto KezhiMemberPrice;
                                         }
 
 
@@ -724,7 +724,7 @@ namespace eShop5POS
                                             sale.CurPlan = new t_rm_plan_master_extend();
                                         }
                                         saleflow.before_spec_price = curVipPrice;
-                                        goto dsfdsfds;
+                                        goto KezhiMemberPrice;
                                     }
                                 }
                             }
@@ -744,7 +744,7 @@ namespace eShop5POS
                                 sale.sale_price = sale.source_price;
                                 saleflow.before_spec_price = sale.sale_price;
                             }
-                        dsfdsfds:
+                        KezhiMemberPrice:
                             #region  会员非多倍积分计算
                             if (!this._vipSaleState && this.MemberKeZhi != null)
                             {
