@@ -612,9 +612,9 @@ namespace eShop5POS
             return t.item_brand;
         }
 
-        private static dd<string> CreateBrandItem(System.Linq.IGrouping<string, EVMETOR.MODEL.t_rm_saleflow> group)
+        private static GroupKey<string> CreateBrandItem(System.Linq.IGrouping<string, EVMETOR.MODEL.t_rm_saleflow> group)
         {
-            return new dd<string>(group.Key);
+            return new GroupKey<string>(group.Key);
         }
 
         private static bool IsShpPayFlow(eShop5POS.MODEL.t_rm_payflow p)
@@ -658,9 +658,9 @@ namespace eShop5POS
             return t.item_brand;
         }
 
-        private static dd<string> CreateBrandItem2(System.Linq.IGrouping<string, EVMETOR.MODEL.t_rm_saleflow> group)
+        private static GroupKey<string> CreateBrandItem2(System.Linq.IGrouping<string, EVMETOR.MODEL.t_rm_saleflow> group)
         {
-            return new dd<string>(group.Key);
+            return new GroupKey<string>(group.Key);
         }
         #endregion
     }

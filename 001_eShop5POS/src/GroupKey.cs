@@ -3,11 +3,11 @@ namespace eShop5POS
     /// <summary>
     /// 分组键的简单包装(如按品牌分组的品牌号)
     /// </summary>
-    public class dd<T>
+    public class GroupKey<T>
     {
         public T Value;
 
-        public dd(T value)
+        public GroupKey(T value)
         {
             Value = value;
         }
