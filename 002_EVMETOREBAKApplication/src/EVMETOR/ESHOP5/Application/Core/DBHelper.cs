@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SQLite;
-using System.Linq;
 
 namespace EVMETOR.ESHOP5.Application.Core
 {
@@ -29,7 +28,7 @@ namespace EVMETOR.ESHOP5.Application.Core
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
             if (cmdParms != null)
             {
-                foreach (SqlParameter p in cmdParms.Cast<SqlParameter>())
+                foreach (SqlParameter p in cmdParms)
                     cmd.Parameters.Add(new SQLiteParameter(p.ParameterName, p.Value ?? DBNull.Value));
             }
             return cmd;
