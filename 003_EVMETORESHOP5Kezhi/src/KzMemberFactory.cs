@@ -291,8 +291,7 @@ namespace EVMETOR.ESHOP5.Kezhi
             // 退货时
             if (EnableNewPayKeZhi)
             {
-                var isKezhiReturning = Instace.IsKezhiReturning();
-                return isKezhiReturning;
+                return Instace.IsKezhiReturning();
             }
             return false;
         }

@@ -954,8 +954,7 @@ namespace ObneNex
                 // suffix length always equals RandomNoLen.
                 random_part += rd.Next(9);
             }
-            string s_Src = s + payinfo.branch_no + flow_no + random_part;
-            return s_Src;
+            return s + payinfo.branch_no + flow_no + random_part;
         }
 
         /// <summary>
@@ -1087,8 +1086,7 @@ namespace ObneNex
                 GLog.WLog("撤销交易开始");
                 retXml = l_oWebCLient.UploadString("http://" + payinfo.server_ip + ":" + GParam.serverPort + "/PayServer/AlipayV2cancel", "POST", strXmlToProduct);
                 GLog.WLog("撤销交易结束：" + retXml);
-                AlipayV2CancelResult rstPayObj = Newtonsoft.Json.JsonConvert.DeserializeObject<AlipayV2CancelResult>(retXml);
-                return rstPayObj;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<AlipayV2CancelResult>(retXml);
             }
         }
 

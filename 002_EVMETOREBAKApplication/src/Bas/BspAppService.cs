@@ -44,8 +44,7 @@ namespace EVMETOR.EBAK.Application.Bas
 
             try
             {
-                var confDB = Repository.t_bsg_configure.FirstOrDefault();
-                return confDB;
+                return Repository.t_bsg_configure.FirstOrDefault();
             }
             catch (Exception ex)
             {

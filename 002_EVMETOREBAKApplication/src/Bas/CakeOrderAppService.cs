@@ -297,9 +297,7 @@ namespace EVMETOR.EBAK.Application.Bas
             dto.price = bd_item_info.price;
 
             List<MCDetailDominDTO> mCDetailDominDTOs = new List<MCDetailDominDTO>();
-            var mcDTO = mc_Domin.SaveSheet(dto, mCDetailDominDTOs, operId, branchNo.Trim(), operName, branchName, ref rinfo);
-
-            return mcDTO;
+            return mc_Domin.SaveSheet(dto, mCDetailDominDTOs, operId, branchNo.Trim(), operName, branchName, ref rinfo);
         }
 
         /// <summary>
