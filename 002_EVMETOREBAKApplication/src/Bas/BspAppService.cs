@@ -101,15 +101,15 @@ namespace EVMETOR.EBAK.Application.Bas
             int count = 0;
             try
             {
-                EVMETOR.ESHOP5.Entity.t_bsg_master menu = conditions["update_data"].ToObject<EVMETOR.ESHOP5.Entity.t_bsg_master>();
-                menu.oper = currentOperId;
-                menu.updated = DateTime.Now;
-                if (menu.status == 1)
+                EVMETOR.ESHOP5.Entity.t_bsg_master goods = conditions["update_data"].ToObject<EVMETOR.ESHOP5.Entity.t_bsg_master>();
+                goods.oper = currentOperId;
+                goods.updated = DateTime.Now;
+                if (goods.status == 1)
                 {
-                    menu.sounded_times = 0;//修改状态为待制作的时候播报次数改为0
+                    goods.sounded_times = 0;//修改状态为待制作的时候播报次数改为0
                 }
                 
-                Repository.Update<t_bsg_master>(menu);
+                Repository.Update<t_bsg_master>(goods);
                 Repository.Save();
                 if (count > 0)
                     ir.Data = new y<int>(count);

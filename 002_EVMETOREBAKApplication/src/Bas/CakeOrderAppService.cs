@@ -76,8 +76,8 @@ namespace EVMETOR.EBAK.Application.Bas
 
                 if (model != null)
                 {
-                    string operName_str = sheet_no;
-                    if (flow_id > 1) operName_str = sheet_no + "-" + flow_id;
+                    string sheetLabel = sheet_no;
+                    if (flow_id > 1) sheetLabel = sheet_no + "-" + flow_id;
 
                     var log = new t_CustomMake_flow_log();
                     log.updated = DateTime.Now;
@@ -90,7 +90,7 @@ namespace EVMETOR.EBAK.Application.Bas
                         model.start_date = DateTime.Now;
                         model.start_oper_id = CurrentOperId;
                         log.title = "待制作-提交";
-                        log.log_content = string.Format("提交单据{0}到制作中状态", operName_str);
+                        log.log_content = string.Format("提交单据{0}到制作中状态", sheetLabel);
                     }
                     if (state == 2)//制作中-提交
                     {
@@ -102,18 +102,18 @@ namespace EVMETOR.EBAK.Application.Bas
                             if (model.deal_type == "1")
                             {
                                 log.title = "制作中-提交";
-                                log.log_content = string.Format("提交单据{0}到制作完成状态，用户地址待配送", operName_str);
+                                log.log_content = string.Format("提交单据{0}到制作完成状态，用户地址待配送", sheetLabel);
                             }
                             else
                             {
                                 log.title = "制作中-提交";
-                                log.log_content = string.Format("提交单据{0}到制作完成状态，店间调拨待配送", operName_str);
+                                log.log_content = string.Format("提交单据{0}到制作完成状态，店间调拨待配送", sheetLabel);
                             }
                         }
                         else
                         {
                             log.title = "制作中-提交";
-                            log.log_content = string.Format("提交单据{0}到制作完成状态，不需配送", operName_str);
+                            log.log_content = string.Format("提交单据{0}到制作完成状态，不需配送", sheetLabel);
                         }
                     }
 
@@ -126,7 +126,7 @@ namespace EVMETOR.EBAK.Application.Bas
                         model.delevery_oper_id = CurrentOperId;
 
                         log.title = "待配送-提交";
-                        log.log_content = string.Format("提交单据{0}到配送中状态", operName_str);
+                        log.log_content = string.Format("提交单据{0}到配送中状态", sheetLabel);
                     }
                     if (state == 5)//配送中-提交
                     {
@@ -134,7 +134,7 @@ namespace EVMETOR.EBAK.Application.Bas
                         model.arrive_oper_id = CurrentOperId;
 
                         log.title = "配送中-提交";
-                        log.log_content = string.Format("提交单据{0}到配送完成状态", operName_str);
+                        log.log_content = string.Format("提交单据{0}到配送完成状态", sheetLabel);
                     }
                     if (state > 3)
                         model.delevery_state = (state - 3).ToString();
@@ -159,12 +159,12 @@ namespace EVMETOR.EBAK.Application.Bas
                         if (mcDTO == null)
                         {
                             log.title = "待制作-提交";
-                            log.log_content = string.Format("提交单据{0}到制作中状态，未自动生成裱花单:{1}", operName_str,rinfo);
+                            log.log_content = string.Format("提交单据{0}到制作中状态，未自动生成裱花单:{1}", sheetLabel,rinfo);
                         }
                         else
                         {
                             log.title = "待制作-提交";
-                            log.log_content = string.Format("提交单据{0}到制作中状态，自动生成裱花单：{1}", operName_str, mcDTO.sheet_no);
+                            log.log_content = string.Format("提交单据{0}到制作中状态，自动生成裱花单：{1}", sheetLabel, mcDTO.sheet_no);
 
                             //保存裱花单单号到销售流水表
                             orderSaleflow.relation_mcid = mcDTO.sheet_no;
@@ -181,12 +181,12 @@ namespace EVMETOR.EBAK.Application.Bas
                         if (doMaster == null)
                         {
                             log.title = "待配送-提交";
-                            log.log_content = string.Format("提交单据{0}到配送中状态，自动生成店间直调出库单失败", operName_str);
+                            log.log_content = string.Format("提交单据{0}到配送中状态，自动生成店间直调出库单失败", sheetLabel);
                         }
                         else
                         {
                             log.title = "待配送-提交";
-                            log.log_content = string.Format("提交单据{0}到配送中状态，自动生成店间直调出库单成功：{1}", operName_str, doMaster.sheet_no);
+                            log.log_content = string.Format("提交单据{0}到配送中状态，自动生成店间直调出库单成功：{1}", sheetLabel, doMaster.sheet_no);
 
                             //保存调拨出库单单号到销售流水表
                             orderSaleflow.relation_doid = doMaster.sheet_no;
@@ -218,12 +218,12 @@ namespace EVMETOR.EBAK.Application.Bas
                         if (string.IsNullOrEmpty(info))
                         {
                             log.title = "配送完成-提交";
-                            log.log_content = string.Format("提交单据{0}到制作完成状态，自动生成店间直调入库单失败", operName_str);
+                            log.log_content = string.Format("提交单据{0}到制作完成状态，自动生成店间直调入库单失败", sheetLabel);
                         }
                         else
                         {
                             log.title = "配送完成-提交";
-                            log.log_content = string.Format("提交单据{0}到制作完成状态，自动生成店间直调入库单成功：{1}", operName_str, info);
+                            log.log_content = string.Format("提交单据{0}到制作完成状态，自动生成店间直调入库单成功：{1}", sheetLabel, info);
 
                             //保存调拨入库单单号到销售流水表
                             orderSaleflow.relation_diid = info;
