@@ -111,12 +111,12 @@ namespace EVMETOR.ESHOP5.Kezhi
                     }
                 }
 
-                // MaxUpgrade is never reset, so KezhiUpgrade runs at most three times per process
+                // UpgradeCount is never reset, so KezhiUpgrade runs at most three times per process
                 // over all InitGlobal calls. Example: the fourth call to InitGlobal skips it.
-                if (EnableNewPayKeZhi == true && MaxUpgrade < 3)
+                if (EnableNewPayKeZhi == true && UpgradeCount < 3)
                 {
-                    MaxUpgrade++;
-                    WriteLog<string>(string.Format("第{0}次升级", MaxUpgrade), "调用升级");
+                    UpgradeCount++;
+                    WriteLog<string>(string.Format("第{0}次升级", UpgradeCount), "调用升级");
                     Instace.KezhiUpgrade();
                 }
                 return temBool;
@@ -1162,7 +1162,7 @@ namespace EVMETOR.ESHOP5.Kezhi
         /// <summary>
         /// Counts upgrade attempts across the whole process. See InitGlobal.
         /// </summary>
-        internal static int MaxUpgrade = 0;
+        internal static int UpgradeCount = 0;
 
         /// <summary>
         /// Logs the file version of each known DLL and of the executable in the application folder.
