@@ -204,11 +204,11 @@ namespace eShop5POS
         /// <summary>
         /// 退货时合计原单各付款行的付款金额(退赠品金额)
         /// </summary>
-        private class mf
+        private class PayAmountTotal
         {
             public decimal totalAmt;
 
-            public void dfc(t_rm_payflow p)
+            public void Add(t_rm_payflow p)
             {
                 totalAmt += p.pay_amount;
             }

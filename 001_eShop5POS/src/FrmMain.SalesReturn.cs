@@ -178,11 +178,11 @@ namespace eShop5POS
                     {
                         List<t_rm_payflow> lstp = lstPayFlow.FindAll(p => (p.flow_no == (string.IsNullOrEmpty(strOldReturn) ? this.ReturnSrcFlowNo : strOldReturn)));
 
-                        mf m = new mf();
+                        PayAmountTotal m = new PayAmountTotal();
 
                         m.totalAmt = 0;
 
-                        lstp.ForEach(m.dfc);
+                        lstp.ForEach(m.Add);
 
                         //记录退赠品金额
                         
