@@ -15,31 +15,31 @@ namespace eShop5POS.WebServicePosInfo
         private const string Ns = BackOfficeSoap.Namespace;
 
         // Backing fields of the completion events declared in PosService.cs.
-        private GetVipPayPointCompletedEventHandler cbc;
-        private GetVipPayRemainPointCompletedEventHandler cbd;
-        private InserGoodsFlowCompletedEventHandler cbe;
-        private InserGoodsFlowWithMoneyCompletedEventHandler cbf;
-        private SavCardAddAmtByRMBCompletedEventHandler cbg;
-        private SavCardAddAmtByRMBForWeightCompletedEventHandler cbh;
-        private SavCardAddAmtByRMBForWeightBySendCntCompletedEventHandler cbi;
-        private SavCardAddAmtByRMB1CompletedEventHandler cbj;
-        private SavCardAddAmtSPayCompletedEventHandler cbk;
-        private SavCardAddAmtByParamCompletedEventHandler cbl;
-        private GetSavFlowQueryCompletedEventHandler cbm;
-        private SaveVASProjectFlowCompletedEventHandler cbn;
-        private SaveRentProjectFlowCompletedEventHandler cbo;
-        private SavCardAddAmtSPayNewCompletedEventHandler cbp;
-        private PaySendGWQAmtCompletedEventHandler cbq;
-        private SavCardAddAmtByRMB2CompletedEventHandler cbr;
-        private GetUsedRechargeTypeCompletedEventHandler cbs;
-        private GetRechargeSentAmtCompletedEventHandler cbt;
-        private GetRechargeSentAccCompletedEventHandler cbu;
-        private GetRechargeSentCntCompletedEventHandler cbv;
-        private GetRechargeSentCompletedEventHandler cbw;
-        private GetRechargeSentOldCompletedEventHandler cbx;
-        private GetSavingGrantCompletedEventHandler cby;
-        private GetSavAmtCompletedEventHandler cbz;
-        private GetRechargeSetCompletedEventHandler cca;
-        private GetSaveSetCompletedEventHandler ccb;
+        private GetVipPayPointCompletedEventHandler getVipPayPointCompleted;
+        private GetVipPayRemainPointCompletedEventHandler getVipPayRemainPointCompleted;
+        private InserGoodsFlowCompletedEventHandler inserGoodsFlowCompleted;
+        private InserGoodsFlowWithMoneyCompletedEventHandler inserGoodsFlowWithMoneyCompleted;
+        private SavCardAddAmtByRMBCompletedEventHandler savCardAddAmtByRMBCompleted;
+        private SavCardAddAmtByRMBForWeightCompletedEventHandler savCardAddAmtByRMBForWeightCompleted;
+        private SavCardAddAmtByRMBForWeightBySendCntCompletedEventHandler savCardAddAmtByRMBForWeightBySendCntCompleted;
+        private SavCardAddAmtByRMB1CompletedEventHandler savCardAddAmtByRMB1Completed;
+        private SavCardAddAmtSPayCompletedEventHandler savCardAddAmtSPayCompleted;
+        private SavCardAddAmtByParamCompletedEventHandler savCardAddAmtByParamCompleted;
+        private GetSavFlowQueryCompletedEventHandler getSavFlowQueryCompleted;
+        private SaveVASProjectFlowCompletedEventHandler saveVASProjectFlowCompleted;
+        private SaveRentProjectFlowCompletedEventHandler saveRentProjectFlowCompleted;
+        private SavCardAddAmtSPayNewCompletedEventHandler savCardAddAmtSPayNewCompleted;
+        private PaySendGWQAmtCompletedEventHandler paySendGWQAmtCompleted;
+        private SavCardAddAmtByRMB2CompletedEventHandler savCardAddAmtByRMB2Completed;
+        private GetUsedRechargeTypeCompletedEventHandler getUsedRechargeTypeCompleted;
+        private GetRechargeSentAmtCompletedEventHandler getRechargeSentAmtCompleted;
+        private GetRechargeSentAccCompletedEventHandler getRechargeSentAccCompleted;
+        private GetRechargeSentCntCompletedEventHandler getRechargeSentCntCompleted;
+        private GetRechargeSentCompletedEventHandler getRechargeSentCompleted;
+        private GetRechargeSentOldCompletedEventHandler getRechargeSentOldCompleted;
+        private GetSavingGrantCompletedEventHandler getSavingGrantCompleted;
+        private GetSavAmtCompletedEventHandler getSavAmtCompleted;
+        private GetRechargeSetCompletedEventHandler getRechargeSetCompleted;
+        private GetSaveSetCompletedEventHandler getSaveSetCompleted;
     }
 }

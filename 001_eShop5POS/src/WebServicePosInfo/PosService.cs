@@ -55,160 +55,160 @@ namespace eShop5POS.WebServicePosInfo {
             // Every event is backed by its own field, so a handler attached here is never invoked
             // for another operation's completion; the remove accessor must name the same field as
             // add or the handler cannot be detached.
-            add { CombineCompletedHandler(ref cbc, value); }
-            remove { RemoveCompletedHandler(ref cbc, value); }
+            add { CombineCompletedHandler(ref getVipPayPointCompleted, value); }
+            remove { RemoveCompletedHandler(ref getVipPayPointCompleted, value); }
         }
         
         /// <remarks/>
         public event GetVipPayRemainPointCompletedEventHandler GetVipPayRemainPointCompleted {
-            add { CombineCompletedHandler(ref cbd, value); }
-            remove { RemoveCompletedHandler(ref cbd, value); }
+            add { CombineCompletedHandler(ref getVipPayRemainPointCompleted, value); }
+            remove { RemoveCompletedHandler(ref getVipPayRemainPointCompleted, value); }
         }
         
         /// <remarks/>
         public event InserGoodsFlowCompletedEventHandler InserGoodsFlowCompleted {
-            add { CombineCompletedHandler(ref cbe, value); }
-            remove { RemoveCompletedHandler(ref cbe, value); }
+            add { CombineCompletedHandler(ref inserGoodsFlowCompleted, value); }
+            remove { RemoveCompletedHandler(ref inserGoodsFlowCompleted, value); }
         }
         
         /// <remarks/>
         public event InserGoodsFlowWithMoneyCompletedEventHandler InserGoodsFlowWithMoneyCompleted {
-            add { CombineCompletedHandler(ref cbf, value); }
-            remove { RemoveCompletedHandler(ref cbf, value); }
+            add { CombineCompletedHandler(ref inserGoodsFlowWithMoneyCompleted, value); }
+            remove { RemoveCompletedHandler(ref inserGoodsFlowWithMoneyCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByRMBCompletedEventHandler SavCardAddAmtByRMBCompleted {
-            add { CombineCompletedHandler(ref cbg, value); }
-            remove { RemoveCompletedHandler(ref cbg, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByRMBCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByRMBCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByRMBForWeightCompletedEventHandler SavCardAddAmtByRMBForWeightCompleted {
-            add { CombineCompletedHandler(ref cbh, value); }
-            remove { RemoveCompletedHandler(ref cbh, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByRMBForWeightCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByRMBForWeightCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByRMBForWeightBySendCntCompletedEventHandler SavCardAddAmtByRMBForWeightBySendCntCompleted {
-            add { CombineCompletedHandler(ref cbi, value); }
-            remove { RemoveCompletedHandler(ref cbi, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByRMBForWeightBySendCntCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByRMBForWeightBySendCntCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByRMB1CompletedEventHandler SavCardAddAmtByRMB1Completed {
-            add { CombineCompletedHandler(ref cbj, value); }
-            remove { RemoveCompletedHandler(ref cbj, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByRMB1Completed, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByRMB1Completed, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtSPayCompletedEventHandler SavCardAddAmtSPayCompleted {
-            add { CombineCompletedHandler(ref cbk, value); }
-            remove { RemoveCompletedHandler(ref cbk, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtSPayCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtSPayCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByParamCompletedEventHandler SavCardAddAmtByParamCompleted {
-            add { CombineCompletedHandler(ref cbl, value); }
-            remove { RemoveCompletedHandler(ref cbl, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByParamCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByParamCompleted, value); }
         }
         
         /// <remarks/>
         public event GetSavFlowQueryCompletedEventHandler GetSavFlowQueryCompleted {
-            add { CombineCompletedHandler(ref cbm, value); }
-            remove { RemoveCompletedHandler(ref cbm, value); }
+            add { CombineCompletedHandler(ref getSavFlowQueryCompleted, value); }
+            remove { RemoveCompletedHandler(ref getSavFlowQueryCompleted, value); }
         }
         
         /// <remarks/>
         public event SaveVASProjectFlowCompletedEventHandler SaveVASProjectFlowCompleted {
-            add { CombineCompletedHandler(ref cbn, value); }
-            remove { RemoveCompletedHandler(ref cbn, value); }
+            add { CombineCompletedHandler(ref saveVASProjectFlowCompleted, value); }
+            remove { RemoveCompletedHandler(ref saveVASProjectFlowCompleted, value); }
         }
         
         /// <remarks/>
         public event SaveRentProjectFlowCompletedEventHandler SaveRentProjectFlowCompleted {
-            add { CombineCompletedHandler(ref cbo, value); }
-            remove { RemoveCompletedHandler(ref cbo, value); }
+            add { CombineCompletedHandler(ref saveRentProjectFlowCompleted, value); }
+            remove { RemoveCompletedHandler(ref saveRentProjectFlowCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtSPayNewCompletedEventHandler SavCardAddAmtSPayNewCompleted {
-            add { CombineCompletedHandler(ref cbp, value); }
-            remove { RemoveCompletedHandler(ref cbp, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtSPayNewCompleted, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtSPayNewCompleted, value); }
         }
         
         /// <remarks/>
         public event PaySendGWQAmtCompletedEventHandler PaySendGWQAmtCompleted {
-            add { CombineCompletedHandler(ref cbq, value); }
-            remove { RemoveCompletedHandler(ref cbq, value); }
+            add { CombineCompletedHandler(ref paySendGWQAmtCompleted, value); }
+            remove { RemoveCompletedHandler(ref paySendGWQAmtCompleted, value); }
         }
         
         /// <remarks/>
         public event SavCardAddAmtByRMB2CompletedEventHandler SavCardAddAmtByRMB2Completed {
-            add { CombineCompletedHandler(ref cbr, value); }
-            remove { RemoveCompletedHandler(ref cbr, value); }
+            add { CombineCompletedHandler(ref savCardAddAmtByRMB2Completed, value); }
+            remove { RemoveCompletedHandler(ref savCardAddAmtByRMB2Completed, value); }
         }
         
         /// <remarks/>
         public event GetUsedRechargeTypeCompletedEventHandler GetUsedRechargeTypeCompleted {
-            add { CombineCompletedHandler(ref cbs, value); }
-            remove { RemoveCompletedHandler(ref cbs, value); }
+            add { CombineCompletedHandler(ref getUsedRechargeTypeCompleted, value); }
+            remove { RemoveCompletedHandler(ref getUsedRechargeTypeCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSentAmtCompletedEventHandler GetRechargeSentAmtCompleted {
-            add { CombineCompletedHandler(ref cbt, value); }
-            remove { RemoveCompletedHandler(ref cbt, value); }
+            add { CombineCompletedHandler(ref getRechargeSentAmtCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSentAmtCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSentAccCompletedEventHandler GetRechargeSentAccCompleted {
-            add { CombineCompletedHandler(ref cbu, value); }
-            remove { RemoveCompletedHandler(ref cbu, value); }
+            add { CombineCompletedHandler(ref getRechargeSentAccCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSentAccCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSentCntCompletedEventHandler GetRechargeSentCntCompleted {
-            add { CombineCompletedHandler(ref cbv, value); }
-            remove { RemoveCompletedHandler(ref cbv, value); }
+            add { CombineCompletedHandler(ref getRechargeSentCntCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSentCntCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSentCompletedEventHandler GetRechargeSentCompleted {
-            add { CombineCompletedHandler(ref cbw, value); }
-            remove { RemoveCompletedHandler(ref cbw, value); }
+            add { CombineCompletedHandler(ref getRechargeSentCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSentCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSentOldCompletedEventHandler GetRechargeSentOldCompleted {
-            add { CombineCompletedHandler(ref cbx, value); }
-            remove { RemoveCompletedHandler(ref cbx, value); }
+            add { CombineCompletedHandler(ref getRechargeSentOldCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSentOldCompleted, value); }
         }
         
         /// <remarks/>
         public event GetSavingGrantCompletedEventHandler GetSavingGrantCompleted {
-            add { CombineCompletedHandler(ref cby, value); }
-            remove { RemoveCompletedHandler(ref cby, value); }
+            add { CombineCompletedHandler(ref getSavingGrantCompleted, value); }
+            remove { RemoveCompletedHandler(ref getSavingGrantCompleted, value); }
         }
         
         /// <remarks/>
         public event GetSavAmtCompletedEventHandler GetSavAmtCompleted {
-            add { CombineCompletedHandler(ref cbz, value); }
-            remove { RemoveCompletedHandler(ref cbz, value); }
+            add { CombineCompletedHandler(ref getSavAmtCompleted, value); }
+            remove { RemoveCompletedHandler(ref getSavAmtCompleted, value); }
         }
         
         /// <remarks/>
         public event GetRechargeSetCompletedEventHandler GetRechargeSetCompleted {
             // From here on the backing fields use the cc prefix instead of cb; each field is still
             // used by exactly one event.
-            add { CombineCompletedHandler(ref cca, value); }
-            remove { RemoveCompletedHandler(ref cca, value); }
+            add { CombineCompletedHandler(ref getRechargeSetCompleted, value); }
+            remove { RemoveCompletedHandler(ref getRechargeSetCompleted, value); }
         }
         
         /// <remarks/>
         public event GetSaveSetCompletedEventHandler GetSaveSetCompleted {
-            add { CombineCompletedHandler(ref ccb, value); }
-            remove { RemoveCompletedHandler(ref ccb, value); }
+            add { CombineCompletedHandler(ref getSaveSetCompleted, value); }
+            remove { RemoveCompletedHandler(ref getSaveSetCompleted, value); }
         }
     }
 }
