@@ -108,7 +108,7 @@ namespace eShop5POS.Tests
             Assert.Contains(pos.GetJiCiType().Rows.Cast<DataRow>(), r => (string)r["code_id"] == "01");
             DataRow plan = pos.GetJiCiPlanList("01", "0001").Rows.Cast<DataRow>().Single();
             Assert.Equal("P001", plan["server_no"]);
-            // frmJiCiRecharge: save, then approve after payment
+            // FrmJiCiRecharge: save, then approve after payment
             string sheet = pos.AddJiCiSheet(new t_rm_vip_stored
             {
                 branch_no = "0001", cust_no = "88000001", card_id = "88000001", cust_name = "张三", tel_no = "13800000001", server_no = "P001", tot_num = 10, tot_money = 100,
@@ -212,7 +212,7 @@ namespace eShop5POS.Tests
         public void OnlineOrders_AreListedTakenIntoASaleAndAnswered()
         {
             var pos = Pos();
-            // FrmMain.6's poll for unprinted WeChat-shop orders of the day, in its own where-clause
+            // FrmMain.MessagePollAndSaleReset's poll for unprinted WeChat-shop orders of the day, in its own where-clause
             var lines = pos.GetWOrderNewByWhere("0001", "0001", " and A.oper_date between '2024-01-01 00:00:00' and '2024-01-01 23:59:59'  and isnull(a.is_printed,'0')<>'1' ").Rows.Cast<DataRow>().ToList();
             Assert.Single(lines.Select(r => r["sheet_no"]).Distinct());        // one row per line of the one order
             DataRow w = lines[0];
