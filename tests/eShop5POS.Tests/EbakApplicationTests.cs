@@ -45,7 +45,7 @@ namespace eShop5POS.Tests
             Exec("insert into wxsf_order_master values ('WX1', @p0)", dealtime);
             Exec("insert into t_bsg_master (branch_no, order_no, show_no, updated, status) values ('0001', 'WX1', 'A1', @p0, 2), ('0001', 'WX2', 'A2', @p0, 3), ('0002', 'WX3', 'A3', @p0, 1), ('0001', 'WX4', 'A4', @p1, 1)", DateTime.Now, DateTime.Today.AddSeconds(-1));
             IResult ir = new BspAppService().GetScreenGoods(null, "1001", "0001", "0");
-            tBsgMaster goods = ((v<List<tBsgMaster>>)ir.Data).data.Single();
+            tBsgMaster goods = ((List<tBsgMaster>)Property(ir.Data, "data")).Single();
             Assert.Equal(new object[] { "A1", 2, dealtime }, new object[] { goods.show_no, goods.status, goods.dealtime });
         }
 
@@ -61,7 +61,7 @@ namespace eShop5POS.Tests
         {
             var conditions = new Dictionary<string, JToken> { { "update_data", new JObject() } };
             IResult ir = new BspAppService().SaveScreenConfig(conditions, "1001", "0001", "0");
-            Assert.Equal(1, ((w<t_bsg_configure>)ir.Data).menu.Id);
+            Assert.Equal(1, ((t_bsg_configure)Property(ir.Data, "menu")).Id);
             Assert.Equal("1001/0000", Scalar("select creator || '/' || branch_no from t_bsg_configure where Id = 1"));
         }
 
@@ -79,7 +79,7 @@ namespace eShop5POS.Tests
         {
             Exec("insert into t_bsg_master (branch_no, order_no) values ('0001', 'WX1'), ('0001', 'WX2')");
             IResult ir = new BspAppService().DeleteScreenGoods(new Dictionary<string, JToken> { { "bsp_id", "2" } }, "0001", "1001", "", "", "", "");
-            Assert.Equal(1, ((y<int>)ir.Data).count);
+            Assert.Equal(1, Property(ir.Data, "count"));
             Assert.Equal("WX1", Scalar("select group_concat(order_no) from t_bsg_master"));
         }
 
@@ -229,6 +229,12 @@ namespace eShop5POS.Tests
         {
             Assert.True(model.StateCode);
             return ((DataTable)model.Data).Rows.Cast<DataRow>().Select(r => Convert.ToString(r[column])).ToArray();
+        }
+
+        // The services answer with an anonymous type ({ data }, { menu }, { count }), which is read by its property's name.
+        static object Property(object value, string name)
+        {
+            return value.GetType().GetProperty(name).GetValue(value);
         }
 
         static string Scalar(string sql)

@@ -26,7 +26,7 @@ namespace EVMETOR.EBAK.Application.Bas
                     left join wxsf_order_master b on a.order_no = b.orderno
                     where a.status < 3 and a.branch_no=@branch_no and a.updated>=@datetime  order by a.updated", param);
 
-                ir.Data = new v<List<tBsgMaster>>(data);
+                ir.Data = new { data };
 
                 return ir;
 
@@ -75,7 +75,7 @@ namespace EVMETOR.EBAK.Application.Bas
                     Repository.Add<t_bsg_configure>(menu);
                 }
                 Repository.Save();
-                ir.Data = new w<t_bsg_configure>(menu);
+                ir.Data = new { menu };
                 return ir;
             }
             catch (Exception ex)
@@ -112,7 +112,7 @@ namespace EVMETOR.EBAK.Application.Bas
                 Repository.Update<t_bsg_master>(goods);
                 Repository.Save();
                 if (count > 0)
-                    ir.Data = new y<int>(count);
+                    ir.Data = new { count };
 
                 return ir;
             }
@@ -143,7 +143,7 @@ namespace EVMETOR.EBAK.Application.Bas
                count = Repository.Database.ExecuteSqlCommand(sql,param);
 
                 if (count > 0)
-                    ir.Data = new y<int>(count);
+                    ir.Data = new { count };
 
                 return ir;
             }
