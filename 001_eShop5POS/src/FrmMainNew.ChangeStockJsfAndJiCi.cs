@@ -973,13 +973,13 @@ salesMan, shiftNo, posId, operid, vip, listSaleflow, listPayflow);
                 bottomInfo.Add("客户备注2:" + model.cust_other2);
 
 
-                BalanceBase _janpantBalance = BalanceFatory.GetBll(BalanceFatory.Balance);
+                BalanceBase bEquipment = BalanceFatory.GetBll(BalanceFatory.Balance);
                 // When a PC-based balance is configured together with a printer name, the receipt
                 // goes through the balance's printer and the method returns before the POS printer
                 // is opened.
-                if (!string.IsNullOrEmpty(RetailGlobal.PrinterName) && _janpantBalance != null && _janpantBalance._isPCBalance)
+                if (!string.IsNullOrEmpty(RetailGlobal.PrinterName) && bEquipment != null && bEquipment._isPCBalance)
                 {
-                    ((IPCPrinterCashDrawerBase)_janpantBalance).FJYPrint(flowNo, reprintInfo, bottomInfo);
+                    ((IPCPrinterCashDrawerBase)bEquipment).FJYPrint(flowNo, reprintInfo, bottomInfo);
                     return;
                 }
                 // The POS printer is opened before the print buffer is cleared and filled, and
