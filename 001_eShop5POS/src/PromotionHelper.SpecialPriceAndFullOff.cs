@@ -23,8 +23,8 @@ namespace eShop5POS
             decimal dcount = 0;//执行折扣
             decimal pric = 0;//打折后价格
             bool isProm = false;//是否参与促销
-            string aaa = string.Empty;
-            string bbb = string.Empty;
+            string clsCode = string.Empty;
+            string brandCode = string.Empty;
             string strCompr = string.Empty;
             int clsNoLength = 0;
             int brandLength = 0;
@@ -69,22 +69,22 @@ namespace eShop5POS
                 {
                     if (planModel.DicParm.ContainsKey("BRAND1"))
                     {
-                        bbb = SIString.TryStr(planModel.DicParm["BRAND1"]);
+                        brandCode = SIString.TryStr(planModel.DicParm["BRAND1"]);
 
-                        brandLength = bbb.Length;
+                        brandLength = brandCode.Length;
                         // With the six-character brand setting on, the whole brand must match;
                         // otherwise the item brand is cut to the plan brand's length and compared
                         // as a prefix.
                         if (RetailGlobal.OpenBrandOneLevel6bit)
                         {
-                            if (SIString.CheckString(item.item_brand, bbb))
+                            if (SIString.CheckString(item.item_brand, brandCode))
                             {
                                 isProm = true;
                             }
                         }
                         else
                         {
-                            if (SIString.CheckString(SIString.SubChar(item.item_brand, brandLength), bbb))
+                            if (SIString.CheckString(SIString.SubChar(item.item_brand, brandLength), brandCode))
                             {
                                 isProm = true;
                             }
@@ -96,23 +96,23 @@ namespace eShop5POS
                 {
                     if (planModel.DicParm.ContainsKey("CLS1"))
                     {
-                        aaa = SIString.TryStr(planModel.DicParm["CLS1"]);
+                        clsCode = SIString.TryStr(planModel.DicParm["CLS1"]);
 
-                        clsNoLength = aaa.Length;
+                        clsNoLength = clsCode.Length;
 
                         // The item category is cut to the plan category's length, so a plan code
                         // for a higher level matches all its sub-categories.
                         if (clsNoLength < item.item_clsno.Length)//按分類，類別長度小於商品長度，從商品截取相同長度比較
                         {
                             strCompr = item.item_clsno.Substring(0, clsNoLength).ToString();
-                            if (SIString.CheckString(aaa, strCompr))
+                            if (SIString.CheckString(clsCode, strCompr))
                             {
                                 isProm = true;
                             }
                         }
                         else//按分類，類別長度大於於商品長度，從商品長度相同比較
                         {
-                            if (SIString.CheckString(item.item_clsno, aaa))
+                            if (SIString.CheckString(item.item_clsno, clsCode))
                             {
                                 isProm = true;
                             }
@@ -171,8 +171,8 @@ namespace eShop5POS
             decimal dcount = 0;//执行折扣
             decimal pric = 0;//特卖后价格
             bool isProm = false;//是否参与促销
-            string aaa = string.Empty;
-            string bbb = string.Empty;
+            string clsCode = string.Empty;
+            string brandCode = string.Empty;
             string strCompr = string.Empty;
             int clsNoLength = 0;
             int brandLength = 0;
@@ -219,18 +219,18 @@ namespace eShop5POS
                 {
                     if (planModel.DicParm.ContainsKey("BRAND1"))
                     {
-                        bbb = SIString.TryStr(planModel.DicParm["BRAND1"]);
-                        brandLength = bbb.Length;
+                        brandCode = SIString.TryStr(planModel.DicParm["BRAND1"]);
+                        brandLength = brandCode.Length;
                         if (RetailGlobal.OpenBrandOneLevel6bit)
                         {
-                            if (SIString.CheckString(item.item_brand, bbb))
+                            if (SIString.CheckString(item.item_brand, brandCode))
                             {
                                 isProm = true;
                             }
                         }
                         else
                         {
-                            if (SIString.CheckString(SIString.SubChar(item.item_brand, brandLength), bbb))
+                            if (SIString.CheckString(SIString.SubChar(item.item_brand, brandLength), brandCode))
                             {
                                 isProm = true;
                             }
@@ -242,21 +242,21 @@ namespace eShop5POS
                 {
                     if (planModel.DicParm.ContainsKey("CLS1"))
                     {
-                        aaa = SIString.TryStr(planModel.DicParm["CLS1"]);
+                        clsCode = SIString.TryStr(planModel.DicParm["CLS1"]);
 
-                        clsNoLength = aaa.Length;
+                        clsNoLength = clsCode.Length;
 
                         if (clsNoLength < item.item_clsno.Length)
                         {
                             strCompr = item.item_clsno.Substring(0, clsNoLength).ToString();
-                            if (SIString.CheckString(aaa, strCompr))
+                            if (SIString.CheckString(clsCode, strCompr))
                             {
                                 isProm = true;
                             }
                         }
                         else
                         {
-                            if (SIString.CheckString(item.item_clsno, aaa))
+                            if (SIString.CheckString(item.item_clsno, clsCode))
                             {
                                 isProm = true;
                             }
