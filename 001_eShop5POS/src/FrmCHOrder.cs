@@ -764,7 +764,7 @@ namespace eShop5POS
                                 foreach (MODEL.t_bd_item_combsplit split in split_list)
                                 {
                                     gdno = split.item_no;
-                                    d2 = Convert.ToDecimal(split.item_qty);
+                                    d2 = split.item_qty;
                                     stkqty = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, gdno);
                                     decimal CurUploadqty = RetailGlobal.Bll.GetUnUploadQty(gdno);
                                     // Component stock is reduced by unuploaded sales in the same

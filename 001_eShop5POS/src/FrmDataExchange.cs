@@ -2045,7 +2045,7 @@ namespace eShop5POS
         long totalDownloadedByte = 0;
         byte[] by = new byte[1024];
 
-        int osize = st.Read(by, 0, (int)by.Length);
+        int osize = st.Read(by, 0, by.Length);
         long totalSize = 0;
         long totalSize1 = totalBytes / 1024;
         while (osize > 0)
@@ -2053,7 +2053,7 @@ namespace eShop5POS
           totalDownloadedByte = osize + totalDownloadedByte;
           System.Windows.Forms.Application.DoEvents();
           so.Write(by, 0, osize);
-          osize = st.Read(by, 0, (int)by.Length);
+          osize = st.Read(by, 0, by.Length);
           totalSize++;
           if (totalSize > totalSize1)
           {
@@ -2115,7 +2115,7 @@ namespace eShop5POS
         long totalDownloadedByte = 0;
         byte[] by = new byte[1024];
 
-        int osize = st.Read(by, 0, (int)by.Length);
+        int osize = st.Read(by, 0, by.Length);
         long totalSize = 0;
         long totalSize1 = totalBytes / 1024;
         while (osize > 0)
@@ -2123,7 +2123,7 @@ namespace eShop5POS
           totalDownloadedByte = osize + totalDownloadedByte;
           System.Windows.Forms.Application.DoEvents();
           so.Write(by, 0, osize);
-          osize = st.Read(by, 0, (int)by.Length);
+          osize = st.Read(by, 0, by.Length);
           totalSize++;
           if (totalSize > totalSize1)
           {
@@ -2318,7 +2318,7 @@ namespace eShop5POS
         MyThreadMessageProg MyUIProg = new MyThreadMessageProg(this.ShowMessageProg);
         try
         {
-          bool isGetAll = Convert.ToBoolean(false);
+          bool isGetAll = false;
           string theFileName = string.Empty;
           string thedbFileName = string.Empty;
           Int64 breakPoint = 0;
