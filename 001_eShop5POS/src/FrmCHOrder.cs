@@ -1280,8 +1280,7 @@ namespace eShop5POS
         /// </summary>
         private string checkOrderState(string orderno)
         {
-            string state = RetailGlobal.Bll.checkCHOrderNewState(orderno);
-            return state;
+            return RetailGlobal.Bll.checkCHOrderNewState(orderno);
         }
 
         /// <summary>
@@ -1387,14 +1386,12 @@ namespace eShop5POS
 
         private string checkOrderRetStatus(string orderno)
         {
-            string retStatus = RetailGlobal.Bll.checkOrderRetStatus(orderno);
-            return retStatus;
+            return RetailGlobal.Bll.checkOrderRetStatus(orderno);
         }
 
         private string getFlowNo(string orderno)
         {
-            string flowNo = RetailGlobal.Bll.getCHFlowNo(orderno);
-            return flowNo;
+            return RetailGlobal.Bll.getCHFlowNo(orderno);
         }
 
         private void radToRetAmt_CheckedChanged(object sender, EventArgs e)

@@ -446,8 +446,7 @@ namespace eShop5POS
         private void GetPCScaleAPI(ref int rnt,out object e)
         {
             rnt = 0;
-            EVMETORWeightData value = new EVMETORWeightData();
-            value = RetailGlobal.EvmetorBalanceFactory.GetWeight();
+            EVMETORWeightData value = RetailGlobal.EvmetorBalanceFactory.GetWeight();
             if (value != null)
             {
                 if (value._isSuecess)
