@@ -284,13 +284,13 @@ namespace eShop5POS
                                     // meaning usable. For example, "1111100" allows Monday to
                                     // Friday only. A value shorter than the needed index makes
                                     // Substring throw.
-                                    case "星期一": isChkCert = strWeek.Substring(0, 1).ToString() == "1" ? true : false; break;
-                                    case "星期二": isChkCert = strWeek.Substring(1, 1).ToString() == "1" ? true : false; break;
-                                    case "星期三": isChkCert = strWeek.Substring(2, 1).ToString() == "1" ? true : false; break;
-                                    case "星期四": isChkCert = strWeek.Substring(3, 1).ToString() == "1" ? true : false; break;
-                                    case "星期五": isChkCert = strWeek.Substring(4, 1).ToString() == "1" ? true : false; break;
-                                    case "星期六": isChkCert = strWeek.Substring(5, 1).ToString() == "1" ? true : false; break;
-                                    case "星期日": isChkCert = strWeek.Substring(6, 1).ToString() == "1" ? true : false; break;
+                                    case "星期一": isChkCert = strWeek.Substring(0, 1) == "1" ? true : false; break;
+                                    case "星期二": isChkCert = strWeek.Substring(1, 1) == "1" ? true : false; break;
+                                    case "星期三": isChkCert = strWeek.Substring(2, 1) == "1" ? true : false; break;
+                                    case "星期四": isChkCert = strWeek.Substring(3, 1) == "1" ? true : false; break;
+                                    case "星期五": isChkCert = strWeek.Substring(4, 1) == "1" ? true : false; break;
+                                    case "星期六": isChkCert = strWeek.Substring(5, 1) == "1" ? true : false; break;
+                                    case "星期日": isChkCert = strWeek.Substring(6, 1) == "1" ? true : false; break;
                                 }
 
                                 if (!isChkCert)
