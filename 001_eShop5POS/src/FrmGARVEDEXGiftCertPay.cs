@@ -748,7 +748,7 @@ namespace eShop5POS
                 if (String.IsNullOrEmpty(retStr))
                 {
                     MessageBox.Show("WMF接口服务器异常，请重试！", RetailGlobal.AppTitle);
-                    Gfunc.WriteErrorLog(string.Format("【WMF会员】WMF接口服务器异常，请重试！"));
+                    Gfunc.WriteErrorLog("【WMF会员】WMF接口服务器异常，请重试！");
                     return false;
                 }
                 // The raw reply is logged after deserializing, so a reply that cannot be parsed
@@ -763,7 +763,7 @@ namespace eShop5POS
                 IsSuccess = result.Data.Substring(0, 1) == "T";
                 if (!IsSuccess)
                 {
-                    Gfunc.WriteErrorLog(string.Format("【WMF会员】WMF接口请求返回消息状态异常，请重试！"));
+                    Gfunc.WriteErrorLog("【WMF会员】WMF接口请求返回消息状态异常，请重试！");
                     msg = result.Data.ToString().Trim();
                     return false;
                 }
