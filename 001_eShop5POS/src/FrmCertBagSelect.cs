@@ -116,7 +116,7 @@ namespace eShop5POS
         public void BindData()
         {
             var panw = panMain.Controls;
-            var kk = CurPageData;
+            var pageRows = CurPageData;
             for (int i = 1; i <= panw.Count; i++)
             {
                 var x = panw["btn" + i] as SmartLabel;
@@ -139,7 +139,7 @@ namespace eShop5POS
                 panw["btnPageDown"].Visible = true;
             }
             var k = 1;
-           foreach (DataRow q in kk)
+           foreach (DataRow q in pageRows)
             {
                 var w = panw["btn" + k] as SmartLabel;
                 if (w != null)
@@ -153,7 +153,7 @@ namespace eShop5POS
                             {
                                 // btn10 is shown only on a 10-row page. That can only happen when
                                 // there is a single page, so no page button shares its spot.
-                                if (kk.Length==10)
+                                if (pageRows.Length==10)
                                 {
                                    w.Visible= true;
                                 }
@@ -316,7 +316,7 @@ namespace eShop5POS
                 }
             }
         }
-        private void FrmTendRecharge_KeyDown(object sender, KeyEventArgs e)
+        private void FrmCertBagSelect_KeyDown(object sender, KeyEventArgs e)
         {
             // The form's key preview already handles every key once.
             if (sender != this) return;
@@ -891,7 +891,7 @@ namespace eShop5POS
             this.btnCancel.TabIndex = 1;
             this.btnCancel.TabStop = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnCancel.KeyDown += new KeyEventHandler(this.FrmTendRecharge_KeyDown);
+            this.btnCancel.KeyDown += new KeyEventHandler(this.FrmCertBagSelect_KeyDown);
             // 
             // btnOk
             // 
@@ -905,7 +905,7 @@ namespace eShop5POS
             this.btnOk.TabIndex = 0;
             this.btnOk.TabStop = true;
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnOk.KeyDown += new KeyEventHandler(this.FrmTendRecharge_KeyDown);
+            this.btnOk.KeyDown += new KeyEventHandler(this.FrmCertBagSelect_KeyDown);
             // 
             // lbTitle
             // 
@@ -936,7 +936,7 @@ namespace eShop5POS
             this.Text = "r";
             this.FormClosing += new FormClosingEventHandler(this.FrmCertBagSelect_FormClosing);
             this.Load += new EventHandler(this.FrmCertBagSelect_Load);
-            this.KeyDown += new KeyEventHandler(this.FrmTendRecharge_KeyDown);
+            this.KeyDown += new KeyEventHandler(this.FrmCertBagSelect_KeyDown);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
             this.panMain.ResumeLayout(false);
