@@ -296,7 +296,7 @@ namespace eShop5POS
             this.Activated += new System.EventHandler(this.FrmGaltevoGiftCertPay_Activated);
             this.Deactivate += new System.EventHandler(this.FrmGaltevoGiftCertPay_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmGaltevoGiftCertPay_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
+            this.Load += new System.EventHandler(this.FrmGaltevoGiftCertPay_Load);
             this.Shown += new System.EventHandler(this.FrmGaltevoGiftCertPay_Shown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmGaltevoGiftCertPay_KeyDown);
             this.panel1.ResumeLayout(false);

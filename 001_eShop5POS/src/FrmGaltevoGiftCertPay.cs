@@ -153,7 +153,7 @@ namespace eShop5POS
         /// </summary>
         FrmMask _frmMask = null;
 
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmGaltevoGiftCertPay_Load(object sender, EventArgs e)
         {
             //检查网路是否接通畅通
             if (!RetailGlobal.ServerBll.TestConnection())
