@@ -110,7 +110,7 @@ namespace eShop5POS
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmGARVEDEXGiftCertPay_Load(object sender, EventArgs e)
         {
             if (!RetailGlobal.ServerBll.TestConnection())
             {
@@ -156,7 +156,7 @@ namespace eShop5POS
         /// _needSpecial marks that the form has been shown active, so Deactivate only clears the
         /// customer display after that.
         /// </summary>
-        void FrmGaltevoGiftCertPay_Activated(object sender, EventArgs e)
+        void FrmGARVEDEXGiftCertPay_Activated(object sender, EventArgs e)
         {
             _needSpecial = true;
             // The IME is turned off for the number and amount boxes only when no IME mode has been
@@ -184,7 +184,7 @@ namespace eShop5POS
         }
 
         //快捷键操作处理
-        void FrmGaltevoGiftCertPay_KeyDown(object sender, KeyEventArgs e)
+        void FrmGARVEDEXGiftCertPay_KeyDown(object sender, KeyEventArgs e)
         {
             // Every key press clears the checked flag, so the number is checked again before
             // paying.
@@ -468,7 +468,7 @@ namespace eShop5POS
 
         }
 
-        private void FrmGaltevoGiftCertPay_Deactivate(object sender, EventArgs e)
+        private void FrmGARVEDEXGiftCertPay_Deactivate(object sender, EventArgs e)
         {
             if (this._needSpecial)
             {
@@ -480,7 +480,7 @@ namespace eShop5POS
         /// Closing resets the flag so the clear command is not sent while the form goes away, and
         /// closes the mask form if one exists.
         /// </summary>
-        private void FrmGaltevoGiftCertPay_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmGARVEDEXGiftCertPay_FormClosing(object sender, FormClosingEventArgs e)
         {
             _needSpecial = false;
             if (!(_frmMask == null))
@@ -499,14 +499,14 @@ namespace eShop5POS
         /// When the number is already filled in, as in a return, the dialog submits itself at once
         /// by simulating Enter in the number box.
         /// </summary>
-        private void FrmGaltevoGiftCertPay_Shown(object sender, EventArgs e)
+        private void FrmGARVEDEXGiftCertPay_Shown(object sender, EventArgs e)
         {
             if (this.tbxInput.Text.Trim() != "")
             {
                 this.tbxInput.Focus();
                 // With the number box focused, Enter only runs GiftNoCheck, which moves focus to
                 // the memo; a second Enter in the memo submits.
-                FrmGaltevoGiftCertPay_KeyDown(null, new KeyEventArgs(Keys.Return));
+                FrmGARVEDEXGiftCertPay_KeyDown(null, new KeyEventArgs(Keys.Return));
             }
         }
 
@@ -1143,12 +1143,12 @@ namespace eShop5POS
             this.Name = "FrmGARVEDEXGiftCertPay";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "   [FrmBase]";
-            this.Activated += new System.EventHandler(this.FrmGaltevoGiftCertPay_Activated);
-            this.Deactivate += new System.EventHandler(this.FrmGaltevoGiftCertPay_Deactivate);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmGaltevoGiftCertPay_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
-            this.Shown += new System.EventHandler(this.FrmGaltevoGiftCertPay_Shown);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmGaltevoGiftCertPay_KeyDown);
+            this.Activated += new System.EventHandler(this.FrmGARVEDEXGiftCertPay_Activated);
+            this.Deactivate += new System.EventHandler(this.FrmGARVEDEXGiftCertPay_Deactivate);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmGARVEDEXGiftCertPay_FormClosing);
+            this.Load += new System.EventHandler(this.FrmGARVEDEXGiftCertPay_Load);
+            this.Shown += new System.EventHandler(this.FrmGARVEDEXGiftCertPay_Shown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmGARVEDEXGiftCertPay_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
