@@ -178,7 +178,7 @@ namespace eShop5POS
         }
 
         string defaultkey = "请输入单号，客户编号，客户名称，客户电话关键字进行查询";
-        private void FrmDepositQuery_Load(object sender, EventArgs e)
+        private void FrmDepositQueryCustHide_Load(object sender, EventArgs e)
         {
             this.txtkeywords.Text = defaultkey;
             this.txtkeywords.ForeColor = Color.Silver;
@@ -206,7 +206,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmDepositQuery_Shown(object sender, EventArgs e)
+        private void FrmDepositQueryCustHide_Shown(object sender, EventArgs e)
         {
             this.buttonEx1.Focus();
         }
@@ -216,7 +216,7 @@ namespace eShop5POS
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FrmDepositQuery_KeyDown(object sender, KeyEventArgs e)
+        private void FrmDepositQueryCustHide_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -238,7 +238,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmDepositQuery_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmDepositQueryCustHide_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The mask form is closed together with this dialog so it does not stay on screen.
             if (this._frmMask != null)
@@ -576,10 +576,10 @@ namespace eShop5POS
             this.Name = "FrmDepositQueryCustHide";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "订金查询";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDepositQuery_FormClosing);
-            this.Load += new System.EventHandler(this.FrmDepositQuery_Load);
-            this.Shown += new System.EventHandler(this.FrmDepositQuery_Shown);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmDepositQuery_KeyDown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDepositQueryCustHide_FormClosing);
+            this.Load += new System.EventHandler(this.FrmDepositQueryCustHide_Load);
+            this.Shown += new System.EventHandler(this.FrmDepositQueryCustHide_Shown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmDepositQueryCustHide_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgItem)).EndInit();
