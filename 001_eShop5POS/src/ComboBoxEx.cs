@@ -26,7 +26,7 @@ namespace eShop5POS
         //下拉表格
         private System.Windows.Forms.ToolStripDropDown dropDown;
         private System.Windows.Forms.Panel selectPanel;
-        private int bonutIndex;
+        private int scrollStep;
 
         private bool m_blDropShow = false;
         private bool m_blPopupAutoSize = false;
@@ -328,10 +328,10 @@ namespace eShop5POS
                 //down
                 if (sType == "D")
                 {
-                    // bonutIndex counts scroll steps. The scroll value is clamped to Maximum, and
+                    // scrollStep counts scroll steps. The scroll value is clamped to Maximum, and
                     // the down button is disabled once the end is reached.
-                    bonutIndex++;
-                    ncutHeight = m_SelectItemHeight * bonutIndex;
+                    scrollStep++;
+                    ncutHeight = m_SelectItemHeight * scrollStep;
                     btnUp.Enabled = true;
                     selectPanel.VerticalScroll.Value = ncutHeight > selectPanel.VerticalScroll.Maximum ? selectPanel.VerticalScroll.Maximum : ncutHeight;
                     if (ncutHeight >= selectPanel.VerticalScroll.Maximum)
@@ -341,8 +341,8 @@ namespace eShop5POS
                 }
                 else
                 {
-                    bonutIndex--;
-                    ncutHeight = m_SelectItemHeight * bonutIndex;
+                    scrollStep--;
+                    ncutHeight = m_SelectItemHeight * scrollStep;
                     btnDown.Enabled = true;
                     // A step at or below zero sets the scroll value to 1 rather than 0, and the up
                     // button is disabled once the step is at or under Minimum.
