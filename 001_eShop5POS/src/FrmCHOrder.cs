@@ -658,7 +658,7 @@ namespace eShop5POS
         private bool CheckItemStockQty(decimal countQty, t_rm_saleflow saleflow)
         {
             string checkQtyResult = "";
-            string reti = RetailGlobal.CashierNo;
+            string grantCashierNo = RetailGlobal.CashierNo;
             try
             {
                 if (RetailGlobal.ChkStockQty)
@@ -738,7 +738,7 @@ namespace eShop5POS
                                                 MessageBox.Show(checkQtyResult, RetailGlobal.AppTitle
                                                     , MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)) return false;
 
-                                            if (!Gfunc.PosCheckGrant(ref reti, PosGrant.GMinusSale, ref checkQtyResult))
+                                            if (!Gfunc.PosCheckGrant(ref grantCashierNo, PosGrant.GMinusSale, ref checkQtyResult))
                                             {
                                                 MessageBox.Show(checkQtyResult, RetailGlobal.AppTitle);
                                                 return false;
@@ -816,7 +816,7 @@ namespace eShop5POS
                                             , MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)) return false;
                                     // In the component path, a refused grant returns false without
                                     // showing the grant message.
-                                    if (!Gfunc.PosCheckGrant(ref reti, PosGrant.GMinusSale, ref checkQtyResult))
+                                    if (!Gfunc.PosCheckGrant(ref grantCashierNo, PosGrant.GMinusSale, ref checkQtyResult))
                                     {
                                         return false;
                                     }
