@@ -352,7 +352,7 @@ namespace eShop5POS
                     }
                     // For DIGI5800 the result is set to the success code 240 after a read, so this
                     // path always reports success.
-                    result = 240;
+                    result = Commen.PCScaleBalance.Success;
                     RetailGlobal.Bll.WriteInfoLog(string.Format("DIGI5800称接口进行清零：" + result.ToString()));
                     break;
                 case Commen.BalanceType.TLDISMART:
@@ -363,7 +363,7 @@ namespace eShop5POS
 
             // 240 is the success code these scale calls return; anything else is shown next to the
             // failure text.
-            if (result != 240)
+            if (result != Commen.PCScaleBalance.Success)
             {
                 ShowMessage(Convert.ToString(result) + " 清零失败!");
                 return;
@@ -407,7 +407,7 @@ namespace eShop5POS
             }
 
             // For DIGI5800 no tare call is made, so result stays 0 and the dialog shows a failure.
-            if (result != 240)
+            if (result != Commen.PCScaleBalance.Success)
             {
                 ShowMessage(Convert.ToString(result) + " 清皮失败!");
                 return;
