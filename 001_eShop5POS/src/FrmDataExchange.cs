@@ -269,7 +269,7 @@ namespace eShop5POS
     private void DownLoadData(object parm)
     {
       int retryNum = 0;
-      bool erpm = false;
+      bool importPending = false;
       bool isGetAll = Convert.ToBoolean(parm);
       MyThreadEvent MyUI = new MyThreadEvent(this.EventThreadStart);
       MyThreadMessageProg MyUIProg = new MyThreadMessageProg(this.ShowMessageProg);
@@ -340,7 +340,7 @@ namespace eShop5POS
             RetailGlobal.Bll.ImportSysParm(thedbFileName, isGetAll);
           }
 
-          erpm = true;
+          importPending = true;
 
           // 2.获得POS机公店通信设置信息
           MyUIProg("下载POS机基本信息...", 5);
@@ -352,7 +352,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, _zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新POS机基本信息...", 6);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -361,10 +361,10 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportPosInfo(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           if (!RetailGlobal.setupSpeedup || !RetailGlobal.setupSpeedup || !_isAutoDownload || _isAutoGetAll)
           {
@@ -379,7 +379,7 @@ namespace eShop5POS
             UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
             thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
             MyUIProg("更新收银员/操作员信息...", 16);
-            while (erpm)
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -388,7 +388,7 @@ namespace eShop5POS
               else
               {
                 RetailGlobal.Bll.ImportCashierInfo(thedbFileName, isGetAll);
-                erpm = false;
+                importPending = false;
               }
             }          
           }
@@ -404,8 +404,8 @@ namespace eShop5POS
             }
             Down_Oper_Data_Grant(MyUIProg, mainMinTs, isGetAll);
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -422,10 +422,10 @@ namespace eShop5POS
                 string currFileName = loginImgFile.Substring(15);
                 DownloadImgFile(currFileName, MyUIProg, "登录页图片", 26);
               }
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           // 5.获得机构信息
           MyUIProg("下载机构信息...", 30);
@@ -437,7 +437,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新机构信息...", 31);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -446,10 +446,10 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportBranchInfo(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           // 6.获得基础代码
           MyUIProg("下载基础代码...", 45);
@@ -462,7 +462,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新基础代码信息...", 46);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -471,10 +471,10 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportBaseCode(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           // 7. 取得付款方式
           MyUIProg("下载付款方式信息...", 47);
@@ -487,7 +487,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新付款方式信息...", 48);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -496,10 +496,10 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportPaymentInfo(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           // 8.获得商品类别
           MyUIProg("下载商品类别信息...", 60);
@@ -511,7 +511,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新商品类别信息...", 61);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -520,10 +520,10 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportItemCls(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
           // 9.获得商品档案
           MyUIProg("下载商品档案信息...", 70);
@@ -558,7 +558,7 @@ namespace eShop5POS
             RetailGlobal.Bll.ClearZipFile(this._zipPath, RetailGlobal.BranchNo, RetailGlobal.PosId, "t_bd_item_info");
             while (true)
             {
-              while (erpm)
+              while (importPending)
               {
                 if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                 {
@@ -574,11 +574,11 @@ namespace eShop5POS
                   {
                     theFileName = _ws.GetZipItemInfo_New(RetailGlobal.BranchNo, RetailGlobal.PosId, mainMinTs, maxTs, prevFile);
                   }
-                  erpm = false;
+                  importPending = false;
                 }
               }
-              erpm = true;
-              while (erpm)
+              importPending = true;
+              while (importPending)
               {
                 if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                 {
@@ -591,11 +591,11 @@ namespace eShop5POS
                     DownloadFile(theFileName, MyUIProg, "商品档案", 70, false);
                     prevFile = theFileName;
                   }
-                  erpm = false;
+                  importPending = false;
                 }
               }
-              erpm = true;
-              while (erpm)
+              importPending = true;
+              while (importPending)
               {
                 if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                 {
@@ -607,7 +607,7 @@ namespace eShop5POS
                   {
                     UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
                   }
-                  erpm = false;
+                  importPending = false;
                 }
               }
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
@@ -619,9 +619,9 @@ namespace eShop5POS
               {
                 MyUIProg("更新商品档案信息[" + theFileName.Split('_')[3] + "]", 71);
               }
-              erpm = true;
+              importPending = true;
               hasNextPage = false;
-              while (erpm)
+              while (importPending)
               {
                 if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                 {
@@ -656,7 +656,7 @@ namespace eShop5POS
                       }
                     }
                   }
-                  erpm = false;
+                  importPending = false;
                 }
               }
               if (!hasNextPage)
@@ -666,7 +666,7 @@ namespace eShop5POS
             }
           }
 
-          erpm = true;
+          importPending = true;
           // 10.获得机构商品价格
           MyUIProg("下载机构价格信息...", 75);
           _ws.Timeout = 480000;
@@ -703,7 +703,7 @@ namespace eShop5POS
           prevFile = "";
           while (true)
           {
-            while (erpm)
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -719,11 +719,11 @@ namespace eShop5POS
                 {
                   theFileName = _ws.GetZipBranchPrice_Ts(RetailGlobal.BranchNo, RetailGlobal.PosId, mainMinTs_pc, maxTs_pc, lastChangeDt, prevFile);
                 }
-                erpm = false;
+                importPending = false;
               }
             }
-            erpm = true;
-            while (erpm)
+            importPending = true;
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -736,11 +736,11 @@ namespace eShop5POS
                   DownloadFile(theFileName, MyUIProg, "机构价格", 76, false);
                   prevFile = theFileName;
                 }
-                erpm = false;
+                importPending = false;
               }
             }
-            erpm = true;
-            while (erpm)
+            importPending = true;
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -752,7 +752,7 @@ namespace eShop5POS
                 {
                   UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
                 }
-                erpm = false;
+                importPending = false;
               }
             }
             thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
@@ -764,9 +764,9 @@ namespace eShop5POS
             {
               MyUIProg("更新机构价格信息[" + theFileName.Split('_')[3] + "]", 77);
             }
-            erpm = true;
+            importPending = true;
             hasNextPage = false;
-            while (erpm)
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -793,7 +793,7 @@ namespace eShop5POS
                   }
                   RetailGlobal.Bll.UpdatePCBranchPriceDateBreakPoint(maxChangeDt);
                 }
-                erpm = false;
+                importPending = false;
               }
             }
             if (!hasNextPage)
@@ -802,7 +802,7 @@ namespace eShop5POS
             }
           }
 
-          erpm = true;
+          importPending = true;
           // 11.获得商品条码
           MyUIProg("下载商品条码信息...", 85);
           _ws.Timeout = 180000;
@@ -813,7 +813,7 @@ namespace eShop5POS
           UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
           thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
           MyUIProg("更新商品条码信息...", 86);
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -822,12 +822,12 @@ namespace eShop5POS
             else
             {
               RetailGlobal.Bll.ImportItemBarcode(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
+          importPending = true;
 
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -836,7 +836,7 @@ namespace eShop5POS
             else
             {
               // 12.获得促销规则信息
-              erpm = true;
+              importPending = true;
               MyUIProg("下载促销规则信息...", 83);
               _ws.Timeout = 480000;
               hasIniTs = false;
@@ -866,7 +866,7 @@ namespace eShop5POS
               prevFile = "";
               while (true)
               {
-                while (erpm)
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -882,11 +882,11 @@ namespace eShop5POS
                     {
                       theFileName = _ws.GetZipPromotionInfo_New(RetailGlobal.BranchNo, RetailGlobal.PosId, isGetAll, mainMinTs, maxTs, prevFile);
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
-                erpm = true;
-                while (erpm)
+                importPending = true;
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -899,11 +899,11 @@ namespace eShop5POS
                       DownloadFile(theFileName, MyUIProg, "促销规则", 83, false);
                       prevFile = theFileName;
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
-                erpm = true;
-                while (erpm)
+                importPending = true;
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -915,7 +915,7 @@ namespace eShop5POS
                     {
                       UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
                 thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
@@ -927,9 +927,9 @@ namespace eShop5POS
                 {
                   MyUIProg("更新促销规则信息[" + theFileName.Split('_')[3] + "]", 84);
                 }
-                erpm = true;
+                importPending = true;
                 hasNextPage = false;
-                while (erpm)
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -964,7 +964,7 @@ namespace eShop5POS
                         }
                       }
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
                 if (!hasNextPage)
@@ -974,9 +974,9 @@ namespace eShop5POS
               }
             }
           }
-          erpm = true;
+          importPending = true;
 
-          while (erpm)
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -986,7 +986,7 @@ namespace eShop5POS
             {
               // 12.获得DM促销规则信息
 
-              erpm = true;
+              importPending = true;
               MyUIProg("下载DM促销...", 83);
               _ws.Timeout = 480000;
               hasIniTs = false;
@@ -1016,7 +1016,7 @@ namespace eShop5POS
               prevFile = "";
               while (true)
               {
-                while (erpm)
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -1025,11 +1025,11 @@ namespace eShop5POS
                   else
                   {
                     theFileName = _ws.GetZipDMPromotionInfo(RetailGlobal.BranchNo, RetailGlobal.PosId, isGetAll, mainMinTs, maxTs, prevFile);
-                    erpm = false;
+                    importPending = false;
                   }
                 }
-                erpm = true;
-                while (erpm)
+                importPending = true;
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -1042,11 +1042,11 @@ namespace eShop5POS
                       DownloadFile(theFileName, MyUIProg, "DM促销", 85, false);
                       prevFile = theFileName;
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
-                erpm = true;
-                while (erpm)
+                importPending = true;
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -1058,7 +1058,7 @@ namespace eShop5POS
                     {
                       UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
                 thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
@@ -1070,9 +1070,9 @@ namespace eShop5POS
                 {
                   MyUIProg("更新DM促销[" + theFileName.Split('_')[3] + "]", 86);
                 }
-                erpm = true;
+                importPending = true;
                 hasNextPage = false;
-                while (erpm)
+                while (importPending)
                 {
                   if (isSuspend && _isAutoDownload && !_isAutoGetAll)
                   {
@@ -1107,7 +1107,7 @@ namespace eShop5POS
                         }
                       }
                     }
-                    erpm = false;
+                    importPending = false;
                   }
                 }
                 if (!hasNextPage)
@@ -1117,8 +1117,8 @@ namespace eShop5POS
               }
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1138,7 +1138,7 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("更新混售商品信息...", 80);
               RetailGlobal.Bll.ImportItemElement(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
           RetailGlobal.IsMemoryCacheOpen = Gfunc.GetLocalSysParam("security", "memory_cache", "0", RetailGlobal.InitFile) == "1";
@@ -1152,8 +1152,8 @@ namespace eShop5POS
           if (RetailGlobal.Bll.GetSysParm("disfood_print") == "1")
           {
 
-            erpm = true;
-            while (erpm)
+            importPending = true;
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -1174,13 +1174,13 @@ namespace eShop5POS
                 RetailGlobal.Bll.WriteDownloadLog(RetailGlobal.DataDownProcessLogFile, RetailGlobal.DefDateTime.ToString() + "：更新标签商品打印设置信息\r\n");
                 MyUIProg("更新标签商品打印设置信息...", 94);
                 RetailGlobal.Bll.ImportItemKitchenPrint(thedbFileName, isGetAll);
-                erpm = false;
+                importPending = false;
               }
             }
           }
 
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1200,11 +1200,11 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("更新商品组合信息...", 96);
               RetailGlobal.Bll.ImportItemComb(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1224,11 +1224,11 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("更新套餐明细替换商品...", 96);
               RetailGlobal.Bll.ImportItemCombSup(thedbFileName, true);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1248,12 +1248,12 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("更新商品搭配设置...", 96);
               RetailGlobal.Bll.ImportItemMatch(thedbFileName, true);
-              erpm = false;
+              importPending = false;
             }
           }
 
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1272,11 +1272,11 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("更新会员卡等级/会员积分折扣/商品类别折扣...", 97);
               RetailGlobal.Bll.ImportVipTypeInfo(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1295,11 +1295,11 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("会员生日促销规则信息...", 98);
               RetailGlobal.Bll.ImportVipBirthdayPlanInfo(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1318,12 +1318,12 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("会员限量特价单规则信息...", 98);
               RetailGlobal.Bll.ImportVipSpecPrice(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
 
           // 15.获得会员档案
-          erpm = true;
+          importPending = true;
           MyUIProg("下载会员档案...", 98);
           _ws.Timeout = 480000;
           hasIniTs = false;
@@ -1353,7 +1353,7 @@ namespace eShop5POS
           prevFile = "";
           while (true)
           {
-            while (erpm)
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -1369,11 +1369,11 @@ namespace eShop5POS
                 {
                   theFileName = _ws.GetZipVipInfo_New(RetailGlobal.BranchNo, RetailGlobal.PosId, mainMinTs, maxTs, prevFile);
                 }
-                erpm = false;
+                importPending = false;
               }
             }
-            erpm = true;
-            while (erpm)
+            importPending = true;
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -1386,11 +1386,11 @@ namespace eShop5POS
                   DownloadFile(theFileName, MyUIProg, "会员档案", 98, false);
                   prevFile = theFileName;
                 }
-                erpm = false;
+                importPending = false;
               }
             }
-            erpm = true;
-            while (erpm)
+            importPending = true;
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -1402,7 +1402,7 @@ namespace eShop5POS
                 {
                   UnZipClass.UnZip(this._theCurrentZipFile, this._zipPath, this._zipPassword);
                 }
-                erpm = false;
+                importPending = false;
               }
             }
             thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
@@ -1414,9 +1414,9 @@ namespace eShop5POS
             {
               MyUIProg("更新会员档案[" + theFileName.Split('_')[3] + "]", 99);
             }
-            erpm = true;
+            importPending = true;
             hasNextPage = false;
-            while (erpm)
+            while (importPending)
             {
               if (isSuspend && _isAutoDownload && !_isAutoGetAll)
               {
@@ -1451,7 +1451,7 @@ namespace eShop5POS
                     }
                   }
                 }
-                erpm = false;
+                importPending = false;
               }
             }
             if (!hasNextPage)
@@ -1495,8 +1495,8 @@ namespace eShop5POS
           }
           MyUIProg("淘汰商品处理...", 97);
           RetailGlobal.Bll.ImportItemScrap();
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1515,11 +1515,11 @@ namespace eShop5POS
               thedbFileName = this._theCurrentZipFile.Substring(0, this._theCurrentZipFile.Length - 4) + ".db";
               MyUIProg("门店收银风格信息...", 99);
               RetailGlobal.Bll.ImportSysBranchCashierStyle(thedbFileName, isGetAll);
-              erpm = false;
+              importPending = false;
             }
           }
-          erpm = true;
-          while (erpm)
+          importPending = true;
+          while (importPending)
           {
             if (isSuspend && _isAutoDownload && !_isAutoGetAll)
             {
@@ -1539,7 +1539,7 @@ namespace eShop5POS
               MyUIProg("门店业态支持信息...", 99);
               RetailGlobal.Bll.ImportSysBranchFormatSupport(thedbFileName, isGetAll);
               RetailGlobal.Bll.SetBranchFormatSupport();
-              erpm = false;
+              importPending = false;
             }
           }
           MyUIProg(Language.GetString("#040D"), 100);    //正在启动POS...
