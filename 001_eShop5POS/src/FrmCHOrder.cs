@@ -1204,7 +1204,7 @@ namespace eShop5POS
                     {
                         // These platform codes mean the order was already handled elsewhere. The
                         // platform's own message is shown instead of a generic failure.
-                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled"
+                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled"
                             )
                         {
                             MessageBox.Show(retMessage, RetailGlobal.AppTitle);
@@ -1539,7 +1539,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled")
+                            if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled")
                             {
                                 MessageBox.Show(retMessage, RetailGlobal.AppTitle);
                                 return;
@@ -1659,7 +1659,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled")
+                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled")
                         {
                             MessageBox.Show(retMessage, RetailGlobal.AppTitle);
                             return;
