@@ -658,7 +658,7 @@ namespace eShop5POS
         private bool CheckItemStockQty(decimal countQty, t_rm_saleflow saleflow)
         {
             string checkQtyResult = "";
-            string reti = RetailGlobal.CashierNo;
+            string grantCashierNo = RetailGlobal.CashierNo;
             try
             {
                 if (RetailGlobal.ChkStockQty)
@@ -738,7 +738,7 @@ namespace eShop5POS
                                                 MessageBox.Show(checkQtyResult, RetailGlobal.AppTitle
                                                     , MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)) return false;
 
-                                            if (!Gfunc.PosCheckGrant(ref reti, PosGrant.GMinusSale, ref checkQtyResult))
+                                            if (!Gfunc.PosCheckGrant(ref grantCashierNo, PosGrant.GMinusSale, ref checkQtyResult))
                                             {
                                                 MessageBox.Show(checkQtyResult, RetailGlobal.AppTitle);
                                                 return false;
@@ -764,7 +764,7 @@ namespace eShop5POS
                                 foreach (MODEL.t_bd_item_combsplit split in split_list)
                                 {
                                     gdno = split.item_no;
-                                    d2 = Convert.ToDecimal(split.item_qty);
+                                    d2 = split.item_qty;
                                     stkqty = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, gdno);
                                     decimal CurUploadqty = RetailGlobal.Bll.GetUnUploadQty(gdno);
                                     // Component stock is reduced by unuploaded sales in the same
@@ -816,7 +816,7 @@ namespace eShop5POS
                                             , MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)) return false;
                                     // In the component path, a refused grant returns false without
                                     // showing the grant message.
-                                    if (!Gfunc.PosCheckGrant(ref reti, PosGrant.GMinusSale, ref checkQtyResult))
+                                    if (!Gfunc.PosCheckGrant(ref grantCashierNo, PosGrant.GMinusSale, ref checkQtyResult))
                                     {
                                         return false;
                                     }
@@ -1204,7 +1204,7 @@ namespace eShop5POS
                     {
                         // These platform codes mean the order was already handled elsewhere. The
                         // platform's own message is shown instead of a generic failure.
-                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled"
+                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled"
                             )
                         {
                             MessageBox.Show(retMessage, RetailGlobal.AppTitle);
@@ -1280,8 +1280,7 @@ namespace eShop5POS
         /// </summary>
         private string checkOrderState(string orderno)
         {
-            string state = RetailGlobal.Bll.checkCHOrderNewState(orderno);
-            return state;
+            return RetailGlobal.Bll.checkCHOrderNewState(orderno);
         }
 
         /// <summary>
@@ -1387,14 +1386,12 @@ namespace eShop5POS
 
         private string checkOrderRetStatus(string orderno)
         {
-            string retStatus = RetailGlobal.Bll.checkOrderRetStatus(orderno);
-            return retStatus;
+            return RetailGlobal.Bll.checkOrderRetStatus(orderno);
         }
 
         private string getFlowNo(string orderno)
         {
-            string flowNo = RetailGlobal.Bll.getCHFlowNo(orderno);
-            return flowNo;
+            return RetailGlobal.Bll.getCHFlowNo(orderno);
         }
 
         private void radToRetAmt_CheckedChanged(object sender, EventArgs e)
@@ -1542,7 +1539,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled")
+                            if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled")
                             {
                                 MessageBox.Show(retMessage, RetailGlobal.AppTitle);
                                 return;
@@ -1662,7 +1659,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode.ToString() == "settled")
+                        if (retCode.ToLower() == "alreadyorder" || retCode.ToLower() == "alreadycancelorder" || retCode.ToLower() == "alreadyrefund" || retCode == "settled")
                         {
                             MessageBox.Show(retMessage, RetailGlobal.AppTitle);
                             return;
