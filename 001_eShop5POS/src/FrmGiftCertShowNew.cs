@@ -651,13 +651,13 @@ namespace eShop5POS
                     bool flag = true;
                     switch (weekNow)
                     {
-                        case "星期一": flag = week.Substring(0, 1).ToString() == "1" ? true : false; break;
-                        case "星期二": flag = week.Substring(1, 1).ToString() == "1" ? true : false; break;
-                        case "星期三": flag = week.Substring(2, 1).ToString() == "1" ? true : false; break;
-                        case "星期四": flag = week.Substring(3, 1).ToString() == "1" ? true : false; break;
-                        case "星期五": flag = week.Substring(4, 1).ToString() == "1" ? true : false; break;
-                        case "星期六": flag = week.Substring(5, 1).ToString() == "1" ? true : false; break;
-                        case "星期日": flag = week.Substring(6, 1).ToString() == "1" ? true : false; break;
+                        case "星期一": flag = week.Substring(0, 1) == "1" ? true : false; break;
+                        case "星期二": flag = week.Substring(1, 1) == "1" ? true : false; break;
+                        case "星期三": flag = week.Substring(2, 1) == "1" ? true : false; break;
+                        case "星期四": flag = week.Substring(3, 1) == "1" ? true : false; break;
+                        case "星期五": flag = week.Substring(4, 1) == "1" ? true : false; break;
+                        case "星期六": flag = week.Substring(5, 1) == "1" ? true : false; break;
+                        case "星期日": flag = week.Substring(6, 1) == "1" ? true : false; break;
                     }
 
                     if (!flag)

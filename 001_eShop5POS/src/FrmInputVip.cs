@@ -351,7 +351,7 @@ namespace eShop5POS
                 cardNo = CommonMethod.GetCardNo(cardNo);
                 if (cardNo.Trim() == "")
                 {
-                    MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                    MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                     txtInput.Text = "";
                     return false;
                 }
@@ -405,7 +405,7 @@ namespace eShop5POS
                             }
                             cardStr = string.Format("当前会员卡处于{0}状态，不能使用!", cardStr);
 
-                            MessageBox.Show(cardStr.ToString(), RetailGlobal.AppTitle);
+                            MessageBox.Show(cardStr, RetailGlobal.AppTitle);
                             this.txtInput.Text = "";
                             return false;
                         }
@@ -470,14 +470,14 @@ namespace eShop5POS
                     }
                     else
                     {
-                        MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                        MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                         this.txtInput.Text = "";
                         return false;
                     }
                 }
                 // This point is reached only when fuzzy matching is off and the exact lookup
                 // returned no row, so the card is rejected.
-                MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                 this.txtInput.Text = "";
                 return false;
             }

@@ -112,7 +112,7 @@ namespace eShop5POS
                 setSelBarcodeFocus();
                 return;
             }
-            String barcode = txtQryBarCode.Text.ToString().Trim();
+            String barcode = txtQryBarCode.Text.Trim();
             bool blinclude = chkEmpty.Checked;
 
             DataTable dt = _ws.GetItemBarCodeInfo(this._saleFlow.item_no, barcode, RetailGlobal.StoreNo, blinclude);
@@ -163,7 +163,7 @@ namespace eShop5POS
         {
             // The untrimmed check catches an empty box. The trimmed check below also rejects
             // spaces only.
-            if (this.txtSelBarCode.Text.ToString() == "")
+            if (this.txtSelBarCode.Text == "")
             {
                 MessageBox.Show("请输入或选择批次号！", RetailGlobal.AppTitle);
                 return;
@@ -176,20 +176,20 @@ namespace eShop5POS
                 return;
             }
 
-            if (this.dtpProduceDate.Text.ToString() == "")
+            if (this.dtpProduceDate.Text == "")
             {
                 MessageBox.Show("请选择生产日期！", RetailGlobal.AppTitle);
                 return;
             }
-            if (this.dtpValidDate.Text.ToString() == "")
+            if (this.dtpValidDate.Text == "")
             {
                 MessageBox.Show("请选择有效期！", RetailGlobal.AppTitle);
                 return;
             }
 
-            this._produceDate = Convert.ToDateTime(this.dtpProduceDate.Text.ToString());
-            this._validDate = Convert.ToDateTime(this.dtpValidDate.Text.ToString());
-            this._itemBarCode = this.txtSelBarCode.Text.ToString().Trim();
+            this._produceDate = Convert.ToDateTime(this.dtpProduceDate.Text);
+            this._validDate = Convert.ToDateTime(this.dtpValidDate.Text);
+            this._itemBarCode = this.txtSelBarCode.Text.Trim();
 
             if (this._produceDate > this._validDate)
             {

@@ -498,7 +498,7 @@ namespace eShop5POS
                     if (aa.Length > 1)
                     {
 
-                        string ists = aa[0].ToString();
+                        string ists = aa[0];
                         int ct = Convert.ToInt32(aa[1]);   //次数
                         if (ists == "1")
                         {
@@ -1104,7 +1104,7 @@ namespace eShop5POS
         {
             // Accepts an optional minus followed by a number without a leading zero, or exactly
             // "0". Anything else becomes "0", which confirm then rejects.
-            if (!System.Text.RegularExpressions.Regex.IsMatch(this.tbCurConsumeCount.Text.ToString(), @"^-?[1-9]\d*$|^0$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(this.tbCurConsumeCount.Text, @"^-?[1-9]\d*$|^0$"))
             {
                 MessageBox.Show("请输入正确的数字!");
                 this.tbCurConsumeCount.Text = "0";

@@ -1684,7 +1684,7 @@ namespace eShop5POS
                                 str = "超过使用次数";
 
                             str = string.Format("当前会员卡处于{0}状态，不能使用!", str);
-                            MessageBox.Show(str.ToString(), RetailGlobal.AppTitle);
+                            MessageBox.Show(str, RetailGlobal.AppTitle);
                             tbCustNo1.Text = "";
                             return false;
                         }

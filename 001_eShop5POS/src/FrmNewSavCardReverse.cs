@@ -422,11 +422,11 @@ namespace eShop5POS
             // isInit is reset first so that any failed path below leaves the form without a valid
             // card.
             isInit = false;
-            string cardNo = tbxCardNo.Text.ToString().Trim();
+            string cardNo = tbxCardNo.Text.Trim();
             cardNo = CommonMethod.GetCardNo(cardNo);
             if (cardNo.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
             }
             else
@@ -497,7 +497,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                        MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                         this.CleanDisplay();
                     }
                 }

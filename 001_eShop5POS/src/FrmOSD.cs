@@ -64,8 +64,8 @@ namespace eShop5POS
 						}
 						
 						RetailGlobal.DevOSDWriter.Init();
-						string ip = this.textBoxOSDIP.Text.ToString();
-						string prot = this.textBoxOSDprot.Text.ToString();
+						string ip = this.textBoxOSDIP.Text;
+						string prot = this.textBoxOSDprot.Text;
 						int prot2;
 						// A non-numeric port becomes 0. The blank check below rejects only empty
 						// text, so text like "abc" still reaches Check as port 0.
@@ -74,7 +74,7 @@ namespace eShop5POS
 							prot2 = 0;
 						}
 
-						if (string.IsNullOrEmpty(ip) || string.IsNullOrEmpty(prot) || string.IsNullOrEmpty(this.textBoxOSDSN.Text.ToString()))
+						if (string.IsNullOrEmpty(ip) || string.IsNullOrEmpty(prot) || string.IsNullOrEmpty(this.textBoxOSDSN.Text))
 						{
 							MessageBox.Show("IP\\端口\\授权码不能为空！", RetailGlobal.AppTitle);
 							return;
@@ -87,8 +87,8 @@ namespace eShop5POS
 							RetailGlobal.DevOSDWriter = eShop5POS.Device.OSDFunction.GetOSD(str);
 							
 							RetailGlobal.DevOSDWriter.Init();
-							RetailGlobal.DevOSDWriter.Check(ip, prot2, this.textBoxOSDSN.Text.ToString().Trim());
-							str = this.textBoxOSDtest.Text.ToString();
+							RetailGlobal.DevOSDWriter.Check(ip, prot2, this.textBoxOSDSN.Text.Trim());
+							str = this.textBoxOSDtest.Text;
 							RetailGlobal.DevOSDWriter.Send(str);
 							RetailGlobal.DevOSDWriter.Close();
 
@@ -97,8 +97,8 @@ namespace eShop5POS
 					}
 					else if (str.Equals("无锡迪杰网络高清字符叠加摄像机"))
 					{
-						string ip = this.textBoxOSDIP.Text.ToString();
-						string prot = this.textBoxOSDprot.Text.ToString();
+						string ip = this.textBoxOSDIP.Text;
+						string prot = this.textBoxOSDprot.Text;
 						int prot2;
 						if (!int.TryParse(prot, out prot2))
 						{
@@ -115,13 +115,13 @@ namespace eShop5POS
 						RetailGlobal.DevOSDWriter.Init();
 
                         // For this model a false Check stops the test before any text is sent.
-                        if (!RetailGlobal.DevOSDWriter.Check(ip, prot2, this.textBoxOSDSN.Text.ToString().Trim()))
+                        if (!RetailGlobal.DevOSDWriter.Check(ip, prot2, this.textBoxOSDSN.Text.Trim()))
                         {
                             MessageBox.Show("叠加器初始化失败！", RetailGlobal.AppTitle);
                             return;
                         }
 						
-						str = this.textBoxOSDtest.Text.ToString();
+						str = this.textBoxOSDtest.Text;
 						RetailGlobal.DevOSDWriter.Send(str);
 						RetailGlobal.DevOSDWriter.Close();
 
@@ -194,10 +194,10 @@ namespace eShop5POS
                 Gfunc.SetLocalSysParam("pos", "pos_OSD_type", comboBoxOSD.SelectedItem.ToString(), RetailGlobal.InitFile);
             }
 
-            Gfunc.SetLocalSysParam("pos", "pos_OSD_ip", textBoxOSDIP.Text.ToString(), RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "pos_OSD_prot", textBoxOSDprot.Text.ToString(), RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "pos_OSD_sn", textBoxOSDSN.Text.ToString(), RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "pos_OSD_text", textBoxOSDtest.Text.ToString(), RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "pos_OSD_ip", textBoxOSDIP.Text, RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "pos_OSD_prot", textBoxOSDprot.Text, RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "pos_OSD_sn", textBoxOSDSN.Text, RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "pos_OSD_text", textBoxOSDtest.Text, RetailGlobal.InitFile);
 			
 			return true;
 		}
