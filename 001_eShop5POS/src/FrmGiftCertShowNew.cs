@@ -697,7 +697,7 @@ namespace eShop5POS
 
                         if (dtCertUseBranch.Select("branch_no='" + RetailGlobal.BranchNo + "'").Length <= 0)
                         {
-                            returnMessage = string.Format("券号[{0}]不能在当前门店使用！", giftNo, weekNow); ;
+                            returnMessage = string.Format("券号[{0}]不能在当前门店使用！", giftNo, weekNow);
                             return returnMessage;
                         }
                     }
@@ -767,12 +767,12 @@ namespace eShop5POS
                             //判断消费限制类型
                             if (limitUseSumAmt == 0)
                             {
-                                returnMessage = string.Format("券号[{0}]为限{1}购物券，销售商品中没有可以使用的商品，不能使用！", giftNo, limitGoodsName); ;
+                                returnMessage = string.Format("券号[{0}]为限{1}购物券，销售商品中没有可以使用的商品，不能使用！", giftNo, limitGoodsName);
                                 return returnMessage;
                             }
                             else if (consume_amt > 0 && consume_amt > limitUseSumAmt)
                             {
-                                returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, limitGoodsName, consume_amt.ToString(RetailGlobal.PosSaleAmtPoint)); ;
+                                returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, limitGoodsName, consume_amt.ToString(RetailGlobal.PosSaleAmtPoint));
                                 return returnMessage;
                             }
                             else if (saleSumAmt > limitUseSumAmt && limitUseSumAmt < _gift.gift_money)
@@ -794,7 +794,7 @@ namespace eShop5POS
 
                         if (consume_amt > saleSumAmtNo)
                         {
-                            returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, "全场", consume_amt.ToString(RetailGlobal.PosSaleAmtPoint)); ;
+                            returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, "全场", consume_amt.ToString(RetailGlobal.PosSaleAmtPoint));
                             return returnMessage;
                         }
                     }
@@ -1142,7 +1142,7 @@ namespace eShop5POS
                             {
                                 if (CertUseNum[giftInfo.cert_code] >= limitNum)
                                 {
-                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle); ;
+                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle);
                                     _gift.gift_money = 0;
                                     returnMessage = "代金券数量超过了券类型设置的每单限制数量";
                                     return;
@@ -1193,7 +1193,7 @@ namespace eShop5POS
                             {
                                 if (CertUseNum[giftInfo.cert_code] >= limitNum)
                                 {
-                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle); ;
+                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle);
                                     _gift.gift_money = 0;
                                     returnMessage = "代金券数量超过了券类型设置的每单限制数量";
                                     return;

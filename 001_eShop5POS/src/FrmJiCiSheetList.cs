@@ -78,7 +78,7 @@ namespace eShop5POS
                     // raising an error.
                     _stored.tot_num = SIString.TryInt(row.Cells["tot_num"].Value,0);
                     _stored.tot_money = SIString.TryDec(row.Cells["tot_money"].Value, 0);
-                    _stored.memo = row.Cells["memo"].Value.ToString(); ;
+                    _stored.memo = row.Cells["memo"].Value.ToString();
                     _stored.real_money = SIString.TryDec(row.Cells["real_money"].Value, 0);
                     _stored.sale_man = row.Cells["sale_man"].Value.ToString();
                     // An unparsable or empty date falls back to the current time, so a record can
@@ -86,7 +86,7 @@ namespace eShop5POS
                     _stored.valid_date = SIString.TryDateTime(row.Cells["valid_date"].Value.ToString(), DateTime.Now);
                     _stored.stored_flag =  row.Cells["stored_flag"].Value.ToString();
                     _stored.pay_way =  row.Cells["pay_way"].Value.ToString();
-                    _stored.approve_flag = row.Cells["approve_flag"].Value.ToString(); ;
+                    _stored.approve_flag = row.Cells["approve_flag"].Value.ToString();
                     _stored.sale_name = row.Cells["sale_name"].Value.ToString();
                     _stored.ret_num = SIString.TryDec(row.Cells["ret_num"].Value.ToString(), 0);
                     _stored.ret_money = SIString.TryDec(row.Cells["ret_amt"].Value.ToString(), 0);
