@@ -1481,7 +1481,7 @@ namespace eShop5POS
                                     foreach (eShop5POS.MODEL.t_bd_item_combsplit item in listsplie)
                                     {
                                         string strItemNo = item.item_no;//成分货号
-                                        decimal itemqty = Convert.ToDecimal(item.item_qty);//成分数量
+                                        decimal itemqty = item.item_qty;//成分数量
 
                                         //成分库存
                                         decimal stockqty = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, strItemNo);

@@ -347,7 +347,7 @@ namespace eShop5POS
                 Stream so = new FileStream(filedPath, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = stream.Read(by, 0, (int)by.Length);
+                int osize = stream.Read(by, 0, by.Length);
                 long lbyte = 0;
                 long ki = myrespones.ContentLength / 1024;
                 while (osize > 0)
@@ -355,7 +355,7 @@ namespace eShop5POS
                     totalDownloadedByte = osize + totalDownloadedByte;
                     Application.DoEvents();
                     so.Write(by, 0, osize);
-                    osize = stream.Read(by, 0, (int)by.Length);
+                    osize = stream.Read(by, 0, by.Length);
                     lbyte = lbyte + 1;
                     if (lbyte > ki) lbyte = ki;
                     lblTip.Text = "正在下载更新文件[" + lbyte + "KB/" + ki + "KB]....";
