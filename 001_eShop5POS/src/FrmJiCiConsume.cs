@@ -914,9 +914,7 @@ namespace eShop5POS
                     return "";
                 }
 
-                eShop5POS.WebServicePosInfo.t_rm_vip_storedinfo storeDetail = new WebServicePosInfo.t_rm_vip_storedinfo();
-
-                storeDetail = RetailGlobal.ServerBll.GetJiCiPlanInfo(stored.server_no);
+                eShop5POS.WebServicePosInfo.t_rm_vip_storedinfo storeDetail = RetailGlobal.ServerBll.GetJiCiPlanInfo(stored.server_no);
 
                 if (storeDetail == null)
                 {

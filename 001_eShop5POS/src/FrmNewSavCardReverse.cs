@@ -1546,7 +1546,6 @@ namespace eShop5POS
                 try
                 {
                     payPackage = new PayWx();//调用微信类
-                    payResponse = new TradePayResponse();
                     payResponse = payPackage.ReFund(RetailGlobal.IsHX_WXANDZFB,
                         0,
                         curFlowNo.Substring(8),

@@ -816,9 +816,7 @@ namespace eShop5POS
             int r = btnColor.R + maxColor > 255 ? 255 : btnColor.R + maxColor;
             int g = btnColor.G + maxColor > 255 ? 255 : btnColor.G + maxColor;
             int b = btnColor.B + maxColor > 255 ? 255 : btnColor.B + maxColor;
-            Color selectedColor = Color.FromArgb(r, g, b);
-
-            return selectedColor;
+            return Color.FromArgb(r, g, b);
         }
 
         /// <summary>
