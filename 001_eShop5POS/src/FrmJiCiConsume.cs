@@ -494,19 +494,19 @@ namespace eShop5POS
                 string card_Rule = RetailGlobal.Annualcard_flag;
                 if (card_Rule.Contains("/"))
                 {
-                    string[] aa = card_Rule.Split('/');
-                    if (aa.Length > 1)
+                    string[] ruleParts = card_Rule.Split('/');
+                    if (ruleParts.Length > 1)
                     {
 
-                        string ists = aa[0];
-                        int ct = Convert.ToInt32(aa[1]);   //次数
-                        if (ists == "1")
+                        string ruleSwitch = ruleParts[0];
+                        int dailyLimit = Convert.ToInt32(ruleParts[1]);   //次数
+                        if (ruleSwitch == "1")
                         {
                             string cardID = tbCustNo.Text.Trim();   //客户编号
-                            int jin = RetailGlobal.ServerBll.GetJiCiYearDaySum(cardID);   //当天此卡已消费次数
-                            if (jin >= ct)
+                            int usedToday = RetailGlobal.ServerBll.GetJiCiYearDaySum(cardID);   //当天此卡已消费次数
+                            if (usedToday >= dailyLimit)
                             {
-                                if (DialogResult.No == MessageBox.Show("当天此卡已使用" + jin + "次，已达到上限！是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
+                                if (DialogResult.No == MessageBox.Show("当天此卡已使用" + usedToday + "次，已达到上限！是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                                 { return; }
                             }
                         }
