@@ -19,7 +19,7 @@ namespace eShop5POS
         private List<Image> lstPicUrl;
         private int allCount; //全部图片数
         private int curCount; //现在的图片
-        public FrmNoticeShowEx ex;
+        public FrmNoticeShowEx overlay;
 
 
         /// <summary>
@@ -28,9 +28,9 @@ namespace eShop5POS
         /// </summary>
         private Size GetSize(int p1, int p2)
         {
-            decimal cul4 = p2 / (decimal)p1;
-            decimal cul2 = 0.75M;//gao/kuan
-            if (cul4 > cul2)
+            decimal ratio = p2 / (decimal)p1;
+            decimal ratio4To3 = 0.75M;//gao/kuan
+            if (ratio > ratio4To3)
             {
                 p2 = (int)(p1 * 0.75);
             }
@@ -149,9 +149,9 @@ namespace eShop5POS
         /// </summary>
         private void FrmNoticeShow_Shown(object sender, EventArgs e)
         {
-            if (ex!=null)
+            if (overlay!=null)
             {
-                ex.setOpacity();
+                overlay.setOpacity();
             }
 
             Rectangle rr= System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
@@ -199,7 +199,7 @@ namespace eShop5POS
             {
                 using (FrmNoticeShow frm = new FrmNoticeShow())
                 {
-                    frm.ex = this;
+                    frm.overlay = this;
                     frm.ShowDialog();
                 }
 
