@@ -551,7 +551,7 @@ namespace eShop5POS
         /// Builds the item grid. The confirm, F3 and Activated code use column positions: 1 is the
         /// tick, 3 is the item number, 4 is the item name. Keep this order.
         /// </summary>
-        private void FrmReturnSelectPLU_Load(object sender, EventArgs e)
+        private void FrmJCSelect_Load(object sender, EventArgs e)
         {
             DataGridViewCellStyle style = null;
 
@@ -886,7 +886,7 @@ namespace eShop5POS
         }
 
         #endregion
-        private void FrmReturnSelectPLU_Activated(object sender, EventArgs e)
+        private void FrmJCSelect_Activated(object sender, EventArgs e)
         {
             // Puts focus on the item number cell of the first row.
             if (dataGridView1 != null && dataGridView1.Rows.Count > 0)
@@ -1324,7 +1324,7 @@ namespace eShop5POS
             }
             return true;
         }
-        private void FrmReturnSelectPLU_KeyDown(object sender, KeyEventArgs e)
+        private void FrmJCSelect_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F3)
             {
@@ -2230,10 +2230,10 @@ namespace eShop5POS
             this.Name = "FrmJCSelect";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "   [FrmBase]";
-            this.Activated += new System.EventHandler(this.FrmReturnSelectPLU_Activated);
+            this.Activated += new System.EventHandler(this.FrmJCSelect_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmJCSelect_FormClosing);
-            this.Load += new System.EventHandler(this.FrmReturnSelectPLU_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmReturnSelectPLU_KeyDown);
+            this.Load += new System.EventHandler(this.FrmJCSelect_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmJCSelect_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvVipList)).EndInit();
