@@ -60,7 +60,7 @@ namespace eShop5POS
         }
 
 
-        private void FrmLoginSelectSetup_KeyDown(object sender, KeyEventArgs e)
+        private void FrmMsgSelect_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -254,7 +254,7 @@ namespace eShop5POS
             this.Name = "FrmMsgSelect";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "思迅eShop5门店销售系统";
-            this.KeyDown += new KeyEventHandler(this.FrmLoginSelectSetup_KeyDown);
+            this.KeyDown += new KeyEventHandler(this.FrmMsgSelect_KeyDown);
             ((ISupportInitialize)(this.btnChangePrice)).EndInit();
             ((ISupportInitialize)(this.btnWeixin)).EndInit();
             ((ISupportInitialize)(this.btnNotice)).EndInit();
