@@ -367,7 +367,7 @@ namespace eShop5POS
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "FrmJiCiQueryList";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmJiCiSheetList_FormClosing);
-            this.Load += new System.EventHandler(this.FrmJiCiQueryList_Load);
+            this.Load += new System.EventHandler(this.FrmJiCiSheetList_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmJiCiSheetList_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.gvJiCiList)).EndInit();
             this.panel1.ResumeLayout(false);

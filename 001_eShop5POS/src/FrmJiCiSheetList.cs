@@ -29,7 +29,7 @@ namespace eShop5POS
             dtSource = dt;
         }
 
-        private void FrmJiCiQueryList_Load(object sender, EventArgs e)
+        private void FrmJiCiSheetList_Load(object sender, EventArgs e)
         {
             // Hidden columns such as ret_amt and oper_date are kept in the projection because
             // selectJiCiSheet reads them back from the row.
