@@ -511,10 +511,10 @@ namespace eShop5POS
             this.Name = "FrmGZCusFlow";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Activated += new System.EventHandler(this.FrmCusOrderDetail_Activated);
+            this.Activated += new System.EventHandler(this.FrmGZCusFlow_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmGZCusFlow_FormClosing);
             this.Load += new System.EventHandler(this.FrmGZCusFlow_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmCusOrderDetail_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmGZCusFlow_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.dgvOrderMaster)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvFlowDetail)).EndInit();
             this.panel1.ResumeLayout(false);

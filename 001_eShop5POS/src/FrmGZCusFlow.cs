@@ -119,7 +119,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmCusOrderDetail_KeyDown(object sender, KeyEventArgs e)
+        private void FrmGZCusFlow_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyData)
             {
@@ -228,7 +228,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmCusOrderDetail_Activated(object sender, EventArgs e)
+        private void FrmGZCusFlow_Activated(object sender, EventArgs e)
         {
         }
 
