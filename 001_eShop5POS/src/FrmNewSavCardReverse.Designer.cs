@@ -770,9 +770,9 @@ namespace eShop5POS
             this.Name = "FrmNewSavCardReverse";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "00";
-            this.Activated += new System.EventHandler(this.FrmSavCardReverse2_Activated);
-            this.Load += new System.EventHandler(this.FrmSavCardReverse2_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmSavCardReverse2_KeyDown);
+            this.Activated += new System.EventHandler(this.FrmNewSavCardReverse_Activated);
+            this.Load += new System.EventHandler(this.FrmNewSavCardReverse_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmNewSavCardReverse_KeyDown);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             this.groupBox1.ResumeLayout(false);

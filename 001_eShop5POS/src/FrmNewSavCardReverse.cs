@@ -1656,7 +1656,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmSavCardReverse2_Load(object sender, EventArgs e)
+        private void FrmNewSavCardReverse_Load(object sender, EventArgs e)
         {
             btnReadIC.Visible = false;
             lbCardType.Text = string.Empty;
@@ -1770,7 +1770,7 @@ namespace eShop5POS
             SetSaleMan();
         }
 
-        private void FrmSavCardReverse2_KeyDown(object sender, KeyEventArgs e)
+        private void FrmNewSavCardReverse_KeyDown(object sender, KeyEventArgs e)
         {
             // F1 reads an IC card, F2 confirms and F12 starts face recognition. Enter steps
             // through the card number, amount, refund amount and payment, and finally saves.
@@ -1831,7 +1831,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmSavCardReverse2_Activated(object sender, EventArgs e)
+        private void FrmNewSavCardReverse_Activated(object sender, EventArgs e)
         {
             this.tbxSavAmt.ImeMode = System.Windows.Forms.ImeMode.Close;
             this.tbxAmt.ImeMode = System.Windows.Forms.ImeMode.Close;
