@@ -188,9 +188,7 @@ namespace eShop5POS
                     string custName = tbCustName1.Text;
                     string server_name = tbServiceNo.Text;
                     string telNo = tbTel1.Text;
-                    decimal realAmt = new decimal(0);
-
-                    realAmt = SIString.TryDec(tbRealAmt.Text, new decimal(0));
+                    decimal realAmt = SIString.TryDec(tbRealAmt.Text, new decimal(0));
 
                     string totNum = SIString.TryStr(tbTotNum.Text, "0");
                     DateTime validDate = SIString.TryDateTime(tbValidDate.Text, System.DateTime.Now);
@@ -238,9 +236,7 @@ namespace eShop5POS
             string custName = tbCustName1.Text;
             string server_name = tbServiceNo.Text;
             string telNo = tbTel1.Text;
-            decimal realAmt = new decimal(0);
-
-            realAmt = SIString.TryDec(tbRealAmt.Text, new decimal(0));
+            decimal realAmt = SIString.TryDec(tbRealAmt.Text, new decimal(0));
 
             string totNum = SIString.TryStr(tbTotNum.Text, "0");
             DateTime validDate = SIString.TryDateTime(tbValidDate.Text, System.DateTime.Now);
@@ -406,11 +402,10 @@ namespace eShop5POS
                     long Valid_Amount = Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * 100);
 
                     // 调用支付
-                    Evmetor.Payments.Core.TradePayResponse response = new Evmetor.Payments.Core.TradePayResponse();
                     // The first 8 characters of curFlowNo are dropped, so curFlowNo must be at
                     // least 8 characters long or Substring throws. That exception is caught below
                     // and reported as a payment error.
-                    response = pay_wx.Pay(false, 0, curFlowNo.Substring(8), (int)Valid_Amount, "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");
+                    Evmetor.Payments.Core.TradePayResponse response = pay_wx.Pay(false, 0, curFlowNo.Substring(8), (int)Valid_Amount, "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");
 
                     //交易完成
                     if (response.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
