@@ -328,17 +328,17 @@ namespace eShop5POS
             try
             {
                 serverName = serverName.TrimEnd('/');
-                string filePath = serverName + "/POS/" + fileName.ToString();
+                string filePath = serverName + "/POS/" + fileName;
                 if (serverName.ToLower().Contains(@"/eshop4ws"))
                 {
-                    filePath = serverName + "/" + fileName.ToString();
+                    filePath = serverName + "/" + fileName;
                 }
                 else
                 {
-                    filePath = serverName + "/POS/" + fileName.ToString();
+                    filePath = serverName + "/POS/" + fileName;
                 }
 
-                string filedPath = pathPos + fileName.ToString();
+                string filedPath = pathPos + fileName;
 
                 HttpWebRequest myrequest = (HttpWebRequest)WebRequest.Create(filePath);
                 HttpWebResponse myrespones = (HttpWebResponse)myrequest.GetResponse();
