@@ -651,13 +651,13 @@ namespace eShop5POS
                     bool flag = true;
                     switch (weekNow)
                     {
-                        case "星期一": flag = week.Substring(0, 1).ToString() == "1" ? true : false; break;
-                        case "星期二": flag = week.Substring(1, 1).ToString() == "1" ? true : false; break;
-                        case "星期三": flag = week.Substring(2, 1).ToString() == "1" ? true : false; break;
-                        case "星期四": flag = week.Substring(3, 1).ToString() == "1" ? true : false; break;
-                        case "星期五": flag = week.Substring(4, 1).ToString() == "1" ? true : false; break;
-                        case "星期六": flag = week.Substring(5, 1).ToString() == "1" ? true : false; break;
-                        case "星期日": flag = week.Substring(6, 1).ToString() == "1" ? true : false; break;
+                        case "星期一": flag = week.Substring(0, 1) == "1" ? true : false; break;
+                        case "星期二": flag = week.Substring(1, 1) == "1" ? true : false; break;
+                        case "星期三": flag = week.Substring(2, 1) == "1" ? true : false; break;
+                        case "星期四": flag = week.Substring(3, 1) == "1" ? true : false; break;
+                        case "星期五": flag = week.Substring(4, 1) == "1" ? true : false; break;
+                        case "星期六": flag = week.Substring(5, 1) == "1" ? true : false; break;
+                        case "星期日": flag = week.Substring(6, 1) == "1" ? true : false; break;
                     }
 
                     if (!flag)
@@ -697,7 +697,7 @@ namespace eShop5POS
 
                         if (dtCertUseBranch.Select("branch_no='" + RetailGlobal.BranchNo + "'").Length <= 0)
                         {
-                            returnMessage = string.Format("券号[{0}]不能在当前门店使用！", giftNo, weekNow); ;
+                            returnMessage = string.Format("券号[{0}]不能在当前门店使用！", giftNo, weekNow);
                             return returnMessage;
                         }
                     }
@@ -767,12 +767,12 @@ namespace eShop5POS
                             //判断消费限制类型
                             if (limitUseSumAmt == 0)
                             {
-                                returnMessage = string.Format("券号[{0}]为限{1}购物券，销售商品中没有可以使用的商品，不能使用！", giftNo, limitGoodsName); ;
+                                returnMessage = string.Format("券号[{0}]为限{1}购物券，销售商品中没有可以使用的商品，不能使用！", giftNo, limitGoodsName);
                                 return returnMessage;
                             }
                             else if (consume_amt > 0 && consume_amt > limitUseSumAmt)
                             {
-                                returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, limitGoodsName, consume_amt.ToString(RetailGlobal.PosSaleAmtPoint)); ;
+                                returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, limitGoodsName, consume_amt.ToString(RetailGlobal.PosSaleAmtPoint));
                                 return returnMessage;
                             }
                             else if (saleSumAmt > limitUseSumAmt && limitUseSumAmt < _gift.gift_money)
@@ -794,7 +794,7 @@ namespace eShop5POS
 
                         if (consume_amt > saleSumAmtNo)
                         {
-                            returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, "全场", consume_amt.ToString(RetailGlobal.PosSaleAmtPoint)); ;
+                            returnMessage = string.Format("券号[{0}]未能达到消费指定{1}范围内的金额{2}元，不能使用！", giftNo, "全场", consume_amt.ToString(RetailGlobal.PosSaleAmtPoint));
                             return returnMessage;
                         }
                     }
@@ -1142,7 +1142,7 @@ namespace eShop5POS
                             {
                                 if (CertUseNum[giftInfo.cert_code] >= limitNum)
                                 {
-                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle); ;
+                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle);
                                     _gift.gift_money = 0;
                                     returnMessage = "代金券数量超过了券类型设置的每单限制数量";
                                     return;
@@ -1193,7 +1193,7 @@ namespace eShop5POS
                             {
                                 if (CertUseNum[giftInfo.cert_code] >= limitNum)
                                 {
-                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle); ;
+                                    MessageBox.Show("代金券数量超过了券类型设置的每单限制数量", RetailGlobal.AppTitle);
                                     _gift.gift_money = 0;
                                     returnMessage = "代金券数量超过了券类型设置的每单限制数量";
                                     return;

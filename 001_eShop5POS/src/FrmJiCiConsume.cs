@@ -494,19 +494,19 @@ namespace eShop5POS
                 string card_Rule = RetailGlobal.Annualcard_flag;
                 if (card_Rule.Contains("/"))
                 {
-                    string[] aa = card_Rule.Split('/');
-                    if (aa.Length > 1)
+                    string[] ruleParts = card_Rule.Split('/');
+                    if (ruleParts.Length > 1)
                     {
 
-                        string ists = aa[0].ToString();
-                        int ct = Convert.ToInt32(aa[1]);   //次数
-                        if (ists == "1")
+                        string ruleSwitch = ruleParts[0];
+                        int dailyLimit = Convert.ToInt32(ruleParts[1]);   //次数
+                        if (ruleSwitch == "1")
                         {
                             string cardID = tbCustNo.Text.Trim();   //客户编号
-                            int jin = RetailGlobal.ServerBll.GetJiCiYearDaySum(cardID);   //当天此卡已消费次数
-                            if (jin >= ct)
+                            int usedToday = RetailGlobal.ServerBll.GetJiCiYearDaySum(cardID);   //当天此卡已消费次数
+                            if (usedToday >= dailyLimit)
                             {
-                                if (DialogResult.No == MessageBox.Show("当天此卡已使用" + jin + "次，已达到上限！是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
+                                if (DialogResult.No == MessageBox.Show("当天此卡已使用" + usedToday + "次，已达到上限！是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                                 { return; }
                             }
                         }
@@ -914,9 +914,7 @@ namespace eShop5POS
                     return "";
                 }
 
-                eShop5POS.WebServicePosInfo.t_rm_vip_storedinfo storeDetail = new WebServicePosInfo.t_rm_vip_storedinfo();
-
-                storeDetail = RetailGlobal.ServerBll.GetJiCiPlanInfo(stored.server_no);
+                eShop5POS.WebServicePosInfo.t_rm_vip_storedinfo storeDetail = RetailGlobal.ServerBll.GetJiCiPlanInfo(stored.server_no);
 
                 if (storeDetail == null)
                 {
@@ -1104,7 +1102,7 @@ namespace eShop5POS
         {
             // Accepts an optional minus followed by a number without a leading zero, or exactly
             // "0". Anything else becomes "0", which confirm then rejects.
-            if (!System.Text.RegularExpressions.Regex.IsMatch(this.tbCurConsumeCount.Text.ToString(), @"^-?[1-9]\d*$|^0$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(this.tbCurConsumeCount.Text, @"^-?[1-9]\d*$|^0$"))
             {
                 MessageBox.Show("请输入正确的数字!");
                 this.tbCurConsumeCount.Text = "0";

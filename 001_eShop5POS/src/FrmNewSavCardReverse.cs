@@ -422,11 +422,11 @@ namespace eShop5POS
             // isInit is reset first so that any failed path below leaves the form without a valid
             // card.
             isInit = false;
-            string cardNo = tbxCardNo.Text.ToString().Trim();
+            string cardNo = tbxCardNo.Text.Trim();
             cardNo = CommonMethod.GetCardNo(cardNo);
             if (cardNo.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
             }
             else
@@ -497,7 +497,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                        MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                         this.CleanDisplay();
                     }
                 }
@@ -1546,7 +1546,6 @@ namespace eShop5POS
                 try
                 {
                     payPackage = new PayWx();//调用微信类
-                    payResponse = new TradePayResponse();
                     payResponse = payPackage.ReFund(RetailGlobal.IsHX_WXANDZFB,
                         0,
                         curFlowNo.Substring(8),
@@ -1657,7 +1656,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmSavCardReverse2_Load(object sender, EventArgs e)
+        private void FrmNewSavCardReverse_Load(object sender, EventArgs e)
         {
             btnReadIC.Visible = false;
             lbCardType.Text = string.Empty;
@@ -1771,7 +1770,7 @@ namespace eShop5POS
             SetSaleMan();
         }
 
-        private void FrmSavCardReverse2_KeyDown(object sender, KeyEventArgs e)
+        private void FrmNewSavCardReverse_KeyDown(object sender, KeyEventArgs e)
         {
             // F1 reads an IC card, F2 confirms and F12 starts face recognition. Enter steps
             // through the card number, amount, refund amount and payment, and finally saves.
@@ -1832,7 +1831,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmSavCardReverse2_Activated(object sender, EventArgs e)
+        private void FrmNewSavCardReverse_Activated(object sender, EventArgs e)
         {
             this.tbxSavAmt.ImeMode = System.Windows.Forms.ImeMode.Close;
             this.tbxAmt.ImeMode = System.Windows.Forms.ImeMode.Close;
