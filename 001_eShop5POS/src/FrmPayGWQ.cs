@@ -801,7 +801,7 @@ namespace eShop5POS
             _returnMemo += "线上优惠券";
             // The memo ends with "线上优惠券|<typed number>|<coupon Id>". Tag must not be null here, or
             // ToString throws.
-            _returnMemo += "|" + tbxInput.Text.ToString() + "|" + tbxInput.Tag.ToString();
+            _returnMemo += "|" + tbxInput.Text + "|" + tbxInput.Tag.ToString();
 
             RetailGlobal.IsShpPayInput = isShpPayInput;
             DialogResult = DialogResult.OK;
@@ -882,25 +882,25 @@ namespace eShop5POS
                     // The "week" field is read as seven flags, Monday first. A "1" allows the day,
                     // so "1111100" allows Monday to Friday. A shorter string makes Substring throw
                     // on the later days.
-                    isUseDay = tagDay.Substring(0, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(0, 1) == "1" ? true : false;
                     break;
                 case "星期二":
-                    isUseDay = tagDay.Substring(1, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(1, 1) == "1" ? true : false;
                     break;
                 case "星期三":
-                    isUseDay = tagDay.Substring(2, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(2, 1) == "1" ? true : false;
                     break;
                 case "星期四":
-                    isUseDay = tagDay.Substring(3, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(3, 1) == "1" ? true : false;
                     break;
                 case "星期五":
-                    isUseDay = tagDay.Substring(4, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(4, 1) == "1" ? true : false;
                     break;
                 case "星期六":
-                    isUseDay = tagDay.Substring(5, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(5, 1) == "1" ? true : false;
                     break;
                 case "星期日":
-                    isUseDay = tagDay.Substring(6, 1).ToString() == "1" ? true : false;
+                    isUseDay = tagDay.Substring(6, 1) == "1" ? true : false;
                     break;
                 default:
                     break;
@@ -1227,25 +1227,25 @@ namespace eShop5POS
                             case "星期一":
                                 // The "week" flags are seven characters, Monday first, where "1"
                                 // means usable that day.
-                                isUseDay = tagDay.Substring(0, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(0, 1) == "1" ? true : false;
                                 break;
                             case "星期二":
-                                isUseDay = tagDay.Substring(1, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(1, 1) == "1" ? true : false;
                                 break;
                             case "星期三":
-                                isUseDay = tagDay.Substring(2, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(2, 1) == "1" ? true : false;
                                 break;
                             case "星期四":
-                                isUseDay = tagDay.Substring(3, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(3, 1) == "1" ? true : false;
                                 break;
                             case "星期五":
-                                isUseDay = tagDay.Substring(4, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(4, 1) == "1" ? true : false;
                                 break;
                             case "星期六":
-                                isUseDay = tagDay.Substring(5, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(5, 1) == "1" ? true : false;
                                 break;
                             case "星期日":
-                                isUseDay = tagDay.Substring(6, 1).ToString() == "1" ? true : false;
+                                isUseDay = tagDay.Substring(6, 1) == "1" ? true : false;
                                 break;
                             default:
                                 break;

@@ -451,14 +451,14 @@ namespace eShop5POS
         private void GetCardId()
         {
             isInit = false;
-            string code_data = tbxCardNo.Text.ToString().Trim();
+            string code_data = tbxCardNo.Text.Trim();
             code_data = CommonMethod.GetCardNo(code_data);
 
             // The code is normalised by GetCardNo before the empty check, so input that normalises
             // to nothing is treated as empty.
             if (code_data.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
                 return;
             }
@@ -511,7 +511,7 @@ namespace eShop5POS
                 }
                 else
                 {
-                    MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                    MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                     CleanDisplay();
                 }
             }
@@ -794,7 +794,7 @@ namespace eShop5POS
             }
             List<MODEL.t_rm_payflow> flowList = new List<t_rm_payflow>();
             bool isBought = false;
-            string payMethod = lblPaymentType.Text.ToString();
+            string payMethod = lblPaymentType.Text;
             string payCoin = lblPaymentType.Tag.ToString();
             try
             {

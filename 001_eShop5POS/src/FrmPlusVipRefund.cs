@@ -373,11 +373,11 @@ namespace eShop5POS
         private void GetCardId()
         {
             isInit = false;
-            string receiptNo = this.tbxCardNo.Text.ToString().Trim();
+            string receiptNo = this.tbxCardNo.Text.Trim();
             receiptNo = CommonMethod.GetCardNo(receiptNo);
             if (receiptNo.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
                 return;
             }
@@ -425,7 +425,7 @@ namespace eShop5POS
                     SetVipInfo(tmpVip);
                     return;
                 }
-                MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                 CleanDisplay();
             }
         }
@@ -790,7 +790,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            MessageBox.Show(string.Format(Language.GetString("#0077"), cmbPayment.Text.ToString().Trim()), RetailGlobal.AppTitle);
+                            MessageBox.Show(string.Format(Language.GetString("#0077"), cmbPayment.Text.Trim()), RetailGlobal.AppTitle);
                             return;
                         }
                         #endregion

@@ -409,11 +409,11 @@ namespace eShop5POS
         private void GetCardId()
         {
             this.isInit = false;
-            string card_no = this.tbxCardNo.Text.ToString().Trim();
+            string card_no = this.tbxCardNo.Text.Trim();
             card_no = CommonMethod.GetCardNo(card_no);
             if (card_no.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 this.CleanDisplay();
                 return;
             }
@@ -517,7 +517,7 @@ namespace eShop5POS
                     }
                     else
                     {
-                        System.Windows.Forms.MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                        System.Windows.Forms.MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                         this.CleanDisplay();
                         return;
                     }
@@ -1990,7 +1990,7 @@ namespace eShop5POS
                     string st6 = "赠送积分:   " + addAcc.ToString(RetailGlobal.PosSaleAmtPoint);
                     string st7 = "卡内余额:   " + remAmt.ToString(RetailGlobal.PosSaleAmtPoint);
                     string st8 = "充值时间:   " + DateTime.Now;
-                    string st9 = "充值付款方式:   " + lblPaymentType.Text.ToString();
+                    string st9 = "充值付款方式:   " + lblPaymentType.Text;
                     if (lblPaymentType.Tag.ToString() == "SPAY")
                     {
                         st9 = "充值付款方式:   " + AddPayName;

@@ -816,7 +816,7 @@ namespace eShop5POS
                     string itemNo = SIString.TryStr(dr["check_items"]);
                     // check_items is a comma-separated list compared without regard to case. Empty
                     // entries are dropped, so a value of "A,,B" gives two codes.
-                    List<string> arr = new List<string>(itemNo.ToString().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries));
+                    List<string> arr = new List<string>(itemNo.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries));
                     arr = arr.Select(x => x.ToUpper()).ToList();
                     total = 0.00M;
                     payAmt = 0.00M;
@@ -1286,9 +1286,9 @@ namespace eShop5POS
             // Category ("C") and brand ("B") coupons match on a case-insensitive prefix, so code
             // "01" also covers "0102". Item ("I") coupons need an exact code. Any other flag
             // returns null.
-            string[] arr = row["check_items"].ToString().ToString().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] arr = row["check_items"].ToString().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             arr = arr.Select(x => x.ToUpper()).ToArray();
-            string check_flag = row["check_flag"].ToString().ToString();
+            string check_flag = row["check_flag"].ToString();
             if ("C".Equals(check_flag))
             {
                 // A sale line whose item_clsno or item_brand is null throws here, because
