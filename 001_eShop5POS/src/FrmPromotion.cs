@@ -209,7 +209,7 @@ namespace eShop5POS
                         {
                             if (SIString.TryDec(master.PlanModel.DicParm["T" + i.ToString()]) > tdec)
                             {
-                                tstr = "T" + i.ToString();;
+                                tstr = "T" + i.ToString();
                             }
                         }
                     }

@@ -402,7 +402,7 @@ namespace eShop5POS
             }
 
 
-            var dataCount = this.CurPageData.Count; ;
+            var dataCount = this.CurPageData.Count;
             int newIndex = 1;
             SmartLabel obj;
 
