@@ -218,7 +218,7 @@ namespace eShop5POS
             // a listed code has no OrderPayWay member, paywayEnum is set to the default value, not
             // kept as RMB.
             Enum.TryParse<OrderPayWay>(payway, out paywayEnum);
-            decimal pay_amount_all = (decimal)amt;
+            decimal pay_amount_all = amt;
             var third_tradeno = model.other1;
 
             // Stored-value (SAV) rows may carry the card only in pay_card, so that is used when

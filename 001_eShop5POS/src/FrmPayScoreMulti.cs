@@ -341,7 +341,7 @@ namespace eShop5POS
             {
                 sheetNo = sheetNo,
                 operType = "VIP",
-                money = Convert.ToDecimal(NeedPay),
+                money = NeedPay,
                 strMemo = "",
                 operId = RetailGlobal.CashierNo,
                 itemNo = "",

@@ -956,7 +956,7 @@ namespace eShop5POS
                 {
                     // Stored-value payment uses the text in the card box, which SetVipInfo set to
                     // the card flow number.
-                    var vipNo = Convert.ToString(tbxCardNo.Text);
+                    var vipNo = tbxCardNo.Text;
                     var vipSavRun = SavPay(payAmt, vipNo);
                     if (!vipSavRun)
                     {

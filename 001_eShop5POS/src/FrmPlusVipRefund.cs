@@ -843,7 +843,7 @@ namespace eShop5POS
                 }
                 else if ((cmbPayment.SelectedItem as eShop5POS.Commen.ListItem).Value.Trim() == "SAV")//储值卡
                 {
-                    string vipNo = System.Convert.ToString(tbxCardNo.Text);
+                    string vipNo = tbxCardNo.Text;
 
                     if (!SavPay(payAmt, vipNo)) return;
                 }

@@ -196,7 +196,7 @@ namespace eShop5POS
                     // The grid is 4 columns wide, so Up moves back 4 slots and wraps to the same
                     // column on the last row that has it. With 14 items and num=2: 2<=14%4, so
                     // 2+12=14. With num=3: 12-4+3=11, the same column one row higher.
-                    num2 = ((num - 4) > 0) ? (num - 4) : (((num != 4) && (num <= (count % 4))) ? (num + (((int) Math.Floor((double) (((double) count) / 4.0))) * 4)) : (((((int) Math.Floor((double) (((double) count) / 4.0))) * 4) - 4) + num));
+                    num2 = ((num - 4) > 0) ? (num - 4) : (((num != 4) && (num <= (count % 4))) ? (num + (((int) Math.Floor(((double) count) / 4.0)) * 4)) : (((((int) Math.Floor(((double) count) / 4.0)) * 4) - 4) + num));
                     break;
 
                 case "down":
@@ -931,7 +931,7 @@ namespace eShop5POS
                 // Compares against the page count rounded up. With 15 items, ceil(15/14)=2, so
                 // page 0 has a next page and page 1 does not. With 0 items, no next page is
                 // reported.
-                return (((decimal) (this._pageIndex + 1)) < Math.Ceiling((decimal) (((decimal) this._total) / ((decimal) this._pageSize))));
+                return (((decimal) (this._pageIndex + 1)) < Math.Ceiling(((decimal) this._total) / ((decimal) this._pageSize)));
             }
         }
 

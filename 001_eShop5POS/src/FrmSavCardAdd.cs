@@ -503,8 +503,8 @@ namespace eShop5POS
                                 // Without a grace period the window is compared against
                                 // DefDateTime in whole days, so the end date itself still counts
                                 // as valid.
-                                if ((int)(vipInfo.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
-                                    || (int)(vipInfo.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
+                                if ((vipInfo.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
+                                    || (vipInfo.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
                                 {
                                     System.Windows.Forms.MessageBox.Show("该卡不在储值有效期内", RetailGlobal.AppTitle);
                                     CleanDisplay();
@@ -1763,8 +1763,8 @@ namespace eShop5POS
                     }
                     else
                     {
-                        if ((int)(vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
-                            || (int)(vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
+                        if ((vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
+                            || (vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
                         {
                             System.Windows.Forms.MessageBox.Show("该卡不在储值有效期内", RetailGlobal.AppTitle);
                             this.CleanDisplay();
@@ -2851,8 +2851,8 @@ namespace eShop5POS
                                     }
                                     else
                                     {
-                                        if ((int)(vipSelect.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
-                                            || (int)(vipSelect.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
+                                        if ((vipSelect.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
+                                            || (vipSelect.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
                                         {
                                             System.Windows.Forms.MessageBox.Show("该卡不在储值有效期内", RetailGlobal.AppTitle);
                                             this.CleanDisplay();
@@ -2932,8 +2932,8 @@ namespace eShop5POS
                                 }
                                 else
                                 {
-                                    if ((int)(vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
-                                        || (int)(vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
+                                    if ((vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
+                                        || (vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
                                     {
                                         System.Windows.Forms.MessageBox.Show("该卡不在储值有效期内", RetailGlobal.AppTitle);
                                         this.CleanDisplay();
@@ -3329,8 +3329,8 @@ namespace eShop5POS
                     {
                         // Face lookup applies the validity window without the DelayDay grace used
                         // by the other lookups.
-                        if ((int)(vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
-                            || (int)(vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
+                        if ((vip.sav_end_date.Value - RetailGlobal.DefDateTime).Days < 0
+                            || (vip.sav_start_date.Value - RetailGlobal.DefDateTime).Days > 0)
                         {
                             msg = "该卡不在储值有效期内";
                             return false;
