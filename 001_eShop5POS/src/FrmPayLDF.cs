@@ -443,8 +443,7 @@ namespace eShop5POS
                 var param = Getparam(dic);
                 var inPara = "{" + param + "}";
                 var result = HttpApi(url, inPara);
-                var data = JsonConvert.DeserializeObject<OrderValidPointPayResponseDTO<OrderValidPointPayContent>>(result);
-                return data;
+                return JsonConvert.DeserializeObject<OrderValidPointPayResponseDTO<OrderValidPointPayContent>>(result);
             }
             catch (Exception ex)
             {
@@ -478,8 +477,7 @@ namespace eShop5POS
             var param = Getparam(dic);
             var inPara = "{" + param + "}";
             var result = HttpApi(url, inPara);
-            var data = JsonConvert.DeserializeObject<PayCodeInfo>(result);
-            return data;
+            return JsonConvert.DeserializeObject<PayCodeInfo>(result);
 	    }
 
         private string DigestUtilsMd5Hex(string signParam)
@@ -487,8 +485,7 @@ namespace eShop5POS
             var digest = Encoding.UTF8.GetBytes(signParam);
             var hash = new MD5CryptoServiceProvider();
             var encBytes = hash.ComputeHash(digest);
-            var encString = BitConverter.ToString(encBytes).Replace("-", "").ToLower();
-            return encString;
+            return BitConverter.ToString(encBytes).Replace("-", "").ToLower();
         }
 
         private string HttpApi(string strUrl, string body)

@@ -537,8 +537,7 @@ namespace eShop5POS
                         MessageBox.Show("人脸识别功能试用次数已用完！", RetailGlobal.AppTitle);
                         return;
                     }
-                    FaceData fd = new FaceData();
-                    fd = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
+                    FaceData fd = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
                     if (fd == null || fd.FaceID == null)
                     {
                         MessageBox.Show("未查询到平台上的会员信息，请先注册", RetailGlobal.AppTitle);

@@ -1510,8 +1510,7 @@ namespace eShop5POS
                 //遍历【储值卡当前期储值期次】最终生成的【队列】**********************************************
                 string strSendJiCi = _dtSendList.Rows[0]["sends_list"].ToString();
                 string[] arrSendJiCi = strSendJiCi.Length <= 0 ? new string[0] : strSendJiCi.Split('|');
-                DataTable dtJiCiSer = new DataTable();
-                dtJiCiSer = RetailGlobal.Bll.GetSingleVipCard(CardId);
+                DataTable dtJiCiSer = RetailGlobal.Bll.GetSingleVipCard(CardId);
                 //根据当前期储值期次,相应增加storectr(计次服务器)相应期次优惠信息
                 //遍历【储值卡当前期储值期次】最终生成的【队列】
                 foreach (var item in arrSendJiCi)
@@ -2528,8 +2527,7 @@ namespace eShop5POS
                 try
                 {
                     PayWx api = new PayWx();
-                    var result = new Evmetor.Payments.Core.TradePayResponse();
-                    result = api.Pay(false, 0, curFlowNo.Substring(8), Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * 100),
+                    var result = api.Pay(false, 0, curFlowNo.Substring(8), Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * 100),
                    "条码支付-" + RetailGlobal.BranchName, new List<Evmetor.Payments.Model.Good>(), "");    // 2020-07-30 09:54:46 添加修改操作：
                     if (result.TradeStatus == Evmetor.Payments.Model.TradeStatus.Success)
                     {
@@ -2888,8 +2886,7 @@ namespace eShop5POS
                         MessageBox.Show("人脸识别功能试用次数已用完！", RetailGlobal.AppTitle);
                         return;
                     }
-                    FaceData faceData = new FaceData();
-                    faceData = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
+                    FaceData faceData = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
                     if (faceData == null || faceData.FaceID == null)
                     {
                         MessageBox.Show("未查询到平台上的会员信息，请先注册", RetailGlobal.AppTitle);

@@ -133,8 +133,7 @@ namespace eShop5POS
         {
             List<String> ListStr = new List<string>();
 
-            DataTable dtCustomer = new DataTable();
-            dtCustomer = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "", false, false);
+            DataTable dtCustomer = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "", false, false);
             // The header, member and amount lines are added only when the card lookup returns a
             // row. Otherwise ListStr may hold only coupon lines, or nothing.
             if (dtCustomer != null && dtCustomer.Rows.Count > 0)
