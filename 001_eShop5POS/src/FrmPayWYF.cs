@@ -125,8 +125,8 @@ namespace eShop5POS
 
 
                 string url = "method=createAndPay&data=" + lastStrBase64;
-                string aaa = Gfunc.GetLocalSysParam("pos", "wy_url", "http://203.0.113.10:18006/transfer/gateway/qrapi.do", RetailGlobal.InitFile);
-                HttpWebRequest lxRequest = WebRequest.Create(aaa) as HttpWebRequest;
+                string wyUrl = Gfunc.GetLocalSysParam("pos", "wy_url", "http://203.0.113.10:18006/transfer/gateway/qrapi.do", RetailGlobal.InitFile);
+                HttpWebRequest lxRequest = WebRequest.Create(wyUrl) as HttpWebRequest;
                 lxRequest.ContentType = "application/x-www-form-urlencoded";
                 lxRequest.Method = "POST";
                 lxRequest.Timeout = 20000;

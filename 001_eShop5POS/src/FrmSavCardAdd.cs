@@ -900,16 +900,16 @@ namespace eShop5POS
                     }
 
                     var current = RetailGlobal.ServerBll.GetSavAmt(RetailGlobal.BranchNo, fdate, tdate);
-                    var cou = 0.00M;
+                    var savedAmt = 0.00M;
                     if (current.Rows.Count > 0)
                     {
-                        cou = Convert.ToDecimal(current.Rows[0]["sav_amt"]);
+                        savedAmt = Convert.ToDecimal(current.Rows[0]["sav_amt"]);
                     }
 
                     // The branch grant is the budget for the current year, quarter or month. For
                     // example, a grant of 10000 with 9500 already saved leaves room for 500, so a
                     // 600 recharge is refused.
-                    decimal surplus = gran.grant_amt - cou - accAmt;
+                    decimal surplus = gran.grant_amt - savedAmt - accAmt;
                     if (surplus < 0)
                     {
                         MessageBox.Show("充值金额已经超过授权金额，请在总部增加余额！", RetailGlobal.AppTitle);
@@ -940,7 +940,7 @@ namespace eShop5POS
                 string memoFlag = rbnRemark1.Checked ? "0" : "1";  // 2016-02-27 11:49:52 添加修改操作：支付宝、微支付调用退款【记录支付类型】
 
                 string retMemoNew = "";
-                string outttradeNo_wxfOrziFB = "";
+                string payTradeNo = "";
                 //* 支付宝、微信支付处理 ***************************************************************************************************
                 if (!string.IsNullOrEmpty(txtMemoNew.Text.Trim()))
                 {
@@ -1051,7 +1051,7 @@ namespace eShop5POS
                                         return;
                                     }
 
-                                    outttradeNo_wxfOrziFB = result.trade_no;      //交易号
+                                    payTradeNo = result.trade_no;      //交易号
                                     string outTradeNo = result.out_trade_no;
                                     // The returned merchant order number must contain this
                                     // recharge's flow number. That ties the money taken to this
@@ -1089,7 +1089,7 @@ namespace eShop5POS
                                             return;
                                         }
 
-                                        outttradeNo_wxfOrziFB = result.TradeNo;
+                                        payTradeNo = result.TradeNo;
                                     }
                                     else
                                     {
@@ -1115,7 +1115,7 @@ namespace eShop5POS
                                 // The amount actually collected by the payment dialog replaces the
                                 // entered paid amount.
                                 tempAmt = zfb.ReturnMoney;
-                                outttradeNo_wxfOrziFB = zfb.ReturnMemo;
+                                payTradeNo = zfb.ReturnMemo;
                             }
                             else
                             {
@@ -1178,7 +1178,7 @@ namespace eShop5POS
                                     JalviNoJSFHelper.JSFFaceDisable();
                                     JalviNoJSFHelper.JSFClearFaceCode();
 
-                                    outttradeNo_wxfOrziFB = returnToProduct.out_trade_no;
+                                    payTradeNo = returnToProduct.out_trade_no;
                                 }
                                 else
                                 {
@@ -1198,7 +1198,7 @@ namespace eShop5POS
                         }
                         else
                         {
-                            if (!PayWXF(tempAmt, strFlowNo, PosSaleWay.Sale, out outttradeNo_wxfOrziFB))
+                            if (!PayWXF(tempAmt, strFlowNo, PosSaleWay.Sale, out payTradeNo))
                             {
                                 return;
                             }
@@ -1218,17 +1218,17 @@ namespace eShop5POS
                             return;
                         }
 
-                        string tt = "";
-                        if (!SPayBLL.SPay(null, "", 0, strFlowNo, "", DateTime.Now, tempAmt, PosSaleWay.Sale, ref outttradeNo_wxfOrziFB, ref tt, ""))
+                        string scanPayWay = "";
+                        if (!SPayBLL.SPay(null, "", 0, strFlowNo, "", DateTime.Now, tempAmt, PosSaleWay.Sale, ref payTradeNo, ref scanPayWay, ""))
                         {
                             return;
                         }
 
                         // The scan-pay call reports the actual channel, and that code replaces
                         // "SPAY" as the recorded payment type. AddPayName is shown on the receipt.
-                        payType = tt;
-                        AddPayName = tt == "SZF" ? "扫码付_支付宝" : tt == "SWX" ? "扫码付_微信" : "";
-                        AddPayName = tt == "SUP" ? "扫码付_云闪付" : AddPayName;
+                        payType = scanPayWay;
+                        AddPayName = scanPayWay == "SZF" ? "扫码付_支付宝" : scanPayWay == "SWX" ? "扫码付_微信" : "";
+                        AddPayName = scanPayWay == "SUP" ? "扫码付_云闪付" : AddPayName;
                     }
                     else if (lblPaymentType.Tag.ToString().ToUpper() == "CRD")
                     {
@@ -1258,7 +1258,7 @@ namespace eShop5POS
                                 // The card terminal can settle a different amount, so the settled
                                 // amount replaces tempAmt before it is recorded.
                                 tempAmt = zfAmt;
-                                outttradeNo_wxfOrziFB = param;
+                                payTradeNo = param;
                             }
                             else
                             {
@@ -1301,13 +1301,13 @@ namespace eShop5POS
                     //2015-12-10 17:22:15 添加操作：储值优惠
                     if (RetailGlobal.ServerBll.SavCardAddAmtByRMBNew(RetailGlobal.BranchNo, RetailGlobal.CashierNo, RetailGlobal.ShiftNumber, strFlowNo
                         , CardId, CardNo, addAmt, giftAddAcc, str_encryptM, tempAmt, payType
-                        , sendCnt.ToString(), sendAmt.ToString(), memoFlag + "#" + outttradeNo_wxfOrziFB, sendCode
+                        , sendCnt.ToString(), sendAmt.ToString(), memoFlag + "#" + payTradeNo, sendCode
                         , sendGiftQty, sendGiftCnt, saler, txtGiftAmt.Text.Trim(), tempsavAmt.ToString().Trim(), _card_typeSet, retMemoNew))
                     {
                         // The local record is written only after the server accepted the recharge,
                         // so the till never holds a recharge the server lacks.
                         RetailGlobal.Bll.SavCardAddAmtByRMB(RetailGlobal.BranchNo, RetailGlobal.CashierNo, RetailGlobal.ShiftNumber
-                         , strFlowNo, CardId, CardNo, tempAmt, payType, intCardType, outttradeNo_wxfOrziFB, saler);
+                         , strFlowNo, CardId, CardNo, tempAmt, payType, intCardType, payTradeNo, saler);
                     }
                     else if (lblPaymentType.Tag.ToString() == "ZFB" || lblPaymentType.Tag.ToString() == "WXF" || lblPaymentType.Tag.ToString() == "SPAY")
                     {
@@ -1318,7 +1318,7 @@ namespace eShop5POS
                         // flow stops with no local record, no points and no receipt.
                         ShowMessageNew(strFlowNo, addAmt, giftAddAcc, tempAmt, str_encryptM, payType
                             , sendCnt.ToString(), sendAmt.ToString(), sendCode, sendGiftQty, sendGiftCnt
-                            , ref bl, memoFlag, outttradeNo_wxfOrziFB, saler, txtGiftAmt.Text.Trim(), tempsavAmt.ToString().Trim(), _card_typeSet, retMemoNew);
+                            , ref bl, memoFlag, payTradeNo, saler, txtGiftAmt.Text.Trim(), tempsavAmt.ToString().Trim(), _card_typeSet, retMemoNew);
                         if (!bl)
                         {
                             return;
@@ -1362,7 +1362,7 @@ namespace eShop5POS
                         payType = payType,
                         sendCnt = (int)sendCnt,
                         sendAmt = sendAmt,
-                        memoType = memoFlag + "#" + outttradeNo_wxfOrziFB,
+                        memoType = memoFlag + "#" + payTradeNo,
                         senddCode = sendCode,
                         sendGiftQty = sendGiftQty,
                         sendGiftCnt = sendGiftCnt,
@@ -1387,7 +1387,7 @@ namespace eShop5POS
                     if (RetailGlobal.ServerBll.SavCardAddAmtByRMB(sccard))
                     {
                         RetailGlobal.Bll.SavCardAddAmtByRMB(RetailGlobal.BranchNo, RetailGlobal.CashierNo, RetailGlobal.ShiftNumber
-                            , strFlowNo, CardId, CardNo, tempAmt, payType, intCardType, outttradeNo_wxfOrziFB, saler);
+                            , strFlowNo, CardId, CardNo, tempAmt, payType, intCardType, payTradeNo, saler);
                     }
                     else if (lblPaymentType.Tag.ToString() == "ZFB" || lblPaymentType.Tag.ToString() == "WXF" || lblPaymentType.Tag.ToString() == "SPAY")
                     {
@@ -1396,7 +1396,7 @@ namespace eShop5POS
                         bool bl = false;
                         ShowMessage(strFlowNo, addAmt, giftAddAcc, tempAmt, str_encryptM, payType
                             , (int)sendCnt, sendAmt, sendCode, sendGiftQty, sendGiftCnt
-                            , ref bl, memoFlag, outttradeNo_wxfOrziFB, saler, isSpecSav, specAccNum, specCheckFlag, specCheckItems,
+                            , ref bl, memoFlag, payTradeNo, saler, isSpecSav, specAccNum, specCheckFlag, specCheckItems,
                             isSpecSavSend, specAccNumSend, specCheckFlagSend, specCheckItemsSend, retMemoNew);
                         if (!bl)
                         {
@@ -2430,14 +2430,14 @@ namespace eShop5POS
                 {
                     if (resultDs.Tables["GetRechargeSet"].Rows.Count == 1)
                     {
-                        DataRow item51 = resultDs.Tables["GetRechargeSet"].Rows[0];
-                        sendCode = SIString.TryStr(item51["SendCertCode"]);
-                        sendName = SIString.TryStr(item51["SendCertName"]);
-                        sendAmt = SIString.TryDec(item51["SendCertAmt"], 0);
-                        sendCardType = SIString.TryStr(item51["SendCertCardType"]);
-                        sendMemo = SIString.TryStr(item51["SendCertMemo"]);
-                        sendQty = SIString.TryInt(item51["SendCertQty"], 0);
-                        sendCnt = SIString.TryInt(item51["SendCertCnt"], 0);
+                        DataRow rechargeSet = resultDs.Tables["GetRechargeSet"].Rows[0];
+                        sendCode = SIString.TryStr(rechargeSet["SendCertCode"]);
+                        sendName = SIString.TryStr(rechargeSet["SendCertName"]);
+                        sendAmt = SIString.TryDec(rechargeSet["SendCertAmt"], 0);
+                        sendCardType = SIString.TryStr(rechargeSet["SendCertCardType"]);
+                        sendMemo = SIString.TryStr(rechargeSet["SendCertMemo"]);
+                        sendQty = SIString.TryInt(rechargeSet["SendCertQty"], 0);
+                        sendCnt = SIString.TryInt(rechargeSet["SendCertCnt"], 0);
                     }
                 }
 

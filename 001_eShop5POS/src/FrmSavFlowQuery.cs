@@ -370,10 +370,10 @@ namespace eShop5POS
                 listPPOut = new List<EVMETORPrintString>();
                 foreach (var item in li)
                 {
-                    EVMETORPrintString sss = new EVMETORPrintString();
-                    sss.IsBigSize = item.BigFont;
-                    sss.PrtSrt = item.Text;
-                    listPPOut.Add(sss);
+                    EVMETORPrintString printLine = new EVMETORPrintString();
+                    printLine.IsBigSize = item.BigFont;
+                    printLine.PrtSrt = item.Text;
+                    listPPOut.Add(printLine);
                 }
 
                 RetailGlobal.EvmetorBalanceFactory.Print(listPPOut);

@@ -635,15 +635,15 @@ namespace eShop5POS
                         #region 储值卡退款
                         case SavPayState.BackAmt:
                             //退款扩展 
-                            List<long> idLisl2 = new List<long>();
+                            List<long> couponIds = new List<long>();
                             foreach (var item in CouponIdList)
                             {
-                                idLisl2.Add(item.id);
+                                couponIds.Add(item.id);
                             }
                             // The refund sends both the plain id list and the full coupon records
                             // built from the original pay line. A failed refund leaves the dialog
                             // open with no result set.
-                            bool flagBackAmt = StorePlayFaceMarager.ProcGiftRet(idLisl2, CouponIdList, lbMaxAmt.Text, _savCardNo);
+                            bool flagBackAmt = StorePlayFaceMarager.ProcGiftRet(couponIds, CouponIdList, lbMaxAmt.Text, _savCardNo);
                             if (!flagBackAmt) { MessageBox.Show("店播券退款失败!", RetailGlobal.AppTitle); return; }
                             _svpMoney = tbxamt;
                             _savMoney = needbackAmt;
