@@ -142,7 +142,7 @@ namespace eShop5POS
                 resultStr = Base64Decode(Encoding.UTF8, html);
 
                 string resultStr1 = resultStr.Replace("\\", "").Replace("\"{", "{").Replace("}\"", "}");
-                PayWYF pp1 = (PayWYF)JsonConvert.DeserializeObject<PayWYF>(resultStr1);
+                PayWYF pp1 = JsonConvert.DeserializeObject<PayWYF>(resultStr1);
                 if (pp1 != null && pp1.result != null)
                 {
                     if (pp1.result.message.Trim() == "被扫成功")
