@@ -34,7 +34,7 @@ namespace eShop5POS
                 var cardId = txtCodeNo.Text.Trim();
                 if (cardId == string.Empty)
                 {
-                    MessageBox.Show(string.Format("请输入二维码！"), RetailGlobal.AppTitle);
+                    MessageBox.Show("请输入二维码！", RetailGlobal.AppTitle);
                     return;
                 }
 
@@ -567,7 +567,7 @@ namespace eShop5POS
         {
             if (code == string.Empty)
             {
-                MessageBox.Show(string.Format("请输入二维码！"), RetailGlobal.AppTitle);
+                MessageBox.Show("请输入二维码！", RetailGlobal.AppTitle);
                 return false;
             }
 
