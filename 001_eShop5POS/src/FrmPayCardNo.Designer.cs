@@ -232,7 +232,7 @@ namespace eShop5POS
             this.Activated += new System.EventHandler(this.FrmPayCardNo_Activated);
             this.Deactivate += new System.EventHandler(this.FrmPayCardNo_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPayCardNo_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
+            this.Load += new System.EventHandler(this.FrmPayCardNo_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPayCardNo_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

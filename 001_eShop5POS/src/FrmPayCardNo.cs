@@ -110,7 +110,7 @@ namespace eShop5POS
             }
         }
         private decimal _NeedPay = 0;
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmPayCardNo_Load(object sender, EventArgs e)
         {
             if (!RetailGlobal.RightOtherPay)
             {

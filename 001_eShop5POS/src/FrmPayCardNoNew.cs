@@ -120,7 +120,7 @@ namespace eShop5POS
         /// <summary>
         /// 显示，自动获得焦点
         /// </summary>
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmPayCardNoNew_Load(object sender, EventArgs e)
         {
             // With RightOtherPay set, the dialog sits against the right edge, one fifth of the way
             // down the free height. For example, a 1920x1080 work area and a 600x450 form give
@@ -694,7 +694,7 @@ namespace eShop5POS
             this.Activated += new System.EventHandler(this.FrmPayCardNo_Activated);
             this.Deactivate += new System.EventHandler(this.FrmPayCardNo_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPayCardNo_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
+            this.Load += new System.EventHandler(this.FrmPayCardNoNew_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPayCardNo_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -186,10 +186,10 @@ namespace eShop5POS
             this.Name = "FrmPayErrorReturn";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "   [FrmBase]";
-            this.Activated += new System.EventHandler(this.FrmVipSelect_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmVipSelect_FormClosing);
-            this.Load += new System.EventHandler(this.FrmVipSelect_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmVipSelect_KeyDown);
+            this.Activated += new System.EventHandler(this.FrmPayErrorReturn_Activated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPayErrorReturn_FormClosing);
+            this.Load += new System.EventHandler(this.FrmPayErrorReturn_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPayErrorReturn_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.bindingVipList)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -169,7 +169,7 @@ namespace eShop5POS
             this.gvVipList.BackgroundColor = this.BackColor;
         }
 
-        private void FrmVipSelect_Load(object sender, EventArgs e)
+        private void FrmPayErrorReturn_Load(object sender, EventArgs e)
         {
 
             SetGridViewColumns();
@@ -341,7 +341,7 @@ namespace eShop5POS
             }
         }
 
-        private void FrmVipSelect_Activated(object sender, EventArgs e)
+        private void FrmPayErrorReturn_Activated(object sender, EventArgs e)
         {
            
             // Each time the dialog is activated, focus goes back to the keyword box for scanning
@@ -425,7 +425,7 @@ namespace eShop5POS
         /// <summary>
         /// KeyPreview is set, so F3 and F5 work whatever control has focus.
         /// </summary>
-        private void FrmVipSelect_KeyDown(object sender, KeyEventArgs e)
+        private void FrmPayErrorReturn_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -449,7 +449,7 @@ namespace eShop5POS
             DialogResult = DialogResult.Cancel;           
         }        
 
-        private void FrmVipSelect_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmPayErrorReturn_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }

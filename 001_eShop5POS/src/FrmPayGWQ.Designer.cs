@@ -333,7 +333,7 @@ namespace eShop5POS
             this.Activated += new System.EventHandler(this.FrmPayGWQ_Activated);
             this.Deactivate += new System.EventHandler(this.FrmPayGWQ_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPayGWQ_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
+            this.Load += new System.EventHandler(this.FrmPayGWQ_Load);
             this.Shown += new System.EventHandler(this.FrmPayGWQ_Shown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPayGWQ_KeyDown);
             this.panel1.ResumeLayout(false);

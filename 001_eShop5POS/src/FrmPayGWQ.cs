@@ -166,7 +166,7 @@ namespace eShop5POS
 
         #region 事件
 
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmPayGWQ_Load(object sender, EventArgs e)
         {
             //启动屏大小
             if (!RetailGlobal.RightOtherPay)

@@ -797,8 +797,8 @@ namespace eShop5POS
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Form1";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPayWayMore_FormClosing);
-            this.Load += new System.EventHandler(this.PayWayMore_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PayWayMore_KeyDown);
+            this.Load += new System.EventHandler(this.FrmPayWayMore_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPayWayMore_KeyDown);
             this.tbPayWay.ResumeLayout(false);
             this.pFooter.ResumeLayout(false);
             this.pFooter.PerformLayout();

@@ -561,7 +561,7 @@ namespace eShop5POS
 
         #region 操作方式键
 
-        private void PayWayMore_KeyDown(object sender, KeyEventArgs e)
+        private void FrmPayWayMore_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -874,7 +874,7 @@ namespace eShop5POS
             Close();
         }
 
-        private void PayWayMore_Load(object sender, EventArgs e)
+        private void FrmPayWayMore_Load(object sender, EventArgs e)
         {
             // GetResultField must run before initData, which reads _isPluginOffline and
             // _showWarnForm.

@@ -345,10 +345,10 @@ namespace eShop5POS
 			this.Name = "FrmPdNumImput";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "FrmItemQuery";
-			this.Activated += new System.EventHandler(this.FrmItemQuery_Activated);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmItemQuery_FormClosing);
-			this.Load += new System.EventHandler(this.FrmItemQuery_Load);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmItemQuery_KeyDown);
+			this.Activated += new System.EventHandler(this.FrmPdNumImput_Activated);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPdNumImput_FormClosing);
+			this.Load += new System.EventHandler(this.FrmPdNumImput_Load);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPdNumImput_KeyDown);
 			this.panel1.ResumeLayout(false);
 			this.pnlFill.ResumeLayout(false);
 			this.pnlFill.PerformLayout();

@@ -26,7 +26,7 @@ namespace eShop5POS
             _frmMain = frmMain;
         }
 
-        private void FrmItemQuery_Load(object sender, EventArgs e)
+        private void FrmPdNumImput_Load(object sender, EventArgs e)
         {
             if (_saleflow != null)
             {
@@ -72,7 +72,7 @@ namespace eShop5POS
             return weight;
         }
 
-        private void FrmItemQuery_Activated(object sender, EventArgs e)
+        private void FrmPdNumImput_Activated(object sender, EventArgs e)
         {
             // The cursor always returns to the quantity box, which sets which branch Enter takes.
             this.txtRealQty.Focus();
@@ -157,7 +157,7 @@ namespace eShop5POS
             return true;
         }
 
-        private void FrmItemQuery_KeyDown(object sender, KeyEventArgs e)
+        private void FrmPdNumImput_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -248,7 +248,7 @@ namespace eShop5POS
             
         }
 
-        private void FrmItemQuery_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmPdNumImput_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }

@@ -142,7 +142,7 @@ namespace eShop5POS
             this.Name = "FrmRetInputCusNo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Activated += new System.EventHandler(this.FrmRetInputFlowNo_Activated);
-            this.Load += new System.EventHandler(this.FrmCounterNo_Load);
+            this.Load += new System.EventHandler(this.FrmRetInputCusNo_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmRetInputCusNo_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -80,7 +80,7 @@ namespace eShop5POS
         }
 
     
-        private void FrmCounterNo_Load(object sender, EventArgs e)
+        private void FrmRetInputCusNo_Load(object sender, EventArgs e)
         {
             _flowNo = "";
             // In full-item storage mode, the current receipt number is filled in and the field is

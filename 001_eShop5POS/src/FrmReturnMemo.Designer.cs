@@ -554,7 +554,7 @@ namespace eShop5POS
             this.Name = "FrmReturnMemo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmReturnMemo_FormClosing);
-            this.Load += new System.EventHandler(this.FrmTextInput_Load);
+            this.Load += new System.EventHandler(this.FrmReturnMemo_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmReturnMemo_KeyDown);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -193,7 +193,7 @@ namespace eShop5POS
         #endregion
 
         #region 事件处理
-        private void FrmTextInput_Load(object sender, EventArgs e)
+        private void FrmReturnMemo_Load(object sender, EventArgs e)
         {
             _dataSource = new List<KeyValuePair<string>>();
             // Reason codes come from the "RT" code type. The button text shows code_name, not

@@ -558,10 +558,10 @@ namespace eShop5POS
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "   [FrmBase]";
-            this.Activated += new System.EventHandler(this.FrmWOrder_Activated);
+            this.Activated += new System.EventHandler(this.FrmSOrder_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmSOrder_FormClosing);
-            this.Load += new System.EventHandler(this.FrmWOrder_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmWOrder_KeyDown);
+            this.Load += new System.EventHandler(this.FrmSOrder_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmSOrder_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.dgvOrderMaster)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvOrderDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();

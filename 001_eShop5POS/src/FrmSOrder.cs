@@ -78,7 +78,7 @@ namespace eShop5POS
 
         #region Event
 
-        private void FrmWOrder_Load(object sender, EventArgs e)
+        private void FrmSOrder_Load(object sender, EventArgs e)
         {
             if (RetailGlobal.ServerBll.TestConnection())
             {
@@ -125,7 +125,7 @@ namespace eShop5POS
                     break;
             }
         }
-        private void FrmWOrder_KeyDown(object sender, KeyEventArgs e)
+        private void FrmSOrder_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyData)
             {
@@ -409,7 +409,7 @@ namespace eShop5POS
         }
         #endregion
 
-        private void FrmWOrder_Activated(object sender, EventArgs e)
+        private void FrmSOrder_Activated(object sender, EventArgs e)
         {
             txtSearchKey.Focus();
         }

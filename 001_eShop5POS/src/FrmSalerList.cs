@@ -309,7 +309,7 @@ namespace eShop5POS
         /// Each row must have sale_id and sale_name columns; these become the key and display name.
         /// _total is fixed here, so later DataSource changes do not change the page count.
         /// </summary>
-        private void FrmSalerListNew_Load(object sender, EventArgs e)
+        private void FrmSalerList_Load(object sender, EventArgs e)
         {
             this._dataSource = new List<KeyValuePair<string>>();
             foreach (DataRow row in this.dtSource.Rows)
@@ -799,7 +799,7 @@ namespace eShop5POS
             base.ShowIcon = false;
             base.StartPosition = FormStartPosition.CenterParent;
             base.FormClosing += new FormClosingEventHandler(this.FrmSalerList_FormClosing);
-            base.Load += new EventHandler(this.FrmSalerListNew_Load);
+            base.Load += new EventHandler(this.FrmSalerList_Load);
             base.KeyDown += new KeyEventHandler(this.FrmSalerList_KeyDown);
             this.plSaleMan.ResumeLayout(false);
             this.plFooter.ResumeLayout(false);
