@@ -246,7 +246,7 @@ namespace eShop5POS
             frmInput._frmMain = this;
             _needSpecial = false;
             frmInput.ShowDialog();
-            if (!frmInput.GetLstDialocJTHByLike())
+            if (!frmInput.GetLstDialogJTHByLike())
                 return;
             _returnSrcFlowNo = frmInput.FlowNo;
             _lstReturnFlow = frmInput._lstReturnFlow;

@@ -263,7 +263,7 @@ namespace eShop5POS
                 _needSpecial = false;
                 frmRetInputCusNo._frmMainNew = this;
                 frmRetInputCusNo.ShowDialog();
-                if (!frmRetInputCusNo.GetLstDialocJTHByLike())
+                if (!frmRetInputCusNo.GetLstDialogJTHByLike())
                 {
                     return;
                 }

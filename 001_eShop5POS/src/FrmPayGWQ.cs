@@ -1639,7 +1639,7 @@ namespace eShop5POS
 
             return true;
         }
-        private bool CheckOlineGiftBranch(MODEL.WOrder.DVResult cert)
+        private bool CheckOnlineGiftBranch(MODEL.WOrder.DVResult cert)
         {
             if (string.IsNullOrEmpty(cert.branchtypes))//不限指定门店
             {
@@ -1988,7 +1988,7 @@ namespace eShop5POS
             {
                 return false;
             }
-            if (!CheckOlineGiftBranch(cert))
+            if (!CheckOnlineGiftBranch(cert))
             {
                 return false;
             }

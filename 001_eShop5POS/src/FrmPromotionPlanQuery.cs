@@ -26,7 +26,7 @@ namespace eShop5POS
             // The default range covers the last month up to now.
             datebeginDate.Value = DateTime.Now.AddMonths(-1);
             dateendDate.Value = DateTime.Now;
-            SetCloumns();
+            SetColumns();
         }
 
         public FrmPromotionPlanQuery(string itemNo)
@@ -43,7 +43,7 @@ namespace eShop5POS
             InitializeComponent();
             datebeginDate.Value = DateTime.Now.AddMonths(-1);
             dateendDate.Value = DateTime.Now;
-            SetCloumns();
+            SetColumns();
         }
 
 
@@ -59,7 +59,7 @@ namespace eShop5POS
         /// Builds the grid columns in display order. Each DataPropertyName must match a column name
         /// returned by GetPromotionPlanQuery, or that column stays empty.
         /// </summary>
-        private void SetCloumns()
+        private void SetColumns()
         {
             DataGridViewTextBoxColumn clm = new DataGridViewTextBoxColumn();
 
@@ -301,7 +301,7 @@ namespace eShop5POS
             string branch_no = txtbranch_no.Text.Trim();
             DataTable dt = RetailGlobal.ServerBll.GetPromotionPlanQuery(begindate,enddate, plan_no, item_no ,branch_no);
           
-            // Rebinding replaces all rows. Each column defined in SetCloumns shows the result
+            // Rebinding replaces all rows. Each column defined in SetColumns shows the result
             // field whose name equals its DataPropertyName.
             dgItem.DataSource = dt;
 

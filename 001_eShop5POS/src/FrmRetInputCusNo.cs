@@ -418,7 +418,7 @@ namespace eShop5POS
         /// <summary>
         /// 取货操作--模糊查询
         /// </summary>
-        public bool GetLstDialocJTHByLike()
+        public bool GetLstDialogJTHByLike()
         {
             System.Data.DataTable dt = new System.Data.DataTable();
             if (this.FlowNo == "")

@@ -52,7 +52,7 @@ namespace eShop5POS
 
             DataGridViewTextBoxColumn colCardId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             colCardId.HeaderText = "卡ID";
-            // SelectSavCardAndRetutn looks this cell up by the column name, so renaming it breaks
+            // SelectSavCardAndReturn looks this cell up by the column name, so renaming it breaks
             // the lookup.
             colCardId.Name = "card_id";
             // Binding matches this against the property name on t_rm_vip_info; a name that does
@@ -70,7 +70,7 @@ namespace eShop5POS
             DataGridViewTextBoxColumn colCardNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             colCardNo.HeaderText = "卡号";
             colCardNo.Name = "card_flowno";
-            // SelectSavCardAndRetutn reads the card number through this column name.
+            // SelectSavCardAndReturn reads the card number through this column name.
             colCardNo.DataPropertyName = "card_flowno";
             colCardNo.ReadOnly = false;
             colCardNo.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -162,7 +162,7 @@ namespace eShop5POS
         /// <summary>
         /// 选中并返回单卡数据
         /// </summary>
-        private void SelectSavCardAndRetutn()
+        private void SelectSavCardAndReturn()
         {
             // An empty list still ends with OK and empty strings, so callers must check CardId for
             // empty rather than trusting DialogResult alone.
@@ -197,7 +197,7 @@ namespace eShop5POS
                     // Marking the key handled stops the grid's own Enter handling from moving to
                     // the next row, so CurrentRow is still the row the cashier highlighted.
                     e.Handled = true;
-                    this.SelectSavCardAndRetutn();
+                    this.SelectSavCardAndReturn();
 
                     break;
                 case Keys.Up:
@@ -229,13 +229,13 @@ namespace eShop5POS
             // never picks a card.
             if (e.RowIndex > -1 && e.ColumnIndex > -1)
             {
-                this.SelectSavCardAndRetutn();
+                this.SelectSavCardAndReturn();
             }
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.SelectSavCardAndRetutn();
+            this.SelectSavCardAndReturn();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -358,7 +358,7 @@ namespace eShop5POS
         {
             // Resolves the stock number and name before setting DialogResult, which closes the
             // modal dialog.
-            selectStockMame();
+            selectStockName();
             DialogResult = DialogResult.OK;
         }
 
@@ -371,7 +371,7 @@ namespace eShop5POS
         {
             // Cancel also resolves a stock, so callers always get a number and name back even when
             // the dialog is cancelled.
-            selectStockMame();
+            selectStockName();
             DialogResult = DialogResult.Cancel;
         }     
 
@@ -413,7 +413,7 @@ namespace eShop5POS
                 SelectedItem = null;
         }
 
-        public void selectStockMame()
+        public void selectStockName()
         {
             // With no selection, for example after paging, the dialog falls back to the default
             // warehouse code.
