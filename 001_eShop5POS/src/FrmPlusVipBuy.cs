@@ -451,14 +451,14 @@ namespace eShop5POS
         private void GetCardId()
         {
             isInit = false;
-            string code_data = tbxCardNo.Text.ToString().Trim();
+            string code_data = tbxCardNo.Text.Trim();
             code_data = CommonMethod.GetCardNo(code_data);
 
             // The code is normalised by GetCardNo before the empty check, so input that normalises
             // to nothing is treated as empty.
             if (code_data.Trim() == "")
             {
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
                 return;
             }
@@ -511,7 +511,7 @@ namespace eShop5POS
                 }
                 else
                 {
-                    MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                    MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                     CleanDisplay();
                 }
             }
@@ -537,8 +537,7 @@ namespace eShop5POS
                         MessageBox.Show("人脸识别功能试用次数已用完！", RetailGlobal.AppTitle);
                         return;
                     }
-                    FaceData fd = new FaceData();
-                    fd = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
+                    FaceData fd = FaceMarager.SelectFaceData(new ParentCtrlInfo { Size = this.Size, Locatoion = this.Location }, false);
                     if (fd == null || fd.FaceID == null)
                     {
                         MessageBox.Show("未查询到平台上的会员信息，请先注册", RetailGlobal.AppTitle);
@@ -794,7 +793,7 @@ namespace eShop5POS
             }
             List<MODEL.t_rm_payflow> flowList = new List<t_rm_payflow>();
             bool isBought = false;
-            string payMethod = lblPaymentType.Text.ToString();
+            string payMethod = lblPaymentType.Text;
             string payCoin = lblPaymentType.Tag.ToString();
             try
             {
@@ -956,7 +955,7 @@ namespace eShop5POS
                 {
                     // Stored-value payment uses the text in the card box, which SetVipInfo set to
                     // the card flow number.
-                    var vipNo = Convert.ToString(tbxCardNo.Text);
+                    var vipNo = tbxCardNo.Text;
                     var vipSavRun = SavPay(payAmt, vipNo);
                     if (!vipSavRun)
                     {

@@ -133,8 +133,7 @@ namespace eShop5POS
         {
             List<String> ListStr = new List<string>();
 
-            DataTable dtCustomer = new DataTable();
-            dtCustomer = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "", false, false);
+            DataTable dtCustomer = RetailGlobal.ServerBll.GetListVipCard(cardId.ToString(), 2, "", false, false);
             // The header, member and amount lines are added only when the card lookup returns a
             // row. Otherwise ListStr may hold only coupon lines, or nothing.
             if (dtCustomer != null && dtCustomer.Rows.Count > 0)
@@ -371,10 +370,10 @@ namespace eShop5POS
                 listPPOut = new List<EVMETORPrintString>();
                 foreach (var item in li)
                 {
-                    EVMETORPrintString sss = new EVMETORPrintString();
-                    sss.IsBigSize = item.BigFont;
-                    sss.PrtSrt = item.Text;
-                    listPPOut.Add(sss);
+                    EVMETORPrintString printLine = new EVMETORPrintString();
+                    printLine.IsBigSize = item.BigFont;
+                    printLine.PrtSrt = item.Text;
+                    listPPOut.Add(printLine);
                 }
 
                 RetailGlobal.EvmetorBalanceFactory.Print(listPPOut);
