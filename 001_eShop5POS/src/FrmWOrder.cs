@@ -92,7 +92,7 @@ namespace eShop5POS
         {
             InitializeComponent();
             this.dtpFrom.Text = dtStart.ToString();
-            this.dtpTo.Text = dtEnd.ToString(); ;
+            this.dtpTo.Text = dtEnd.ToString();
             _keepDateRange = true;
             BindWOrderMaster(RetailGlobal.BranchNo, string.Format(" and oper_date between '{0}' and '{1}'", dtpFrom.Value, dtpTo.Value));
         }

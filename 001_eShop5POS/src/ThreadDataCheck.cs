@@ -383,7 +383,7 @@ namespace eShop5POS
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 _ws.Timeout = 480000;
                 bool isExCmdata = false;
 
@@ -506,7 +506,7 @@ namespace eShop5POS
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 // Operator rights are synced only in big-data mode. Otherwise nothing is
                 // downloaded.
                 if (isBigDataTrans)
@@ -623,7 +623,7 @@ namespace eShop5POS
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 // Voided records are synced only in big-data mode and only for incremental runs. A
                 // full run just clears the zip files.
                 if (isBigDataTrans)
