@@ -656,8 +656,8 @@ namespace eShop5POS
                     }
                     else
                     {
-                        MessageBox.Show(ex.Message.ToString(), RetailGlobal.AppTitle);
-                        RetailGlobal.OperLogger.WriteLog(new Common.LoggerModel() { sheetNo = Gfunc.GetFlowNo(false), operType = "SAV", money = savAmt, strMemo = "储值付款出现异常：" + ex.Message.ToString(), operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = false });
+                        MessageBox.Show(ex.Message, RetailGlobal.AppTitle);
+                        RetailGlobal.OperLogger.WriteLog(new Common.LoggerModel() { sheetNo = Gfunc.GetFlowNo(false), operType = "SAV", money = savAmt, strMemo = "储值付款出现异常：" + ex.Message, operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = false });
                     }
                 }
             }
@@ -1242,9 +1242,9 @@ namespace eShop5POS
             if (saleList == null || saleList.Count == 0 || row == null)
                 return null;
 
-            var tempArr = row["check_items"].ToString().ToString().Split(new string[] { ","}, StringSplitOptions.RemoveEmptyEntries);
+            var tempArr = row["check_items"].ToString().Split(new string[] { ","}, StringSplitOptions.RemoveEmptyEntries);
             var arr = tempArr.Select(x => x.ToUpper()).ToArray();
-            var checkFlag = row["check_flag"].ToString().ToString();
+            var checkFlag = row["check_flag"].ToString();
 
             List<string> itemNos = null;
 

@@ -214,7 +214,7 @@ namespace eShop5POS
         {
             if (vip == null)
             {
-                MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                 CleanDisplay();
                 return;
             }
@@ -328,7 +328,7 @@ namespace eShop5POS
             // Clearing isInit before the lookup marks the display as not loaded until SetVipInfo
             // succeeds.
             isInit = false;
-            string no = tbxVipno.Text.ToString().Trim();
+            string no = tbxVipno.Text.Trim();
             if (string.IsNullOrEmpty(no))
             {
                 MessageBox.Show("请输入会员卡号", RetailGlobal.AppTitle);

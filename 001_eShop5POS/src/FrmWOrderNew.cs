@@ -222,7 +222,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.ToString()));
-                MessageBox.Show(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.Message));
                 return false;
             }
         }
@@ -1609,7 +1609,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("推送新订单{0}到聚合配送失败：{1} url:{2}", orderno, err.ToString(), url));
-                MessageBox.Show(string.Format("推送新订单[{0}]到聚合配送失败:{1}", orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("推送新订单[{0}]到聚合配送失败:{1}", orderno, err.Message));
                 return null;
             }
         }
@@ -1644,7 +1644,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("查询订单{0}的聚合配送状态失败：{1} url:{2}", orderno, err.ToString(), url));
-                MessageBox.Show(string.Format("查询订单[{0}]的聚合配送状态失败:{1}", orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("查询订单[{0}]的聚合配送状态失败:{1}", orderno, err.Message));
                 return null;
             }
         }

@@ -209,7 +209,7 @@ namespace eShop5POS
                 }
                 catch (Exception ex)
                 {
-                    WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", tableName, RetailGlobal.DefDateTime, ex.Message.ToString()));
+                    WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", tableName, RetailGlobal.DefDateTime, ex.Message));
                 }
             }
             // The larger tables run after the per-table loop, each with its own paging logic.
@@ -360,7 +360,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "机构价格信息", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "机构价格信息", RetailGlobal.DefDateTime, ex.Message));
                 return false;
             }
             return true;
@@ -488,7 +488,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "商品信息", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "商品信息", RetailGlobal.DefDateTime, ex.Message));
                 return false;
             }
             return false;
@@ -524,7 +524,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -606,7 +606,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -638,7 +638,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -712,7 +712,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -780,7 +780,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载文件【{2}】失败：时间{0}，{1}", RetailGlobal.DefDateTime, ex.Message.ToString(), fileName));
+                WriteBackGround(string.Format("下载文件【{2}】失败：时间{0}，{1}", RetailGlobal.DefDateTime, ex.Message, fileName));
                 return "";
             }
         }
