@@ -591,7 +591,7 @@ namespace eShop5POS
                         Amt = SIString.TryDec(dataGridView1.Rows[e.RowIndex].Cells["sale_price"].Value);
                         // The amount is recomputed as count × consumption price. For example, 3 ×
                         // 25.50 gives "76.50". With "##.00", a result of 0 shows as ".00".
-                        dataGridView1.CurrentRow.Cells["tendAmt"].Value = ((decimal)tend_qty * Amt).ToString("##.00");
+                        dataGridView1.CurrentRow.Cells["tendAmt"].Value = (tend_qty * Amt).ToString("##.00");
                         break;
                     case "tendAmt":
                         if (!int.TryParse(dataGridView1.Rows[e.RowIndex].Cells["tendQty"].Value.ToString(), out tend_qty))

@@ -788,14 +788,14 @@ namespace eShop5POS
 
                                 // For combined items, each component needs (count + quantity) ×
                                 // component quantity. For example, 2 sold with 3 per set needs 6.
-                                countQty = Convert.ToDecimal(saleflow.sale_qnty) + countQty;
+                                countQty = saleflow.sale_qnty + countQty;
 
                                 List<t_bd_item_combsplit> iclist = RetailGlobal.Bll.GetListCombsplit(saleflow.item_no);
 
                                 foreach (t_bd_item_combsplit t in iclist)
                                 {
                                     strItemNo = t.item_no;
-                                    decimal fqty = Convert.ToDecimal(t.item_qty);
+                                    decimal fqty = t.item_qty;
                                     stockQty = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, strItemNo);//获取门店某个商品的库存计算
 
                                     unUploadQty = RetailGlobal.Bll.GetUnUploadQty(strItemNo);

@@ -373,7 +373,7 @@ namespace eShop5POS
                 {
                 long curLength = 0;
                 byte[] by = new byte[1024];
-                int getByteSize = stream.Read(by, 0, (int)by.Length); //Read方法将返回读入by变量中的总字节数
+                int getByteSize = stream.Read(by, 0, by.Length); //Read方法将返回读入by变量中的总字节数
                 long x = 0;
                 // The total is in whole KB, rounded down. When the server sends no length,
                 // ContentLength is -1, so the total becomes 0 and the shown count is held at 0.
@@ -383,7 +383,7 @@ namespace eShop5POS
                     curLength += getByteSize;
                     System.Windows.Forms.Application.DoEvents();
                     streamNew.Write(by, 0, getByteSize);
-                    getByteSize = stream.Read(by, 0, (int)by.Length);
+                    getByteSize = stream.Read(by, 0, by.Length);
                     // Counts one unit per read buffer of up to 1024 bytes and caps it at the
                     // total. A 5000-byte file shows 1, 2, 3, 4 and then holds at 4 KB.
                     x += 1;
@@ -585,7 +585,7 @@ namespace eShop5POS
                     MyThreadMessageProg myprogress = new MyThreadMessageProg(ShowMessageProg);
                     // Always false: after the standalone replace, every table is fetched
                     // incrementally from its stored breakpoint.
-                    bool isGetAll = System.Convert.ToBoolean(false);     //强制全下传
+                    bool isGetAll = false;     //强制全下传
                     string fileName = string.Empty;
                     string zipDbfFile = string.Empty;
                     long lngBreakPoint = 0;

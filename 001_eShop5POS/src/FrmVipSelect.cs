@@ -108,7 +108,7 @@ namespace eShop5POS
             vipName.DataPropertyName = "vip_name";
             vipName.ReadOnly = false;
             vipName.SortMode = DataGridViewColumnSortMode.NotSortable;
-            vipName.Width = (int)((decimal)(this.gvVipList.Width - vipCId.Width) * 0.12M);
+            vipName.Width = (int)((this.gvVipList.Width - vipCId.Width) * 0.12M);
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
             wjx106.BackColor = this.BackColor;
@@ -121,7 +121,7 @@ namespace eShop5POS
             vipZjm.DataPropertyName = "vip_zjm";
             vipZjm.ReadOnly = false;
             vipZjm.SortMode = DataGridViewColumnSortMode.NotSortable;
-            vipZjm.Width = (int)((decimal)(this.gvVipList.Width - vipCId.Width) * 0.12M);
+            vipZjm.Width = (int)((this.gvVipList.Width - vipCId.Width) * 0.12M);
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
             wjx106.BackColor = this.BackColor;
@@ -134,7 +134,7 @@ namespace eShop5POS
             vipTypeName.DataPropertyName = "type_name";
             vipTypeName.ReadOnly = false;
             vipTypeName.SortMode = DataGridViewColumnSortMode.NotSortable;
-            vipTypeName.Width = (int)((decimal)(this.gvVipList.Width - vipCNo.Width) * 0.12M);
+            vipTypeName.Width = (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M);
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
             wjx106.BackColor = this.BackColor;
@@ -148,7 +148,7 @@ namespace eShop5POS
             socialId.DataPropertyName = "social_id";
             socialId.ReadOnly = false;
             socialId.SortMode = DataGridViewColumnSortMode.NotSortable;
-            socialId.Width = (int) (((decimal) (this.gvVipList.Width - vipCId.Width))*0.18M);
+            socialId.Width = (int) ((this.gvVipList.Width - vipCId.Width)*0.18M);
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
             wjx106.BackColor = this.BackColor;
@@ -161,7 +161,7 @@ namespace eShop5POS
             mobile.DataPropertyName = "mobile";
             mobile.ReadOnly = false;
             mobile.SortMode = DataGridViewColumnSortMode.NotSortable;
-            mobile.Width = (int)((decimal)(this.gvVipList.Width - vipCNo.Width) * 0.12M);
+            mobile.Width = (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M);
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
             wjx106.BackColor = this.BackColor;
@@ -175,7 +175,7 @@ namespace eShop5POS
             residualAmt.DataPropertyName = "residual_amt";
             residualAmt.ReadOnly = false;
             residualAmt.SortMode = DataGridViewColumnSortMode.NotSortable;
-            residualAmt.Width= (int)((decimal)(this.gvVipList.Width - vipCNo.Width) * 0.12M); 
+            residualAmt.Width= (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M); 
             wjx106 = new DataGridViewCellStyle();
             wjx106.Alignment = DataGridViewContentAlignment.MiddleRight;
             wjx106.BackColor = this.BackColor;

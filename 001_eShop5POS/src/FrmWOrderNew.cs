@@ -635,7 +635,7 @@ namespace eShop5POS
                 else
                 {
                     this._oldFlowNo = this.dgvOrderMaster.Rows[rowInx].Cells[0].Value.ToString();
-                    this._orderAmt = Convert.ToDecimal(0);
+                    this._orderAmt = 0;
                     this._operType = "SAV";
                     this._isSendToHome = false;
                     // _dt is the cached search result, so drs has at least one row for a sheet_no
@@ -1114,7 +1114,7 @@ namespace eShop5POS
                             foreach (MODEL.t_bd_item_combsplit comsplit in list)
                             {
                                 string subitemno = comsplit.item_no;
-                                decimal subitemqty = Convert.ToDecimal(comsplit.item_qty);
+                                decimal subitemqty = comsplit.item_qty;
                                 decimal itemStock = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, subitemno);
                                 decimal not_updateQty = RetailGlobal.Bll.GetUnUploadQty(subitemno);
                                 itemStock -= not_updateQty;

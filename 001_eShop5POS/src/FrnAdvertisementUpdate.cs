@@ -108,7 +108,7 @@ namespace eShop5POS
                 Stream so = new FileStream(filePath, FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 long curr = 0;
                 // max counts whole kilobytes, so a 2,500-byte file shows 2KB; curr is capped at
                 // max because the last partial block would push it past.
@@ -118,7 +118,7 @@ namespace eShop5POS
                     totalDownloadedByte = osize + totalDownloadedByte;
                     Application.DoEvents();
                     so.Write(by, 0, osize);
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                     curr++;
                     if (curr > max)
                     {

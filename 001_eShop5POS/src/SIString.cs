@@ -875,8 +875,8 @@ namespace eShop5POS
             }
 
             // The byte order is high then low, so bytes 0xB0 0xA1 give 176 * 256 + 161 = 45217.
-            int i1 = (short)(byteText[0]);
-            int i2 = (short)(byteText[1]);
+            int i1 = byteText[0];
+            int i2 = byteText[1];
             iCurrentCode = i1 * 256 + i2; //计算该汉字的Default编码
             //以下判断汉字Default编码是否在指定范围内，并返回相应的声母
             if (iCurrentCode >= 45217 && iCurrentCode <= 45252)

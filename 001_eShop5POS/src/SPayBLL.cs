@@ -202,7 +202,7 @@ namespace eShop5POS
                         good.Name = listSaleFlow[i].item_name.Replace("&", "");
                         // The per-item price is in cents, while the quantity stays a decimal.
                         good.Price = Convert.ToInt32(Math.Round(Math.Abs(listSaleFlow[i].sale_price), 2) * 100);
-                        good.Quantity = (decimal)listSaleFlow[i].sale_qnty;
+                        good.Quantity = listSaleFlow[i].sale_qnty;
                         listGood.Add(good);
                     }
                 }

@@ -566,7 +566,7 @@ namespace eShop5POS
 				// This timeout is in milliseconds, so 20 s.
 				request.Timeout = 20000;
 				byte[] bytes = Encoding.UTF8.GetBytes(body);
-				request.ContentLength = (long)bytes.Length;
+				request.ContentLength = bytes.Length;
 				request.GetRequestStream().Write(bytes, 0, bytes.Length);
 				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 				// The stream is read as UTF-8, which is StreamReader's default.

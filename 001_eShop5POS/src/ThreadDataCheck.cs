@@ -758,7 +758,7 @@ namespace eShop5POS
                 //使用 Read 方法读取响应流数据到一个 byte 类型的数组中去，这是一个中间步骤的数据存储，其最大值 1024
                 byte[] by = new byte[1024];
                 //使用read方法读取响应数据，读取响应流到一个byte类型的数组中去，相当于读取了一部分响应数据
-                int osize = netStream.Read(by, 0, (int)by.Length);
+                int osize = netStream.Read(by, 0, by.Length);
 
                 //用循环重复执从响应流读数据，然后写数据到本地文件的操作，最终实现了文件的下载
                 while (osize > 0)
@@ -770,7 +770,7 @@ namespace eShop5POS
                     //将读取的数据保存到由name指定的文件中
                     stream.Write(by, 0, osize);
 
-                    osize = netStream.Read(by, 0, (int)by.Length);//继续读取数据
+                    osize = netStream.Read(by, 0, by.Length);//继续读取数据
                 }
                 // The streams are closed only on success. After an exception they are left to
                 // finalization.
