@@ -876,9 +876,8 @@ namespace eShop5POS
             if (!RetailGlobal.IsConnectonServer)
                 return;
 
-            DataTable dt = new DataTable();
 
-            dt = RetailGlobal.ServerBll.GetSpecSav(flowId);
+            DataTable dt = RetailGlobal.ServerBll.GetSpecSav(flowId);
 
             DataColumn column = new DataColumn("chk_item", typeof(System.String));
             column.DefaultValue = "0";

@@ -925,7 +925,7 @@ namespace eShop5POS
                 try
                 {
                     PayWx payWx = new PayWx();
-                    Evmetor.Payments.Core.TradePayResponse outPayResponse = new TradePayResponse();
+                    Evmetor.Payments.Core.TradePayResponse outPayResponse;
                     // The trade number sent is the flow number from its 9th character on. The
                     // amount is sent in cents. For example, 12.5 gives 1250.
                     outPayResponse = payWx.Pay(false, 0, curFlowNo.Substring(8),

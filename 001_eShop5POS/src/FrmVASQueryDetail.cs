@@ -590,8 +590,7 @@ namespace eShop5POS
                 try
                 {
                     PayWx wxf = new PayWx();
-                    TradePayResponse TradeResult = new TradePayResponse();
-                    TradeResult = wxf.Pay(false
+                    TradePayResponse TradeResult = wxf.Pay(false
                                    ,0 //渠道类型：固定传0，会员扫码和公众号支付也传入0
                                    , curFlowNo.Substring(8)
                                    , Convert.ToInt32(Math.Round(Math.Abs(payAmt), 2) * 100)

@@ -358,10 +358,9 @@ namespace eShop5POS
         private void btnQuery_Click(object sender, EventArgs e)
         {
             string vipno = tbxVipno.Text;          
-            DataTable dtVipinfo = new DataTable();
             // Focus moves to the grid afterwards so Enter or the arrow keys act on the results at
             // once.
-            dtVipinfo = RetailGlobal.ServerBll.GetListVipCard(vipno, 0, RetailGlobal.VipdctType,false,false);
+            DataTable dtVipinfo = RetailGlobal.ServerBll.GetListVipCard(vipno, 0, RetailGlobal.VipdctType,false,false);
             this.bindingVipList.DataSource = dtVipinfo;
             this.gvVipList.DataSource = this.bindingVipList;
             this.dtVipInfoNew = dtVipinfo;

@@ -302,10 +302,9 @@ namespace eShop5POS
                 slDeliver.Text = "选择快递公司：";
                 this.cboBoxDeliveryType1.Visible = true;
                 this.cboBoxDeliveryType2.Visible = false;
-                List<ExpressCompany> lstExpress = new List<ExpressCompany>();
                 // Tag is null until InitDropItems has bound the list, which also triggers this
                 // warning.
-                lstExpress = cboBoxDeliveryType1.Tag as List<ExpressCompany>;
+                List<ExpressCompany> lstExpress = cboBoxDeliveryType1.Tag as List<ExpressCompany>;
                 if (lstExpress == null || lstExpress.Count == 0)
                 {
                     MessageBox.Show("快递公司信息为空,请在微商城增加快递公司信息。", RetailGlobal.AppTitle);
@@ -316,8 +315,7 @@ namespace eShop5POS
                 slDeliver.Text = "选择配送员：";
                 this.cboBoxDeliveryType1.Visible = false;
                 this.cboBoxDeliveryType2.Visible = true;
-                List<DeliveryStaff> lstStaff = new List<DeliveryStaff>();
-                lstStaff = cboBoxDeliveryType2.Tag as List<DeliveryStaff>;
+                List<DeliveryStaff> lstStaff = cboBoxDeliveryType2.Tag as List<DeliveryStaff>;
                 if (lstStaff == null || lstStaff.Count == 0)
                 {
                     MessageBox.Show("配送员信息为空,请在微商城增加配送员信息。", RetailGlobal.AppTitle);

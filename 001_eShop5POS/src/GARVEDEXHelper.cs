@@ -70,8 +70,7 @@ namespace eShop5POS
             // BitConverter gives "AB-CD-..."; removing the dashes and lowercasing turns the 16
             // bytes into 32 lowercase hex characters, for example
             // "0cc175b9c0f1b6a831c399e269772661".
-            string md5str = BitConverter.ToString(result).Replace("-", "").ToLower();
-            return md5str;
+            return BitConverter.ToString(result).Replace("-", "").ToLower();
          }
     }
 }

@@ -177,8 +177,7 @@ namespace eShop5POS
             ca.PayCertificate.MerchantId = _merchantId;
             ca.PayCertificate.Key = _key;
             IPay<ConstituteRequest<WxPayCertificateRequest, WxPayCustomizeRequest>> payway = new Evmetor.Payments.WxPay.WxPay();
-            TradePayResponse tradePayResponse = payway.OrderQuery(ca);
-            return tradePayResponse;
+            return payway.OrderQuery(ca);
         }
 
         /// <summary>
