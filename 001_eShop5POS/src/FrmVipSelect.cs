@@ -70,7 +70,7 @@ namespace eShop5POS
      
         private void SetGridViewColumns()
         {
-            DataGridViewCellStyle wjx106 = null;
+            DataGridViewCellStyle columnStyle = null;
 
             #region VIP卡信息
             DataGridViewTextBoxColumn vipCId = new DataGridViewTextBoxColumn();
@@ -80,11 +80,11 @@ namespace eShop5POS
             vipCId.ReadOnly = false;
             vipCId.SortMode = DataGridViewColumnSortMode.NotSortable;
             vipCId.Width = 90;
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            vipCId.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            vipCId.DefaultCellStyle = columnStyle;
 
             vipCId.Visible = !RetailGlobal.IsVipNoInvisible;
             
@@ -96,11 +96,11 @@ namespace eShop5POS
             vipCNo.ReadOnly = false;
             vipCNo.SortMode = DataGridViewColumnSortMode.NotSortable;
             vipCNo.Width = 80;
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            vipCNo.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            vipCNo.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn vipName = new DataGridViewTextBoxColumn();
             vipName.HeaderText = "名称";
@@ -109,11 +109,11 @@ namespace eShop5POS
             vipName.ReadOnly = false;
             vipName.SortMode = DataGridViewColumnSortMode.NotSortable;
             vipName.Width = (int)((this.gvVipList.Width - vipCId.Width) * 0.12M);
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            vipName.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            vipName.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn vipZjm = new DataGridViewTextBoxColumn();
             vipZjm.HeaderText = "助记码";
@@ -122,11 +122,11 @@ namespace eShop5POS
             vipZjm.ReadOnly = false;
             vipZjm.SortMode = DataGridViewColumnSortMode.NotSortable;
             vipZjm.Width = (int)((this.gvVipList.Width - vipCId.Width) * 0.12M);
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            vipZjm.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            vipZjm.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn vipTypeName = new DataGridViewTextBoxColumn();
             vipTypeName.HeaderText = "类型";
@@ -135,12 +135,12 @@ namespace eShop5POS
             vipTypeName.ReadOnly = false;
             vipTypeName.SortMode = DataGridViewColumnSortMode.NotSortable;
             vipTypeName.Width = (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M);
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            wjx106.Format = "N2";
-            vipTypeName.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            columnStyle.Format = "N2";
+            vipTypeName.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn socialId = new DataGridViewTextBoxColumn();
             socialId.HeaderText = "身份证";
@@ -149,11 +149,11 @@ namespace eShop5POS
             socialId.ReadOnly = false;
             socialId.SortMode = DataGridViewColumnSortMode.NotSortable;
             socialId.Width = (int) ((this.gvVipList.Width - vipCId.Width)*0.18M);
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            socialId.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            socialId.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn mobile = new DataGridViewTextBoxColumn();
             mobile.HeaderText = "手机";
@@ -162,12 +162,12 @@ namespace eShop5POS
             mobile.ReadOnly = false;
             mobile.SortMode = DataGridViewColumnSortMode.NotSortable;
             mobile.Width = (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M);
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            wjx106.Format = "N2";
-            mobile.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            columnStyle.Format = "N2";
+            mobile.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn residualAmt = new DataGridViewTextBoxColumn();
             residualAmt.HeaderText = "余额";
@@ -176,12 +176,12 @@ namespace eShop5POS
             residualAmt.ReadOnly = false;
             residualAmt.SortMode = DataGridViewColumnSortMode.NotSortable;
             residualAmt.Width= (int)((this.gvVipList.Width - vipCNo.Width) * 0.12M); 
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleRight;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            wjx106.Format = RetailGlobal.PosSaleAmtPoint;
-            residualAmt.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            columnStyle.Format = RetailGlobal.PosSaleAmtPoint;
+            residualAmt.DefaultCellStyle = columnStyle;
 
             DataGridViewTextBoxColumn nowAccNum = new DataGridViewTextBoxColumn();
             nowAccNum.HeaderText = "剩余积分";
@@ -195,12 +195,12 @@ namespace eShop5POS
             // 0.18×746=134, 0.12×756=90, 0.12×756=90, leaving 836−90−80−89−90−134−90−90−22=151.
             // The vip_zjm column is not subtracted, so the total can exceed the grid width.
             nowAccNum.Width = this.gvVipList.Width- vipCId.Width - vipCNo.Width - vipName.Width-vipTypeName.Width-socialId.Width-mobile.Width-residualAmt.Width-22;
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleRight;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            wjx106.Format = RetailGlobal.PosSaleAmtPoint;
-            nowAccNum.DefaultCellStyle = wjx106;
+            columnStyle = new DataGridViewCellStyle();
+            columnStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            columnStyle.BackColor = this.BackColor;
+            columnStyle.ForeColor = this.ForeColor;
+            columnStyle.Format = RetailGlobal.PosSaleAmtPoint;
+            nowAccNum.DefaultCellStyle = columnStyle;
             #endregion
 
 
@@ -238,11 +238,11 @@ namespace eShop5POS
             isKZ.DataPropertyName = "isKZ";
             isKZ.ReadOnly = true;
             isKZ.Visible = false;
-            wjx106 = new DataGridViewCellStyle();
-            wjx106.Alignment = DataGridViewContentAlignment.MiddleRight;
-            wjx106.BackColor = this.BackColor;
-            wjx106.ForeColor = this.ForeColor;
-            isKZ.DefaultCellStyle = wjx106;
+            cellStyle = new DataGridViewCellStyle();
+            cellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            cellStyle.BackColor = this.BackColor;
+            cellStyle.ForeColor = this.ForeColor;
+            isKZ.DefaultCellStyle = cellStyle;
             DataTable isKZTable = new DataTable();
             isKZTable.Columns.Add("Value");
             isKZTable.Columns.Add("Name");
