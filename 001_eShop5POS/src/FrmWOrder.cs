@@ -594,7 +594,7 @@ namespace eShop5POS
             string msg3 = string.Format("联系电话:{0}", drs[0]["ordertel"].ToString().Trim());
             string msg4 = string.Format("地    址:{0}", drs[0]["send_address"].ToString().Trim());
             string msg5 = string.Format("下单日期:{0}", RetailGlobal.DefDateTime.ToString("yyyy-MM-dd  HH:mm:ss"));
-            string msg6 = string.Format("签    收:");
+            string msg6 = "签    收:";
             List<string> lstin = new List<string>();
 
             lstin.Add(head1);
