@@ -342,18 +342,18 @@ namespace eShop5POS
             {
                 //每一个文件前面以32位随机数字区分，所以需要截取32位前面这段
                 fileName = fileName.Substring(32);
-                string url = RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + fileName.ToString();
+                string url = RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + fileName;
                 // When the server URL contains that path segment, zip files are served directly
                 // under it rather than under "webservice/".
                 if (RetailGlobal.ServerBll.ServerUrl.ToLower().Contains("/eshop4ws/"))
                 {
-                    url = RetailGlobal.ServerBll.ServerUrl + "zip/" + fileName.ToString();
+                    url = RetailGlobal.ServerBll.ServerUrl + "zip/" + fileName;
                 }
                 else
                 {
-                    url = RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + fileName.ToString();
+                    url = RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + fileName;
                 }
-                string to_path = _zipPath + "\\" + fileName.ToString();
+                string to_path = _zipPath + "\\" + fileName;
                 // Both paths are resolved in full before comparing, so a name containing "..\"
                 // that would land outside the zip folder is rejected before anything is requested
                 // or written. The trailing separator stops a sibling such as "zip2" from matching

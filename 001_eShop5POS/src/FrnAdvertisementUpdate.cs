@@ -91,8 +91,8 @@ namespace eShop5POS
             {
                 string samedayWithBranch = fileName.Substring(0, 32);
                 fileName = fileName.Substring(32);
-                string link = RetailGlobal.ServerBll.ServerUrl + "DoubleScreenFiles/" + fileName.ToString();
-                string filePath = _filePath + "\\" + fileName.ToString();
+                string link = RetailGlobal.ServerBll.ServerUrl + "DoubleScreenFiles/" + fileName;
+                string filePath = _filePath + "\\" + fileName;
                 // The resolved path must stay inside the download folder; a name such as
                 // "..\x.exe" resolves outside it and is rejected.
                 string baseFullPath = Path.GetFullPath(_filePath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
