@@ -23,7 +23,7 @@ namespace eShop5POS
         private string _bizOrderNumber = "";
         private bool _isStopThread = true;
 
-        private System.Threading.Thread t;
+        private System.Threading.Thread workThread;
 
         private System.Timers.Timer timer = new System.Timers.Timer();
 
@@ -40,8 +40,8 @@ namespace eShop5POS
         private void FrmWYFWait_Load(object sender, EventArgs e)
         {
             timpayZfb.Enabled = false;
-            t = new System.Threading.Thread(work);
-            t.Start();
+            workThread = new System.Threading.Thread(work);
+            workThread.Start();
         }
 
         private void work()
@@ -386,7 +386,7 @@ namespace eShop5POS
 
         private void FrmWYFWait_FormClosed(object sender, FormClosedEventArgs e)
         {
-            t.Abort();
+            workThread.Abort();
             timer.Enabled = false;
             timer.Close();
         }
