@@ -591,7 +591,7 @@ namespace eShop5POS
                         Amt = SIString.TryDec(dataGridView1.Rows[e.RowIndex].Cells["sale_price"].Value);
                         // The amount is recomputed as count × consumption price. For example, 3 ×
                         // 25.50 gives "76.50". With "##.00", a result of 0 shows as ".00".
-                        dataGridView1.CurrentRow.Cells["tendAmt"].Value = ((decimal)tend_qty * Amt).ToString("##.00");
+                        dataGridView1.CurrentRow.Cells["tendAmt"].Value = (tend_qty * Amt).ToString("##.00");
                         break;
                     case "tendAmt":
                         if (!int.TryParse(dataGridView1.Rows[e.RowIndex].Cells["tendQty"].Value.ToString(), out tend_qty))
@@ -925,7 +925,7 @@ namespace eShop5POS
                 try
                 {
                     PayWx payWx = new PayWx();
-                    Evmetor.Payments.Core.TradePayResponse outPayResponse = new TradePayResponse();
+                    Evmetor.Payments.Core.TradePayResponse outPayResponse;
                     // The trade number sent is the flow number from its 9th character on. The
                     // amount is sent in cents. For example, 12.5 gives 1250.
                     outPayResponse = payWx.Pay(false, 0, curFlowNo.Substring(8),

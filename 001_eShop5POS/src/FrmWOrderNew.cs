@@ -222,7 +222,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.ToString()));
-                MessageBox.Show(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("订单[{0}]更新状态时发生异常：{1}!", orderDeliver.orderno, err.Message));
                 return false;
             }
         }
@@ -635,7 +635,7 @@ namespace eShop5POS
                 else
                 {
                     this._oldFlowNo = this.dgvOrderMaster.Rows[rowInx].Cells[0].Value.ToString();
-                    this._orderAmt = Convert.ToDecimal(0);
+                    this._orderAmt = 0;
                     this._operType = "SAV";
                     this._isSendToHome = false;
                     // _dt is the cached search result, so drs has at least one row for a sheet_no
@@ -1114,7 +1114,7 @@ namespace eShop5POS
                             foreach (MODEL.t_bd_item_combsplit comsplit in list)
                             {
                                 string subitemno = comsplit.item_no;
-                                decimal subitemqty = Convert.ToDecimal(comsplit.item_qty);
+                                decimal subitemqty = comsplit.item_qty;
                                 decimal itemStock = RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, subitemno);
                                 decimal not_updateQty = RetailGlobal.Bll.GetUnUploadQty(subitemno);
                                 itemStock -= not_updateQty;
@@ -1609,7 +1609,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("推送新订单{0}到聚合配送失败：{1} url:{2}", orderno, err.ToString(), url));
-                MessageBox.Show(string.Format("推送新订单[{0}]到聚合配送失败:{1}", orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("推送新订单[{0}]到聚合配送失败:{1}", orderno, err.Message));
                 return null;
             }
         }
@@ -1644,7 +1644,7 @@ namespace eShop5POS
             catch (Exception err)
             {
                 RetailGlobal.Bll.LogInfo(string.Format("查询订单{0}的聚合配送状态失败：{1} url:{2}", orderno, err.ToString(), url));
-                MessageBox.Show(string.Format("查询订单[{0}]的聚合配送状态失败:{1}", orderno, err.Message.ToString()));
+                MessageBox.Show(string.Format("查询订单[{0}]的聚合配送状态失败:{1}", orderno, err.Message));
                 return null;
             }
         }

@@ -209,7 +209,7 @@ namespace eShop5POS
                 }
                 catch (Exception ex)
                 {
-                    WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", tableName, RetailGlobal.DefDateTime, ex.Message.ToString()));
+                    WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", tableName, RetailGlobal.DefDateTime, ex.Message));
                 }
             }
             // The larger tables run after the per-table loop, each with its own paging logic.
@@ -360,7 +360,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "机构价格信息", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "机构价格信息", RetailGlobal.DefDateTime, ex.Message));
                 return false;
             }
             return true;
@@ -383,7 +383,7 @@ namespace eShop5POS
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 _ws.Timeout = 480000;
                 bool isExCmdata = false;
 
@@ -488,7 +488,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "商品信息", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "商品信息", RetailGlobal.DefDateTime, ex.Message));
                 return false;
             }
             return false;
@@ -506,7 +506,7 @@ namespace eShop5POS
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 // Operator rights are synced only in big-data mode. Otherwise nothing is
                 // downloaded.
                 if (isBigDataTrans)
@@ -524,7 +524,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -606,7 +606,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "操作员权限", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -623,7 +623,7 @@ namespace eShop5POS
                 _zipFilePath = string.Format("{0}\\zip", Application.StartupPath);
                 bool isBigDataTrans = RetailGlobal.Bll.GetSysParm("BigDataTrans") == "启用" ? true : false;
                 Dictionary<string, string> breakPoint = RetailGlobal.Bll.GetBreakPoint_New();
-                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId); ;
+                Dictionary<string, long> breakPoint1 = RetailGlobal.Bll.GetBreakPoint(RetailGlobal.BranchNo, RetailGlobal.PosId);
                 // Voided records are synced only in big-data mode and only for incremental runs. A
                 // full run just clears the zip files.
                 if (isBigDataTrans)
@@ -638,7 +638,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -712,7 +712,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message.ToString()));
+                WriteBackGround(string.Format("下载【{0}】异常：时间{1}，{2}", "废止数据", RetailGlobal.DefDateTime, ex.Message));
             }
             return true;
         }
@@ -758,7 +758,7 @@ namespace eShop5POS
                 //使用 Read 方法读取响应流数据到一个 byte 类型的数组中去，这是一个中间步骤的数据存储，其最大值 1024
                 byte[] by = new byte[1024];
                 //使用read方法读取响应数据，读取响应流到一个byte类型的数组中去，相当于读取了一部分响应数据
-                int osize = netStream.Read(by, 0, (int)by.Length);
+                int osize = netStream.Read(by, 0, by.Length);
 
                 //用循环重复执从响应流读数据，然后写数据到本地文件的操作，最终实现了文件的下载
                 while (osize > 0)
@@ -770,7 +770,7 @@ namespace eShop5POS
                     //将读取的数据保存到由name指定的文件中
                     stream.Write(by, 0, osize);
 
-                    osize = netStream.Read(by, 0, (int)by.Length);//继续读取数据
+                    osize = netStream.Read(by, 0, by.Length);//继续读取数据
                 }
                 // The streams are closed only on success. After an exception they are left to
                 // finalization.
@@ -780,7 +780,7 @@ namespace eShop5POS
             }
             catch (Exception ex)
             {
-                WriteBackGround(string.Format("下载文件【{2}】失败：时间{0}，{1}", RetailGlobal.DefDateTime, ex.Message.ToString(), fileName));
+                WriteBackGround(string.Format("下载文件【{2}】失败：时间{0}，{1}", RetailGlobal.DefDateTime, ex.Message, fileName));
                 return "";
             }
         }
