@@ -477,7 +477,7 @@ namespace eShop5POS
         /// <returns>服务器版本号</returns>
         private static string GetServerVersion(string serverUrl, string fileName)
         {
-            eShop5POS.WebServicePosInfo.PosService ckv = new eShop5POS.WebServicePosInfo.PosService();
+            eShop5POS.WebServicePosInfo.PosService posService = new eShop5POS.WebServicePosInfo.PosService();
             try
             {
                 bool isFor4DotVersion = CheckFor4DotVersion();
@@ -485,13 +485,13 @@ namespace eShop5POS
                 // The address is joined by plain concatenation, so it must end with a slash.
                 // Addresses containing "/eshop4ws/", in any case, take PosService.asmx directly;
                 // all others take the ProCode/Rtm path.
-                ckv.Url = serverUrl + "ProCode/Rtm/PosService.asmx";
+                posService.Url = serverUrl + "ProCode/Rtm/PosService.asmx";
                 if (serverUrl.ToLower().Contains("/eshop4ws/"))
-                    ckv.Url = serverUrl + "PosService.asmx";
+                    posService.Url = serverUrl + "PosService.asmx";
                 else
-                    ckv.Url = serverUrl + "ProCode/Rtm/PosService.asmx";
+                    posService.Url = serverUrl + "ProCode/Rtm/PosService.asmx";
 
-                return ckv.GetPosVersionByFramework(fileName, isFor4DotVersion);
+                return posService.GetPosVersionByFramework(fileName, isFor4DotVersion);
             }
             catch (Exception ex)
             {
@@ -500,7 +500,7 @@ namespace eShop5POS
             finally
             {
                 // The proxy is disposed whether the call succeeds or throws.
-                ckv.Dispose();
+                posService.Dispose();
             }
         }
 
@@ -554,9 +554,9 @@ namespace eShop5POS
                  OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP");
             string[] keys = parentKey.GetSubKeyNames();
             int SP = Convert.ToInt32(parentKey.OpenSubKey(keys[keys.Length - 1]).GetValue("SP", 0));
-            double ddd = 0;
+            double frameworkVersion = 0;
 
-            bool isFor4DotNet = double.TryParse(keys[keys.Length - 1].Remove(0, 1), out ddd) ? ddd >= 4 : false;
+            bool isFor4DotNet = double.TryParse(keys[keys.Length - 1].Remove(0, 1), out frameworkVersion) ? frameworkVersion >= 4 : false;
 
             return isFor4DotNet;
         }
