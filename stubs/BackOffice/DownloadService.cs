@@ -197,7 +197,7 @@ public class DownloadService
         Z("GetZipPromotionInfo", "t_rm_plan_master", c =>
         {
             bool full = c.B("isGetAll") || c.L("breakPoint") <= 0;
-            // PosDal_Import.ImportPromotionRule replaces the rules and the DM sheets whole
+            // PosDal's two-argument ImportPromotionRule (PosDal.ImportOperGrantAndVipPlus.cs) replaces the rules and the DM sheets whole
             var p = new Pkg { BkFlow = _db.Seq(), BkTs = _db.Seq() }.Add("t_rm_plan_rule").Add("t_dm_sheet_master").Add("t_dm_sheet_detail");
             return full ? p.Add("t_rm_plan_master").Add("t_rm_plan_detail")
                 : p.Add("t_rm_plan_master", "ts>@p0", c.L("breakPoint")).Add("t_rm_plan_detail", "plan_no in (select plan_no from t_rm_plan_master where ts>@p0)", c.L("breakPoint"));
