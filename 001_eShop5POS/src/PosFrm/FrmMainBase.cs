@@ -27,7 +27,7 @@ namespace eShop5POS.PosFrm
         //声明组件
         #region
         public bool _blCancelOper = false;
-        //判断是否是扫微店小票二维码，默认false，扫了二维码后改成true，取消返回小票点击输入小票号为true（需求2563）
+        //判断是否是扫微店小票二维码，默认false，扫了二维码后改成true，取消返回小票点击输入小票号为true
         public bool _isShowWddNum = false;
         /// <summary>
         /// These hold the state of the current W order and payment. _isWNew starts true, and
