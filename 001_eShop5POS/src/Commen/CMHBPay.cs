@@ -140,7 +140,7 @@ namespace eShop5POS.Commen
                 outPut.ConvertAmt = outPut.PayAmt = realPayAmt;
             }
             string payway = SIString.TryStr(GetPropertyValue(output, "payway"), "");
-            string payway_new = payway.ToString();
+            string payway_new = payway;
             // A payway of "0" is treated as "not given", and Payway is left unset.
             if (!payway_new.Equals("0"))
             {
@@ -228,7 +228,7 @@ namespace eShop5POS.Commen
                 outPutNew.ConvertAmt = outPutNew.PayAmt = realPayAmtNew;
             }
             string paywayNew = SIString.TryStr(GetPropertyValue(outputNew, "payway"), "");
-            string payway_newNew = paywayNew.ToString();
+            string payway_newNew = paywayNew;
             if (!payway_newNew.Equals("0"))
             {
                 RetailGlobal.Bll.WriteEvmetorPayLog("和包支付||支付进入,方式：" + paywayNew, "UnionPosLog");

@@ -204,7 +204,7 @@ namespace eShop5POS.Commen
 
                 //银联返回支付卡的类型，判断卡是信用卡还是储蓄卡
                 string  payway = SIString.TryStr(GetPropertyValue(bankOut, "payway"), "");
-                string bankPayWay = payway.ToString();
+                string bankPayWay = payway;
                 // A card type of "0" is not recorded. Any other value, including an empty string
                 // when the field is missing, is set on Payway.
                 var isPay = bankPayWay.Equals("0");
@@ -353,7 +353,7 @@ namespace eShop5POS.Commen
 
                 //银联返回支付卡的类型，判断卡是信用卡还是储蓄卡
                 string payway = SIString.TryStr(GetPropertyValue(bankOut, "payway"), "");
-                string bankPayWay = payway.ToString();
+                string bankPayWay = payway;
                 var isPay = bankPayWay.Equals("0");
                 if (!isPay)
                 {

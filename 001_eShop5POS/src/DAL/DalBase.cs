@@ -187,7 +187,7 @@ namespace eShop5POS.DAL
                             plu_flag varchar(1) NOT NULL collate nocase,
                             constraint PK_T_RM_PLAN_RULE primary key(rule_no,range_flag)
                             )";
-                    _dbPosItem.ExecuteSql(strSql.ToString());
+                    _dbPosItem.ExecuteSql(strSql);
 
 
                     strSql = @"create table if not exists t_rm_plan_master(
@@ -209,7 +209,7 @@ namespace eShop5POS.DAL
                             range_flag varchar(1) NOT NULL collate nocase,
                             constraint PK_T_RM_PLAN_MASTER primary key(plan_no)
                             )";
-                    _dbPosItem.ExecuteSql(strSql.ToString());
+                    _dbPosItem.ExecuteSql(strSql);
 
 
                     // The constraint name repeats the one on t_rm_plan_master. SQLite accepts this
@@ -221,7 +221,7 @@ namespace eShop5POS.DAL
                             rule_val varchar(50) NULL collate nocase,
                             constraint PK_T_RM_PLAN_MASTER primary key(plan_no,row_id,rule_para)
                             )";
-                    _dbPosItem.ExecuteSql(strSql.ToString());
+                    _dbPosItem.ExecuteSql(strSql);
 
 
                     strSql = @"create table if not exists t_dm_sheet_master(
@@ -240,7 +240,7 @@ namespace eShop5POS.DAL
                             audit_status varchar(1) NOT NULL collate nocase,
                             constraint PK_T_DM_SHEET_MASTER primary key(sheet_no)
                             )";
-                    _dbPosItem.ExecuteSql(strSql.ToString());
+                    _dbPosItem.ExecuteSql(strSql);
 
 
                     strSql = @"create table if not exists t_dm_sheet_detail(
@@ -257,7 +257,7 @@ namespace eShop5POS.DAL
                             real_qty numeric(16, 4) NULL collate nocase,
                             constraint PK_T_DM_SHEET_DETAIL primary key(flow_id)
                             )";
-                    _dbPosItem.ExecuteSql(strSql.ToString());
+                    _dbPosItem.ExecuteSql(strSql);
 
 
                     strSql = @"create table if not exists t_sys_error_info(
@@ -616,7 +616,7 @@ namespace eShop5POS.DAL
                     // still created.
                     try
                     {
-                        _dbPosItem.ExecuteSql(strSql.ToString());
+                        _dbPosItem.ExecuteSql(strSql);
                     }
                     catch { }
 
@@ -1197,7 +1197,7 @@ namespace eShop5POS.DAL
                     // adds a column to this table also ignores its own failure.
                     try
                     {
-                        _dbPosItem.ExecuteSql(strSql.ToString());
+                        _dbPosItem.ExecuteSql(strSql);
                     }
                     catch { }
 

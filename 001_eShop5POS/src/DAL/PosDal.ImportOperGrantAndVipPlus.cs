@@ -234,7 +234,7 @@ namespace eShop5POS.DAL
                 // insert, using the terminal's local clock. Rows from the source whose end_date
                 // has already passed are still inserted by the loop below.
                 string deleSql = "  delete from    t_rm_vip_plus_iteminfo  where  end_date <datetime('now','localtime') ";
-                dbPosItem.ExecuteSql(trans, deleSql.ToString(), null);
+                dbPosItem.ExecuteSql(trans, deleSql, null);
                 for (int pageIndex = 0; pageIndex < pageCount; pageIndex++)
                 {
                     int offsetVal = pageIndex * pageSize;
@@ -476,7 +476,7 @@ namespace eShop5POS.DAL
 
                         };
 
-                        dbPosItem.ExecuteSql(trans, planRuleInsertSql.ToString(), sqlParamsPlanRuleAdd);
+                        dbPosItem.ExecuteSql(trans, planRuleInsertSql, sqlParamsPlanRuleAdd);
                     }
 
                     if (dt != null) dt.Dispose();
@@ -521,7 +521,7 @@ namespace eShop5POS.DAL
                             new SQLiteParameter("@other_para", SIString.TryStr(dr["other_para"]).Trim()),
                         };
 
-                        dbPosItem.ExecuteSql(trans, planMasterInsertSql.ToString(), sqlParamsPlanMasterAdd);
+                        dbPosItem.ExecuteSql(trans, planMasterInsertSql, sqlParamsPlanMasterAdd);
 
                     }
 
@@ -555,7 +555,7 @@ namespace eShop5POS.DAL
 
                         };
 
-                        dbPosItem.ExecuteSql(trans, planDetailInsertSql.ToString(), sqlParamsPlanDetailAdd);
+                        dbPosItem.ExecuteSql(trans, planDetailInsertSql, sqlParamsPlanDetailAdd);
                     }
 
                     if (dt != null) dt.Dispose();
@@ -597,7 +597,7 @@ namespace eShop5POS.DAL
                             new SQLiteParameter("@audit_status", SIString.TryStr(dr["audit_status"]).Trim()),
                         };
 
-                        dbPosItem.ExecuteSql(trans, dmsheetMasterInsertSql.ToString(), sqlParamsDmsheetMasterAdd);
+                        dbPosItem.ExecuteSql(trans, dmsheetMasterInsertSql, sqlParamsDmsheetMasterAdd);
                     }
 
                     if (dt != null) dt.Dispose();
@@ -640,7 +640,7 @@ namespace eShop5POS.DAL
 
                         };
 
-                        dbPosItem.ExecuteSql(trans, dmsheetDetailInsertSql.ToString(), sqlParamsDmsheetDetailInfo);
+                        dbPosItem.ExecuteSql(trans, dmsheetDetailInsertSql, sqlParamsDmsheetDetailInfo);
                     }
 
                     if (dt != null) dt.Dispose();

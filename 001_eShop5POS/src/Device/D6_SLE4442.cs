@@ -241,7 +241,7 @@ namespace eShop5POS.Device
                         if (cardId.Length == 6)
                         {
                             value2 = 0;
-                            if (Int32.TryParse(cardId.ToString(), out value2))
+                            if (Int32.TryParse(cardId, out value2))
                             {
                                 st = IC_Write(icdev, 21, 7, value2.ToString());
                                 if (st != 0)

@@ -344,13 +344,13 @@ namespace eShop5POS.Vip
         {
             isInit = false;
 
-            string cardno = tbxCardNo.Text.ToString().Trim();
+            string cardno = tbxCardNo.Text.Trim();
             cardno = CommonMethod.GetCardNo(cardno);
             if (cardno.Trim() == "")
             {
 
               
-                MessageBox.Show(Language.GetString("#0362").ToString(), RetailGlobal.AppTitle);
+                MessageBox.Show(Language.GetString("#0362"), RetailGlobal.AppTitle);
                 CleanDisplay();
                 return;
             }
@@ -427,7 +427,7 @@ namespace eShop5POS.Vip
 
                 else
                 {
-                    MessageBox.Show(Language.GetString("#0353").ToString(), RetailGlobal.AppTitle);
+                    MessageBox.Show(Language.GetString("#0353"), RetailGlobal.AppTitle);
                     CleanDisplay();
                     return;
                 }
