@@ -1109,7 +1109,7 @@ namespace eShop5POS.Commen
                 // tag is missing, IndexOf gives -1 and the read starts at index 5 of the reply, so
                 // a malformed reply can still parse as a digit; any non-digit throws and lands in
                 // the catch as Error.
-                var reschek = Convert.ToInt32(chekRes.Substring(chekRes.IndexOf("<code>") + "<code>".Length, 1)); ;
+                var reschek = Convert.ToInt32(chekRes.Substring(chekRes.IndexOf("<code>") + "<code>".Length, 1));
 
                 // Per the reply format, a code of 0 means pass and anything else means fail.
                 if (reschek != 0)//0正确 1错误

@@ -1797,7 +1797,7 @@ namespace eShop5POS.Vip
             }
             else
             {
-                num = strNo.Replace("[", "").Replace("]", ""); ;
+                num = strNo.Replace("[", "").Replace("]", "");
             }
             DataTable dt = RetailGlobal.Bll.getSaleManList(RetailGlobal.BranchNo, num);
 
