@@ -124,8 +124,7 @@ namespace eShop5POS.BLL
             conReq.CustomizeRequest.UnDisCountableAmount = payAmount;//不可优惠金额
 
             IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPa2y = new Evmetor.Payments.EvmetorPay.EvmetorPay();
-            var result = evmetorPa2y.Pay(conReq);
-            return result;
+            return evmetorPa2y.Pay(conReq);
 
         }
         /// <summary>
@@ -163,8 +162,7 @@ namespace eShop5POS.BLL
             conReq.OrderInfo.OutTradeNo = outTradeNo;//原订单流水编号
 
             IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPa2y = new Evmetor.Payments.EvmetorPay.EvmetorPay();
-            var result = evmetorPa2y.Refund(conReq);
-            return result;
+            return evmetorPa2y.Refund(conReq);
         }
     }
 }

@@ -387,8 +387,7 @@ namespace eShop5POS.BLL
         {
             // The port comes from the INI section JSTAXS, key ht_port, and defaults to "80" when
             // the key is missing.
-            string port = GetLocalSysParam("JSTAXS", "ht_port", "80", _initFile);
-            return port;
+            return GetLocalSysParam("JSTAXS", "ht_port", "80", _initFile);
         }
 
         /// <summary>
@@ -494,8 +493,7 @@ namespace eShop5POS.BLL
                 {
                     return new JSTAXSBase(false);
                 }
-                var entity = JsonConvert.DeserializeObject<JSTAXSBase>(data);
-                return entity;
+                return JsonConvert.DeserializeObject<JSTAXSBase>(data);
             }
             catch (Exception ex)
             {
@@ -525,8 +523,7 @@ namespace eShop5POS.BLL
                 {
                     return new JSTAXSStock(false);
                 }
-                var entity = JsonConvert.DeserializeObject<JSTAXSStock>(data);
-                return entity;
+                return JsonConvert.DeserializeObject<JSTAXSStock>(data);
             }
             catch (Exception ex)
             {

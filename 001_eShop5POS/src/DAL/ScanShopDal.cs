@@ -36,8 +36,7 @@ namespace eShop5POS.DAL
         public int ExecuteSql(string SQLString, params SqlParameter[] cmdParms)
         {
 
-            int i =  db.ExecuteSql(SQLString);
-            return i;
+            return db.ExecuteSql(SQLString);
 
         }
           

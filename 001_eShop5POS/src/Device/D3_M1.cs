@@ -585,8 +585,7 @@ namespace eShop5POS.Device
                 int curVal = 0;
                 Int32.TryParse(vCardAmt, out curVal);
 
-                decimal amount = (Decimal)curVal / (Decimal)10000;
-                return amount;
+                return (Decimal)curVal / (Decimal)10000;
             }
             catch (Exception ex)
             {

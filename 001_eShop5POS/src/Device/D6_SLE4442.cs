@@ -329,8 +329,7 @@ namespace eShop5POS.Device
 
         public string GetCardPass()
         {
-            string sCpass = "";
-            return sCpass;
+            return "";
         }
 
         public void SetCardPass(string cardId, string password)
@@ -339,8 +338,7 @@ namespace eShop5POS.Device
 
         public decimal GetCardAmt()
         {
-            decimal value=0;
-            return value;
+            return 0;
         }
 
         public void SetCardAmt(string cardId, decimal amount)

@@ -44,8 +44,7 @@ namespace eShop5POS.Device
                 meth = typeTicket.GetMethod("Main");
             }
             string json = (string)meth.Invoke(objTicket, parametersArray);
-            ResponseDTOTicketServer _Dto = Newtonsoft.Json.JsonConvert.DeserializeObject<ResponseDTOTicketServer>(json);
-            return _Dto;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ResponseDTOTicketServer>(json);
         }
 
         /// <summary>

@@ -587,8 +587,7 @@ namespace eShop5POS.Device
                 int amt = 0;
                 // If the decrypted text is not an integer, the balance is read as 0.
                 Int32.TryParse(cardAmt, out amt);
-                decimal decAmt = (decimal)amt / 10000M;
-                return decAmt;
+                return (decimal)amt / 10000M;
             }
             catch (Exception ex)
             {

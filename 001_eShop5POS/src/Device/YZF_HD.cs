@@ -444,8 +444,7 @@ namespace eShop5POS.Device
             {
                 webService.Url = RetailGlobal.ServerBll.GetWebUrl(RetailGlobal.WebPosServicePath);
 
-                string ret = webService.PageRequest(url, CreatePostParam(postParam), reqMethod == RequestMethod.Post);
-                return ret;
+                return webService.PageRequest(url, CreatePostParam(postParam), reqMethod == RequestMethod.Post);
             }
         }
 
@@ -539,8 +538,7 @@ namespace eShop5POS.Device
             }
             string str = sb.ToString().TrimStart(new char[] { '&' });
             str += string.Format("&appsecret={0}", _appsecr);
-            string _md5Str = ToMD5(str);
-            return _md5Str;
+            return ToMD5(str);
         }
 
         #endregion

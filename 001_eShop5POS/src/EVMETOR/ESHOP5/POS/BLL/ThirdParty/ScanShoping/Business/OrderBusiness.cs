@@ -335,8 +335,7 @@ namespace EVMETOR.ESHOP5.POS.BLL.ThirdParty.ScanShoping.Business
                 else
                 {
 
-                    BaseResult res = BaseResult.Create(strResult);
-                    return res;
+                    return BaseResult.Create(strResult);
                 }
             }
             catch (Exception ex)
