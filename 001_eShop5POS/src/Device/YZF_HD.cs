@@ -300,8 +300,7 @@ namespace eShop5POS.Device
                     result.order_lists.ForEach(p => p.total_amount=p.total_amount/Convert.ToDecimal(100));
                     result.order_lists.ForEach(p => p.refund_amount = p.refund_amount / Convert.ToDecimal(100));
                     dt = ToDataTable(result.order_lists);
-                    DataTable no_pay = new DataTable();
-                    no_pay = dt.Clone();
+                    DataTable no_pay = dt.Clone();
                     DataRow[] rows = dt.Select("pay_type<>'-1'");
                     foreach (DataRow dr in rows)
                     {

@@ -109,8 +109,7 @@ namespace eShop5POS.BLL.ThirdParty.FaceResolve
             }
 
             //获取图片路径后，调用注册接口
-            FuncResult<FaceData> rgResult = new FuncResult<FaceData>();
-            rgResult = FaceMarager.RegisterVIP(new VipData()
+            FuncResult<FaceData> rgResult = FaceMarager.RegisterVIP(new VipData()
             {
                 PicUrl = picUrl,
                 VipName = vipName
