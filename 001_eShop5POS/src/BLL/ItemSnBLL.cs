@@ -106,28 +106,28 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByPLU(FrmMain _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsNotJc(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 // Cleared before each prompt, including every retry.
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     // Cancel or closing the dialog does not abort; only No leaves without a
                     // serial.
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 // With IsMustItemSn off, any entered text is accepted with no duplicate or server
                 // check.
                 if (RetailGlobal.IsMustItemSn)
@@ -158,7 +158,7 @@ namespace eShop5POS.BLL
                             if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                             {
                                 item.Item_Sn_No = itemSn;
-                                return none;
+                                return dialogResult;
                             }
                             // A false result with a message lets the cashier override it with OK;
                             // a false result with no message is treated as an unknown serial and
@@ -171,7 +171,7 @@ namespace eShop5POS.BLL
                                     continue;
                                 }
                                 item.Item_Sn_No = itemSn;
-                                return none;
+                                return dialogResult;
                             }
                             MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                             continue;
@@ -179,7 +179,7 @@ namespace eShop5POS.BLL
                     }
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -188,25 +188,25 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByPLU(FrmMainNew _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsNotJc(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn)
                 {
                     List<t_rm_saleflow> tempListSaleFlow = _main._listSaleFlow;
@@ -230,7 +230,7 @@ namespace eShop5POS.BLL
                             if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                             {
                                 item.Item_Sn_No = itemSn;
-                                return none;
+                                return dialogResult;
                             }
                             if (!string.IsNullOrEmpty(mess))
                             {
@@ -240,7 +240,7 @@ namespace eShop5POS.BLL
                                     continue;
                                 }
                                 item.Item_Sn_No = itemSn;
-                                return none;
+                                return dialogResult;
                             }
                             MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                             continue;
@@ -248,7 +248,7 @@ namespace eShop5POS.BLL
                     }
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -258,50 +258,50 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByCHA(FrmMain _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn)
                 {
-                    string str2 = string.Empty;
+                    string mess = string.Empty;
                     // ReturnSrcFlowNo is passed even when no return is in progress; what the
                     // server does with it decides the outcome.
-                    if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref str2))
+                    if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                     {
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
-                    if (!string.IsNullOrEmpty(str2))
+                    if (!string.IsNullOrEmpty(mess))
                     {
-                        DialogResult result2 = MessageBox.Show(str2, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel);
+                        DialogResult result2 = MessageBox.Show(mess, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel);
                         if (result2 != DialogResult.OK)
                         {
                             continue;
                         }
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                     continue;
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -310,48 +310,48 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByCHA(FrmMainNew _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn)
                 {
-                    string str2 = string.Empty;
-                    if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref str2))
+                    string mess = string.Empty;
+                    if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                     {
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
-                    if (!string.IsNullOrEmpty(str2))
+                    if (!string.IsNullOrEmpty(mess))
                     {
-                        DialogResult result2 = MessageBox.Show(str2, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel);
+                        DialogResult result2 = MessageBox.Show(mess, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel);
                         if (result2 != DialogResult.OK)
                         {
                             continue;
                         }
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                     continue;
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -361,25 +361,25 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByRET(FrmMain _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn)
                 {
                     List<t_rm_saleflow> tempListSaleFlow = _main._listSaleFlow;
@@ -397,7 +397,7 @@ namespace eShop5POS.BLL
                     if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                     {
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     if (!string.IsNullOrEmpty(mess))
                     {
@@ -407,13 +407,13 @@ namespace eShop5POS.BLL
                             continue;
                         }
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                     continue;
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -422,25 +422,25 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByRET(FrmMainNew _main, t_rm_saleflow item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, _main.ReturnSrcFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn)
                 {
                     List<t_rm_saleflow> tempListSaleFlow = _main._listSaleFlow;
@@ -458,7 +458,7 @@ namespace eShop5POS.BLL
                     if (IsExistItemSnForReturn(_main.ReturnSrcFlowNo, item.item_no, itemSn, ref mess))
                     {
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     if (!string.IsNullOrEmpty(mess))
                     {
@@ -468,13 +468,13 @@ namespace eShop5POS.BLL
                             continue;
                         }
                         item.Item_Sn_No = itemSn;
-                        return none;
+                        return dialogResult;
                     }
                     MessageBox.Show("该序列号不存在，请重新输入！", RetailGlobal.AppTitle);
                     continue;
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -484,25 +484,25 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByCustomer(FrmMain _main, List<t_rm_saleflow> tempListSaleFlow, t_rm_saleflow item, string OldFlowNo)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, OldFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, OldFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn && (tempListSaleFlow != null) && (tempListSaleFlow.Count > 0))
                 {
                     if (tempListSaleFlow.Exists(delegate (t_rm_saleflow t) {
@@ -514,31 +514,31 @@ namespace eShop5POS.BLL
                     }
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
         public static DialogResult SnDialogByCustomer(FrmMainNew _main, List<t_rm_saleflow> tempListSaleFlow, t_rm_saleflow item, string OldFlowNo)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (!IsItemSnFlagAsItem(_main, item))
             {
-                return none;
+                return dialogResult;
             }
             while (true)
             {
-                FrmSnFlag flag1 = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, OldFlowNo);
+                FrmSnFlag frmSnFlag = new FrmSnFlag(item.item_no, item.item_name, _main.CurSaleWay, OldFlowNo);
                 _main._needSpecial = false;
-                none = flag1.ShowDialog();
-                if (none != DialogResult.OK)
+                dialogResult = frmSnFlag.ShowDialog();
+                if (dialogResult != DialogResult.OK)
                 {
-                    if (none == DialogResult.No)
+                    if (dialogResult == DialogResult.No)
                     {
-                        return none;
+                        return dialogResult;
                     }
                     continue;
                 }
-                string itemSn = flag1.ItemSn;
+                string itemSn = frmSnFlag.ItemSn;
                 if (RetailGlobal.IsMustItemSn && (tempListSaleFlow != null) && (tempListSaleFlow.Count > 0))
                 {
                     if (tempListSaleFlow.Exists(delegate (t_rm_saleflow t) {
@@ -550,7 +550,7 @@ namespace eShop5POS.BLL
                     }
                 }
                 item.Item_Sn_No = itemSn;
-                return none;
+                return dialogResult;
             }
         }
 
@@ -560,23 +560,23 @@ namespace eShop5POS.BLL
         /// </summary>
         public static DialogResult SnDialogByJc(t_rm_saleflow_jc item)
         {
-            DialogResult none = DialogResult.None;
+            DialogResult dialogResult = DialogResult.None;
             if (IsItemSnFlagAsJc(item))
             {
                 // Always opened as a sale with an empty source flow number.
                 FrmSnFlag flag = new FrmSnFlag(((t_rm_saleflow)item).item_no, ((t_rm_saleflow)item).item_name, PosSaleWay.Sale, "");
-                none = flag.ShowDialog();
-                if (none == DialogResult.OK)
+                dialogResult = flag.ShowDialog();
+                if (dialogResult == DialogResult.OK)
                 {
                     item.item_sn = flag.ItemSn;
-                    return none;
+                    return dialogResult;
                 }
-                if (none == DialogResult.No)
+                if (dialogResult == DialogResult.No)
                 {
-                    return none;
+                    return dialogResult;
                 }
             }
-            return none;
+            return dialogResult;
         }
 
         public static bool IsExistItemSnForReturn(string flowNo, string itemNo, string itemSn, ref string mess)
