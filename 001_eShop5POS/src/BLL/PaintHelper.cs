@@ -38,39 +38,39 @@ namespace eShop5POS.BLL
         public static void RePaint(Graphics Graphics, Rectangle ClipRectangle, List<PaintModel> listModel)
         {
             float x = 0f;
-            float num2 = 0f;
+            float fixedWidth = 0f;
             foreach (PaintModel model in listModel)
             {
                 if (!model.IsPecent)
                 {
-                    num2 += model.Value;
+                    fixedWidth += model.Value;
                 }
             }
-            foreach (PaintModel model2 in listModel)
+            foreach (PaintModel cell in listModel)
             {
-                RectangleF ef = new RectangleF(0f, 0f, 0f, 0f);
-                float y = 0f;
-                if (model2.IsPecent)
+                RectangleF cellRect = new RectangleF(0f, 0f, 0f, 0f);
+                float cellWidth = 0f;
+                if (cell.IsPecent)
                 {
                     // Leftover width can go negative when fixed cells exceed the clip width;
                     // percentages are not checked to add up to 1.
-                    y = Convert.ToSingle((float)((ClipRectangle.Width - num2) * model2.Value));
+                    cellWidth = Convert.ToSingle((float)((ClipRectangle.Width - fixedWidth) * cell.Value));
                 }
                 else
                 {
-                    y = model2.Value;
+                    cellWidth = cell.Value;
                 }
-                if (model2.IsTop)
+                if (cell.IsTop)
                 {
                     // IsTop cells use only the upper half of the row height.
-                    ef = new RectangleF(x, (float)ClipRectangle.Y, y, (int)(ClipRectangle.Height / 2));
+                    cellRect = new RectangleF(x, (float)ClipRectangle.Y, cellWidth, (int)(ClipRectangle.Height / 2));
                 }
                 else
                 {
-                    ef = new RectangleF(x, (float)ClipRectangle.Y, y, (float)ClipRectangle.Height);
+                    cellRect = new RectangleF(x, (float)ClipRectangle.Y, cellWidth, (float)ClipRectangle.Height);
                 }
-                Graphics.DrawString(model2.Text, model2.Font, model2.FontBrush, ef, model2.SF);
-                x += y;
+                Graphics.DrawString(cell.Text, cell.Font, cell.FontBrush, cellRect, cell.SF);
+                x += cellWidth;
             }
         }
 
@@ -81,17 +81,17 @@ namespace eShop5POS.BLL
         public static void RePaintDouble(Graphics Graphics, Rectangle ClipRectangle, List<PaintModel> listModel)
         {
             float x = 0f;
-            float num2 = 0f;
+            float fixedWidth = 0f;
             int y = ClipRectangle.Y + 10;
             var source = from m in listModel
                          group m by m.Index;
             // Throws on an empty list. All lines use this height whatever fonts the other cells
             // have.
-            SizeF ef = Graphics.MeasureString(listModel[0].Text, listModel[0].Font);
+            SizeF lineSize = Graphics.MeasureString(listModel[0].Text, listModel[0].Font);
             foreach (var grouping in source)
             {
                 x = 0f;
-                num2 = 0f;
+                fixedWidth = 0f;
                 // Matches cells by Index again rather than taking the group itself; the result is
                 // the same list in original order.
                 List<PaintModel> list = listModel.FindAll(m => SIString.TryInt(m.Index) == SIString.TryInt(grouping.Key));
@@ -99,26 +99,26 @@ namespace eShop5POS.BLL
                 {
                     if (!model.IsPecent)
                     {
-                        num2 += model.Value;
+                        fixedWidth += model.Value;
                     }
                 }
-                foreach (PaintModel model2 in list)
+                foreach (PaintModel cell in list)
                 {
-                    RectangleF ef2 = new RectangleF(0f, 0f, 0f, 0f);
-                    float num3 = 0f;
-                    if (model2.IsPecent)
+                    RectangleF cellRect = new RectangleF(0f, 0f, 0f, 0f);
+                    float cellWidth = 0f;
+                    if (cell.IsPecent)
                     {
-                        num3 = Convert.ToSingle((float)((ClipRectangle.Width - num2) * model2.Value));
+                        cellWidth = Convert.ToSingle((float)((ClipRectangle.Width - fixedWidth) * cell.Value));
                     }
                     else
                     {
-                        num3 = model2.Value;
+                        cellWidth = cell.Value;
                     }
-                    ef2 = new RectangleF(x, y, num3, ef.Height);
-                    Graphics.DrawString(model2.Text, model2.Font, model2.FontBrush, ef2, model2.SF);
-                    x += num3;
+                    cellRect = new RectangleF(x, y, cellWidth, lineSize.Height);
+                    Graphics.DrawString(cell.Text, cell.Font, cell.FontBrush, cellRect, cell.SF);
+                    x += cellWidth;
                 }
-                y += (int)ef.Height;
+                y += (int)lineSize.Height;
             }
         }
     }
