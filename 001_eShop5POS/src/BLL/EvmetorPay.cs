@@ -123,8 +123,8 @@ namespace eShop5POS.BLL
             conReq.CustomizeRequest.Goods = goods;// 显示商品
             conReq.CustomizeRequest.UnDisCountableAmount = payAmount;//不可优惠金额
 
-            IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPa2y = new Evmetor.Payments.EvmetorPay.EvmetorPay();
-            return evmetorPa2y.Pay(conReq);
+            IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPay = new Evmetor.Payments.EvmetorPay.EvmetorPay();
+            return evmetorPay.Pay(conReq);
 
         }
         /// <summary>
@@ -161,8 +161,8 @@ namespace eShop5POS.BLL
             // and pay way, so these must come from the original payment record.
             conReq.OrderInfo.OutTradeNo = outTradeNo;//原订单流水编号
 
-            IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPa2y = new Evmetor.Payments.EvmetorPay.EvmetorPay();
-            return evmetorPa2y.Refund(conReq);
+            IPay<ConstituteRequest<EvmetorPayCertificateRequest, EvmetorPayCustomizeRequest>> evmetorPay = new Evmetor.Payments.EvmetorPay.EvmetorPay();
+            return evmetorPay.Refund(conReq);
         }
     }
 }
