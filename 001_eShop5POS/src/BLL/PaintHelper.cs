@@ -54,7 +54,7 @@ namespace eShop5POS.BLL
                 {
                     // Leftover width can go negative when fixed cells exceed the clip width;
                     // percentages are not checked to add up to 1.
-                    cellWidth = Convert.ToSingle((float)((ClipRectangle.Width - fixedWidth) * cell.Value));
+                    cellWidth = (ClipRectangle.Width - fixedWidth) * cell.Value;
                 }
                 else
                 {
@@ -63,7 +63,7 @@ namespace eShop5POS.BLL
                 if (cell.IsTop)
                 {
                     // IsTop cells use only the upper half of the row height.
-                    cellRect = new RectangleF(x, (float)ClipRectangle.Y, cellWidth, (int)(ClipRectangle.Height / 2));
+                    cellRect = new RectangleF(x, (float)ClipRectangle.Y, cellWidth, ClipRectangle.Height / 2);
                 }
                 else
                 {
@@ -108,7 +108,7 @@ namespace eShop5POS.BLL
                     float cellWidth = 0f;
                     if (cell.IsPecent)
                     {
-                        cellWidth = Convert.ToSingle((float)((ClipRectangle.Width - fixedWidth) * cell.Value));
+                        cellWidth = (ClipRectangle.Width - fixedWidth) * cell.Value;
                     }
                     else
                     {
