@@ -204,7 +204,7 @@ namespace eShop5POS.Commen
 
                 //银联返回支付卡的类型，判断卡是信用卡还是储蓄卡
                 string  payway = SIString.TryStr(GetPropertyValue(bankOut, "payway"), "");
-                string bankPayWay = payway.ToString();
+                string bankPayWay = payway;
                 // A card type of "0" is not recorded. Any other value, including an empty string
                 // when the field is missing, is set on Payway.
                 var isPay = bankPayWay.Equals("0");
@@ -353,7 +353,7 @@ namespace eShop5POS.Commen
 
                 //银联返回支付卡的类型，判断卡是信用卡还是储蓄卡
                 string payway = SIString.TryStr(GetPropertyValue(bankOut, "payway"), "");
-                string bankPayWay = payway.ToString();
+                string bankPayWay = payway;
                 var isPay = bankPayWay.Equals("0");
                 if (!isPay)
                 {
@@ -1109,7 +1109,7 @@ namespace eShop5POS.Commen
                 // tag is missing, IndexOf gives -1 and the read starts at index 5 of the reply, so
                 // a malformed reply can still parse as a digit; any non-digit throws and lands in
                 // the catch as Error.
-                var reschek = Convert.ToInt32(chekRes.Substring(chekRes.IndexOf("<code>") + "<code>".Length, 1)); ;
+                var reschek = Convert.ToInt32(chekRes.Substring(chekRes.IndexOf("<code>") + "<code>".Length, 1));
 
                 // Per the reply format, a code of 0 means pass and anything else means fail.
                 if (reschek != 0)//0正确 1错误

@@ -241,7 +241,7 @@ namespace eShop5POS.Device
                         if (cardId.Length == 6)
                         {
                             value2 = 0;
-                            if (Int32.TryParse(cardId.ToString(), out value2))
+                            if (Int32.TryParse(cardId, out value2))
                             {
                                 st = IC_Write(icdev, 21, 7, value2.ToString());
                                 if (st != 0)
@@ -329,8 +329,7 @@ namespace eShop5POS.Device
 
         public string GetCardPass()
         {
-            string sCpass = "";
-            return sCpass;
+            return "";
         }
 
         public void SetCardPass(string cardId, string password)
@@ -339,8 +338,7 @@ namespace eShop5POS.Device
 
         public decimal GetCardAmt()
         {
-            decimal value=0;
-            return value;
+            return 0;
         }
 
         public void SetCardAmt(string cardId, decimal amount)

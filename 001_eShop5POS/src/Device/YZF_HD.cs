@@ -300,8 +300,7 @@ namespace eShop5POS.Device
                     result.order_lists.ForEach(p => p.total_amount=p.total_amount/Convert.ToDecimal(100));
                     result.order_lists.ForEach(p => p.refund_amount = p.refund_amount / Convert.ToDecimal(100));
                     dt = ToDataTable(result.order_lists);
-                    DataTable no_pay = new DataTable();
-                    no_pay = dt.Clone();
+                    DataTable no_pay = dt.Clone();
                     DataRow[] rows = dt.Select("pay_type<>'-1'");
                     foreach (DataRow dr in rows)
                     {
@@ -444,8 +443,7 @@ namespace eShop5POS.Device
             {
                 webService.Url = RetailGlobal.ServerBll.GetWebUrl(RetailGlobal.WebPosServicePath);
 
-                string ret = webService.PageRequest(url, CreatePostParam(postParam), reqMethod == RequestMethod.Post);
-                return ret;
+                return webService.PageRequest(url, CreatePostParam(postParam), reqMethod == RequestMethod.Post);
             }
         }
 
@@ -539,8 +537,7 @@ namespace eShop5POS.Device
             }
             string str = sb.ToString().TrimStart(new char[] { '&' });
             str += string.Format("&appsecret={0}", _appsecr);
-            string _md5Str = ToMD5(str);
-            return _md5Str;
+            return ToMD5(str);
         }
 
         #endregion
