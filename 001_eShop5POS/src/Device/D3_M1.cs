@@ -521,7 +521,9 @@ namespace eShop5POS.Device
         {
             try
             {
-                int status = -1;
+                // The card keeps no password (SetCardPass writes none), so once PrepareRwCard has
+                // found and authenticated the card the read succeeds with an empty password.
+                int status = 0;
 
                 PrepareRwCard();
 
