@@ -459,8 +459,9 @@ namespace eShop5POS.Device
                 Int16 status = -1;
                 PrepareRwCard();
                 byte[] cardPassBuf = new byte[16];
-                // Block 0x33 holds the card password, padded with NUL bytes.
-                status = rf_read(_hDev, 0X33, cardPassBuf);
+                // Block 0x30 holds the card password, padded with NUL bytes. Block 0x33 is the
+                // sector trailer with the keys and access bits.
+                status = rf_read(_hDev, 0X30, cardPassBuf);
 
                 if (status != 0)
                 {
@@ -527,12 +528,12 @@ namespace eShop5POS.Device
                 {
                     Array.Copy(buff, cardPassBuf, buff.Length);
                 }
-                status = rf_write(_hDev, 0X33, cardPassBuf);
+                status = rf_write(_hDev, 0X30, cardPassBuf);
                 if (status != 0)
                 {
                     throw new ApplicationException(Language.GetString("#0461"));//@"写入卡数据失败!"
                 }
-                status = rf_check_write(_hDev, snr, _LoadMode, 0X33, cardPassBuf);
+                status = rf_check_write(_hDev, snr, _LoadMode, 0X30, cardPassBuf);
                 if (status != 0)
                 {
                     throw new ApplicationException(Language.GetString("#0458"));//@"卡数据校验不对!"
@@ -721,12 +722,12 @@ namespace eShop5POS.Device
                     throw new ApplicationException(Language.GetString("#0465"));//@"写入卡数据失败!"
                 }
 
-                // Blocks 0x31, 0x32 and 0x33 (number, balance and password) are overwritten with
+                // Blocks 0x31, 0x32 and 0x30 (number, balance and password) are overwritten with
                 // zeros.
                 cardAmtBuf = new byte[16];
                 status = rf_write(_hDev, 0X31, cardAmtBuf);
                 status = rf_write(_hDev, 0X32, cardAmtBuf);
-                status = rf_write(_hDev, 0X33, cardAmtBuf);
+                status = rf_write(_hDev, 0X30, cardAmtBuf);
                 rf_beep(_hDev, 10);
             }
             catch (Exception ex)
