@@ -76,6 +76,10 @@ namespace eShop5POS.Device
 
             _listPrint = listPrint;
             _listPrintQRCode = listPrintQRCode;
+            // Each receipt starts again from its first line and first page.
+            rowint = 0;
+            isLogoPrinted = isFlowNoCodePrinted = isFirstPagePrinted = isLastPagePrinted = false;
+            _topImageHeight = _topImageHeightNew = 0f;
 
             List<PrintPageEventHandler> listPrintPageHandler = new List<PrintPageEventHandler>();
 
@@ -432,8 +436,8 @@ namespace eShop5POS.Device
             float bigfontsize = (float)fontsizedouble;
 
             float fontheight = 0;
-            // The loop starts at rowint, which carries over between pages and is not reset
-            // anywhere in this class.
+            // The loop starts at rowint, which carries over between pages and is set back to 0
+            // by PrintOut for each receipt.
             for (int i = rowint; i < _listPrint.Count; i++)
             {
                 rowint++;
