@@ -42,6 +42,19 @@ namespace eShop5POS.Tests
             Assert.Equal("WXF 14.00 A", pay["pay_way"] + " " + ((decimal)pay["pay_amount"]).ToString("0.00") + " " + pay["sell_way"]);
         }
 
+        /// <summary>屏蔽打印 (vel) on FrmMain by its default key (`), which 挂单 (p) does not share: asked, then the print is veiled.</summary>
+        [Fact]
+        public void VeilPrintKey_OnTheOldSaleForm_AsksAndVeilsThePrint()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Key(main, Keys.Oemtilde);
+                Assert.True(main.IsVeilPrint);
+            });
+            Assert.Contains("确定要屏蔽打印功能吗？", Ui.Messages);
+        }
+
         /// <summary>
         /// The member key (m) on the new sale form at the pay stage opens the member entry, as the
         /// dispatch has it; the member login (VipLogin) then refuses outside item entry (#0022).

@@ -281,7 +281,8 @@ namespace eShop5POS.DAL
                 refg.func_id = "vel";
                 refg.func_name = "屏蔽打印";
                 refg.func_udname = "屏蔽打印";
-                refg.pos_key = "p";
+                // Its own key: p is 挂单's.
+                refg.pos_key = "`";
                 list.Add(refg);
 
                 t_rm_function refh = new t_rm_function();
