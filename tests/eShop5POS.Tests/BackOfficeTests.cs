@@ -31,14 +31,6 @@ namespace eShop5POS.Tests
             // the member is not in item.db yet, so what ServerBll finds comes from the back office
             Assert.Equal("张三", RetailGlobal.ServerBll.GetSingleVipCard("88000001", 0, "").Rows.Cast<DataRow>().Single()["vip_name"]);
             var ws = new DownloadService { Url = RetailGlobal.ServerBll.ServerUrl + RetailGlobal.WebDownloadServicePath };
-            string Fetch(string name)
-            {
-                Directory.CreateDirectory("zip");
-                string zip = Path.Combine("zip", name);   // the item and member packages come by the name as given (FrmDataExchange: hasMD5 false)
-                new WebClient().DownloadFile(RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + name, zip);
-                UnZipClass.UnZip(zip, "zip", "<zip-password>");
-                return Path.GetFullPath(zip.Substring(0, zip.Length - 4) + ".db");
-            }
             RetailGlobal.Bll.ImportItemInfo(Fetch(ws.GetZipItemInfo("0001", "01", true, 0)), true);
             RetailGlobal.Bll.ImportVipInfo(Fetch(ws.GetZipVipInfo("0001", "01", true, 0)), true, "");
             var dt = Sqlite.Query("item.db", "select a.item_name, b.card_id from t_bd_item_info a, t_rm_vip_info b where a.item_no='000001'");
@@ -47,6 +39,32 @@ namespace eShop5POS.Tests
             // the ts pages of the big-data path: the last page carries the maxTs asked for
             string maxTs = ws.GetMaxTS("t_bd_item_info");
             Assert.Equal(maxTs, ws.GetZipItemInfo_New("0001", "01", "0x0000000000000000", maxTs, "").Split('_')[3]);
+        }
+
+        static string Fetch(string name)
+        {
+            Directory.CreateDirectory("zip");
+            string zip = Path.Combine("zip", name);   // the item and member packages come by the name as given (FrmDataExchange: hasMD5 false)
+            new WebClient().DownloadFile(RetailGlobal.ServerBll.ServerUrl + "webservice/zip/" + name, zip);
+            UnZipClass.UnZip(zip, "zip", "<zip-password>");
+            return Path.GetFullPath(zip.Substring(0, zip.Length - 4) + ".db");
+        }
+
+        /// <summary>A full member load of the ts pages (ImportVipInfo_New) brings the till's older copy of a member up to the back office's.</summary>
+        [Fact]
+        public void FullMemberLoad_OfTheTsPages_RefreshesAMemberTheTillHas()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(0, Step("InitBaseInfo"));
+            Assert.Equal(1, Step("InitEnvironment"));
+            var ws = new DownloadService { Url = RetailGlobal.ServerBll.ServerUrl + RetailGlobal.WebDownloadServicePath };
+            string file = Fetch(ws.GetZipVipInfo_New("0001", "01", "0x0000000000000000", ws.GetMaxTS("t_rm_vip_info"), ""));
+            RetailGlobal.Bll.ImportVipInfo_New(file, true);
+            Sqlite.Exec("item.db", "update t_rm_vip_info set vip_name='李四', card_status='2' where card_id='88000001'");   // the till's copy from before
+            RetailGlobal.Bll.ImportVipInfo_New(file, true);
+            DataRow vip = Sqlite.Query("item.db", "select vip_name, card_status from t_rm_vip_info where card_id='88000001'").Rows.Cast<DataRow>().Single();
+            Assert.Equal("张三", vip["vip_name"]);
+            Assert.Equal("0", vip["card_status"]);
         }
 
         [Fact]

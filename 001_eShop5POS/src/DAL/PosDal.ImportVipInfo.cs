@@ -286,8 +286,7 @@ namespace eShop5POS.DAL
             #endregion
                 #region 删除单据相关会员业务操作
                 // Only incremental loads delete local copies of downloaded members. In a full
-                // load, "insert or ignore" leaves existing rows unchanged instead of refreshing
-                // them.
+                // load, "insert or replace" below refreshes the existing rows.
                 if (!isAll)
                 {
                     #region 处理本地已存在的会员
@@ -320,7 +319,7 @@ namespace eShop5POS.DAL
                     #region 会员数量>0
                     #region sqlite insert_fix语句预处理
                     StringBuilder sqliteSqlStr_t_rm_info = new StringBuilder();
-                    sqliteSqlStr_t_rm_info.Append("insert or ignore into t_rm_vip_info (card_id,card_no,card_type,vip_name,vip_sex,vip_tel,mobile,vip_email,social_id,bth_flag,birthday, ");
+                    sqliteSqlStr_t_rm_info.Append("insert or replace into t_rm_vip_info (card_id,card_no,card_type,vip_name,vip_sex,vip_tel,mobile,vip_email,social_id,bth_flag,birthday, ");
                     sqliteSqlStr_t_rm_info.Append("vip_add,vip_zip,vip_tax,vip_start_date,vip_end_date,sav_start_date,sav_end_date,use_num,save_amt,residual_amt,consum_amt,consum_count,");
                     sqliteSqlStr_t_rm_info.Append("card_status,now_acc_num,acc_num,dec_num,branch_no,oper_date,pass,homeplace,reg_place,live_place,company,favor,memo,change_amt,sale_id,vip_zjm,isKZ,face_id,openid)");
                     sqliteSqlStr_t_rm_info.Append(" values (@card_id,@card_no,@card_type,@vip_name,@vip_sex,@vip_tel,@mobile,@vip_email,@social_id,@bth_flag,@birthday, ");
@@ -381,8 +380,8 @@ namespace eShop5POS.DAL
                             sqliteCommand_t_rm_info.Parameters.Add(new SQLiteParameter("@isKZ", dr["isKZ"]));
                             sqliteCommand_t_rm_info.Parameters.Add(new SQLiteParameter("@face_id", dr["face_id"]));
                             sqliteCommand_t_rm_info.Parameters.Add(new SQLiteParameter("@openid", dr["openid"]));
-                            // "insert or ignore" returns 0 affected rows when a row is skipped for
-                            // a key clash. That is the case logged below, while the load
+                            // "insert or replace" overwrites a row with the same card_id, so a row
+                            // written counts at least 1. Fewer is logged below, while the load
                             // continues.
                             t_sqliteResult = sqliteCommand_t_rm_info.ExecuteNonQuery();
                             if (t_sqliteResult < 1)
