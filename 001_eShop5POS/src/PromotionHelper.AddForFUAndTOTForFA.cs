@@ -113,17 +113,40 @@ namespace eShop5POS
                     strNo = SIString.TryStr(planModel.DicParm["ITEM1"]).Trim();
                 }
             }
+            else if (planModel.range_flag == "O" || planModel.range_flag == "W")
+            {
+                // O and W match lines by the classes CLS1, CLS2, ... and brands BRAND1, BRAND2, ...,
+                // read up to the first missing index, and take their threshold from T1.
+                int mark = 1;
+                while (planModel.DicParm.ContainsKey("CLS" + mark.ToString()) == true)
+                {
+                    listClass.Add(planModel.DicParm["CLS" + mark.ToString()]);
+                    mark++;
+                }
 
-            // Every range except A (all goods) needs a brand, class or item code. Without one,
-            // nothing could be matched.
-            if (planModel.range_flag != "A" && strNo == string.Empty) return false;
+                mark = 1;
+                while (planModel.DicParm.ContainsKey("BRAND" + mark.ToString()) == true)
+                {
+                    listBrands.Add(planModel.DicParm["BRAND" + mark.ToString()].ToUpper());
+                    mark++;
+                }
+
+                if (planModel.DicParm.ContainsKey("T1") == true)
+                {
+                    dMoney = SIString.TryDec(planModel.DicParm["T1"]);
+                }
+            }
+
+            // Every range except A (all goods), O and W needs a brand, class or item code. Without
+            // one, nothing could be matched.
+            if (planModel.range_flag != "A" && planModel.range_flag != "O" && planModel.range_flag != "W" && strNo == string.Empty) return false;
 
             if (planModel.rule_no == "FS")
             {
                 decimal dInitialFee = 0;
                 int iCount = 0;
 
-                // For O and W the threshold is taken from dMoney rather than from T1.
+                // For O and W the threshold is dMoney, read from T1 with their classes and brands.
                 if (planModel.range_flag == "O" || planModel.range_flag == "W")
                 {
                     dInitialFee = dMoney;

@@ -120,6 +120,19 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "000001:1x6.00=6.00" }, Sell("50", "6900000000011"));
         }
 
+        /// <summary>满减 (FS) with the linked item bought, over a class or brand (range O): 30.00 of class 01 reaches the 20.00 threshold, so 5.00 comes off that line.</summary>
+        [Fact]
+        public void Promotion_FullReductionOverAClassOrBrand_FromItsThreshold()
+        {
+            var plan = new t_rm_plan_master { rule_no = "FS", range_flag = "O", rule_condition = "AMT",
+                DicParm = new Dictionary<string, string> { { "MITEM1", "000001" }, { "NIT1", "1" }, { "CLS1", "01" }, { "T1", "20" }, { "R1", "5" } } };
+            var lines = new List<t_rm_saleflow> {
+                new t_rm_saleflow { item_no = "000001", item_clsno = "0101", sale_qnty = 1, sale_price = 30, source_price = 30, sale_money = 30 },
+                new t_rm_saleflow { item_no = "000002", item_clsno = "0201", sale_qnty = 1, sale_price = 10, source_price = 10, sale_money = 10 } };
+            Assert.True(PromotionHelper.ExecResultOfAddForFU(lines, new GroupModel(), new List<GroupModel>(), new List<GroupModel>(), new GroupModel(), plan, null));
+            Assert.Equal(new[] { 25m, 10m }, lines.Select(l => l.sale_money));
+        }
+
         [Fact]
         public void FlowNo_GoesOnFromTheFileAfterARestart()
         {
