@@ -488,5 +488,20 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "u");
             });
         }
+
+        /// <summary>The new downloader's program (issbabsdp.exe) is running but quits before it reports the download's end: the auto download stops waiting.</summary>
+        [Fact]
+        public void Download_NewDownloaderQuitsUnreported_StopsWaiting()
+        {
+            if (PosRun.Parent()) return;
+            Ui.Start();
+            string program = Path.Combine(Application.StartupPath, "issbabsdp.exe");
+            File.Copy("/bin/sleep", program);                                       // a download program that runs two seconds and reports nothing
+            using (Process.Start(new ProcessStartInfo(program, "2") { UseShellExecute = false }))
+            {
+                System.Threading.Thread.Sleep(500);
+                Assert.True(eShop5POS.Download.GfuncDownload.RunDownload(true, false));
+            }
+        }
     }
 }

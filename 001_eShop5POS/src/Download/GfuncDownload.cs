@@ -237,10 +237,12 @@ namespace eShop5POS.Download
             }
             else if (isAutoDownload)
             {
+                // The wait ends when the download program reports end or finish, or when it is
+                // no longer running, since then no report can come.
                 do
                 {
                     Thread.Sleep(100);
-                } while (IsStart != DownloadState.Finish && IsStart != DownloadState.End);
+                } while (IsStart != DownloadState.Finish && IsStart != DownloadState.End && isExistsByProcess(localDll));
             }
 
             return retRun;
