@@ -1048,6 +1048,13 @@ namespace eShop5POS
 
                 try
                 {
+                    // F2 or the download-data label: the data is downloaded before the sales
+                    // window opens.
+                    if (_isEnterToDownloadData)
+                    {
+                        _isEnterToDownloadData = false;
+                        Gfunc.DownloadData();
+                    }
                     bool fg = RetailGlobal.OpenOldFrmMain;
                     if (!fg)
                     {//打开新界面

@@ -1138,6 +1138,13 @@ namespace eShop5POS
             _loginParm = "";
             try
             {
+                // F2 or the download-data label: the data is downloaded before the sales window
+                // opens.
+                if (_isEnterToDownloadData)
+                {
+                    _isEnterToDownloadData = false;
+                    Gfunc.DownloadData();
+                }
                 bool openOldFrmMain = RetailGlobal.OpenOldFrmMain;
             }
             catch (System.Exception ex)

@@ -489,6 +489,22 @@ namespace eShop5POS.Tests
             });
         }
 
+        /// <summary>F2 on the login (下载数据): the price the back office changed comes down before the sale form opens.</summary>
+        [Fact]
+        public void Login_F2_DownloadsTheDataBeforeTheSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            BackOffice("update t_pc_branch_price set sale_price=7 where branch_no='0001' and item_no='000002'");
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F2);                                                 // F2: log in and download the data
+            Pos.LoginForm = login;
+            Pos.Sale<FrmMain>(main => Assert.Contains("000002:7", Items()));
+        }
+
         /// <summary>The new downloader's program (issbabsdp.exe) is running but quits before it reports the download's end: the auto download stops waiting.</summary>
         [Fact]
         public void Download_NewDownloaderQuitsUnreported_StopsWaiting()
