@@ -488,5 +488,36 @@ namespace eShop5POS.Tests
                 Ui.Type(main, "u");
             });
         }
+
+        /// <summary>F2 on the login (下载数据): the price the back office changed comes down before the sale form opens.</summary>
+        [Fact]
+        public void Login_F2_DownloadsTheDataBeforeTheSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            BackOffice("update t_pc_branch_price set sale_price=7 where branch_no='0001' and item_no='000002'");
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F2);                                                 // F2: log in and download the data
+            Pos.LoginForm = login;
+            Pos.Sale<FrmMain>(main => Assert.Contains("000002:7", Items()));
+        }
+
+        /// <summary>The new downloader's program (issbabsdp.exe) is running but quits before it reports the download's end: the auto download stops waiting.</summary>
+        [Fact]
+        public void Download_NewDownloaderQuitsUnreported_StopsWaiting()
+        {
+            if (PosRun.Parent()) return;
+            Ui.Start();
+            string program = Path.Combine(Application.StartupPath, "issbabsdp.exe");
+            File.Copy("/bin/sleep", program);                                       // a download program that runs two seconds and reports nothing
+            using (Process.Start(new ProcessStartInfo(program, "2") { UseShellExecute = false }))
+            {
+                System.Threading.Thread.Sleep(500);
+                Assert.True(eShop5POS.Download.GfuncDownload.RunDownload(true, false));
+            }
+        }
     }
 }
