@@ -256,6 +256,17 @@ namespace eShop5POS
                         return;
                     }
 
+                    string msg = string.Empty;
+
+                    // The server validates the bundles before any payment is taken, so a rejected
+                    // sale charges nothing.
+                    bool canSale = RetailGlobal.ServerBll.CertbagFlowValidator(vipNo, ids.ToArray(), dtFlow, ref msg);
+                    if (canSale == false)
+                    {
+                        MessageBox.Show(msg, RetailGlobal.AppTitle, MessageBoxButtons.OK);
+                        return;
+                    }
+
                     //支付宝缴费
                     bool result = true;
                     if (payWay.Trim().ToUpper() == "ZFB")
@@ -322,22 +333,10 @@ namespace eShop5POS
                         result = this.SavPay(amt, vipNo, out payCardId);
                     }
                     // Any payment that fails or is cancelled stops the sale here, before the
-                    // server validates or records it.
+                    // server records it.
                     if (!result)
                     {
                         //支付取消或出错
-                        return;
-                    }
-
-                    string msg = string.Empty;
-
-                    // The server validates the bundles only after the payment has succeeded. If
-                    // validation rejects them, the method returns with the money already taken and
-                    // nothing recorded.
-                    bool canSale = RetailGlobal.ServerBll.CertbagFlowValidator(vipNo, ids.ToArray(), dtFlow, ref msg);
-                    if (canSale == false)
-                    {
-                        MessageBox.Show(msg, RetailGlobal.AppTitle, MessageBoxButtons.OK);
                         return;
                     }
 

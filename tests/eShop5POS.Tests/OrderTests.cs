@@ -372,6 +372,39 @@ namespace eShop5POS.Tests
             Assert.Equal("RMB 50", pay.Rows[0]["pay_way"] + " " + System.Convert.ToDecimal(pay.Rows[0]["pay_amount"]).ToString("0"));
         }
 
+        /// <summary>券包销售 by stored value to a card that already has the pack's limit of two: refused before the card is charged.</summary>
+        [Fact]
+        public void CouponPack_OverTheCardsLimit_IsRefusedBeforeTheCardIsCharged()
+        {
+            if (PosRun.Parent()) return;
+            BoExec("insert into t_vip_certbags_flow(flow_no,card_id,certbags_id,sale_num) values('CB0001','88000001','CB001',2)");
+            Ui.When<FrmInputVip>(f =>
+            {
+                TextBox card = Ui.Field<TextBox>(f, "txtInput");
+                card.Text = "88000001";
+                Ui.Key(card, Keys.Return);
+            });
+            Ui.When<FrmCertBagSelect>(f => Ui.Type(f, "a\n"));
+            Ui.When<FrmPayWayMore>(f => Press(Ui.Find(f, c => c.Visible && c.Tag != null && c.Tag.ToString().StartsWith("SAV|"))));
+            Ui.When<FrmPaySavCard>(f =>
+            {
+                Text(f, "tbxCardNo", "88000001");
+                Ui.Key(Ui.Field<TextBox>(f, "tbxCardNo"), Keys.Return);
+                Text(f, "tbxPass", "123456");
+                Press(f, "btnOk");
+            });
+            Ui.When<FrmCertBagSale>(f =>
+            {
+                Ui.Key(f, Keys.F7);                                             // 付款方式: stored value
+                Ui.Key(f, Keys.F2);                                             // 添加券包
+                Ui.Key(f, Keys.Return);
+                f.Close();
+            });
+            Pos.Sale<FrmMain>(main => Other(main, "更多", "券包销售"));
+            Assert.Contains("券包[代金券礼包]每张卡限购2个", Ui.Messages);
+            Assert.Equal(500m, System.Convert.ToDecimal(Bo("select residual_amt from t_rm_vip_info where card_id='88000001'").Rows[0][0]));
+        }
+
         // ---- the rules these jobs rest on ----
 
         [Fact]
