@@ -520,13 +520,12 @@ namespace eShop5POS
                                 }
                             }
 
-                            // The amount to settle is capped at what is still owed after the
-                            // coupons are allocated, and the text value is updated to match. For
-                            // example, a coupon total of 80.00 with lastShouldPay 50.00 is cut to
-                            // 50.00.
-                            if (needbackAmt > lastShouldPay)
+                            // The amount to settle is capped at the amount due, and the text value
+                            // is updated to match. For example, a coupon total of 80.00 with 50.00
+                            // due is cut to 50.00.
+                            if (needbackAmt > maxPayAmt)
                             {
-                                needbackAmt = SIString.TryDec(lastShouldPay);
+                                needbackAmt = SIString.TryDec(maxPayAmt);
                                 _tbxAmt_val = needbackAmt.ToString(RetailGlobal.PosSaleAmtPoint);
                             }
                             // The same amount is checked against the full amount due passed to the

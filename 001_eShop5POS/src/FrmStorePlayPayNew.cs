@@ -514,10 +514,10 @@ namespace eShop5POS
                                 }
                             }
 
-                            // The paid amount is capped at whatever the coupons left uncovered.
-                            if (savAmt > lastShouldPay)
+                            // The paid amount is capped at the amount due.
+                            if (savAmt > maxPayAmt)
                             {
-                                savAmt = SIString.TryDec(lastShouldPay);
+                                savAmt = SIString.TryDec(maxPayAmt);
                                 _tbxAmt_val = savAmt.ToString(RetailGlobal.PosSaleAmtPoint);
                             }
 

@@ -98,7 +98,7 @@ namespace eShop5POS.Tests
         /// The member's 店播 coupons on the 店播券 window of the sale form's pay form: both ticked pay 8.00 of
         /// the member's 13.00 bill (5.00 and 3.00 for their goods) and the rest is cash; then the job goes on.
         /// </summary>
-        static void StorePlayCoupons<TMain, TPay, TWindow>(Action<TMain> then = null) where TMain : Form where TPay : Form where TWindow : Form
+        static void StorePlayCoupons<TMain, TPay, TWindow>(Action<TMain> then = null, bool inTheirBox = false) where TMain : Form where TPay : Form where TWindow : Form
         {
             FaceBound();
             Sqlite.HeadOffice("storeplaybaseurl", PosRun.BackOfficeUrl + "storeplay", true);
@@ -109,7 +109,8 @@ namespace eShop5POS.Tests
                 DataGridView grid = Ui.Field<DataGridView>(f, "dgvSpecList");
                 for (int i = 0; i < grid.Rows.Count; i++)
                 {
-                    Ui.Call(f, "dgvSpecList_CellClick", grid, new DataGridViewCellEventArgs(0, i));
+                    if (inTheirBox) grid.Rows[i].Cells["chk_item"].Value = "1";      // the check box itself keeps its TrueValue
+                    else Ui.Call(f, "dgvSpecList_CellClick", grid, new DataGridViewCellEventArgs(0, i));
                     Ui.Call(f, "dgvSpecList_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
                 }
                 Ui.Key(f, Keys.F5);                                           // 付款
@@ -156,6 +157,16 @@ namespace eShop5POS.Tests
             StorePlayCoupons<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>();
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
             Assert.Equal("101|1|1;102|1|1", Bo("select id, status, sync_id from dbq_coupon_record order by id"));
+        }
+
+        /// <summary>Coupons ticked in their check box: the 店播券 line is the 8.00 they cover, not the 5.00 they leave.</summary>
+        [Fact]
+        public void StorePlayCoupons_TickedInTheirBox_PayWhatTheyCover()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            StorePlayCoupons<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>(inTheirBox: true);
+            Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
         }
 
         /// <summary>
