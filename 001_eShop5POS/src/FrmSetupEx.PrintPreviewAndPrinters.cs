@@ -357,11 +357,11 @@ namespace eShop5POS
             if (cbPrtCnLine.Checked)
             {
                 listPrintStr.Add(new PrintString(itemNameStr, _printLen, TextAlign.Left));
-                listPrintStr.Add(new PrintString(qty + price + amt, _printLen, TextAlign.Right));
+                listPrintStr.Add(new PrintString(price + qty + amt, _printLen, TextAlign.Right));
             }
             else
             {
-                listPrintStr.Add(new PrintString(itemNameStr + qty + price + amt, _printLen, TextAlign.Left));
+                listPrintStr.Add(new PrintString(itemNameStr + price + qty + amt, _printLen, TextAlign.Left));
             }
 
             return listPrintStr;

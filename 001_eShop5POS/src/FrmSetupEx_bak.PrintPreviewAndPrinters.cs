@@ -420,19 +420,19 @@ namespace eShop5POS
             string sAmt = itemAmt.ToString(format);
             sAmt = Gfunc.PrintStrAlign(sAmt, this._printAmtLen, TextAlign.Right);
 
-            // Two-line layout: the item on the first line, then quantity, price and amount
+            // Two-line layout: the item on the first line, then price, quantity and amount
             // right-aligned on the next line.
             if (this.cbPrtCnLine.Checked)
             {
                 listPrtStr.Add(new PrintString(strPrtItemN, _printLen, TextAlign.Left));
-                listPrtStr.Add(new PrintString(strFormat + sPrice + sAmt, _printLen, TextAlign.Right));
+                listPrtStr.Add(new PrintString(sPrice + strFormat + sAmt, _printLen, TextAlign.Right));
             }
 
             else
             {
                 // Single-line layout: all columns are joined, so their widths must fit _printLen
                 // to avoid wrapping.
-                listPrtStr.Add(new PrintString(strPrtItemN + strFormat + sPrice + sAmt, _printLen, TextAlign.Left));
+                listPrtStr.Add(new PrintString(strPrtItemN + sPrice + strFormat + sAmt, _printLen, TextAlign.Left));
             }
 
 

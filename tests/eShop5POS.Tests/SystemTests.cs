@@ -231,6 +231,30 @@ namespace eShop5POS.Tests
             Assert.Equal("7", eShop5POS.Gfunc.GetLocalSysParam("pos", "pc_scalestype", "", RetailGlobal.InitFile));
         }
 
+        /// <summary>The setup form's receipt preview prints each item's price under the price heading and its quantity under the quantity heading, as the sale receipt does.</summary>
+        [Fact]
+        public void Setup_ReceiptPreview_PutsPriceAndQuantityUnderTheirHeadings()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            string[] preview = null;
+            Ui.When<FrmLoginSelectSetup>(s => Ui.Key(s, Keys.F1));                 // POS前台设置
+            Ui.When<FrmSetupEx>(f =>
+            {
+                preview = Ui.Field<TextBox>(f, "txtPrintView").Lines.Select(l => l.TrimEnd()).ToArray();
+                f.Close();
+            });
+            var login = new FrmLogin(Pos.Back);
+            login.Show();
+            Ui.Field<TextBox>(login, "txtUser").Text = "1001";
+            Ui.Field<TextBox>(login, "txtPwd").Text = "123";
+            Ui.Key(login, Keys.F1);                                                 // F1: log in to the settings
+            Ui.Check();
+            string heading = preview.First(l => l.Contains("#0285"));               // price, quantity, amount
+            string item = preview.First(l => l.EndsWith("10.50"));                  // 1 at 10.50, amount 10.50
+            Assert.Equal(heading.Length - heading.IndexOf("#0285"), item.Length - item.IndexOf("10.50"));
+        }
+
         /// <summary>电子秤设置 (F12, 2): a weighed item exported for 寺岗-2 carries its price 48.00 as 4800.</summary>
         [Fact]
         public void ScaleExport_Teraoka2_WritesThePriceWithoutItsDot()
