@@ -168,8 +168,7 @@ namespace eShop5POS
                         #endregion
                         #region 是否税控打印
                         // Each pass prints one full copy. It either goes through the tax printer
-                        // or builds header, items, payment and delivery details, and then closes
-                        // the printer.
+                        // or builds header, items, payment and delivery details.
                         while (iPrintNum > 0)
                         {
                             if (RetailGlobal.gb_print_tax)
@@ -248,15 +247,15 @@ namespace eShop5POS
                                 PrintOut(lis);
                                 PrintFooter(true);
                             }
-                            // ClearInput runs after every copy, and the printer is closed at the
-                            // end of each pass.
+                            // ClearInput and the scale printer's footer run after every copy;
+                            // the receipt printer is closed after the last one.
                             iPrintNum--;
                             ClearInput();
                             if (!String.IsNullOrEmpty(RetailGlobal.PrinterName) && balance != null && balance._isPCBalance)
                             {
                                 ((IPCPrinterCashDrawerBase)balance).FooterPrint();
                             }
-                            else
+                            else if (iPrintNum == 0)
                             {
                                 RetailGlobal.PosPrinter.ClosePrinter();
                             }
@@ -541,9 +540,9 @@ namespace eShop5POS
                             #endregion
                             #region 打印
 
-                            // Unlike the change-float loop, the printer is opened once before this
-                            // loop and closed once after it, and ClearInput is not called between
-                            // copies.
+                            // The printer is opened once before this loop and closed once after
+                            // it. Unlike the change-float loop, the scale printer footer is sent
+                            // once, and ClearInput is not called between copies.
                             while (iPrintNum > 0)
                             {
                                 if (RetailGlobal.gb_print_tax)

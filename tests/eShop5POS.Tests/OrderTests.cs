@@ -295,6 +295,39 @@ namespace eShop5POS.Tests
             Assert.Equal(lines.Rows[0]["flow_no"], order.Rows[0]["flow_no"]);            // the order is taken by this sale
         }
 
+        /// <summary>
+        /// The takeaway list opened on the sale form T, an order accepted meanwhile found on 待结算
+        /// and its 配送小票 printed, with two receipt copies set; how many copies reached the printer.
+        /// </summary>
+        static int DeliverySlipCopies<T>(System.Action<T> openList) where T : Form
+        {
+            Pos.Setting("PrinterName", "Epson TM88III");
+            Pos.Setting("PrinterPort", "COM1");
+            Pos.Setting("pos_prn_num", "2");
+            BoExec("create table if not exists waimai_order_refund(OrderId text, RefundStatus text)");     // the 待结算 list leaves out refunded orders
+            Ui.When<FrmCHOrder>(f =>
+            {
+                Ui.Key(f, Keys.F8);                                             // 待结算
+                // an order accepted on the platform meanwhile, paid on delivery, then 查询
+                BoExec("insert into t_rm_chorder(orderno,ch_branchno,ch_billno,ch_state,ch_payflag,ch_paymode,contact,mobile,vch_address,dt_operdate,diningtime,payAmt) values " +
+                       "('CH0001999901003','0001','MT100003','1','N','2','孙九','13900000014','测试路7号',datetime('now','localtime'),datetime('now','localtime'),6);" +
+                       "insert into t_rm_chorder_detail(orderno,flow_id,item_no,num_num,num_price) values ('CH0001999901003',1,'000002',1,6)");
+                Press(f, "btnSerch");
+                Ui.WaitUntil(() => Ui.Field<DataGridView>(f, "dgvOrderMaster").Rows.Count == 1);
+                Ui.Key(f, Keys.F3);                                             // 打印配送小票
+            });
+            Pos.Sale<T>(openList);
+            string slips = string.Join("", System.IO.Directory.GetFiles("DeviceOutput", "*COM1*").Select(f => System.IO.File.ReadAllText(f, System.Text.Encoding.UTF8)));
+            return slips.Split(new[] { "客户名称:孙九" }, System.StringSplitOptions.None).Length - 1;
+        }
+
+        [Fact]
+        public void TakeawayOrder_DeliverySlip_PrintsEveryCopy()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(2, DeliverySlipCopies<FrmMain>(main => Other(main, "更多", "外卖单")));
+        }
+
         [Fact]
         public void StoredGoods_LeftFromAReceipt_HandedBack()
         {
