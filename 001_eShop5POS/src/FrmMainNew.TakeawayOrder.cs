@@ -201,14 +201,13 @@ namespace eShop5POS
                         i--;
                         ClearInput();
 
-                        // The printer is closed or the scale printer footer is sent inside the
-                        // loop here, so every copy is opened once before the loop but closed after
-                        // each copy.
+                        // The scale printer footer is sent after each copy; the receipt printer,
+                        // opened once before the loop, is closed after the last copy.
                         if (!string.IsNullOrEmpty(RetailGlobal.PrinterName) && bllBalance != null && bllBalance._isPCBalance)
                         {
                             ((eShop5POS.Commen.IPCPrinterCashDrawerBase)bllBalance).FooterPrint();
                         }
-                        else
+                        else if (i == 0)
                         {
                             RetailGlobal.PosPrinter.ClosePrinter();
                         }
@@ -523,8 +522,8 @@ namespace eShop5POS
                             i--;
                         }
 
-                        // Unlike the manual close branch, the printer is closed once after all
-                        // copies have printed.
+                        // Unlike the manual close branch, the scale printer footer is also sent
+                        // once, after all copies have printed.
                         if (!string.IsNullOrEmpty(RetailGlobal.PrinterName) && bllBalance != null && bllBalance._isPCBalance)
                         {
                             ((eShop5POS.Commen.IPCPrinterCashDrawerBase)bllBalance).FooterPrint();

@@ -329,6 +329,14 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void TakeawayOrder_DeliverySlipOnTheNewSaleForm_PrintsEveryCopy()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Assert.Equal(2, DeliverySlipCopies<FrmMainNew>(main => Ui.Call(main, "CallKeyFunc", Ui.Call(main, "GetKeyFunc", "chd"))));
+        }
+
+        [Fact]
         public void StoredGoods_LeftFromAReceipt_HandedBack()
         {
             if (PosRun.Parent()) return;
