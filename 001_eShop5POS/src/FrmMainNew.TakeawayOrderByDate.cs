@@ -613,16 +613,15 @@ namespace eShop5POS
 								this.PrintOut(cHBillPrintData);
 								this.PrintFooter(true);
 							}
-							// This loop closes the printer, or runs FooterPrint, on every pass,
-							// even though the printer was opened once before the loop. It also
-							// clears the input on every pass.
+							// This loop runs FooterPrint and clears the input on every pass; the
+							// printer, opened once before the loop, is closed after the last pass.
 							printTime--;
 							this.ClearInput();
 							if (!string.IsNullOrEmpty(RetailGlobal.PrinterName) && ((ubll != null) && ubll._isPCBalance))
 							{
 								((IPCPrinterCashDrawerBase) ubll).FooterPrint();
 							}
-							else
+							else if (printTime == 0)
 							{
 								RetailGlobal.PosPrinter.ClosePrinter();
 							}

@@ -337,6 +337,14 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void TakeawayOrder_DeliverySlipFromTheNotice_PrintsEveryCopy()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Assert.Equal(2, DeliverySlipCopies<FrmMainNew>(main => main.FunKeyCH(System.DateTime.Today, System.DateTime.Now)));   // what a click on the takeaway notice opens
+        }
+
+        [Fact]
         public void StoredGoods_LeftFromAReceipt_HandedBack()
         {
             if (PosRun.Parent()) return;
