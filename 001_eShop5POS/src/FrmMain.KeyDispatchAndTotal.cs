@@ -73,8 +73,8 @@ namespace eShop5POS
                         {
                             MessageBox.Show("最大可允许盘点商品不能超过800个", RetailGlobal.AppTitle);
                             ClearInput();
+                            return;
                         }
-                        return;
                     }
                     int oldFlowCount = bindingSaleFlow.Count;
                     if (RetailGlobal.ZbmSearchFirst)

@@ -351,5 +351,24 @@ namespace eShop5POS.Tests
             Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000028\n1u+"));
             Assert.Equal(new[] { "000002 6" }, Rows(Saved("select item_no, sale_money from t_rm_saleflow")));
         }
+
+        /// <summary>
+        /// Stocktaking (其它 → 存货盘点单 with a count sheet kept on the till): the PLU key (Enter)
+        /// enters the item as a line of the count while the count holds fewer than 800 lines.
+        /// </summary>
+        [Fact]
+        public void Stocktaking_ItemKey_EntersTheItem()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Sale<FrmMain>(main =>
+            {
+                new eShop5POS.DAL.PosDal().SaveTempCheckNoDTO(new eShop5POS.MODEL.CheckNoDTO { sheet_no = "PD0001", branch_no = "0001", branch_name = "0001", oper_range = "0", oper_range_name = "全场盘点", check_cls = "" });
+                main.FunKeyPosCR();
+                Assert.Equal(PosStatus.PD, Ui.Field<PosStatus>(main, "_posStatus"));
+                Ui.Type(main, "6900000000011\n");
+                Assert.Equal("000001", Lines(main).Single().item_no);
+                main.ResetSaleState();                            // the count is not taken further here
+            });
+        }
     }
 }
