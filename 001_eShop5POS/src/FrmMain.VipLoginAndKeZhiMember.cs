@@ -20,7 +20,7 @@ namespace eShop5POS
         private void VipLogin(string strCardNo)
         {
             //非销售模式
-            if ((_posState != PosOpState.PLU) || _curSaleWay != PosSaleWay.Sale)
+            if ((_posState != PosOpState.PLU && _posState != PosOpState.PAY) || _curSaleWay != PosSaleWay.Sale)
             {
                 ShowMessage(Language.GetString("#0022"));
                 ClearInput();

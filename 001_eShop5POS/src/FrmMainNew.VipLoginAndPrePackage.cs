@@ -18,9 +18,9 @@ namespace eShop5POS
     {
         private void VipLogin(string strCardNo)
         {
-            // Login and logout are accepted only in the SALE state with a normal sale. Because of
-            // this guard the Return check and the PAY-state checks below cannot pass here.
-            if (_posState != PosOpState.PLU || _curSaleWay != PosSaleWay.Sale)
+            // Login and logout are accepted only in the SALE and PAY states with a normal sale.
+            // Because of this guard the Return check below cannot pass here.
+            if ((_posState != PosOpState.PLU && _posState != PosOpState.PAY) || _curSaleWay != PosSaleWay.Sale)
             {
                 ShowMessage(Language.GetString("#0022"));
                 ClearInput();

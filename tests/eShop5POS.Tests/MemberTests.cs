@@ -54,6 +54,31 @@ namespace eShop5POS.Tests
             Assert.Equal(120m + 13m, System.Convert.ToDecimal(Vip("acc_num")));   // a point a yuan of the 13 paid
         }
 
+        /// <summary>The member key on the pay form's sale (no payment entered yet): the member is taken and the sale repriced at member prices.</summary>
+        [Fact]
+        public void VipKey_AtThePayStage_MemberPrices()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmInputVip>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmPay>(pay =>
+            {
+                FrmMain main = Ui.Field<FrmMain>(pay, "_frmMain");
+                Ui.Type(main, "M");                                   // the vip key
+                Assert.True(main._vipSaleState);
+                Ui.Tap(pay, "1", "3", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            DataTable lines = Sqlite.Query(Sqlite.Sale, "select item_no, sale_price, card_id from t_rm_saleflow order by flow_id");
+            Assert.Equal(new[] { "000001|7.5|88000001", "000002|5.5|88000001" },
+                lines.Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim() + "|" + System.Convert.ToDecimal(r[1]) + "|" + r[2].ToString().Trim()));
+        }
+
         [Fact]
         public void VipKey_MemberGiftItem_TakenWithTheSale()
         {

@@ -44,7 +44,7 @@ namespace eShop5POS.Tests
 
         /// <summary>
         /// The member key (m) on the new sale form at the pay stage opens the member entry, as the
-        /// dispatch has it; the member login (VipLogin) then refuses outside item entry (#0022).
+        /// dispatch has it; with no payment entered yet the member is taken and the sale repriced.
         /// </summary>
         [Fact]
         public void MemberKey_AtThePayStageOfTheNewSaleForm_OpensTheMemberEntry()
@@ -64,9 +64,9 @@ namespace eShop5POS.Tests
                 FrmMainNew main = Ui.Field<FrmMainNew>(pay, "_frmMain");
                 Ui.Type(main, "m");
                 Assert.True(asked);
-                Assert.False(main._vipSaleState);
-                Assert.Contains("#0022", Ui.Field<Control>(main, "lbMessage").Text);
-                Ui.Tap(pay, "1", "4", "enter");
+                Assert.True(main._vipSaleState);
+                Assert.Equal(7.5m, main._listSaleFlow[0].sale_price);  // the member price, not 8
+                Ui.Tap(pay, "1", "3", "enter");
                 Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
                 Ui.Tap(pay, "enter");
             });
