@@ -367,28 +367,30 @@ namespace eShop5POS
                 }
             }
 
-            // The wait task is started only while _delayTask is null. It sleeps PayCodeWaitMs
-            // under delayLock, then presses Enter on the UI thread, so a scanned code is submitted
-            // without a manual Enter.
+            // The wait task is started only while _delayTask is null. It sleeps PayCodeWaitMs,
+            // then presses Enter on the UI thread, so a scanned code is submitted without a manual
+            // Enter. It holds no lock while it sleeps or waits for the UI thread, so further keys
+            // of the scan are taken meanwhile.
             if (_delayTask == null) {
                 try {
                     _delayTask = Task.Factory.StartNew(() => {
-                        lock (delayLock) {
-                            Thread.Sleep(RetailGlobal.PayCodeWaitMs);
-                            // The automatic Enter is skipped while a password dialog or FrmPCheck
-                            // is showing, and always in restaurant mode.
-                            if (!FrmPCheckVA.IsPwdInput && !FrmStartDialog.IsPwdInput && !FrmPCheck.IsFormShow) {
-                                Invoke(new EventHandler(delegate {
-                                    if (!RetailGlobal.IsRestaurant)
-                                        btnNumEnter_Click(btnNumEnter, null);
-                                }));
-                            }
+                        Thread.Sleep(RetailGlobal.PayCodeWaitMs);
+                        // The automatic Enter is skipped while a password dialog or FrmPCheck
+                        // is showing, and always in restaurant mode.
+                        if (!FrmPCheckVA.IsPwdInput && !FrmStartDialog.IsPwdInput && !FrmPCheck.IsFormShow) {
+                            Invoke(new EventHandler(delegate {
+                                if (!RetailGlobal.IsRestaurant)
+                                    btnNumEnter_Click(btnNumEnter, null);
+                            }));
                         }
-                        // These resets run after the lock is released, so the key buffer, host key
-                        // and after-Enter count start empty for the next burst of keys.
-                        _hostKey = string.Empty;
-                        _inputSB.Clear();
-                        _afterEnterNum = 0;
+                        // These resets run under delayLock, as KeyDown fills the same buffers, so
+                        // the key buffer, host key and after-Enter count start empty for the next
+                        // burst of keys.
+                        lock (delayLock) {
+                            _hostKey = string.Empty;
+                            _inputSB.Clear();
+                            _afterEnterNum = 0;
+                        }
                     });
                 }
                 catch (Exception ee) {

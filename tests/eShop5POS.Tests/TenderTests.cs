@@ -101,6 +101,24 @@ namespace eShop5POS.Tests
             Assert.Equal(486m, Balance());
         }
 
+        /// <summary>The cashier types the amount on the keyboard, keys 100 ms apart: the pay form enters it by itself (PayCodeWaitMs) and the bill is paid.</summary>
+        [Fact]
+        public void KeyboardAmount_IsEnteredByItself()
+        {
+            if (PosRun.Parent()) return;
+            Ui.When<FrmPay>(pay => Settle(pay, () =>
+            {
+                TextBox box = Ui.Field<TextBox>(pay, "txtPayInput");
+                Ui.Key(pay, Keys.D1);
+                box.Text = "1";
+                System.Threading.Thread.Sleep(100);
+                Ui.Key(pay, Keys.D4);
+                box.Text = "14";
+            }));
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
+            Assert.Equal("RMB 14.00 A", Pay(Pays().Single()));
+        }
+
         [Fact]
         public void StoredValueCard_WrongPassword_IsRefused()
         {
