@@ -261,8 +261,8 @@ namespace eShop5POS
                         suitItem.suit_flag = "N";
                         suitItem.suit_item_no = result.item_no;
                         suitItem.parent_flowid = result.flow_id;
-                        bindingSaleFlow.Add(suitItem);
                         suitItem.flow_id = bindingSaleFlow.Count + 1;
+                        bindingSaleFlow.Add(suitItem);
                     }
                 }
                 return true;

@@ -281,8 +281,8 @@ namespace eShop5POS
                                                 suitItem.suit_flag = "N";
                                                 suitItem.suit_item_no = result.item_no;
                                                 suitItem.parent_flowid = result.flow_id;
-                                                this.bindingSaleFlow.Add(suitItem);
                                                 suitItem.flow_id = this.bindingSaleFlow.Count + 1;
+                                                this.bindingSaleFlow.Add(suitItem);
                                             }
                                         }
                                     }

@@ -84,6 +84,70 @@ namespace eShop5POS.Tests
             Assert.Equal("1|0001", string.Join("|", Server("select status, take_branch from t_rm_vip_gift_goods").Rows[0].ItemArray));
         }
 
+        /// <summary>
+        /// Two pick-up vouchers (领用券) of the member, each for a set (套餐 100009: bread and croissant),
+        /// taken at member entry: the sets and their parts are lines 1-6, and the bill is held with
+        /// all six.
+        /// </summary>
+        [Fact]
+        public void VipKey_TwoPickUpVouchersForSets_EachLineItsOwnNumber()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            PickUpVouchersForSets<FrmMainNew>();
+        }
+
+        /// <summary>The same pick-up vouchers on the default sale form FrmMain.</summary>
+        [Fact]
+        public void VipKey_TwoPickUpVouchersForSets_OnTheDefaultSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            PickUpVouchersForSets<FrmMain>();
+        }
+
+        static void PickUpVouchersForSets<TMain>() where TMain : Form
+        {
+            ServerExec(@"insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,change_price,en_dis,main_supcust,build_date,vip_acc_flag,vip_acc_num,scheme_price,day_clean) values
+                ('100009','19','早餐套餐','01','01','自制','套','',10,10,14,14,'8','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,14,'0');
+                insert into t_bd_item_combsplit(comb_item_no,item_no,item_qty,sort_no) values ('100009','000001',1,1),('100009','000002',1,2);
+                insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values
+                    ('LY0000000001','1',0,'0','','','','','88000001','2024-01-01','2099-12-31'),('LY0000000002','1',0,'0','','','','','88000001','2024-01-01','2099-12-31')");
+            Ui.When<FrmInputVip>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtInput").Text = "88000001";
+                Ui.Key(Ui.Field<TextBox>(frm, "txtInput"), Keys.Return);
+            });
+            Ui.When<FrmGiftCertShow>(frm =>
+            {
+                Ui.Key(frm, Keys.F1);                                    // tick both pick-up vouchers
+                foreach (DataRow r in ((DataTable)Ui.Field<BindingSource>(frm, "bindingSource1").DataSource).Rows)
+                    r.EndEdit();                                         // committed as the grid does on leaving (Mono's grid keeps the row in edit)
+                Ui.Call(frm, "btnOk_Click", null, System.EventArgs.Empty);
+            });
+            Ui.When<FrmGiftCertL>(frm =>
+            {
+                Ui.WaitUntil(() => frm.giftNo != "");
+                var goods = new DataTable();                             // the voucher's goods: the set at 10
+                goods.Columns.Add("item_no");
+                goods.Columns.Add("sale_price", typeof(decimal));
+                goods.Rows.Add("100009", 10m);
+                Ui.Field<DataGridView>(frm, "dvList").DataSource = goods;
+                Ui.Field<DataGridView>(frm, "dvList").Rows[0].Selected = true;
+                Ui.Key(frm, Keys.Return);
+            });
+            string ids = null;
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Type(main, "m");
+                var lines = Ui.Field<System.Collections.Generic.List<EVMETOR.MODEL.t_rm_saleflow>>(main, "_listSaleFlow");
+                Ui.WaitUntil(() => lines.Count == 6);
+                ids = string.Join(" ", lines.Select(l => l.flow_id));
+                Ui.Type(main, "p");                                      // hold the bill
+            });
+            Assert.Equal("1 2 3 4 5 6", ids);
+            Assert.Equal("1 100009;2 000001;3 000002;4 100009;5 000001;6 000002", string.Join(";", Sqlite.Query(Sqlite.Sale, "select flow_id, item_no from t_rm_hungflow order by flow_id").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1].ToString().Trim())));
+        }
+
         [Fact]
         public void VipQuery_FindsTheMember_AndItsStoredValueFlow()
         {
