@@ -1048,8 +1048,7 @@ namespace eShop5POS
 
                 try
                 {
-                    // F2 or the download-data label: the data is downloaded before the sales
-                    // window opens.
+                    // F2: the data is downloaded before the sales window opens.
                     if (_isEnterToDownloadData)
                     {
                         _isEnterToDownloadData = false;

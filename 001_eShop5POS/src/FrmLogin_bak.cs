@@ -1138,8 +1138,7 @@ namespace eShop5POS
             _loginParm = "";
             try
             {
-                // F2 or the download-data label: the data is downloaded before the sales window
-                // opens.
+                // F2 or the download-data label: the data is downloaded once the login succeeds.
                 if (_isEnterToDownloadData)
                 {
                     _isEnterToDownloadData = false;
