@@ -67,9 +67,9 @@ namespace eShop5POS
 						Dt.Columns.Add(new DataColumn("value_type", typeof(int)));
 						Dt.Columns.Add(new DataColumn("check_flag_desc", typeof(string)));
 						Dt.Columns.Add(new DataColumn("couponId", typeof(long)));
-						// A missing or empty voucher list counts as a failure and returns null,
-						// not an empty table.
-						bool flag6 = responseDTO.data.couponRecordList == null || responseDTO.data.couponRecordList.Count <= 0;
+						// A missing data object or a missing or empty voucher list counts as a
+						// failure and returns null, not an empty table.
+						bool flag6 = responseDTO.data == null || responseDTO.data.couponRecordList == null || responseDTO.data.couponRecordList.Count <= 0;
 						if (flag6)
 						{
 							lbMsg = "提示:当前并无可用礼券！请重试!";
@@ -410,9 +410,9 @@ namespace eShop5POS
 						}
 						else
 						{
-							// The phone is put into the filter expression without quotes, so
-							// Select compares it as a number.
-							DataRow[] drs = dt_vip.Select(string.Format("mobile={0}", phone));
+							// The phone is quoted in the filter expression, so Select compares it
+							// as text.
+							DataRow[] drs = dt_vip.Select(string.Format("mobile='{0}'", phone.Replace("'", "''")));
 							bool flag6 = drs.Length > 0;
 							if (flag6)
 							{
@@ -567,13 +567,16 @@ namespace eShop5POS
 				request.Timeout = 20000;
 				byte[] bytes = Encoding.UTF8.GetBytes(body);
 				request.ContentLength = bytes.Length;
-				request.GetRequestStream().Write(bytes, 0, bytes.Length);
-				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+				using (System.IO.Stream reqStream = request.GetRequestStream())
+				{
+					reqStream.Write(bytes, 0, bytes.Length);
+				}
 				// The stream is read as UTF-8, which is StreamReader's default.
-				System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream());
-				string str = sr.ReadToEnd();
-				sr.Close();
-				return str;
+				using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+				using (System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream()))
+				{
+					return sr.ReadToEnd();
+				}
 			}
 			catch (Exception ex)
 			{

@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Stubs.FaceRecognition;
 using Xunit;
@@ -97,11 +100,12 @@ namespace eShop5POS.Tests
         /// <summary>
         /// The member's 店播 coupons on the 店播券 window of the sale form's pay form: both ticked pay 8.00 of
         /// the member's 13.00 bill (5.00 and 3.00 for their goods) and the rest is cash; then the job goes on.
+        /// confirm, if given, is what the cashier does on the window instead of 付款; baseUrl another 店播 API.
         /// </summary>
-        static void StorePlayCoupons<TMain, TPay, TWindow>(Action<TMain> then = null, bool inTheirBox = false) where TMain : Form where TPay : Form where TWindow : Form
+        static void StorePlayCoupons<TMain, TPay, TWindow>(Action<TMain> then = null, bool inTheirBox = false, Action<TWindow> confirm = null, string baseUrl = null) where TMain : Form where TPay : Form where TWindow : Form
         {
             FaceBound();
-            Sqlite.HeadOffice("storeplaybaseurl", PosRun.BackOfficeUrl + "storeplay", true);
+            Sqlite.HeadOffice("storeplaybaseurl", baseUrl ?? PosRun.BackOfficeUrl + "storeplay", true);
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
             Ui.When<FrmInputVip>(Member);
             Ui.When<TWindow>(f =>
@@ -113,7 +117,8 @@ namespace eShop5POS.Tests
                     else Ui.Call(f, "dgvSpecList_CellClick", grid, new DataGridViewCellEventArgs(0, i));
                     Ui.Call(f, "dgvSpecList_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
                 }
-                Ui.Key(f, Keys.F5);                                           // 付款
+                if (confirm != null) confirm(f);
+                else Ui.Key(f, Keys.F5);                                      // 付款
             });
             Ui.When<TPay>(pay =>
             {
@@ -167,6 +172,43 @@ namespace eShop5POS.Tests
             Pos.Setting("pos_start_oldfrommain", "0");
             StorePlayCoupons<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>(inTheirBox: true);
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
+        }
+
+        /// <summary>店播 answers 200 with no data: the window says there are no coupons, and the bill is paid in cash.</summary>
+        [Fact]
+        public void StorePlayCoupons_AnswerWithoutData_NoCouponsToPick()
+        {
+            if (PosRun.Parent()) return;
+            var api = new HttpListener();
+            string url = "http://127.0.0.1:" + PosRun.FreePort() + "/";
+            api.Prefixes.Add(url);
+            api.Start();
+            new Thread(() =>
+            {
+                byte[] reply = Encoding.UTF8.GetBytes("{\"code\":200,\"msg\":\"success\"}");
+                while (true) { HttpListenerContext c = api.GetContext(); c.Response.OutputStream.Write(reply, 0, reply.Length); c.Response.Close(); }
+            }) { IsBackground = true }.Start();
+            string shown = null;
+            StorePlayCoupons<FrmMain, FrmPay, FrmStorePlayPay>(baseUrl: url + "storeplay", confirm: f =>
+            {
+                shown = Ui.Field<Label>(f, "lbMsg").Text;
+                Ui.Click(Ui.Field<Control>(f, "btnClose"));
+            });
+            Assert.Equal("提示:当前并无可用礼券！请重试!", shown);
+            Assert.Equal(new[] { "RMB|13.00|A||" }, Pays());
+        }
+
+        /// <summary>店播 registers a phone that is a card's number and another card's mobile: the card with that mobile is taken.</summary>
+        [Fact]
+        public void StorePlayCardId_PhoneOnSeveralCards_TakesTheOneWithThatMobile()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_rm_vip_info(card_id,card_no,card_type,vip_name,mobile,card_status) values ('88000002','13800000001','01','李四','','0')");
+            bool found = false;
+            string created = "";
+            Pos.Sale<FrmMain>(main => found = StorePlayFaceMarager.GetStorePlayCardId("SPF00000001", "张三", "13800000001", ref created));
+            Assert.True(found);
+            Assert.Equal("", created);
         }
 
         /// <summary>
