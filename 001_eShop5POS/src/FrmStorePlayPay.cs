@@ -618,15 +618,16 @@ namespace eShop5POS
 
                             specAmt = needbackAmt;
 
-                            RetailGlobal.OperLogger.WriteLog(new LoggerModel() { sheetNo = flowNo1, operType = "DBQ", money = needbackAmt, strMemo = "店播券付款成功", operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0.00M, isGenFlowNo = false });
                             // This flag stops a second confirm from running the coupon path again
-                            // once a payment in this dialog has gone through.
+                            // once a payment in this dialog has gone through; a failed consume
+                            // sets it back so the payment can be tried again.
                             _payStatic = false;
 
                             #endregion
 
                             //店播扣减POS弹框
-                            StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo);
+                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo)) { _payStatic = true; MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle); return; }
+                            RetailGlobal.OperLogger.WriteLog(new LoggerModel() { sheetNo = flowNo1, operType = "DBQ", money = needbackAmt, strMemo = "店播券付款成功", operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0.00M, isGenFlowNo = false });
 
                             break;
                         #endregion

@@ -174,6 +174,23 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
         }
 
+        /// <summary>店播 refuses the coupons' use (one is used meanwhile): the window says so and stays, and the cashier pays again once they can be used.</summary>
+        [Fact]
+        public void StorePlayCoupons_UseRefused_TheWindowStaysToPayAgain()
+        {
+            if (PosRun.Parent()) return;
+            StorePlayCoupons<FrmMain, FrmPay, FrmStorePlayPay>(confirm: f =>
+            {
+                Sqlite.Exec(Sqlite.BackOffice, "update dbq_coupon_record set status='1' where id=102");
+                Ui.Key(f, Keys.F5);
+                Sqlite.Exec(Sqlite.BackOffice, "update dbq_coupon_record set status='0' where id=102");
+                Ui.Key(f, Keys.F5);
+            });
+            Assert.Contains("店播券扣减失败!", Ui.Messages);
+            Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
+            Assert.Equal("101|1|1;102|1|1", Bo("select id, status, sync_id from dbq_coupon_record order by id"));
+        }
+
         /// <summary>店播 answers 200 with no data: the window says there are no coupons, and the bill is paid in cash.</summary>
         [Fact]
         public void StorePlayCoupons_AnswerWithoutData_NoCouponsToPick()
