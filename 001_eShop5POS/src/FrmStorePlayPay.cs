@@ -626,7 +626,12 @@ namespace eShop5POS
                             #endregion
 
                             //店播扣减POS弹框
-                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo)) { _payStatic = true; MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle); return; }
+                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo))
+                            {
+                                _payStatic = true;
+                                MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle);
+                                return;
+                            }
                             RetailGlobal.OperLogger.WriteLog(new LoggerModel() { sheetNo = flowNo1, operType = "DBQ", money = needbackAmt, strMemo = "店播券付款成功", operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0.00M, isGenFlowNo = false });
 
                             break;
