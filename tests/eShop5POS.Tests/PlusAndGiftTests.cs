@@ -172,5 +172,24 @@ namespace eShop5POS.Tests
             Assert.Contains("储值卡单笔消费不能超过10.00元", Ui.Messages);
             Assert.Equal("500", Server("select cast(residual_amt as int) from t_rm_vip_info where card_id='88000001'"));
         }
+
+        /// <summary>
+        /// Points for buying listed goods (t_rm_vipscoregift_*): the sale's total is weighed once
+        /// against a rule's amount, and each rule met gives its points, also when two give the same.
+        /// </summary>
+        [Fact]
+        public void GiftScore_TheTotalCountsOnce_EachRuleMetGivesItsPoints()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            Sqlite.Exec("item.db", "insert into t_rm_vipscoregift_master(sheet_no,begin_date,end_date,vip_type,buy_amt,gift_score,range_flag,approve_flag,gift_type) values " +
+                "('SG01','2024-01-01 00:00:00','2099-12-31 23:59:59','Y',20,5,'C','1','0')," +     // class 01: 5 points from 20 spent
+                "('SG02','2024-01-01 00:00:00','2099-12-31 23:59:59','Y',10,3,'I','1','0')," +     // item 000003: 3 points from 10
+                "('SG03','2024-01-01 00:00:00','2099-12-31 23:59:59','Y',10,3,'C','1','0');" +     // class 02: 3 points from 10
+                "insert into t_rm_vipscoregift_detail(sheet_no,var_code) values ('SG01','01'),('SG02','000003'),('SG03','02');" +
+                "insert into t_rm_vipscoregift_branch(sheet_no,branch_no) values ('SG01','0001'),('SG02','0001'),('SG03','0001')");
+            Assert.Equal(0m, RetailGlobal.Bll.GetGiftScore("'000001','000002',''", "0001", "01", "A", 14, "0"));   // two class-01 items, 14 spent: short of 20
+            Assert.Equal(6m, RetailGlobal.Bll.GetGiftScore("'000003',''", "0001", "01", "A", 98, "0"));             // both 3-point rules are met
+        }
     }
 }

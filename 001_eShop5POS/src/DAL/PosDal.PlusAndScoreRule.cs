@@ -367,37 +367,37 @@ namespace eShop5POS.DAL {
             try {
                 // item_nos is placed directly into the IN lists. The caller must pass a ready,
                 // quoted, comma-separated list. The three branches cover rules by item (range
-                // 'I'), by brand ('B') and by class prefix ('C'). UNION removes equal gift_score
-                // values across the branches before they are summed.
+                // 'I'), by brand ('B') and by class prefix ('C'). Each rule met gives one row with
+                // its sheet_no, so two rules with equal gift_score are both summed.
                 string strSQL = string.Format(@"select SUM(a.gift_score)
 			from
 			(
-				select distinct d.gift_score
+				select distinct d.sheet_no,d.gift_score
 				from t_bd_item_info e 
 				inner join t_rm_vipscoregift_detail b on e.item_no=b.var_code
 				inner join t_rm_vipscoregift_branch c on b.sheet_no=c.sheet_no and c.branch_no=@branch_no
 				inner join t_rm_vipscoregift_master d on c.sheet_no=d.sheet_no and d.approve_flag='1' and d.range_flag='I' and @now>= d.begin_date and @now<=d.end_date and d.vip_type in ('Y',@vip_type)
 				where e.item_no in ({0}) AND e.vip_acc_flag='1' AND d.gift_type=@gift_type
 				group by d.sheet_no,d.range_flag,d.buy_amt,d.gift_score
-				having SUM(case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
+				having (case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
 				union
-				select distinct d.gift_score
+				select distinct d.sheet_no,d.gift_score
 				from t_bd_item_info e 
 				inner join t_rm_vipscoregift_detail b on e.item_brand=b.var_code
 				inner join t_rm_vipscoregift_branch c on b.sheet_no=c.sheet_no and c.branch_no=@branch_no
 				inner join t_rm_vipscoregift_master d on c.sheet_no=d.sheet_no and d.approve_flag='1' and d.range_flag='B' and @now>= d.begin_date and @now<=d.end_date and d.vip_type in ('Y',@vip_type)
 				where e.item_no in ({0}) AND e.vip_acc_flag='1' AND d.gift_type=@gift_type
 				group by d.sheet_no,d.range_flag,d.buy_amt,d.gift_score
-				having SUM(case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
+				having (case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
 				union
-				select distinct d.gift_score
+				select distinct d.sheet_no,d.gift_score
 				from t_bd_item_info e 
 				inner join t_rm_vipscoregift_detail b on substr(e.item_clsno,1,length(b.var_code))=b.var_code
 				inner join t_rm_vipscoregift_branch c on b.sheet_no=c.sheet_no and c.branch_no=@branch_no 
 				inner join t_rm_vipscoregift_master d on c.sheet_no=d.sheet_no and d.approve_flag='1' and d.range_flag='C' and @now>= d.begin_date and @now<=d.end_date and d.vip_type in ('Y',@vip_type)
 				where e.item_no in ({0}) AND e.vip_acc_flag='1' AND d.gift_type=@gift_type
 				group by d.sheet_no,d.range_flag,d.buy_amt,d.gift_score
-				having SUM(case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
+				having (case @sell_way when 'B' then -@sale_money else @sale_money end)>=d.buy_amt
 			)a", item_nos);
 
                 SQLiteParameter[] sp = new SQLiteParameter[] {
