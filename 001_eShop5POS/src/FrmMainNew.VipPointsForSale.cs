@@ -23,7 +23,7 @@ namespace eShop5POS
 		/// them through InsertVipAccList. Table 0 holds the sale lines and table 1 the payment
 		/// lines, and table 1 must have at least one row because row 0 supplies the voucher and
 		/// flow numbers, the sell way, the sale amount and the date. Any exception along the way
-		/// makes the method return 0 and skips the recording.
+		/// makes the method return 0 and skips the recording; it is written to the error log.
 		/// </summary>
 		private decimal GetVipCurConsumeAccPos(DataSet ds, bool isStore)
 		{
@@ -1041,8 +1041,9 @@ namespace eShop5POS
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Gfunc.WriteErrorLog("计算会员积分失败:" + ex.ToString());
 				result = 0m;
 			}
 			return result;

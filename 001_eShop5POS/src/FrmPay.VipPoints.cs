@@ -1141,10 +1141,11 @@ namespace eShop5POS
                 // order, including a score of 0.
                 RetailGlobal.ServerBll.InsertVipAccList(_frmMain.VipInfo.card_id, vipCardFlowNo, vipCardType, RetailGlobal.BranchNo, flow, vipscore, RetailGlobal.CashierNo, strDate, absValue);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any exception, from a missing item row or a bad config number to a failed
-                // insert, makes the method return 0. No error is reported.
+                // insert, makes the method return 0. The error is written to the error log.
+                Gfunc.WriteErrorLog("计算会员积分失败:" + ex.ToString());
                 vipscore = 0;
             }
             return vipscore;

@@ -20,8 +20,8 @@ namespace eShop5POS
     {
         /// <summary>
         /// Calculates and records this sale's loyalty points for the current member. It returns the
-        /// recorded value, which is negative when returns outweigh sales. It returns 0 with nothing
-        /// written when points do not apply or the calculation fails.
+        /// recorded value, which is negative when returns outweigh sales. It returns 0 with no points
+        /// written when points do not apply or the calculation fails; a failure goes to the error log.
         /// </summary>
         private decimal GetVipCurConsumeAccPos(DataSet ds, bool isStore)
         {
@@ -1219,8 +1219,9 @@ namespace eShop5POS
             catch (Exception ee)
             {
                 // Any failure, such as a missing item row, a bad number in a setting or an empty
-                // pay table, gives 0 points. If it happens before InsertVipAccList, no record is
-                // written.
+                // pay table, gives 0 points and is written to the error log. If it happens before
+                // InsertVipAccList, no record is written.
+                Gfunc.WriteErrorLog("计算会员积分失败:" + ee.ToString());
                 vipaccnum = 0;
             }
             return vipaccnum;

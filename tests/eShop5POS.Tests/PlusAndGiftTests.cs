@@ -191,5 +191,22 @@ namespace eShop5POS.Tests
             Assert.Equal(0m, RetailGlobal.Bll.GetGiftScore("'000001','000002',''", "0001", "01", "A", 14, "0"));   // two class-01 items, 14 spent: short of 20
             Assert.Equal(6m, RetailGlobal.Bll.GetGiftScore("'000003',''", "0001", "01", "A", 98, "0"));             // both 3-point rules are met
         }
+
+        /// <summary>Working out a member's points after a sale fails on a bill without pay lines: the sale gets 0 and the error is in the error log.</summary>
+        [Fact]
+        public void VipPoints_AFailure_IsLogged()
+        {
+            if (PosRun.Parent()) return;
+            decimal points = -1;
+            Pos.Sale<FrmMain>(main =>
+            {
+                var ds = new DataSet();
+                ds.Tables.Add(new DataTable());
+                ds.Tables.Add(new DataTable());
+                using (var pay = new FrmPay(main)) points = (decimal)Ui.Call(pay, "GetVipCurConsumeAccPos", ds, true);
+            });
+            Assert.Equal(0m, points);
+            Assert.Contains("计算会员积分失败", System.IO.File.ReadAllText("log/Error" + System.DateTime.Today.ToString("yyyyMMdd") + ".txt"));
+        }
     }
 }
