@@ -379,5 +379,19 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "CRD 销售 8.00", "GZH 销售 50.00", "RMB D 6.00", "RMB 退货 6.00", "RMB 销售 20.00" }, rows);
             Assert.Equal("应交金额：16.00", total);
         }
+
+        /// <summary>The shift totals (PosDal.GetPayCash) count this cashier's repayment change (挂账回款, 'D' rows) only.</summary>
+        [Fact]
+        public void ShiftTotals_RepaymentChange_IsThisCashiersOnly()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            foreach (string v in new[] { "'R1',1,'A','#挂账回款',30,'1001'", "'R1',2,'D','',5,'1001'", "'R2',1,'A','#挂账回款',40,'1002'", "'R2',2,'D','',7,'1002'" })
+                Sqlite.Exec(Sqlite.Sale, "insert into t_rm_payflow(flow_no,flow_id,sell_way,memo,pay_amount,oper_id,pay_way,branch_no,coin_rate,oper_date) values (" + v +
+                    ",'RMB','0001',1,datetime('now','localtime','-5 minutes'))");
+            var dal = Ui.Field<eShop5POS.DAL.PosDal>(RetailGlobal.Bll, "_dal");
+            DataSet ds = dal.GetPayCash("0001", "1001", System.DateTime.Now.AddHours(-1), System.DateTime.Now);
+            Assert.Equal(5m, System.Convert.ToDecimal(ds.Tables["t_rm_gzhkzl"].Rows[0][0]));
+        }
     }
 }

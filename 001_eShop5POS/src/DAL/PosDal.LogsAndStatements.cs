@@ -608,19 +608,18 @@ namespace eShop5POS.DAL
                 #endregion
                 #region 统计挂账回款金额
                 strb = new StringBuilder();
-                // Sums the 'D' rows that share a flow_no with a repayment row. Unlike the other
-                // totals, this query has no oper_id filter, so it covers every cashier in the
-                // branch.
+                // Sums this cashier's 'D' rows that share a flow_no with a repayment row.
                 strb.Append("select ifnull(sum(a.pay_amount),0)  ");
                 strb.Append("from t_rm_payflow a ");
                 strb.Append("inner join  ");
                 strb.Append("( ");
                 strb.AppendFormat("  select flow_no from t_rm_payflow where branch_no like @branch_no || '%' and memo like '%挂账回款' and datetime(oper_date)>='{0}' and datetime(oper_date)<='{1}' ", dtFrom.ToString("yyyy-MM-dd HH:mm:ss"), dtTo.ToString("yyyy-MM-dd HH:mm:ss"));
                 strb.Append(")b on a.flow_no=b.flow_no ");
-                strb.AppendFormat("where a.branch_no like @branch_no || '%' and datetime(a.oper_date)>='{0}' and datetime(a.oper_date)<='{1}' and a.sell_way='D' ", dtFrom.ToString("yyyy-MM-dd HH:mm:ss"), dtTo.ToString("yyyy-MM-dd HH:mm:ss"));
+                strb.AppendFormat("where a.branch_no like @branch_no || '%' and datetime(a.oper_date)>='{0}' and datetime(a.oper_date)<='{1}' and a.sell_way='D' and a.oper_id = @oper_id ", dtFrom.ToString("yyyy-MM-dd HH:mm:ss"), dtTo.ToString("yyyy-MM-dd HH:mm:ss"));
                 DataTable dt_todaygzHK = new DataTable("t_rm_gzhkzl");
                 dataAdapter = new SQLiteDataAdapter(strb.ToString(), dbPosSale);
                 dataAdapter.SelectCommand.Parameters.AddWithValue("@branch_no", branchNo ?? string.Empty);
+                dataAdapter.SelectCommand.Parameters.AddWithValue("@oper_id", cashierId ?? string.Empty);
                 dataAdapter.Fill(dt_todaygzHK);
                 ds.Tables.Add(dt_todaygzHK);
                 strb = null;
