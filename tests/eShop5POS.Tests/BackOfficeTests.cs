@@ -67,6 +67,26 @@ namespace eShop5POS.Tests
             Assert.Equal("0", vip["card_status"]);
         }
 
+        /// <summary>
+        /// The branch format support (包材出品支持): an incremental load replaces the rows of its package
+        /// and keeps the till's others; a full load keeps the package's rows only.
+        /// </summary>
+        [Fact]
+        public void BranchFormatSupport_IncrementalLoadKeepsRowsNotInThePackage()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(0, Step("InitBaseInfo"));
+            Sqlite.Exec("item.db", "insert into t_sys_branch_formatsupport(branch_no,format_no,oper_id,oper_date) values ('0001',0,'1001','2024-01-01'),('0001',1,'1001','2024-01-01')");
+            string file = Path.GetFullPath("formatsupport.db");
+            Sqlite.Exec(file, "create table t_sys_branch_formatsupport(branch_no,format_no,oper_id,oper_date); create table t_sys_cm_breakpoint(branch_no,pos_id,com_table,bk_datetime);" +
+                " insert into t_sys_branch_formatsupport values ('0001',1,'1002','2024-02-01')");
+            Func<string> rows = () => string.Join(" ", Sqlite.Query("item.db", "select format_no, oper_id from t_sys_branch_formatsupport order by format_no").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+            RetailGlobal.Bll.ImportSysBranchFormatSupport(file, false);
+            Assert.Equal("0:1001 1:1002", rows());
+            RetailGlobal.Bll.ImportSysBranchFormatSupport(file, true);
+            Assert.Equal("1:1002", rows());
+        }
+
         [Fact]
         public void Start_FromAnotherWorkingFolder_ReadsTheApplicationXmlBesideTheProgram()
         {

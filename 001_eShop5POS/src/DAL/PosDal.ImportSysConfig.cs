@@ -514,10 +514,12 @@ namespace eShop5POS.DAL
                 dbSqlLite.ConnectionString = GetLocalConnStr(sqliteFile);
                 dbSqlLite.OpenLite();
                 oltx = dbPosItem.Conn.BeginTransaction();
-                // The local table is always cleared here. Because of that, the per-row delete for
-                // incremental mode finds nothing already imported from earlier runs, only
-                // duplicates from earlier in this same package.
-                dbPosItem.ExecuteSql(oltx, "delete from t_sys_branch_formatsupport", null);
+                // A full download empties the local table first; an incremental run keeps the rows
+                // missing from the package.
+                if (isGetAll)
+                {
+                    dbPosItem.ExecuteSql(oltx, "delete from t_sys_branch_formatsupport", null);
+                }
                 selectSql = "select * from t_sys_branch_formatsupport";
                 selectCountSql = "select count(*) from t_sys_branch_formatsupport";
                 int count = dbSqlLite.GetSingle(selectCountSql);
