@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using eShop5POS.Device;
+using eShop5POS.MODEL;
 using Xunit;
 
 namespace eShop5POS.Tests
@@ -52,6 +55,23 @@ namespace eShop5POS.Tests
             Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n6900000000028\n+"));
             DataTable lines = Sales("select item_no, sale_money from t_rm_saleflow order by flow_id");
             Assert.Equal(new[] { "000001 8", "100003 5" }, lines.Rows.Cast<DataRow>().Select(r => r["item_no"].ToString().Trim() + " " + System.Convert.ToDecimal(r["sale_money"]).ToString("0")));
+        }
+
+        static List<t_pos_printer_out> Receipt(params string[] lines) => lines.Select(l => new t_pos_printer_out { Text = l }).ToList();
+
+        /// <summary>The receipt's order-number code (pos_prn_sheetno_code) by the driver printer: an order line written with a full-width colon, and a short line holding NO above the order line.</summary>
+        [Fact]
+        public void SheetNoCode_FullWidthColonAndShortNoLine_PrintTheOrderNumber()
+        {
+            if (PosRun.Parent()) return;
+            Ui.Start();
+            RetailGlobal.PrintSheetNoCode = 1;
+            var printer = new WinPrinter();
+            printer.PrintOut("POS", Receipt("单号：02405", "合计 14.00"));
+            Assert.Equal("02405", printer.flowNoCode);
+            printer = new WinPrinter();
+            printer.PrintOut("POS", Receipt("NO.5店", "流水号:10012024050001", "合计 14.00"));
+            Assert.Equal("10012024050001", printer.flowNoCode);
         }
     }
 }

@@ -128,23 +128,23 @@ namespace eShop5POS.Device
                     }
                     if (l.Text.IndexOf("流水号") >= 0)
                     {
-                        // The trimmed line must contain ':', because the code takes the part after
-                        // the first colon; without one, Split gives a single element and [1]
-                        // throws.
-                        flowNoCode = l.Text.Trim().Split(':')[1];
+                        // The trimmed line must contain ':' or '：', because the code takes the
+                        // part after the first colon; without one, Split gives a single element
+                        // and [1] throws.
+                        flowNoCode = l.Text.Trim().Split(':', '：')[1];
                         break;
                     }
 
                     if (l.Text.IndexOf("单号") >= 0)
                     {
-                        flowNoCode = l.Text.Trim().Split(':')[1];
+                        flowNoCode = l.Text.Trim().Split(':', '：')[1];
                         break;
                     }
-                    if (l.Text.IndexOf("NO") >= 0)
+                    // 19 characters are taken from index 3, so a line containing "NO" matches
+                    // only when its trimmed text is at least 22 characters long; a shorter one is
+                    // passed over. The earlier checks take priority.
+                    if (l.Text.IndexOf("NO") >= 0 && l.Text.Trim().Length >= 22)
                     {
-                        // The trimmed line must be at least 22 characters long, since 19
-                        // characters are taken from index 3; otherwise Substring throws. Any line
-                        // containing "NO" matches, so the earlier checks take priority.
                         flowNoCode = l.Text.Trim().Substring(3, 19);
                         break;
                     }
