@@ -683,6 +683,11 @@ namespace eShop5POS.Device
         /// <param name="e"></param>
         private void PrintPlusVipImageEventHandler(object obj, PrintPageEventArgs e)
         {
+            // Like the bottom image, the member code is drawn only on the last page.
+            if (!isLastPagePrinted)
+            {
+                return;
+            }
             t_pos_printer_qrcode qrcode = _listPrintQRCode.Find(c => c.Key == "plus_vip_qrcode");
             if (qrcode != null && !string.IsNullOrEmpty(qrcode.Addr) && System.IO.File.Exists(qrcode.Addr))
             {
@@ -774,6 +779,11 @@ namespace eShop5POS.Device
 
         private void PrintEleTicketImageEventHandler(object obj, PrintPageEventArgs e)
         {
+            // Like the bottom image, the e-receipt code is drawn only on the last page.
+            if (!isLastPagePrinted)
+            {
+                return;
+            }
             t_pos_printer_qrcode qrcode = _listPrintQRCode.Find(c => c.Key == "xp_ticket_print");
             if (qrcode != null && !string.IsNullOrEmpty(qrcode.Addr) && System.IO.File.Exists(qrcode.Addr))
             {
