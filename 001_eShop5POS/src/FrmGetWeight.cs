@@ -350,9 +350,9 @@ namespace eShop5POS
                     {
                         Weight *= 2;
                     }
-                    // For DIGI5800 the result is set to the success code 240 after a read, so this
-                    // path always reports success.
-                    result = Commen.PCScaleBalance.Success;
+                    // DIGI5800 is zeroed through its driver's zero command: 240 when the scale takes
+                    // it, otherwise 0 and a failure is shown.
+                    result = Commen.BalanceFatory.SetWieght(Commen.BalanceType.DIGI5800) ? Commen.PCScaleBalance.Success : 0;
                     RetailGlobal.Bll.WriteInfoLog(string.Format("DIGI5800称接口进行清零：" + result.ToString()));
                     break;
                 case Commen.BalanceType.TLDISMART:
