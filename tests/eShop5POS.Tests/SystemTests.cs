@@ -279,6 +279,33 @@ namespace eShop5POS.Tests
             Assert.Contains(",4800,1,000005,", File.ReadAllText(file, Encoding.GetEncoding("gb2312")));
         }
 
+        /// <summary>
+        /// The weighing window's 清零 (F1) and 清皮 (F2) on a DIGI-5800 and through the scale API: the scale is zeroed,
+        /// and what the scale refuses (zero far from zero, tare below zero) is said to have failed.
+        /// </summary>
+        [Fact]
+        public void WeighWindow_ZeroAndTare_SayWhatTheScaleDid()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            var f = new FrmGetWeight(new t_rm_saleflow { item_name = "散称饼干", sale_price = 30m });
+            f.Show();
+            Func<Keys, string> press = k => { Ui.Key(f, k); return Ui.Field<Label>(f, "lbMessage").Text; };
+            eShop5POS.Commen.BalanceFatory.Balance = eShop5POS.Commen.BalanceType.DIGI5800;
+            Stubs.Devices.StandInScale.Load = 0.3m;                                 // near zero: the scale takes it
+            Assert.Equal("提示：清零成功!", press(Keys.F1));
+            Assert.Equal(0m, Stubs.Devices.StandInScale.Net);
+            Stubs.Devices.StandInScale.Load = 2.3m;                                 // 2 kg on the plate: refused
+            Assert.Equal("提示：0 清零失败!", press(Keys.F1));
+            RetailGlobal.IsUseScaleAPI = true;
+            RetailGlobal.EvmetorBalanceFactory.Init();
+            Assert.Equal("提示：1 清零失败!", press(Keys.F1));
+            Stubs.Devices.StandInScale.Load = 0.2m;                                 // below zero: no tare
+            Assert.Equal("提示：1 去皮失败!", press(Keys.F2));
+            Assert.Equal("提示：清零成功!", press(Keys.F1));
+            f.Close();
+        }
+
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
         static string ConsumeCountCard(string uses)
         {
