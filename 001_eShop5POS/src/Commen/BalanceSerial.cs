@@ -153,6 +153,11 @@ namespace eShop5POS.Commen
                             decValue = decValues;
                         }
                     }
+                    else
+                    {
+                        retmsg = "超时,未取到数据！";
+                        return false;
+                    }
                     return true;
                 }
                 catch (Exception)
