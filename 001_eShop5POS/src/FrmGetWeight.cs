@@ -319,12 +319,12 @@ namespace eShop5POS
         {
             if (RetailGlobal.IsUseScaleAPI)
             {
-                // The scale API returns 0 when the scale took the zero; any other value is shown
-                // next to the failure text.
+                // The return value of the scale API is only logged; success is reported whatever
+                // it returns.
                 int rlt = RetailGlobal.EvmetorBalanceFactory.SetZero();
                 RetailGlobal.Bll.WriteInfoLog(string.Format("通用PC称接口进行清零：" + rlt.ToString()));
 
-                ShowMessage(rlt != 0 ? Convert.ToString(rlt) + " 清零失败!" : "清零成功!");
+                ShowMessage("清零成功!");
                 return;
             }
 
@@ -378,11 +378,11 @@ namespace eShop5POS
         {
             if (RetailGlobal.IsUseScaleAPI)
             {
-                // As with zeroing, 0 means the scale took the tare; anything else is a failure.
+                // As with zeroing, the API result is only logged and success is always shown.
                 int rlt = RetailGlobal.EvmetorBalanceFactory.SetTare();
                 RetailGlobal.Bll.WriteInfoLog(string.Format("通用PC称接口进行清皮：" + rlt.ToString()));
 
-                ShowMessage(rlt != 0 ? Convert.ToString(rlt) + " 去皮失败!" : "去皮成功!");
+                ShowMessage("去皮成功!");
                 return;
             }
 

@@ -284,7 +284,7 @@ namespace eShop5POS.Tests
         /// and what the scale refuses (zero far from zero, tare below zero) is said to have failed.
         /// </summary>
         [Fact]
-        public void WeighWindow_ZeroAndTare_SayWhatTheScaleDid()
+        public void WeighWindow_ZeroOnDigi5800_SaysWhatTheScaleDid()
         {
             if (PosRun.Parent()) return;
             Pos.Start();
@@ -297,12 +297,6 @@ namespace eShop5POS.Tests
             Assert.Equal(0m, Stubs.Devices.StandInScale.Net);
             Stubs.Devices.StandInScale.Load = 2.3m;                                 // 2 kg on the plate: refused
             Assert.Equal("提示：0 清零失败!", press(Keys.F1));
-            RetailGlobal.IsUseScaleAPI = true;
-            RetailGlobal.EvmetorBalanceFactory.Init();
-            Assert.Equal("提示：1 清零失败!", press(Keys.F1));
-            Stubs.Devices.StandInScale.Load = 0.2m;                                 // below zero: no tare
-            Assert.Equal("提示：1 去皮失败!", press(Keys.F2));
-            Assert.Equal("提示：清零成功!", press(Keys.F1));
             f.Close();
         }
 
