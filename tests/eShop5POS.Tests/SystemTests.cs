@@ -280,8 +280,8 @@ namespace eShop5POS.Tests
         }
 
         /// <summary>
-        /// The weighing window's 清零 (F1) and 清皮 (F2) on a DIGI-5800 and through the scale API: the scale is zeroed,
-        /// and what the scale refuses (zero far from zero, tare below zero) is said to have failed.
+        /// The weighing window's 清零 (F1) on a DIGI-5800: the scale is zeroed, and a zero the scale refuses
+        /// (far from zero) is said to have failed.
         /// </summary>
         [Fact]
         public void WeighWindow_ZeroOnDigi5800_SaysWhatTheScaleDid()
