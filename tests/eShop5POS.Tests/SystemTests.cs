@@ -279,6 +279,27 @@ namespace eShop5POS.Tests
             Assert.Contains(",4800,1,000005,", File.ReadAllText(file, Encoding.GetEncoding("gb2312")));
         }
 
+        /// <summary>
+        /// The weighing window's 清零 (F1) on a DIGI-5800: the scale is zeroed, and a zero the scale refuses
+        /// (far from zero) is said to have failed.
+        /// </summary>
+        [Fact]
+        public void WeighWindow_ZeroOnDigi5800_SaysWhatTheScaleDid()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            var f = new FrmGetWeight(new t_rm_saleflow { item_name = "散称饼干", sale_price = 30m });
+            f.Show();
+            Func<Keys, string> press = k => { Ui.Key(f, k); return Ui.Field<Label>(f, "lbMessage").Text; };
+            eShop5POS.Commen.BalanceFatory.Balance = eShop5POS.Commen.BalanceType.DIGI5800;
+            Stubs.Devices.StandInScale.Load = 0.3m;                                 // near zero: the scale takes it
+            Assert.Equal("提示：清零成功!", press(Keys.F1));
+            Assert.Equal(0m, Stubs.Devices.StandInScale.Net);
+            Stubs.Devices.StandInScale.Load = 2.3m;                                 // 2 kg on the plate: refused
+            Assert.Equal("提示：0 清零失败!", press(Keys.F1));
+            f.Close();
+        }
+
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
         static string ConsumeCountCard(string uses)
         {
