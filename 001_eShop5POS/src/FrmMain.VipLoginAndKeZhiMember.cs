@@ -652,8 +652,8 @@ namespace eShop5POS
                                         item.suit_flag = "N";
                                         item.suit_item_no = saleRow.item_no;
                                         item.parent_flowid = saleRow.flow_id;
-                                        bindingSaleFlow.Add(item);
                                         item.flow_id = bindingSaleFlow.Count + 1;
+                                        bindingSaleFlow.Add(item);
                                     }
                                 }
                             }

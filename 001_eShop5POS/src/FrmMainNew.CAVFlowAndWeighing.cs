@@ -463,10 +463,10 @@ namespace eShop5POS
                                         saleflow3.suit_flag = "N";
                                         saleflow3.suit_item_no = item.item_no;
                                         saleflow3.parent_flowid = item.flow_id;
-                                        this.bindingSaleFlow.Add(saleflow3);
-                                        // The flow id is set after the component is added, so it
-                                        // equals the count plus one, not the row's position.
+                                        // The flow id is set before the component is added, so it
+                                        // equals the row's position.
                                         saleflow3.flow_id = this.bindingSaleFlow.Count + 1;
+                                        this.bindingSaleFlow.Add(saleflow3);
                                     }
                                 }
                             }

@@ -130,12 +130,14 @@ namespace eShop5POS.Tests
             PickUpVouchersForSets<FrmMain>();
         }
 
+        /// <summary>The set 100009 (套餐): a bread and a croissant.</summary>
+        const string BreakfastSet = @"insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,change_price,en_dis,main_supcust,build_date,vip_acc_flag,vip_acc_num,scheme_price,day_clean) values
+                ('100009','19','早餐套餐','01','01','自制','套','',10,10,14,14,'8','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,14,'0');
+                insert into t_bd_item_combsplit(comb_item_no,item_no,item_qty,sort_no) values ('100009','000001',1,1),('100009','000002',1,2);";
+
         static void PickUpVouchersForSets<TMain>() where TMain : Form
         {
-            ServerExec(@"insert into t_bd_item_info(item_no,item_subno,item_name,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,change_price,en_dis,main_supcust,build_date,vip_acc_flag,vip_acc_num,scheme_price,day_clean) values
-                ('100009','19','早餐套餐','01','01','自制','套','',10,10,14,14,'8','0','1','0','1','0','1','0','2024-01-01 00:00:00','1',1,14,'0');
-                insert into t_bd_item_combsplit(comb_item_no,item_no,item_qty,sort_no) values ('100009','000001',1,1),('100009','000002',1,2);
-                insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values
+            ServerExec(BreakfastSet + @"insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values
                     ('LY0000000001','1',0,'0','','','','','88000001','2024-01-01','2099-12-31'),('LY0000000002','1',0,'0','','','','','88000001','2024-01-01','2099-12-31')");
             Ui.When<FrmInputVip>(frm =>
             {
@@ -164,6 +166,57 @@ namespace eShop5POS.Tests
             Pos.Sale<TMain>(main =>
             {
                 Ui.Type(main, "m");
+                var lines = Ui.Field<System.Collections.Generic.List<EVMETOR.MODEL.t_rm_saleflow>>(main, "_listSaleFlow");
+                Ui.WaitUntil(() => lines.Count == 6);
+                ids = string.Join(" ", lines.Select(l => l.flow_id));
+                Ui.Type(main, "p");                                      // hold the bill
+            });
+            Assert.Equal("1 2 3 4 5 6", ids);
+            Assert.Equal("1 100009;2 000001;3 000002;4 100009;5 000001;6 000002", string.Join(";", Sqlite.Query(Sqlite.Sale, "select flow_id, item_no from t_rm_hungflow order by flow_id").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1].ToString().Trim())));
+        }
+
+        /// <summary>
+        /// The 领用券 key (lyq) twice, each time with a pick-up voucher for the set 100009 (bread and
+        /// croissant): the sets and their parts are lines 1-6, and the bill is held with all six; on
+        /// both sale forms.
+        /// </summary>
+        [Fact]
+        public void PickUpVoucherKey_ForASet_EachLineItsOwnNumber()
+        {
+            if (PosRun.Parent()) return;
+            PickUpVoucherKeyForASet<FrmMain>();
+        }
+
+        [Fact]
+        public void PickUpVoucherKey_ForASet_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            PickUpVoucherKeyForASet<FrmMainNew>();
+        }
+
+        static void PickUpVoucherKeyForASet<TMain>() where TMain : Form
+        {
+            ServerExec(BreakfastSet + @"insert into t_rm_gift_certificate(giftcert_no,gift_type,gift_money,status,branchlist,datatype,datalist,cert_code,card_id,begin_date,end_date) values
+                    ('LY0000000001','1',0,'0','','','','','','2024-01-01','2099-12-31'),('LY0000000002','1',0,'0','','','','','','2024-01-01','2099-12-31')");
+            int n = 0;
+            Ui.When<FrmGiftCertL>(frm =>
+            {
+                Ui.Field<TextBox>(frm, "txtGiftNo").Text = "LY000000000" + ++n;
+                Ui.Call(frm, "btnQuery_Click", null, System.EventArgs.Empty);
+                var goods = new DataTable();                             // the voucher's goods: the set at 10
+                goods.Columns.Add("item_no");
+                goods.Columns.Add("sale_price", typeof(decimal));
+                goods.Rows.Add("100009", 10m);
+                Ui.Field<DataGridView>(frm, "dvList").DataSource = goods;
+                Ui.Field<DataGridView>(frm, "dvList").Rows[0].Selected = true;
+                Ui.Key(frm, Keys.Return);
+            });
+            string ids = null;
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Call(main, "LeadingCertifiCate");                     // the lyq key, for each voucher
+                Ui.Call(main, "LeadingCertifiCate");
                 var lines = Ui.Field<System.Collections.Generic.List<EVMETOR.MODEL.t_rm_saleflow>>(main, "_listSaleFlow");
                 Ui.WaitUntil(() => lines.Count == 6);
                 ids = string.Join(" ", lines.Select(l => l.flow_id));
