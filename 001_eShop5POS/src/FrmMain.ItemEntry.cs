@@ -632,13 +632,13 @@ namespace eShop5POS
                             // With continuous weighing, the running scale totals are reduced only
                             // after the cashier confirms the goods were taken off the scale. The
                             // line is removed whatever the answer.
-                            if (!saleFlow.IsContiue)
+                            if (!clsRlflow.IsContiue)
                             {
                                 _needSpecial = false;
                                 if (MessageBox.Show("是否已取下秤上相应重量的商品", RetailGlobal.AppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                                 {
-                                    _totalWeight = _totalWeight - saleFlow.sale_qnty;
-                                    _totalAmt = _totalAmt - saleFlow.sale_money;
+                                    _totalWeight = _totalWeight - clsRlflow.sale_qnty;
+                                    _totalAmt = _totalAmt - clsRlflow.sale_money;
                                 }
                             }
                             _listSaleFlow.RemoveAt(_listSaleFlow.IndexOf(clsRlflow));

@@ -572,7 +572,7 @@ namespace eShop5POS
                                     //连续称重商品可单独取消
                                     if (RetailGlobal.IsContinue && saleflow.measure_type == "1")
                                     {
-                                        if (!saleflow.IsContiue)
+                                        if (!flow.IsContiue)
                                         {
                                             _needSpecial = false;
                                             if (MessageBox.Show("是否已取下秤上相应重量的商品", RetailGlobal.AppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -581,8 +581,8 @@ namespace eShop5POS
                                                 // weight and amount on the scale. These are reduced
                                                 // only when the cashier confirms the goods were
                                                 // taken off the scale.
-                                                _totalWeight -= saleflow.sale_qnty;
-                                                _totalAmt -= saleflow.sale_money;
+                                                _totalWeight -= flow.sale_qnty;
+                                                _totalAmt -= flow.sale_money;
                                             }
                                         }
                                         _listSaleFlow.RemoveAt(_listSaleFlow.IndexOf(flow));

@@ -188,6 +188,63 @@ namespace eShop5POS.Tests
         }
 
         /// <summary>
+        /// Continuous weighing (连续取重) with delete by item (pos_del_item_type): the biscuit weighed at
+        /// 0.5 and then 0.8 more; in delete mode its first line goes and its 0.5 comes off the plate;
+        /// 0.4 put on after that is weighed as 0.4; on both sale forms.
+        /// </summary>
+        [Fact]
+        public void ContinuousWeighing_DeletedLine_LeavesTheRunningWeight()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(new[] { "21001 0.8 30 24 A", "21001 0.4 30 12 A" }, WeighContinuouslyAndDelete<FrmMain>());
+        }
+
+        [Fact]
+        public void ContinuousWeighing_DeletedLine_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Assert.Equal(new[] { "21001 0.8 30 24 A", "21001 0.4 30 12 A" }, WeighContinuouslyAndDelete<FrmMainNew>());
+        }
+
+        static string[] WeighContinuouslyAndDelete<TMain>() where TMain : Form
+        {
+            string ini = Application.StartupPath + "\\sxebakPOS.ini";
+            Gfunc.SetLocalSysParam("PricingScale", "com_machine", "托利多iSmart", ini);
+            Gfunc.SetLocalSysParam("PricingScale", "pos_auto_get_weight", "1", ini);
+            Gfunc.SetLocalSysParam("PricingScale", "pos_continuity_get_weight", "1", ini);
+            Pos.Setting("pos_del_item_type", "1");
+            Action<Form> pay = f =>
+            {
+                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(f, "pl_lbRemainAmt_val"))).ToString();
+                Ui.Tap(f, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(f, "isPayEnd"));
+                Ui.Tap(f, "enter");
+            };
+            Ui.When<FrmPay>(pay);
+            Ui.When<FrmPayNew>(pay);
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            Pos.Sale<TMain>(main =>
+            {
+                Action<decimal> plate = kg =>
+                {
+                    Stubs.Devices.StandInScale.Load = kg;
+                    Ui.WaitUntil(() => Ui.Field<decimal>(main, "_weight") == kg);
+                };
+                plate(0.5m);
+                Ui.Type(main, "21001\n");
+                plate(1.3m);
+                Ui.Type(main, "21001\n");
+                Ui.Type(main, "u");                               // delete mode
+                plate(0.8m);                                      // the first 0.5 taken off
+                Ui.Type(main, "21001\nu");                        // its line goes; delete mode off
+                plate(1.2m);
+                Ui.Type(main, "21001\n+");
+            });
+            return Rows(Saved("select item_no, sale_qnty, sale_price, sale_money, sell_way from t_rm_saleflow order by flow_id"));
+        }
+
+        /// <summary>
         /// 折扣券 with the coupon check on: a discount coupon of 0.8 whose type has no settings on the
         /// back office is taken and prices the line at 80 %.
         /// </summary>
