@@ -54,7 +54,7 @@ namespace eShop5POS
         /// Redeclared only so the designer shows it and keeps its attributes. Both accessors pass
         /// straight through to the base TabStop.
         /// </summary>
-        [Description("是否支持tab键"), Category("Others"), Browsable(true), DefaultValue(false), EditorBrowsable(EditorBrowsableState.Always)]
+        [Description("是否支持tab键"), Category("Others"), Browsable(true), DefaultValue(true), EditorBrowsable(EditorBrowsableState.Always)]
         public new bool TabStop
         {
             get

@@ -20,7 +20,7 @@ namespace eShop5POS
         [Description("是否支持tab键")]
         [EditorBrowsable(EditorBrowsableState.Always)]
         [Browsable(true)]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public new bool TabStop
         {
             get

@@ -16,7 +16,7 @@ namespace eShop5POS
 
         [Category("Others")]
         [Description("是否支持tab键")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [EditorBrowsable(EditorBrowsableState.Always)]
         [Browsable(true)]
         public new bool TabStop

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -53,6 +54,20 @@ namespace eShop5POS.Tests
                 Assert.True(main.IsVeilPrint);
             });
             Assert.Contains("确定要屏蔽打印功能吗？", Ui.Messages);
+        }
+
+        /// <summary>The touch buttons' 是否支持tab键 (TabStop) is on as built, so the designer writes it out when a form's button is set off.</summary>
+        [Fact]
+        public void TouchButtons_TabStopSetOff_IsWrittenByTheDesigner()
+        {
+            if (PosRun.Parent()) return;
+            foreach (Control button in new Control[] { new SmartButton(), new SmartButton_OK(), new SmartButton_Cancel() })
+            {
+                PropertyDescriptor tabStop = TypeDescriptor.GetProperties(button)["TabStop"];
+                Assert.False(tabStop.ShouldSerializeValue(button));
+                tabStop.SetValue(button, false);
+                Assert.True(tabStop.ShouldSerializeValue(button));
+            }
         }
 
         /// <summary>
