@@ -202,7 +202,9 @@ namespace eShop5POS
                                 }
                             }
                         }
-                        finally { retEvent(true); }
+                        // The buttons stay off between files; the call after the loop turns them on once
+                        // the whole list is done.
+                        finally { retEvent(false); }
                     }
                 }
                 showMsgProg(Language.GetString("#040A"), 100);

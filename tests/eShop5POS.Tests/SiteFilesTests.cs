@@ -40,6 +40,24 @@ namespace eShop5POS.Tests
             Assert.Equal(16, logo.Image.Width);
         }
 
+        /// <summary>播放文件更新 with two files, the second held open on the till (its download fails and asks): 退出 stays off until the list is done.</summary>
+        [Fact]
+        public void AdvertUpdate_ExitStaysOffUntilTheLastFile()
+        {
+            if (PosRun.Parent()) return;
+            Sqlite.Exec(Sqlite.BackOffice, "insert into bo_ad_file(type,branch_no,file_name,com_no) values ('1','0001',@p0,'1'),('1','0001',@p1,'1')", "advert.png", "logo.png");
+            Pos.Start();
+            var update = new FrnAdvertisementUpdate("1");
+            Control exit = Ui.Field<Control>(update, "btnExit");
+            bool early = false;
+            exit.EnabledChanged += (s, e) => early |= exit.Enabled && !update.IsSucces;
+            using (File.Open(Path.Combine(Application.StartupPath, "DoubleScreenFiles", "logo.png"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                update.ShowDialog();                                                               // the question is answered 是: go on
+            Assert.True(update.IsSucces);
+            Assert.Single(Ui.Messages);
+            Assert.False(early);
+        }
+
         /// <summary>The setup form's 增量下载图片 and 全部下载图片 (ThreadDataCheck's automatic download runs the first).</summary>
         [Fact]
         public void ItemPictures_AreDownloadedForTheSecondScreen()
