@@ -47,7 +47,7 @@ namespace eShop5POS
         }
 
         /// <summary>
-        /// 操作类型"wzf"未付款,"yzf"已付款,"tot"订单处理
+        /// 操作类型"tot"未付款(按结算收款),"wzf"已付款(按微支付WZF付清)
         /// </summary>
         public string OperType
         {
@@ -75,7 +75,7 @@ namespace eShop5POS
         private string _oldCustName = "";
         private string _oldCustTel = "";
         /// <summary>
-        /// "wzf"未付款,"yzf"已付款,"tot"订单处理
+        /// "tot"未付款(按结算收款),"wzf"已付款(按微支付WZF付清)
         /// </summary>
         private string _operType = "tot";
 
