@@ -385,20 +385,20 @@ namespace eShop5POS
                     {
                         if (prtstr.PrtSrt.IndexOf("流水号") >= 0)
                         {
-                            // This takes the text after the first colon. A matching line with no
-                            // colon throws IndexOutOfRange.
-                            flowno = prtstr.PrtSrt.Trim().Split(':')[1];
+                            // This takes the text after the first colon (':' or '：'). A matching
+                            // line with no colon throws IndexOutOfRange.
+                            flowno = prtstr.PrtSrt.Trim().Split(':', '：')[1];
                             break;
                         }
                         else if (prtstr.PrtSrt.IndexOf("单号") >= 0)
                         {
-                            flowno = prtstr.PrtSrt.Trim().Split(':')[1];
+                            flowno = prtstr.PrtSrt.Trim().Split(':', '：')[1];
                             break;
                         }
-                        else if (prtstr.PrtSrt.IndexOf("NO") >= 0)
+                        else if (prtstr.PrtSrt.IndexOf("NO") >= 0 && prtstr.PrtSrt.Trim().Length >= 22)
                         {
                             // For the NO form, the number is a fixed 19 characters starting at
-                            // offset 3. A shorter line throws ArgumentOutOfRange.
+                            // offset 3, so a shorter line is passed over.
                             flowno = prtstr.PrtSrt.Trim().Substring(3, 19);
                             break;
                         }

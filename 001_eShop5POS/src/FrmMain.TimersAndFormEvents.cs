@@ -414,7 +414,7 @@ namespace eShop5POS
                 decimal wgt = 0;
                 string wgts = string.Empty;
                 BalanceFatory.GetData(BalanceType.DIGI5800, ref wgt, ref wgts);
-                result = 240;
+                result = BalanceFatory.SetWieght(BalanceType.DIGI5800) ? 240 : 0;
             }
             else if (BalanceFatory.Balance == BalanceType.TLDISMART)
             {

@@ -825,17 +825,17 @@ namespace eShop5POS
                         {
                             if (PrintString.PrtSrt.IndexOf("流水号") >= 0)
                             {
-                                printStr = PrintString.PrtSrt.Trim().Split(':')[1];
+                                printStr = PrintString.PrtSrt.Trim().Split(':', '：')[1];
                                 break;
                             }
                             else
                                 if (PrintString.PrtSrt.IndexOf("单号") >= 0)
                                 {
-                                    printStr = PrintString.PrtSrt.Trim().Split(':')[1];
+                                    printStr = PrintString.PrtSrt.Trim().Split(':', '：')[1];
                                     break;
                                 }
                                 else
-                                    if (PrintString.PrtSrt.IndexOf("NO") >= 0)
+                                    if (PrintString.PrtSrt.IndexOf("NO") >= 0 && PrintString.PrtSrt.Trim().Length >= 22)
                                     {
                                         printStr = PrintString.PrtSrt.Trim().Substring(3, 19);
                                         break;

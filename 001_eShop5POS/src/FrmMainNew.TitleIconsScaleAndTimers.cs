@@ -439,9 +439,9 @@ namespace eShop5POS
                     {
                         wgt = wgt * 2;
                     }
-                    // On DIGI5800 the result is set directly to the success value tested below, so
-                    // this branch always reports success whatever GetData returned.
-                    result = PCScaleBalance.Success;
+                    // DIGI5800 is zeroed through its driver's zero command: 240 when the scale takes
+                    // it, otherwise 0 and a failure is shown.
+                    result = BalanceFatory.SetWieght(BalanceType.DIGI5800) ? PCScaleBalance.Success : 0;
                     break;
                 case BalanceType.TLDISMART:
                     result = TLDISMART.send_zero_stdcall();

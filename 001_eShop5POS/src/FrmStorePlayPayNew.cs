@@ -451,8 +451,8 @@ namespace eShop5POS
                                 return;
                             }
 
-                            // _payStatic goes false after the first gift-consume call, so a
-                            // repeated confirmation in this dialog does nothing and cannot consume
+                            // _payStatic stays false once a gift-consume call has gone through, so
+                            // a repeated confirmation in this dialog does nothing and cannot consume
                             // the coupons twice.
                             if (!_payStatic) return;
 
@@ -606,13 +606,16 @@ namespace eShop5POS
                             _realMoney2 = 0;
                             specAmt = savAmt;
                             
-                            RetailGlobal.OperLogger.WriteLog(new Common.LoggerModel() { sheetNo = flowNo1, operType = "DBQ", money = savAmt, strMemo = "店播券付款成功", operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = false });
-
                             _payStatic = false;
-                            // The gift-consume call is made after both log entries and after
-                            // _payStatic is cleared. An exception from it is handled by the catch
-                            // block below, which still returns OK if the server shows the payment.
-                            StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo);
+                            // A failed consume sets _payStatic back so the payment can be tried
+                            // again; success is logged only after the coupons are used.
+                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo))
+                            {
+                                _payStatic = true;
+                                MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle);
+                                return;
+                            }
+                            RetailGlobal.OperLogger.WriteLog(new Common.LoggerModel() { sheetNo = flowNo1, operType = "DBQ", money = savAmt, strMemo = "店播券付款成功", operId = RetailGlobal.CashierNo, itemNo = "", salePrice = 0, isGenFlowNo = false });
                             break;
                         case SavPayState.BackAmt:
                             List<long> payTraceIdList = new List<long>();
