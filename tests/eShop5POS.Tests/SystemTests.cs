@@ -280,8 +280,8 @@ namespace eShop5POS.Tests
         }
 
         /// <summary>
-        /// The weighing window's 清零 (F1) on a DIGI-5800: the scale is zeroed, and a zero the scale refuses
-        /// (far from zero) is said to have failed.
+        /// The weighing window's 清零 (F1) on a DIGI-5800, and the sale form's: the scale is zeroed, and a zero
+        /// the scale refuses (far from zero) is said to have failed.
         /// </summary>
         [Fact]
         public void WeighWindow_ZeroOnDigi5800_SaysWhatTheScaleDid()
@@ -298,6 +298,11 @@ namespace eShop5POS.Tests
             Stubs.Devices.StandInScale.Load = 2.3m;                                 // 2 kg on the plate: refused
             Assert.Equal("提示：0 清零失败!", press(Keys.F1));
             f.Close();
+            Pos.Sale<FrmMain>(main =>                                               // the sale form's 清零
+            {
+                main.BalanceQL();
+                Assert.Equal("提示：0 清零失败!", Ui.Field<Label>(main, "lbMessage").Text.TrimEnd());
+            });
         }
 
         /// <summary>计次消费 on the quick key: the member's card (by mobile), the salesman, this many uses; the remaining uses shown after.</summary>
