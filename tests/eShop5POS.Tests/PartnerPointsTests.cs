@@ -179,7 +179,20 @@ namespace eShop5POS.Tests
         public void StorePlayCoupons_UseRefused_TheWindowStaysToPayAgain()
         {
             if (PosRun.Parent()) return;
-            StorePlayCoupons<FrmMain, FrmPay, FrmStorePlayPay>(confirm: f =>
+            StorePlayCouponsUseRefused<FrmMain, FrmPay, FrmStorePlayPay>();
+        }
+
+        [Fact]
+        public void StorePlayCoupons_UseRefused_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            StorePlayCouponsUseRefused<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>();
+        }
+
+        static void StorePlayCouponsUseRefused<TMain, TPay, TWindow>() where TMain : Form where TPay : Form where TWindow : Form
+        {
+            StorePlayCoupons<TMain, TPay, TWindow>(confirm: f =>
             {
                 Sqlite.Exec(Sqlite.BackOffice, "update dbq_coupon_record set status='1' where id=102");
                 Ui.Key(f, Keys.F5);
@@ -189,22 +202,6 @@ namespace eShop5POS.Tests
             Assert.Contains("店播券扣减失败!", Ui.Messages);
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
             Assert.Equal("101|1|1;102|1|1", Bo("select id, status, sync_id from dbq_coupon_record order by id"));
-        }
-
-        [Fact]
-        public void StorePlayCoupons_UseRefused_OnTheNewSaleForm()
-        {
-            if (PosRun.Parent()) return;
-            Pos.Setting("pos_start_oldfrommain", "0");
-            StorePlayCoupons<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>(confirm: f =>
-            {
-                Sqlite.Exec(Sqlite.BackOffice, "update dbq_coupon_record set status='1' where id=102");
-                Ui.Key(f, Keys.F5);
-                Sqlite.Exec(Sqlite.BackOffice, "update dbq_coupon_record set status='0' where id=102");
-                Ui.Key(f, Keys.F5);
-            });
-            Assert.Contains("店播券扣减失败!", Ui.Messages);
-            Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
         }
 
         /// <summary>店播 answers 200 with no data: the window says there are no coupons, and the bill is paid in cash.</summary>
