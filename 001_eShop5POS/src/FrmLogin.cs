@@ -544,11 +544,11 @@ namespace eShop5POS
                             {
                                 if (dt.TimeOfDay > st.TimeOfDay)
                                 {
-                                    startDate = dt.Date.AddDays(-1).ToString("yyyyMMdd");
+                                    startDate = dt.ToString("yyyyMMdd");
                                 }
                                 if (dt.TimeOfDay < et.TimeOfDay)
                                 {
-                                    startDate = dt.ToString("yyyyMMdd");
+                                    startDate = dt.Date.AddDays(-1).ToString("yyyyMMdd");
                                 }
                             }
                             else
@@ -590,12 +590,16 @@ namespace eShop5POS
                         }
                     }
                 }//for(
-                // If no shift matched, the shift becomes 1 and the date becomes today.
+                // If no shift matched, the shift becomes 1 and the date becomes today. A matched
+                // shift without a date takes today's.
                 if (shiftCode == string.Empty || startDate == string.Empty)
                 {                                                                                                        //如果当前日期对不上班次时间，则默认第1个班次
                     startDate = dt.ToString("yyyyMMdd");
-                    shiftCode = "1";
-                    cbShift.SelectedIndex = 0;
+                    if (shiftCode == string.Empty)
+                    {
+                        shiftCode = "1";
+                        cbShift.SelectedIndex = 0;
+                    }
                 }
                 mtxtDate.Text = startDate;                                      //开班日期
                 // The shift number is yyyyMMdd followed by the shift digit, nine characters in

@@ -616,11 +616,11 @@ namespace eShop5POS
                             {
                                 if (dtmNow.TimeOfDay > StartTime.TimeOfDay)
                                 {
-                                    shiftTime = dtmNow.Date.AddDays(-1).ToString("yyyyMMdd");
+                                    shiftTime = dtmNow.ToString("yyyyMMdd");
                                 }
                                 if (dtmNow.TimeOfDay < EndTime.TimeOfDay)
                                 {
-                                    shiftTime = dtmNow.ToString("yyyyMMdd");
+                                    shiftTime = dtmNow.Date.AddDays(-1).ToString("yyyyMMdd");
                                 }
                             }else if(StartTime.Day == 2 && EndTime.Day == 2){
                                 shiftTime = dtmNow.Date.AddDays(-1).ToString("yyyyMMdd");
@@ -655,13 +655,16 @@ namespace eShop5POS
                     }
                 }
 
-                // If either part is empty, both are replaced with today's date and shift 1, even
-                // when a shift matched above.
+                // A matched shift without a date takes today's. If no shift matched, both are
+                // replaced with today's date and shift 1.
                 if (shiftType == "" || shiftTime == "")
                 {
                     shiftTime = dtmNow.ToString("yyyyMMdd");
-                    shiftType = "1";
-                    cbShift.SelectedIndex = 0;
+                    if (shiftType == "")
+                    {
+                        shiftType = "1";
+                        cbShift.SelectedIndex = 0;
+                    }
                 }
                 mtxtDate.Text = shiftTime;
                 // The shift number is the 8-digit date plus the shift digit, e.g. yyyyMMdd + "3",

@@ -9,7 +9,8 @@ namespace eShop5POS.Tests
 {
     /// <summary>
     /// Flows the back office keeps for the till: the member special-price sheets and what each member
-    /// bought on them, pre-sale orders (预售单) taken into a sale, and serial-numbered returns.
+    /// bought on them, pre-sale orders (预售单) taken into a sale, serial-numbered returns, and the
+    /// pay way a scan-and-shop (扫码购) refund sets on its sale.
     /// </summary>
     public class FlowTests
     {
@@ -160,6 +161,19 @@ namespace eShop5POS.Tests
             });
             Assert.Contains(Ui.Messages, m => m.StartsWith("本次所提商品对应单号存在未回款金额"));
             Assert.Equal(0, Sqlite.Query(Sqlite.BackOffice, $"select * from t_rm_luggage where flow_no='{flow}' and real_qty<>0").Rows.Count);
+        }
+
+        /// <summary>扫码购 full refund by WeChat: the order's sale, paid in cash at the till, takes the refund's pay way WXF.</summary>
+        [Fact]
+        public void ScanShopRefund_SetsTheSalesPayWayToTheRefunds()
+        {
+            if (PosRun.Parent()) return;
+            PayCash("8");
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "6900000000011\n+"));
+            var pays = Sales("select flow_no, pay_way from t_rm_payflow").Rows.Cast<DataRow>()
+                .Select(r => new eShop5POS.MODEL.t_rm_payflow { flow_no = r["flow_no"].ToString(), pay_way = r["pay_way"].ToString() }).ToList();
+            Ui.Call(new EVMETOR.ESHOP5.POS.BLL.ThirdParty.ScanShoping.Business.OrderBusiness(), "RefundFullModifyPayTypeAsync", pays, "wxpay");
+            Assert.Equal("WXF", Lines("select pay_way from t_rm_payflow"));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace eShop5POS.Tests
     /// The jobs that settings of the back office (branch options) and of the till's ini switch on:
     /// the member's online vouchers offered at member entry once the micro-store answers, the total
     /// refused while the till's clock is off the server's (checkservertime) and stored-value pay with
-    /// another card's account (savpayuseothercard).
+    /// another card's account (savpayuseothercard), and the shift the login gives (shift_ctrl).
     /// </summary>
     public class SettingsTests
     {
@@ -100,6 +100,48 @@ namespace eShop5POS.Tests
             Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n+"));
             Assert.Contains("【重要提醒】储值卡结算进行刷卡操作，刷卡读取的card_id:88000001和结账时的card_id:88000002不符合，请重新刷卡！", Ui.Messages);
             Assert.Equal("500|500", Balance("88000001") + "|" + Balance("88000002"));
+        }
+
+        /// <summary>
+        /// 换班管理 (shift_ctrl) with the four shifts' start and end as the back office sets them
+        /// (hh:mm:ss, then 1 for the first day or 2 for the next): the shift number (date and shift)
+        /// the login form, and the old one, give at each of these times.
+        /// </summary>
+        static string[] ShiftNumbers(string[] times, params string[] at)
+        {
+            string[] ids = { "pos_m_starttime", "pos_m_endtime", "pos_a_starttime", "pos_a_endtime", "pos_n_starttime", "pos_n_endtime", "pos_r_starttime", "pos_r_endtime" };
+            Sqlite.HeadOffice("shift_ctrl", "1", true);
+            for (int i = 0; i < ids.Length; i++) Sqlite.HeadOffice(ids[i], times[i], true);
+            Pos.Start();
+            RetailGlobal.OpenDefDateTime = true;
+            return at.SelectMany(t =>
+            {
+                RetailGlobal.DefDateTime = System.DateTime.Parse(t);
+                new FrmLogin(Pos.Back).Dispose();
+                string login = RetailGlobal.ShiftNumber;
+                new FrmLogin_bak(Pos.Back).Dispose();
+                return new[] { login, RetailGlobal.ShiftNumber };
+            }).ToArray();
+        }
+
+        /// <summary>The night shift (22:00 to 06:00) is the first: at 10:00 and 15:00 the login gives today's shift 2 and 3.</summary>
+        [Fact]
+        public void Login_AfterANightFirstShift_GivesTheSameDayShiftOfTheClock()
+        {
+            if (PosRun.Parent()) return;
+            string[] numbers = ShiftNumbers(new[] { "22:00:001", "06:00:002", "06:00:002", "14:00:002", "14:00:002", "22:00:002", "00:00:00", "00:00:00" },
+                "2024-03-10 10:00", "2024-03-10 15:00");
+            Assert.Equal(new[] { "202403102", "202403102", "202403103", "202403103" }, numbers);
+        }
+
+        /// <summary>The fourth shift runs from 23:00 to 02:00: before and after midnight it is the shift that began on the 10th.</summary>
+        [Fact]
+        public void Login_FourthShiftAcrossMidnight_IsDatedByTheDayItBegan()
+        {
+            if (PosRun.Parent()) return;
+            string[] numbers = ShiftNumbers(new[] { "08:00:001", "14:00:001", "14:00:001", "20:00:001", "20:00:001", "23:00:001", "23:00:001", "02:00:002" },
+                "2024-03-10 23:30", "2024-03-11 01:00");
+            Assert.Equal(new[] { "202403104", "202403104", "202403104", "202403104" }, numbers);
         }
     }
 }

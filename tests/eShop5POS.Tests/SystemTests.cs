@@ -212,6 +212,32 @@ namespace eShop5POS.Tests
             });
         }
 
+        /// <summary>
+        /// The function keys as the setup form takes them from the server (what an upload sent: the
+        /// till's t_rm_function), with a 部类键 (an IT key of type 3 naming its item) on ': the key sells the item.
+        /// </summary>
+        [Fact]
+        public void Setup_FunctionKeysFromTheServer_KeepADepartmentKey()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Start();
+            DataTable keys = Sqlite.Query("item.db", "select * from t_rm_function");
+            DataRow key = keys.NewRow();
+            key["func_id"] = "IT01";
+            key["func_name"] = "000001";
+            key["pos_key"] = "'";
+            key["type"] = "3";
+            keys.Rows.Add(key);
+            RetailGlobal.Bll.SetFuncKeys(keys);
+            Gfunc.InitSysVar(InitParamType.LocalParam, true);
+            Pos.Sale<FrmMain>(main =>
+            {
+                Ui.Key(main, Keys.OemQuotes);
+                Assert.Equal("000001", Line(main, 0).item_no.Trim());
+                Ui.Type(main, "u");
+            });
+        }
+
         /// <summary>The setup form's save, with a stored 箱子电子秤 model (7, 好事特) the list no longer offers.</summary>
         [Fact]
         public void Setup_SavesWithAStoredScaleModelNoLongerListed()

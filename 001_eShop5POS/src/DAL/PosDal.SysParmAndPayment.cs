@@ -311,9 +311,9 @@ public  DataTable GetPayFuncKeysDiyDt()
 public  int SetFuncKeys(DataTable dt)
         {
 
-            string delSql = "INSERT INTO t_rm_function(func_id,func_name,func_udname,pos_key)";
+            string delSql = "INSERT INTO t_rm_function(func_id,func_name,func_udname,pos_key,type)";
 
-            delSql += @"VALUES(@func_id,@func_name,@func_udname,@pos_key) ";
+            delSql += @"VALUES(@func_id,@func_name,@func_udname,@pos_key,@type) ";
 
             // The delete runs outside the insert transaction. If an insert then fails, the table
             // stays empty.
@@ -334,6 +334,7 @@ public  int SetFuncKeys(DataTable dt)
 					    new SQLiteParameter("@func_name",SIString.TryStr(dr["func_name"])),
 					    new SQLiteParameter("@func_udname",SIString.TryStr(dr["func_udname"])),
 					    new SQLiteParameter("@pos_key",SIString.TryStr(dr["pos_key"])),
+					    new SQLiteParameter("@type",dt.Columns.Contains("type") ? SIString.TryStr(dr["type"]) : ""),
 				    };
                     model.sql = delSql;
                     model.param = parameters;

@@ -31,12 +31,12 @@ namespace eShop5POS.DAL
 
 
         /// <summary>
-        /// cmdParms is never passed on, so the SQL runs without any parameters.
+        /// Runs the SQL on sale.db with cmdParms bound by name.
         /// </summary>
         public int ExecuteSql(string SQLString, params SqlParameter[] cmdParms)
         {
 
-            return db.ExecuteSql(SQLString);
+            return db.ExecuteSql(SQLString, Array.ConvertAll(cmdParms, p => new SQLiteParameter(p.ParameterName, p.Value)));
 
         }
           
