@@ -316,13 +316,17 @@ namespace eShop5POS
                     #region 打印
                     if (RetailGlobal.PrtLen > RetailGlobal.InfoLen + dLen + dLen2)
                     {
-                        temp = Gfunc.PrintStrAlign(temp, dLen, TextAlign.Left);
+                        temp = Gfunc.PrintStrAlign(temp, RetailGlobal.PrtLen, TextAlign.Left);
                     }
                     else
                     {
                         temp = SIString.SubChar(temp, RetailGlobal.PrtLen);
                     }
                     #endregion
+                    if (!(RetailGlobal.IsCustSend && RetailGlobal.IsCustSendPrint))
+                    {
+                        ListStr.Add(temp);
+                    }
                 }
                 else
                 {

@@ -344,5 +344,29 @@ namespace eShop5POS.Tests
             Assert.Equal((string)ali["TradeNo"], pays[0]["memo"].ToString());
             Assert.Equal((string)wx["OutTradeNo"], pays[1]["memo"].ToString());
         }
+
+        /// <summary>
+        /// The new sale form's receipt pay lines (GetPayInfo) on 48-column paper: the 0.10 rounded
+        /// off a bill (its 'D' pay row, as ItemEntryTests' rounded sale saves it) gets a line of its
+        /// own, the amount at the end, beside the cash paid.
+        /// </summary>
+        [Fact]
+        public void ReceiptPayLines_OnTheNewSaleForm_PrintTheRoundedOffAmount()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Pos.Setting("xp_prt_len", "48");
+            Pos.Sale<FrmMainNew>(main =>
+            {
+                var pays = new List<eShop5POS.MODEL.t_rm_payflow>
+                {
+                    new eShop5POS.MODEL.t_rm_payflow { pay_way = "RMB", pay_name = "人民币", coin_no = "RMB", pay_amount = 19m, sell_way = 'A' },
+                    new eShop5POS.MODEL.t_rm_payflow { pay_way = "RMB", pay_name = "人民币", coin_no = "RMB", pay_amount = 0.1m, sell_way = 'D' },
+                };
+                var lines = (List<string>)Ui.Call(main, "GetPayInfo", null, pays, false);
+                Assert.Contains(lines, l => l.TrimEnd().EndsWith(" 19.00"));
+                Assert.Contains(lines, l => l.StartsWith(Language.GetString("#0218")) && l.TrimEnd().EndsWith(" 0.10"));
+            });
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace eShop5POS.Device
         [DllImport("WINPPLA.dll")]
         protected static extern int A_GetUSBBufferLen();
         [DllImport("WINPPLA.dll")]
-        protected static extern int A_EnumUSB(string buf);
+        protected static extern int A_EnumUSB(System.Text.StringBuilder buf);
         [DllImport("WINPPLA.dll")]
         protected static extern int A_Set_Sensor_Mode(char chrType, int continuous);
 
