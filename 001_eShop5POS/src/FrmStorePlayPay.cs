@@ -626,7 +626,7 @@ namespace eShop5POS
                             #endregion
 
                             //店播扣减POS弹框
-                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo))
+                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, _lbMaxAmt_val, _savCardNo))
                             {
                                 _payStatic = true;
                                 MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle);
@@ -648,7 +648,7 @@ namespace eShop5POS
                             // The refund sends both the plain id list and the full coupon records
                             // built from the original pay line. A failed refund leaves the dialog
                             // open with no result set.
-                            bool flagBackAmt = StorePlayFaceMarager.ProcGiftRet(couponIds, CouponIdList, lbMaxAmt.Text, _savCardNo);
+                            bool flagBackAmt = StorePlayFaceMarager.ProcGiftRet(couponIds, CouponIdList, _lbMaxAmt_val, _savCardNo);
                             if (!flagBackAmt) { MessageBox.Show("店播券退款失败!", RetailGlobal.AppTitle); return; }
                             _svpMoney = tbxamt;
                             _savMoney = needbackAmt;

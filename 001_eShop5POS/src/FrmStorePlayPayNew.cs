@@ -609,7 +609,7 @@ namespace eShop5POS
                             _payStatic = false;
                             // A failed consume sets _payStatic back so the payment can be tried
                             // again; success is logged only after the coupons are used.
-                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, lbMaxAmt.Text, _savCardNo))
+                            if (!StorePlayFaceMarager.ProcGiftConsume(globalId, globalDeviceId, CouponIdList, _lstSaleFlow, _lbMaxAmt_val, _savCardNo))
                             {
                                 _payStatic = true;
                                 MessageBox.Show("店播券扣减失败!", RetailGlobal.AppTitle);
@@ -627,7 +627,7 @@ namespace eShop5POS
                             {
                                 payTraceIdList.Add(item.id);
                             }
-                            bool isReturnGift = StorePlayFaceMarager.ProcGiftRet(payTraceIdList, CouponIdList, lbMaxAmt.Text, _savCardNo);
+                            bool isReturnGift = StorePlayFaceMarager.ProcGiftRet(payTraceIdList, CouponIdList, _lbMaxAmt_val, _savCardNo);
                             if (!isReturnGift)
                             {
                                 MessageBox.Show("店播券退款失败!", RetailGlobal.AppTitle);                                

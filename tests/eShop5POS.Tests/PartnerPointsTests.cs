@@ -174,6 +174,33 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
         }
 
+        static string ErrorLog() => System.IO.File.ReadAllText("log/Error" + DateTime.Today.ToString("yyyyMMdd") + ".txt");
+
+        /// <summary>店播's use of the coupons, and their refund on the return, are logged with the amount due on the window, not the hidden label's 99999.00.</summary>
+        [Fact]
+        public void StorePlayCoupons_UseAndRefund_LogTheAmountDue()
+        {
+            if (PosRun.Parent()) return;
+            string sold = null;
+            BillTests.ReturnBySheet(() => sold, f => Ui.Key(f, Keys.F5));
+            StorePlayCoupons<FrmMain, FrmPay, FrmStorePlayPay>(main =>
+            {
+                sold = Sqlite.Query(Sqlite.Sale, "select flow_no from t_rm_payflow").Rows[0][0].ToString();
+                Ui.Type(main, "a+");
+            });
+            Assert.Contains("消费成功,会员id:88000001,礼券id:101,102,,金额:13.00", ErrorLog());
+            Assert.Contains("退款成功,会员id:88000001,礼券id:101,102,,金额:13.00", ErrorLog());
+        }
+
+        [Fact]
+        public void StorePlayCoupons_Use_LogsTheAmountDue_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            StorePlayCoupons<FrmMainNew, FrmPayNew, FrmStorePlayPayNew>();
+            Assert.Contains("消费成功,会员id:88000001,礼券id:101,102,,金额:13.00", ErrorLog());
+        }
+
         /// <summary>店播 refuses the coupons' use (one is used meanwhile): the window says so and stays, and the cashier pays again once they can be used.</summary>
         [Fact]
         public void StorePlayCoupons_UseRefused_TheWindowStaysToPayAgain()
