@@ -1519,8 +1519,8 @@ namespace eShop5POS
 
         /// <summary>
         /// Opens the DaDa delivery dialog. Type 3 reopens it for the existing DaDa order. Types 1
-        /// and 2 are redirected to the express dialog. Any other recorded type shows a warning but
-        /// still falls through and opens the dialog with flag true.
+        /// and 2 are redirected to the express dialog. Any other recorded type (such as 4, aggregated
+        /// delivery) is refused with a warning.
         /// </summary>
         private void btnDaDa_Click(object sender, EventArgs e)
         {
@@ -1555,6 +1555,7 @@ namespace eShop5POS
                                 return;
                         }
                         MessageBox.Show("此[" + orderno + "]微订单已经由其他方式配送，不能多次配送！", RetailGlobal.AppTitle);
+                        return;
                     }
                     FrmWOrderDaDa wd = new FrmWOrderDaDa(orderno, dt, flag);
                     wd.ShowDialog();

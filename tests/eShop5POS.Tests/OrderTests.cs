@@ -266,6 +266,27 @@ namespace eShop5POS.Tests
         }
 
         [Fact]
+        public void MicroOrder_UnderAggregatedDelivery_IsNotSentByDaDa()
+        {
+            if (PosRun.Parent()) return;
+            // a WeChat-shop order to be delivered, already pushed to aggregated delivery (delivery_type 4)
+            BoExec("insert into t_rm_worder(sheet_no,branch_no,orderman,ordertel,send_address,oper_date,dealtime,card_id,deal_type,pay_type,paystatus,state,delivery_type) values " +
+                   "('W00019999010100000000003','0001','韩梅梅','13900000011','测试路8号',datetime('now','localtime'),datetime('now','localtime'),'','1','','0','0',4);" +
+                   "insert into t_rm_worder_detail(sheet_no,flow_id,item_no,real_qty,price,amt) values ('W00019999010100000000003',1,'000002',3,6,18)");
+            bool dada = false;
+            Ui.When<FrmWOrderDaDa>(d => { dada = true; d.Close(); });
+            Ui.When<FrmWOrderNew>(f =>
+            {
+                Ui.WaitUntil(() => Ui.Field<DataGridView>(f, "dgvOrderMaster").Rows.Count == 1);
+                Press(f, "btnDaDa");                                            // 达达配送
+                Press(f, "btnCancel");
+            });
+            Pos.Sale<FrmMain>(main => Ui.Type(main, "y"));                       // 微订单 (wrd)
+            Assert.Contains("此[W00019999010100000000003]微订单已经由其他方式配送，不能多次配送！", Ui.Messages);
+            Assert.False(dada);
+        }
+
+        [Fact]
         public void TakeawayOrder_TakenIntoASale_PaidOnDelivery()
         {
             if (PosRun.Parent()) return;
