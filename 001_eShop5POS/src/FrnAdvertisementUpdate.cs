@@ -47,10 +47,14 @@ namespace eShop5POS
         #region 显示进度
         /// <summary>
         /// Marshals to the UI thread when needed; true re-enables the buttons and, once _isSucces
-        /// is set, closes the form.
+        /// is set, closes the form. Once the form is closed its window is gone and nothing is done.
         /// </summary>
         private void EventThreadStart(bool flag)
         {
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
             if (this.btnGetAll.InvokeRequired)
             {
                 MyThreadEvent d = new MyThreadEvent(EventThreadStart);
@@ -70,6 +74,10 @@ namespace eShop5POS
         }
         private void ShowMessageProg(string message, int value)
         {
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
             if (this.prbPrecent.InvokeRequired)
             {
                 MyThreadMessageProg d = new MyThreadMessageProg(ShowMessageProg);
@@ -197,7 +205,10 @@ namespace eShop5POS
                                      MessageBoxOptions.DefaultDesktopOnly);
                                 if (result == DialogResult.No)
                                 {
-                                    this.btnExit.BeginInvoke(new EventHandler(btnExit_Click));
+                                    if (this.IsHandleCreated)
+                                    {
+                                        this.btnExit.BeginInvoke(new EventHandler(btnExit_Click));
+                                    }
                                     break;
                                 }
                             }
@@ -238,6 +249,7 @@ namespace eShop5POS
             try
             {
                 Thread threadDown = new Thread(new ParameterizedThreadStart(AdvertisementUpdate));
+                threadDown.IsBackground = true;
                 threadDown.Start(true);
             }
             catch (Exception ex)

@@ -58,6 +58,32 @@ namespace eShop5POS.Tests
             Assert.False(early);
         }
 
+        /// <summary>
+        /// 播放文件更新 closed while its first file is still coming in: the worker goes on without
+        /// posting to the gone window, also when the second file (held open on the till) fails and
+        /// the question is answered 否.
+        /// </summary>
+        [Fact]
+        public void AdvertUpdate_ClosedWhileDownloading_TheWorkerEndsQuietly()
+        {
+            if (PosRun.Parent()) return;
+            File.WriteAllBytes("backoffice/site/DoubleScreenFiles/big.bin", new byte[16 << 20]);
+            Sqlite.Exec(Sqlite.BackOffice, "insert into bo_ad_file(type,branch_no,file_name,com_no) values ('1','0001',@p0,'1'),('1','0001',@p1,'1')", "big.bin", "logo.png");
+            Pos.Start();
+            var update = new FrnAdvertisementUpdate("1");
+            Ui.When<FrnAdvertisementUpdate>(f => f.Close());
+            Ui.Answers.Enqueue(DialogResult.No);
+            using (File.Open(Path.Combine(Application.StartupPath, "DoubleScreenFiles", "logo.png"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                update.ShowDialog();
+                Assert.False(update.IsSucces);                                                     // closed before the list was done
+                Ui.WaitUntil(() => update.IsSucces, 120);                                          // the worker ends the list
+            }
+            System.Threading.Thread.Sleep(500);                                                    // and its last call
+            Application.DoEvents();
+            Assert.Single(Ui.Messages);
+        }
+
         /// <summary>The setup form's 增量下载图片 and 全部下载图片 (ThreadDataCheck's automatic download runs the first).</summary>
         [Fact]
         public void ItemPictures_AreDownloadedForTheSecondScreen()
