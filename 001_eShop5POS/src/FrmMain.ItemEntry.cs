@@ -2137,6 +2137,9 @@ namespace eShop5POS
                         _needSpecial = false;
                         MessageBox.Show(_msgString, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
                         ClearInput();
+                        bindingSaleFlow.Remove(saleFlow);
+                        bindingSaleFlow.MoveLast();
+                        SetTotalAmt();
                         return -1;
                     }
 
@@ -2148,10 +2151,10 @@ namespace eShop5POS
                 #region --18位生鲜条码--
                 // For 18-character fresh codes, amount and weight are both read from the code.
                 // Price is derived from them, e.g. 25.60 / 3.200 = 8.00. A member price line
-                // ("pv") keeps its price.
+                // ("pv") or a zero quantity (a zero-price item) keeps its price.
                 if (bFresh == true && _inputText.Length == 18)
                 {
-                    if (saleFlow.spec_flag != "pv")
+                    if (saleFlow.spec_flag != "pv" && decSaleQnty != 0)
                     {
                         saleFlow.sale_money = Math.Round(decInputMount,
                                                          Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
@@ -2193,6 +2196,9 @@ namespace eShop5POS
                     //判断超量问题
                     if (!CheckItemStockQtyKeyNum(decSumQnty, saleFlow, saleFlow.sale_qnty))
                     {
+                        bindingSaleFlow.Remove(saleFlow);
+                        bindingSaleFlow.MoveLast();
+                        SetTotalAmt();
                         return -1;
                     }
                 }

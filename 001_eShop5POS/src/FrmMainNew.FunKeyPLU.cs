@@ -1963,8 +1963,8 @@ namespace eShop5POS
                         {
                             if (IsFreshItem)
                             {
-                                // Fresh barcodes are refused for items with measure type "0", but
-                                // the line has already been added to the list at this point.
+                                // Fresh barcodes are refused for items with measure type "0". The
+                                // line has already been added at this point, so it is removed again.
                                 if (saleflow.measure_type == "0")
                                 {
                                     _msgString = string.Format(Language.GetString("#0027"), saleflow.item_no);
@@ -1972,6 +1972,9 @@ namespace eShop5POS
                                     _needSpecial = false;
                                     MessageBox.Show(_msgString, RetailGlobal.AppTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                                     ClearInput();
+                                    bindingSaleFlow.Remove(saleflow);
+                                    bindingSaleFlow.MoveLast();
+                                    SetTotalAmt();
                                     return -1;
                                 }
                                 else
@@ -1981,13 +1984,14 @@ namespace eShop5POS
                             }
                             if (IsFreshItem && _inputText.Length == 18)
                             {
-                                if (saleflow.spec_flag != "pv")
+                                if (saleflow.spec_flag != "pv" && BarcodeQty != 0)
                                 {
                                     saleflow.sale_money = Math.Round(BarcodeAmt, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                                     // For an 18-character fresh barcode, the amount on the label
                                     // is used as the line money and the unit price is worked back
                                     // from it. Example: amount 12.50 over 2.5 units gives 5.00.
-                                    // Lines already marked "pv" keep their member price.
+                                    // Lines already marked "pv" keep their member price, and a
+                                    // zero quantity (a zero-price item) keeps its price.
                                     saleflow.sale_price = Math.Round(BarcodeAmt / BarcodeQty, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                                 }
                                 if (RetailGlobal.IsBarcodePrice) //参数开启按价格解析时，判断售价与原价的差异是否相差1倍或十分之一进行提示确认以免多个0或少0发生
@@ -2019,6 +2023,9 @@ namespace eShop5POS
                                 }
                                 if (!CheckItemStockQtyKeyNum(RetQty, saleflow, saleflow.sale_qnty))
                                 {
+                                    bindingSaleFlow.Remove(saleflow);
+                                    bindingSaleFlow.MoveLast();
+                                    SetTotalAmt();
                                     return -1;
                                 }
                             }

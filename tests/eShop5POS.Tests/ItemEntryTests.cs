@@ -368,6 +368,58 @@ namespace eShop5POS.Tests
             Assert.DoesNotContain(Ui.Messages, m => m.Contains("Exception"));
         }
 
+        /// <summary>
+        /// Scale labels the till refuses leave no line: one of 21002 (21001 kept as a counted item,
+        /// which takes no scale label) and one of 0.6 kg of 21001 with 0.5 kg in stock (stock checked,
+        /// no sale beyond it); on both sale forms.
+        /// </summary>
+        [Fact]
+        public void ScaleBarcodes_RefusedForTheItem_LeaveNoLine()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal(new[] { "000021 9" }, ScaleBarcodesRefused<FrmMain>());
+        }
+
+        [Fact]
+        public void ScaleBarcodes_RefusedForTheItem_LeaveNoLine_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Assert.Equal(new[] { "000021 9" }, ScaleBarcodesRefused<FrmMainNew>());
+        }
+
+        static string[] ScaleBarcodesRefused<TMain>() where TMain : Form
+        {
+            string balance = Application.StartupPath + "\\eShop5Balance.ini";
+            Gfunc.SetLocalSysParam("app_env", "pos_plu_id_format", "1/5", balance);   // labels carry the weight, in grams
+            Gfunc.SetLocalSysParam("app_env", "pos_plu_freshqty", "3", balance);
+            Pos.Setting("pos_chk_stock_qty", "1");
+            Sqlite.HeadOffice("pos_non_stock_sale", "0", true);
+            Sqlite.Exec(Sqlite.BackOffice, @"create temp table c as select * from t_bd_item_info where item_no='21001';
+                update c set item_no='21002', item_subno='2103', measure_flag='0'; insert into t_bd_item_info select * from c;
+                insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag)
+                  values ('0001','21002',12,12,30,30,30,0,0,0,0,'','0');
+                update t_im_branch_stock set stock_qty=0.5 where item_no='21001';");
+            Action<Form> pay = f =>
+            {
+                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(f, "pl_lbRemainAmt_val"))).ToString();
+                Ui.Tap(f, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+                Ui.WaitUntil(() => Ui.Field<bool>(f, "isPayEnd"));
+                Ui.Tap(f, "enter");
+            };
+            Ui.When<FrmPay>(pay);
+            Ui.When<FrmPayNew>(pay);
+            Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Type(main, "222100201800006000\n");           // counted item: refused
+                Ui.Type(main, "222100101800006000\n");           // beyond its stock: refused
+                Assert.Empty(Ui.Field<List<t_rm_saleflow>>(main, "_listSaleFlow"));
+                Ui.Type(main, "000021\n+");
+            });
+            return Rows(Saved("select item_no, sale_money from t_rm_saleflow order by flow_id"));
+        }
+
         /// <summary>A weight is kept to the gram; the store drops the fen of a bill (pos_dct_max 0.1, 角抹零) as a 抹零 row.</summary>
         [Fact]
         public void Rounding_OfWeighedAmountsAndOfTheBill()
