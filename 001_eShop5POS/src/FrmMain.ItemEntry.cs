@@ -1510,11 +1510,14 @@ namespace eShop5POS
                         if (frmMatch.ShowDialog() == DialogResult.Yes)
                         {
                             saleMoreItem = RetailGlobal.Bll.GetItemInfoSale(RetailGlobal.BranchNo, matchItem.item_no, 1, RetailGlobal.PrtItemName == "4", RetailGlobal.VipPriceType, true);
-                            saleMoreItem.sell_way = Convert.ToChar(CurSaleWay);
-                            saleMoreItem.oper_id = RetailGlobal.CashierNo;
-                            saleMoreItem.oper_date = RetailGlobal.DefDateTime;
-                            saleMoreItem.posid = RetailGlobal.PosId;
-                            saleMoreItem.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleFlow.item_no, saleFlow.item_name);
+                            if (saleMoreItem != null)
+                            {
+                                saleMoreItem.sell_way = Convert.ToChar(CurSaleWay);
+                                saleMoreItem.oper_id = RetailGlobal.CashierNo;
+                                saleMoreItem.oper_date = RetailGlobal.DefDateTime;
+                                saleMoreItem.posid = RetailGlobal.PosId;
+                                saleMoreItem.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleMoreItem.item_no, saleMoreItem.item_name);
+                            }
                         }
                     }
                 }
@@ -1981,7 +1984,7 @@ namespace eShop5POS
                                 {
                                     if (PosVipDateDiscount[2] == SIString.ConvertDayOfWeek(DateTime.Now.DayOfWeek) &&
                                         (RetailGlobal.Vipday_cardtype == "ALL" ||
-                                        (RetailGlobal.Vipday_cardtype + "|").Contains(_vipInfo.card_type + "|")))
+                                        (RetailGlobal.Vipday_cardtype + "|").Contains((_vipSaleState ? _vipInfo.card_type : MemberKeZhi.levelCode) + "|")))
                                     {
                                         decimal vipItemDct = GetVipClsDiscount(-1, saleFlow.item_clsno);
                                         if (RetailGlobal.VipdayItemDiscount)
@@ -2012,7 +2015,7 @@ namespace eShop5POS
                                     if (tempPos.Contains(System.DateTime.Now.Day.ToString().PadLeft(2, '0') + "|"))
                                     {
                                         if (RetailGlobal.Vipday_cardtype == "ALL" ||
-                                        (RetailGlobal.Vipday_cardtype + "|").Contains(_vipInfo.card_type + "|"))
+                                        (RetailGlobal.Vipday_cardtype + "|").Contains((_vipSaleState ? _vipInfo.card_type : MemberKeZhi.levelCode) + "|"))
                                         {
                                             decimal vipItemDct = GetVipClsDiscount(-1, saleFlow.item_clsno);
                                             if (RetailGlobal.VipdayItemDiscount)
@@ -2334,7 +2337,7 @@ namespace eShop5POS
                         RetailGlobal.PrtItemName.Equals("4"), RetailGlobal.VipPriceType);
                     partsAll = Math.Round(cs_saleflow.sale_qnty * cs_saleflow.source_price,
                                           Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
-                    cs_saleflow.sale_price = Math.Round(partsAll * cs,
+                    cs_saleflow.sale_price = Math.Round(cs_saleflow.source_price * cs,
                                                         Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                     cs_saleflow.sale_money = Math.Round(cs_saleflow.sale_qnty * cs_saleflow.sale_price,
                                                         Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));

@@ -1335,13 +1335,14 @@ namespace eShop5POS
                                     if (result == DialogResult.Yes)
                                     {
                                         giftSaleFlow = RetailGlobal.Bll.GetItemInfoSale(RetailGlobal.BranchNo, matchInfo.item_no, 1, RetailGlobal.PrtItemName == "4",RetailGlobal.VipPriceType);
-                                        giftSaleFlow.sell_way = Convert.ToChar(_curSaleWay);
-                                        giftSaleFlow.oper_id = RetailGlobal.CashierNo;
-                                        giftSaleFlow.oper_date = RetailGlobal.DefDateTime;
-                                        giftSaleFlow.posid = RetailGlobal.PosId;
-                                        // The gift line shows the name formatted from the scanned
-                                        // item, not from the gift item.
-                                        giftSaleFlow.last_item_name = RetailGlobal.Bll.ItemNameFormat(saleflow.item_no, saleflow.item_name);
+                                        if (giftSaleFlow != null)
+                                        {
+                                            giftSaleFlow.sell_way = Convert.ToChar(_curSaleWay);
+                                            giftSaleFlow.oper_id = RetailGlobal.CashierNo;
+                                            giftSaleFlow.oper_date = RetailGlobal.DefDateTime;
+                                            giftSaleFlow.posid = RetailGlobal.PosId;
+                                            giftSaleFlow.last_item_name = RetailGlobal.Bll.ItemNameFormat(giftSaleFlow.item_no, giftSaleFlow.item_name);
+                                        }
                                     }
                                 }
                             }
@@ -1830,7 +1831,7 @@ namespace eShop5POS
                                             {
                                                 if (s1[1] == "1")
                                                 {
-                                                    if (s1[2] == SIString.ConvertDayOfWeek(System.DateTime.Now.DayOfWeek) && (RetailGlobal.Vipday_cardtype == "ALL" || (RetailGlobal.Vipday_cardtype + "|").Contains(_vipInfo.card_type + "|")))
+                                                    if (s1[2] == SIString.ConvertDayOfWeek(System.DateTime.Now.DayOfWeek) && (RetailGlobal.Vipday_cardtype == "ALL" || (RetailGlobal.Vipday_cardtype + "|").Contains((_vipSaleState ? _vipInfo.card_type : MemberKeZhi.levelCode) + "|")))
                                                     {
                                                         Decimal VipMatchClsDiscount = GetVipClsDiscount(-1, saleflow.item_clsno);
                                                         if (RetailGlobal.VipdayItemDiscount)
@@ -1857,7 +1858,7 @@ namespace eShop5POS
                                                 {
                                                     if ((s1[2] + "|").Contains(System.DateTime.Now.Day.ToString().PadLeft(2, '0') + "|"))
                                                     {
-                                                        if (RetailGlobal.Vipday_cardtype == "ALL" || (RetailGlobal.Vipday_cardtype + "|").Contains(_vipInfo.card_type + "|"))
+                                                        if (RetailGlobal.Vipday_cardtype == "ALL" || (RetailGlobal.Vipday_cardtype + "|").Contains((_vipSaleState ? _vipInfo.card_type : MemberKeZhi.levelCode) + "|"))
                                                         {
                                                             Decimal VipMatchClsDiscount = GetVipClsDiscount(-1, saleflow.item_clsno);
                                                             if (RetailGlobal.VipdayItemDiscount)
@@ -2131,7 +2132,7 @@ namespace eShop5POS
                             {
                                 t_rm_saleflow tmpFlow = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, splits.item_no, saleflow.sale_qnty * splits.item_qty, RetailGlobal.PrtItemName.Equals("4"),RetailGlobal.VipPriceType);
                                 dPrice = Math.Round(tmpFlow.sale_qnty * tmpFlow.source_price, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
-                                tmpFlow.sale_price = Math.Round(dPrice * sRate, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
+                                tmpFlow.sale_price = Math.Round(tmpFlow.source_price * sRate, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                                 tmpFlow.sale_money = Math.Round(tmpFlow.sale_qnty * tmpFlow.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                                 tmpFlow.spec_flag = "cs"; //套餐优惠
                                 // The difference from the source price is recorded as a

@@ -107,6 +107,48 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "10.00", "10.00 8.00", "7.00 7.50" }, Steps);
         }
 
+        /// <summary>
+        /// A return without the receipt on a member day for card type 02 only, with a Kezhi member of
+        /// level 01 (no card member): class 05 keeps its price 10, not the member day's 0.7. On both
+        /// sale forms.
+        /// </summary>
+        [Fact]
+        public void Return_MemberDay_OnlyForItsCardTypes_KezhiMember()
+        {
+            if (PosRun.Parent()) return;
+            KezhiMemberReturnOnMemberDay<FrmMain, FrmPay>();
+        }
+
+        [Fact]
+        public void Return_MemberDay_OnlyForItsCardTypes_KezhiMember_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            KezhiMemberReturnOnMemberDay<FrmMainNew, FrmPayNew>();
+        }
+
+        static void KezhiMemberReturnOnMemberDay<TMain, TPay>() where TMain : Form where TPay : Form
+        {
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_sys_branch_option(branch_no,var_id,var_value) values ('0001','pos_vipday_dis','1/2/" + DateTime.Today.Day.ToString("00") +
+                "'),('0001','pos_vipday_cardtype','02'); insert into t_rm_vipday_itemcls(item_clsno,discount) values ('05',0.7)");
+            Ui.When<FrmReturnMemo>(f => Ui.Key(f, Keys.Return));
+            Ui.When<TPay>(pay =>
+            {
+                Ui.Tap(pay, "1", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Answers.Enqueue(DialogResult.Cancel);      // no receipt
+                Ui.Type(main, "a");
+                Ui.Call(main, "SetKeZhiMemberSaleState", new EVMETOR.ESHOP5.Kezhi.MemberKeZhiDTO { levelCode = "01", sale_way = "0", PriceDiscount = 1m });
+                Ui.Type(main, "6900000000141\n");
+                Assert.Equal(10m, Ui.Field<List<t_rm_saleflow>>(main, "_listSaleFlow").Single().sale_price);
+                Ui.Type(main, "+");
+            });
+        }
+
         [Fact]
         public void Promotion_PriceChange_OnTheWeekdayOfItsPlan()
         {
