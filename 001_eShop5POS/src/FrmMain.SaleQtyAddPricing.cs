@@ -953,10 +953,13 @@ namespace eShop5POS
                                 case EnumBarcodeType.ByAmtByPriceVipCode:
                                     sale.sale_money = sale.BarcodeAmt;
                                     sale.sale_qnty = sale.BarcodeQty;
-                                    // The price is found by division, so a zero barcode quantity
-                                    // throws. Example: an amount of 12.60 for a quantity of 1.5
-                                    // gives a price of 8.40.
-                                    sale.sale_price = sale.sale_money / sale.sale_qnty;
+                                    // The price is found by division, and a zero barcode quantity
+                                    // (a zero-price item) keeps its price. Example: an amount of
+                                    // 12.60 for a quantity of 1.5 gives a price of 8.40.
+                                    if (sale.sale_qnty != 0)
+                                    {
+                                        sale.sale_price = sale.sale_money / sale.sale_qnty;
+                                    }
                                     sale.source_money = Math.Round(sale.sale_qnty * sale.source_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                                     break;
                                 case EnumBarcodeType.ByWgQtyByAmt://称重数量，价格不变，金额为数量*现价

@@ -978,8 +978,11 @@ namespace eShop5POS
                                     saleLast.sale_qnty = saleLast.BarcodeQty;
                                     // The unit price is derived from the barcode, for example an
                                     // amount of 12.60 for 0.6 kg gives 21.00 a kg. A zero barcode
-                                    // quantity would throw here.
-                                    saleLast.sale_price = saleLast.sale_money / saleLast.sale_qnty;
+                                    // quantity (a zero-price item) keeps its price.
+                                    if (saleLast.sale_qnty != 0)
+                                    {
+                                        saleLast.sale_price = saleLast.sale_money / saleLast.sale_qnty;
+                                    }
                                     saleLast.source_money = Math.Round(saleLast.sale_qnty * saleLast.source_price, Convert.ToInt32((RetailGlobal.PosSaleAmtPointF.Substring(1, 1)).ToString()));
                                     break;
                                 case EnumBarcodeType.IdentifyCode:

@@ -420,6 +420,43 @@ namespace eShop5POS.Tests
             return Rows(Saved("select item_no, sale_money from t_rm_saleflow order by flow_id"));
         }
 
+        /// <summary>
+        /// An 18-digit label of 18.00 with no weight for 21001 priced 0 (zero prices allowed, the price
+        /// window answered 0, the zero price confirmed): the line goes into the sale; on both sale forms.
+        /// </summary>
+        [Fact]
+        public void ScaleBarcode_WithoutWeight_ForAZeroPricedItem_IsSold()
+        {
+            if (PosRun.Parent()) return;
+            Assert.Equal("21001 x0", ZeroPricedLabel<FrmMain>());
+        }
+
+        [Fact]
+        public void ScaleBarcode_WithoutWeight_ForAZeroPricedItem_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            Assert.Equal("21001 x0", ZeroPricedLabel<FrmMainNew>());
+        }
+
+        static string ZeroPricedLabel<TMain>() where TMain : Form
+        {
+            Gfunc.SetLocalSysParam("app_env", "pos_plu_id_format", "1/5", Application.StartupPath + "\\eShop5Balance.ini");
+            Sqlite.HeadOffice("pos_prc_zero_sale", "1", true);
+            Sqlite.Exec(Sqlite.BackOffice, "update t_pc_branch_price set sale_price=0, vip_price=0, scheme_price=0 where item_no='21001'");
+            Answer<FrmPriceInput>("tbxInput", "0");               // asked for the label, then for the line
+            Answer<FrmPriceInput>("tbxInput", "0");
+            string line = null;
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Type(main, "222100101800000000\n");           // 18.00 for 0 g
+                line = string.Join(" | ", Ui.Field<List<t_rm_saleflow>>(main, "_listSaleFlow").Select(l => l.item_no + " x" + l.sale_qnty));
+                Ui.Type(main, "u");
+            });
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("Exception"));
+            return line;
+        }
+
         /// <summary>A weight is kept to the gram; the store drops the fen of a bill (pos_dct_max 0.1, 角抹零) as a 抹零 row.</summary>
         [Fact]
         public void Rounding_OfWeighedAmountsAndOfTheBill()
