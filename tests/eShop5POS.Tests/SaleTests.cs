@@ -57,6 +57,43 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "000001 8", "100003 5" }, lines.Rows.Cast<DataRow>().Select(r => r["item_no"].ToString().Trim() + " " + System.Convert.ToDecimal(r["sale_money"]).ToString("0")));
         }
 
+        /// <summary>
+        /// The companion offered after a scan (t_bd_item_match, ch_message 1), accepted: its line, 000002,
+        /// carries its own name 牛角包, not the scanned 全麦面包's. On both sale forms.
+        /// </summary>
+        [Fact]
+        public void MatchedCompanion_Accepted_CarriesItsOwnName()
+        {
+            if (PosRun.Parent()) return;
+            AcceptMatchedCompanion<FrmMain, FrmPay>();
+        }
+
+        [Fact]
+        public void MatchedCompanion_Accepted_CarriesItsOwnName_OnTheNewSaleForm()
+        {
+            if (PosRun.Parent()) return;
+            Pos.Setting("pos_start_oldfrommain", "0");
+            AcceptMatchedCompanion<FrmMainNew, FrmPayNew>();
+        }
+
+        static void AcceptMatchedCompanion<TMain, TPay>() where TMain : Form where TPay : Form
+        {
+            Sqlite.Exec(Sqlite.BackOffice, "insert into t_bd_item_match(item_no,match_item_no,memo,ch_message) values ('000001','000002','','1')");
+            Ui.When<FrmShowItemMatch>(f => Ui.Field<Button>(f, "btnYes").PerformClick());
+            Ui.When<TPay>(pay =>
+            {
+                Ui.Tap(pay, "2", "0", "enter");
+                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+                Ui.Tap(pay, "enter");
+            });
+            Pos.Sale<TMain>(main =>
+            {
+                Ui.Type(main, "6900000000011\n");
+                Assert.Equal(new[] { "000001 全麦面包", "000002 牛角包" }, Ui.Field<List<EVMETOR.MODEL.t_rm_saleflow>>(main, "_listSaleFlow").Select(l => l.item_no + " " + l.last_item_name));
+                Ui.Type(main, "+");
+            });
+        }
+
         static List<t_pos_printer_out> Receipt(params string[] lines) => lines.Select(l => new t_pos_printer_out { Text = l }).ToList();
 
         /// <summary>The receipt's order-number code (pos_prn_sheetno_code) by the driver printer: an order line written with a full-width colon, and a short line holding NO above the order line.</summary>

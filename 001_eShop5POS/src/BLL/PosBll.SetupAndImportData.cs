@@ -39,7 +39,7 @@ namespace eShop5POS.BLL
         public DataTable GetItemDoMemo() => _dal.GetItemDoMemo();
         public DataTable GetSuitItems(string itemNo, string branchNo) => _dal.GetSuitItems(itemNo, branchNo);
         public List<MODEL.t_bd_item_info> GetMatchItemInfo(string itemNo, string branchNo) => _dal.GetMatchItemInfo(itemNo, branchNo).Rows.Cast<DataRow>()
-            .Select(r => new MODEL.t_bd_item_info { item_no = r["match_item_no"].ToString().Trim(), item_name = r["item_name"].ToString().Trim(), sale_price = SIString.TryDec(r["sale_price"]), matchmemo = r["memo"].ToString() }).ToList();
+            .Select(r => new MODEL.t_bd_item_info { item_no = r["match_item_no"].ToString().Trim(), item_name = r["item_name"].ToString().Trim(), sale_price = SIString.TryDec(r["sale_price"]), matchmemo = r["memo"].ToString(), ch_message = r["ch_message"].ToString() }).ToList();
         public int InsertHungBill(List<EVMETOR.MODEL.t_rm_saleflow> saleFlow, MODEL.t_rm_hungbill hungbillInfo) => _dal.InsertHungBill(saleFlow, hungbillInfo);
         public DataTable GetSuitItemChange(string combItemNo, string sortNo) => _dal.GetSuitItemChange(combItemNo, sortNo);
         public t_sys_operator GetCashierInfo(string operID, string branchNo) => _dal.GetCashierInfo(operID, branchNo);
