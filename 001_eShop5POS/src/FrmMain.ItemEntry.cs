@@ -2326,7 +2326,6 @@ namespace eShop5POS
             if (RetailGlobal.IsPrtComplexItem && saleFlow.combine_sta.Equals("1")) //组合商品拆单
             {
 
-                decimal partsAll = 0;
                 decimal sPrice = RetailGlobal.Bll.GetCombItemSourcePrice(saleFlow.item_no);
                 // cs is the ratio of the bundle price to the components' total price. For example,
                 // 90.00 / 100.00 gives 0.9, and each component line is scaled by it. With no
@@ -2341,8 +2340,6 @@ namespace eShop5POS
                         cr.item_no,
                         saleFlow.sale_qnty * cr.item_qty,
                         RetailGlobal.PrtItemName.Equals("4"), RetailGlobal.VipPriceType);
-                    partsAll = Math.Round(cs_saleflow.sale_qnty * cs_saleflow.source_price,
-                                          Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                     cs_saleflow.sale_price = Math.Round(cs_saleflow.source_price * cs,
                                                         Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                     cs_saleflow.sale_money = Math.Round(cs_saleflow.sale_qnty * cs_saleflow.sale_price,

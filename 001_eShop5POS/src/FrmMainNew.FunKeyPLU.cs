@@ -2127,7 +2127,6 @@ namespace eShop5POS
                         //套餐打印
                         if (RetailGlobal.IsPrtComplexItem && saleflow.combine_sta.Equals("1"))
                         {
-                            Decimal dPrice = 0;
                             Decimal splitPrice = RetailGlobal.Bll.GetCombItemSourcePrice(saleflow.item_no);
                             // Bundle components are printed at their own price scaled by bundle
                             // price ÷ component total. Example: a bundle at 18.00 made of parts
@@ -2138,7 +2137,6 @@ namespace eShop5POS
                             foreach (t_bd_item_combsplit splits in tlist)
                             {
                                 t_rm_saleflow tmpFlow = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, splits.item_no, saleflow.sale_qnty * splits.item_qty, RetailGlobal.PrtItemName.Equals("4"),RetailGlobal.VipPriceType);
-                                dPrice = Math.Round(tmpFlow.sale_qnty * tmpFlow.source_price, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                                 tmpFlow.sale_price = Math.Round(tmpFlow.source_price * sRate, Convert.ToInt32(RetailGlobal.PosSalePrcPointF.Substring(1, 1)));
                                 tmpFlow.sale_money = Math.Round(tmpFlow.sale_qnty * tmpFlow.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPointF.Substring(1, 1)));
                                 tmpFlow.spec_flag = "cs"; //套餐优惠
