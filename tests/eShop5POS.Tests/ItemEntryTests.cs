@@ -24,16 +24,22 @@ namespace eShop5POS.Tests
 
         static string[] Rows(DataTable dt) => dt.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.###") : v is double f ? f.ToString("0.###") : v.ToString().Trim()))).ToArray();
 
+        /// <summary>Pays what the pay form (old or new) still asks, rounded up to the yuan, in cash, and closes it.</summary>
+        static void PayTheRestInCash(Form pay)
+        {
+            string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val"))).ToString();
+            Ui.Tap(pay, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
+            Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
+            Ui.Tap(pay, "enter");
+        }
+
         /// <summary>Runs the job on the sale form, then totals and pays the rest in cash; gives the sale lines saved.</summary>
         static string[] Sell(Action<FrmMain> job, string lines = "item_no, sale_qnty, sale_price, sale_money, sell_way", Action<FrmPay> atPay = null)
         {
             Ui.When<FrmPay>(pay =>
             {
                 atPay?.Invoke(pay);
-                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val"))).ToString();
-                Ui.Tap(pay, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
-                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
-                Ui.Tap(pay, "enter");
+                PayTheRestInCash(pay);
             });
             Pos.Sale<FrmMain>(main =>
             {
@@ -214,15 +220,8 @@ namespace eShop5POS.Tests
             Gfunc.SetLocalSysParam("PricingScale", "pos_auto_get_weight", "1", ini);
             Gfunc.SetLocalSysParam("PricingScale", "pos_continuity_get_weight", "1", ini);
             Pos.Setting("pos_del_item_type", "1");
-            Action<Form> pay = f =>
-            {
-                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(f, "pl_lbRemainAmt_val"))).ToString();
-                Ui.Tap(f, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
-                Ui.WaitUntil(() => Ui.Field<bool>(f, "isPayEnd"));
-                Ui.Tap(f, "enter");
-            };
-            Ui.When<FrmPay>(pay);
-            Ui.When<FrmPayNew>(pay);
+            Ui.When<FrmPay>(PayTheRestInCash);
+            Ui.When<FrmPayNew>(PayTheRestInCash);
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
             Pos.Sale<TMain>(main =>
             {
@@ -400,15 +399,8 @@ namespace eShop5POS.Tests
                 insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag)
                   values ('0001','21002',12,12,30,30,30,0,0,0,0,'','0');
                 update t_im_branch_stock set stock_qty=0.5 where item_no='21001';");
-            Action<Form> pay = f =>
-            {
-                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(f, "pl_lbRemainAmt_val"))).ToString();
-                Ui.Tap(f, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
-                Ui.WaitUntil(() => Ui.Field<bool>(f, "isPayEnd"));
-                Ui.Tap(f, "enter");
-            };
-            Ui.When<FrmPay>(pay);
-            Ui.When<FrmPayNew>(pay);
+            Ui.When<FrmPay>(PayTheRestInCash);
+            Ui.When<FrmPayNew>(PayTheRestInCash);
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
             Pos.Sale<TMain>(main =>
             {
@@ -487,13 +479,7 @@ namespace eShop5POS.Tests
             if (PosRun.Parent()) return;
             Pos.Setting("pos_start_oldfrommain", "0");
             Ui.When<FrmMemo>(memo => Ui.Field<Button>(memo, "btnCancel").PerformClick());
-            Ui.When<FrmPayNew>(pay =>
-            {
-                string rest = Math.Ceiling(decimal.Parse(Ui.Field<string>(pay, "pl_lbRemainAmt_val"))).ToString();
-                Ui.Tap(pay, rest.Select(c => c.ToString()).Concat(new[] { "enter" }).ToArray());
-                Ui.WaitUntil(() => Ui.Field<bool>(pay, "isPayEnd"));
-                Ui.Tap(pay, "enter");
-            });
+            Ui.When<FrmPayNew>(PayTheRestInCash);
             Pos.Sale<FrmMainNew>(main => Ui.Type(main, "6900000000011\n6900000000028\n1u+"));
             Assert.Equal(new[] { "000002 6" }, Rows(Saved("select item_no, sale_money from t_rm_saleflow")));
         }

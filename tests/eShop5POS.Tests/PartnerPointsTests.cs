@@ -174,7 +174,7 @@ namespace eShop5POS.Tests
             Assert.Equal(new[] { "DBQ|8.00|A|88000001|101,102", "RMB|5.00|A||" }, Pays());
         }
 
-        static string ErrorLog() => System.IO.File.ReadAllText("log/Error" + DateTime.Today.ToString("yyyyMMdd") + ".txt");
+        internal static string ErrorLog() => System.IO.File.ReadAllText("log/Error" + DateTime.Today.ToString("yyyyMMdd") + ".txt");
 
         /// <summary>店播's use of the coupons, and their refund on the return, are logged with the amount due on the window, not the hidden label's 99999.00.</summary>
         [Fact]

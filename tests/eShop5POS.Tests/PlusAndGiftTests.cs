@@ -206,7 +206,7 @@ namespace eShop5POS.Tests
                 using (var pay = new FrmPay(main)) points = (decimal)Ui.Call(pay, "GetVipCurConsumeAccPos", ds, true);
             });
             Assert.Equal(0m, points);
-            Assert.Contains("计算会员积分失败", System.IO.File.ReadAllText("log/Error" + System.DateTime.Today.ToString("yyyyMMdd") + ".txt"));
+            Assert.Contains("计算会员积分失败", PartnerPointsTests.ErrorLog());
         }
     }
 }
